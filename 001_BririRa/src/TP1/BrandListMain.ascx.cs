@@ -1,0 +1,43 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace BririRa.TP1
+{
+	/// <summary>
+	///		BrandListMain 的摘要说明。
+	/// </summary>
+	public class BrandListMain : System.Web.UI.UserControl
+	{
+	
+		protected LanguagesManage myLanguagesDeal;
+
+		protected TP1.BrandListMode BrandListMode1;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+		}
+		#endregion
+	}
+}
