@@ -24,6 +24,13 @@ namespace BririRa.Tests
 
 		public string Get(string path) { return Send("GET", path, null); }
 
+		/// <summary>The admin cookie (Admin: AName, APass = MD5) that every admin page signs in from when the session is empty.</summary>
+		public void AdminCookie(string name = "admin", string md5Password = "7FEF6171469E80D32C0559F88B377245")
+		{
+			var cookie = new Cookie("Admin", "AName=" + name + "&APass=" + md5Password, "/", "127.0.0.1");
+			Cookies.Add(cookie);
+		}
+
 		/// <summary>POSTs the last page back: its inputs, then the given fields; button is the posting control's name.</summary>
 		public string PostBack(IDictionary<string, string> fields, string button = null, string eventTarget = null)
 		{
