@@ -150,7 +150,7 @@ namespace DSLibrary
 		private static string FindColumn(DataTable myTable, string strField)
 		{
 			if (myTable.Columns.Contains(strField)) return strField;
-			foreach (string strPrefix in new string[] { "str", "int", "fl", "dt", "db" })
+			foreach (string strPrefix in new string[] { "str", "int", "fl", "dt", "db", "bl" })
 			{
 				if (strField.StartsWith(strPrefix) && strField.Length > strPrefix.Length && char.IsUpper(strField[strPrefix.Length])
 					&& myTable.Columns.Contains(strField.Substring(strPrefix.Length)))
