@@ -182,6 +182,8 @@ namespace DSLibrary
 			{
 				myConfigInf.CurrencyInf = ToStruct<DSStructon.clsMain.stCurrency>(myCurrency.Rows[0]);
 			}
+			myConfigInf.LanguageInf = ToArray<DSStructon.clsMain.stLanguageInf>(GetTable("SELECT CharSet AS LanguageKey, LanguageName AS LanguageTitle, IsDefault FROM DS_Language ORDER BY LanguageID"))
+				?? new DSStructon.clsMain.stLanguageInf[0];
 			return myConfigInf;
 		}
 		#endregion

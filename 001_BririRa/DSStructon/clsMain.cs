@@ -94,7 +94,7 @@ namespace DSStructon
 			public int IsSelCharSet;
 			public int SessionTimeOut;
 			public string CharSet;
-			public string LanguageInf;
+			public stLanguageInf[] LanguageInf;
 			public string PriceFormat;
 			public stCurrency CurrencyInf;
 			public int PostageMode;
@@ -125,7 +125,9 @@ namespace DSStructon
 			public string SMTPEmail;
 			public string SMTPCC;
 			public int SMTPValidate;
-			public int TargetMode;
+			public string TargetMode;
+			public int NewsListCount;
+			public int NewsListCharNum;
 			public int TBCID;
 			public string appkey;
 			public string appsecret;
