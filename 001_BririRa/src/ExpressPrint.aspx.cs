@@ -13,20 +13,20 @@ namespace BririRa.Admin {
         private DSLibrary.clsMain mclsMain = new DSLibrary.clsMain();
 
         protected void Page_Load(object sender, System.EventArgs e) {
-            mclsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null) {
+            mclsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null) {
                 mConfigInf = mclsMain.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = mConfigInf;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
             } else {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
             DSStructon.clsMain.stInParamter inParam = default(DSStructon.clsMain.stInParamter);
             string orderId;
             int expressId;
             DSStructon.clsMain.stAdminInf adminInf;
-            if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null) {
-                string adminName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                string adminPass = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+            if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null) {
+                string adminName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                string adminPass = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                 if (mclsMain.CheckAdmin(adminName, adminPass)) {
                     inParam.intType = 0;
                     inParam.strPar1 = adminName;

@@ -33,23 +33,23 @@ namespace BririRa.Admin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]==null)
+			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
 			{
 				mConfigInf =m_clsDB.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]=mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
 				
 			}
 			else
 			{
-				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
+				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
 
 			}
 
-			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]!=null)
+			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")]!=null)
 			{
-				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
 				if (m_clsDB.CheckAdmin(v_AdminName,v_AdminPass))
 				{
 					DSStructon.clsMain.stInParamter InParamter;

@@ -44,19 +44,19 @@ namespace BririRa.mAdmin
         {
             DSStructon.clsMain.stInParamter stPar;
             //数据库连接字符串
-            bsx.Connection = Application[clsMain.cs.fzt("")].ToString();
+            bsx.Connection = Application[clsMain.cs.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
 
             //配置信息
             #region  配置信息
 
-            if (Application[clsMain.cs.fzt("")] == null)
+            if (Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
             {
                 mConfigInf = bsx.getConfigInf();
-                Application[clsMain.cs.fzt("")] = mConfigInf;
+                Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[clsMain.cs.fzt("")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
 
             #endregion

@@ -41,20 +41,20 @@ namespace BririRa.Admin
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.fu.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
+            this.fu.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
             {
                 this.mConfigInf = this.fu.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mConfigInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
             }
             else
             {
-                this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
+                this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
-            if (this.mConfigInf.SessionTimeOut > 0 && this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null)
+            if (this.mConfigInf.SessionTimeOut > 0 && this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
             {
-                string strUseName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                string strPassword = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+                string strUseName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                string strPassword = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                 if (this.fu.CheckAdmin(strUseName, strPassword))
                 {
                     DSStructon.clsMain.stInParamter member;

@@ -195,7 +195,7 @@ namespace BririRa.Admin {
 			clsMain.stInParamter stInput;
 			stInput=new clsMain.stInParamter();
 
-			abr.Connection=(	Application[fzt("ewBhAG8AagBpAGEAbgB9AA==")].ToString());
+			abr.Connection=(	Application[fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString());
 			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
 				abq=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
 			else{

@@ -159,19 +159,19 @@ namespace BririRa.UserControl
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mainLib.Connection = this.Application[ALa2hyuA.fzt("")].ToString();
+            this.mainLib.Connection = this.Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
             if (this.Session[ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0A")] == null)
             {
                 this.Page.Response.Redirect(ALa2hyuA.fzt("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
             }
-            if (this.Application[ALa2hyuA.fzt("")] == null)
+            if (this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
             {
                 this.configInf = this.mainLib.getConfigInf();
-                this.Application[ALa2hyuA.fzt("")] = this.configInf;
+                this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.configInf;
             }
             else
             {
-                this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("")];
+                this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
             this.orderForm = (DSStructon.clsMain.stOrderForm) this.Session[ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0A")];
             if (!this.Page.IsPostBack)
@@ -197,7 +197,7 @@ namespace BririRa.UserControl
         {
             DSStructon.clsMain.stEmail stEmail = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail selSysEMail = new DSStructon.clsMain.stSysEmail();
-            DSStructon.clsMain.stMessageString[] Application = (DSStructon.clsMain.stMessageString[]) this.Application[ALa2hyuA.fzt("")];
+            DSStructon.clsMain.stMessageString[] Application = (DSStructon.clsMain.stMessageString[]) this.Application[ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
             selSysEMail = this.mainLib.getSelSysEMail(this.configInf.SysEmail, 5);
             string orderShoppingInf = "";
             if (selSysEMail.IsAuto == 0)

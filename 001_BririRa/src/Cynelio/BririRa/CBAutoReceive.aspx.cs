@@ -28,7 +28,7 @@ namespace BririRa
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            clsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBjAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")].ToString();
+            clsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
             DSStructon.clsMain.stPayMode mPayMode = clsMain.GetPayModeByType(7);
             string PayKey = mPayMode.strRemark2;
 

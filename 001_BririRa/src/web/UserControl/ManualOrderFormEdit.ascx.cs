@@ -98,23 +98,23 @@ namespace BririRa.TP1
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mMain.Connection = this.Application[StringDecoder.Decode("ag8AbaJqbehy")].ToString();
-                if (this.Application[StringDecoder.Decode("ag8AbaJqbehy")] == null)
+            this.mMain.Connection = this.Application[StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+                if (this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
                 {
                     this.mConfigInf = this.mMain.getConfigInf();
-                    this.Application[StringDecoder.Decode("ag8AbaJqbehy")] = this.mConfigInf;
+                    this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
                 }
                 else
                 {
-                    this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("ag8AbaJqbehy")];
+                    this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
                     if ((this.mConfigInf.strTemplateUrl == null) || (this.mConfigInf.strTemplateUrl.Length == 0))
                     {
                         this.mConfigInf = this.mMain.getConfigInf();
-                        this.Application[StringDecoder.Decode("ag8AbaJqbehy")] = this.mConfigInf;
+                        this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
                     }
                     else
                     {
-                        this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("ag8AbaJqbehy")];
+                        this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
                     }
                 }
             if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] == null)
@@ -1811,7 +1811,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stEmail email;
             email = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail email2;
-            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBzAGcAUwB0AHIA")];
+            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
             email2 = this.mMain.getSelSysEMail(this.mConfigInf.SysEmail, 5);
             string str = "";
             if (email2.IsAuto != 0)
@@ -1857,7 +1857,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stEmail email;
             email = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail email2;
-            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBzAGcAUwB0AHIA")];
+            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
             email2 = this.mMain.getSelSysEMail(this.mConfigInf.SysEmail, 54);
             string str = "";
             if (email2.IsAuto != 0)

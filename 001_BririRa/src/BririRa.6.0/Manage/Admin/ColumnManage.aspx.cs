@@ -56,15 +56,15 @@ namespace BririRa.Admin
 		
 		protected void Page_Load(object sender, System.EventArgs e)
 		{	
-            ljhl.Connection = Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")].ToString();
-            if (Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")] == null)
+            ljhl.Connection = Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            if (Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
             {
                 mConfigInf = ljhl.getConfigInf();
-                Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")] = mConfigInf;
+                Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
 
             DSStructon.clsMain.stInParamter msiInput = new DSStructon.clsMain.stInParamter();
@@ -73,10 +73,10 @@ namespace BririRa.Admin
             {
                 if (Session[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
                 {
-                    if (HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")] != null)
+                    if (HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
                     {
-                        string userName = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                        string userPass = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+                        string userName = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                        string userPass = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                         if (ljhl.CheckAdmin(userName, userPass))
                         {
                             msiInput.intType = 0;

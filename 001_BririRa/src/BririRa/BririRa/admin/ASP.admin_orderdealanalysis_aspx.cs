@@ -19,13 +19,13 @@ namespace BririRa.Admin
         protected System.Web.UI.WebControls.DataGrid dgList;
         private DSLibrary.clsMain mainLib = new DSLibrary.clsMain();
         protected void Page_Load(object sender, System.EventArgs e) {
-            mainLib.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
-            if ((Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)) {
+            mainLib.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            if ((Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)) {
                 mConfigInf = mainLib.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = mConfigInf;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
             }
             else {
-                mConfigInf = ((DSStructon.clsMain.stConfigInf)(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]));
+                mConfigInf = ((DSStructon.clsMain.stConfigInf)(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]));
             }
             if ((Page.IsPostBack == false)) {
                 txtStartDate.Text = mainLib.FormatDateTime(System.DateTime.Now.AddDays(-30), 3);

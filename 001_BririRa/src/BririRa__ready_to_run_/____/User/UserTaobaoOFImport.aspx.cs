@@ -36,29 +36,29 @@ namespace BririRa.TP1
         protected void Page_Load(object sender, System.EventArgs e)
         {
             //初始化数据连接
-            myClsMain.Connection = Application[EncryptDecrypt.Decrypt("eS79MA==")].ToString();
+            myClsMain.Connection = Application[EncryptDecrypt.Decrypt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
 
             //根据Application是否为空，判断是否需要到后台中取相关的变量值
-            if (Application[EncryptDecrypt.Decrypt("eS79MA==")] == null)
+            if (Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
             {//到后台调用相关的函数来取变量值
                 mConfigInf = myClsMain.getConfigInf();//到后台获取网站的基本配置信息
-                Application[EncryptDecrypt.Decrypt("eS79MA==")] = mConfigInf;
+                Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
             }
             else
             {
                 mConfigInf =
                     (DSStructon.clsMain.stConfigInf)Application[EncryptDecrypt.Decrypt
-                                                                    ("eS79MA==")];
+                                                                    ("QwBvAG4AZgBpAGcASQBuAGYA")];
                 if ((mConfigInf.strTemplateUrl == null) || (mConfigInf.strTemplateUrl.Length == 0))
                 {//到后台调用相关的函数来取变量值
                     mConfigInf = myClsMain.getConfigInf();//到后台获取网站的基本配置信息
-                    Application[EncryptDecrypt.Decrypt("eS79MA==")] = mConfigInf;
+                    Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
                 }
                 else
                 {
                     mConfigInf =
                         (DSStructon.clsMain.stConfigInf)Application[EncryptDecrypt.Decrypt
-                                                                        ("eS79MA==")];
+                                                                        ("QwBvAG4AZgBpAGcASQBuAGYA")];
                 }
             }
 
