@@ -6,7 +6,7 @@ namespace DSImage
 	/// <summary>
 	/// 图片与 Flash 的 HTML 输出
 	/// </summary>
-	public class clsMain
+	public partial class clsMain
 	{
 		public clsMain()
 		{

@@ -213,6 +213,19 @@ namespace DSLibrary
 		}
 		#endregion
 
+		#region 商品
+		//strPar1 为商品ID;没有时为空结构
+		public DSStructon.clsMain.stProductInf getProductInf(DSStructon.clsMain.stProductInf[] arrProduct, DSStructon.clsMain.stInParamter myInParamter)
+		{
+			int intProductID = ToInt(myInParamter.strPar1);
+			for (int i = 0; arrProduct != null && i < arrProduct.Length; i++)
+			{
+				if (arrProduct[i].ProductID == intProductID) return arrProduct[i];
+			}
+			return new DSStructon.clsMain.stProductInf();
+		}
+		#endregion
+
 		#region 付款方式
 		//按ID读取一种付款方式(没有时为空结构)
 		public DSStructon.clsMain.stPayMode GetPayModeByID(int intPayID)

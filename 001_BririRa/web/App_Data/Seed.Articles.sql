@@ -21,3 +21,6 @@ INSERT INTO DS_PicInf (PicID, DependType, DependID, PicTitle, PicExplain, PicUrl
   (1, 0, 1, '华星智能手机 X1 正面', '黑色款正面图', 'images/pic/x1-front.jpg', 'images/pic/x1-front-s.jpg', 1);
 INSERT INTO DS_CheckVerifyCode (CodeID, CodeNumber, CodeType, CheckCount) VALUES (1, '8860001', 0, 0), (2, '8860002', 0, 0);
 INSERT INTO DS_Column (ColumnID, Title, Content, "Order") VALUES (1, '关于我们', '<p>BririRa 是一家网上商城。</p>', 1);
+-- 微信(付款方式 16):Remark3 为公众号 AppId,Remark4 为 AppSecret(Mobile/Share.aspx 的 JS-SDK 签名用;本机微信替身认可任意非空值)
+INSERT OR IGNORE INTO DS_PayMode (PayID, PayMode, Explain, ModeType, "Order", IsShow, Remark1, Remark2, Remark3, Remark4, UserGrade, CurrencyID) VALUES
+  (16, '微信支付', '使用微信扫码或在微信中支付。', 16, 16, 0, '', '', 'wx5f0a1c2b3d4e5f60', 'standin-app-secret', '1,2', 1);

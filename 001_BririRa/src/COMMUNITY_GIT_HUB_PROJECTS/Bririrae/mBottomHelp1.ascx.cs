@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Caching;
-using DSStructon.clsMain;
+using static DSStructon.clsMain;
 using DSLibrary;
 
 

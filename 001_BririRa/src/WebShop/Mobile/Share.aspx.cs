@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Senparc.Weixin.MP.CommonAPIs;
 using Senparc.Weixin.MP.Containers;
-using Senparc.Weixin.MP.AdvancedAPIs;
 using Senparc.Weixin.MP;
 using Senparc.Weixin;
 
@@ -29,22 +28,22 @@ namespace BririRa.Mobile
         protected void Page_Load(object sender, EventArgs e)
         {
             cdy.Connection = Application["ConnectionString"].ToString();
-            if (Application["configInf"] == null)
+            if (Application["ConfigInf"] == null)
             {
                 mConfigInf = cdy.getConfigInf();
-                Application["configInf"] = mConfigInf;
+                Application["ConfigInf"] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application["configInf"];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
                 if (mConfigInf.strTemplateUrl == null || mConfigInf.strTemplateUrl.Length == 0)
                 {
                     mConfigInf = cdy.getConfigInf();
-                    Application["configInf"] = mConfigInf;
+                    Application["ConfigInf"] = mConfigInf;
                 } 
                 else
                 {
-                    mConfigInf = (DSStructon.clsMain.stConfigInf)Application["configInf"];
+                    mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
                 }
             }      
             DSStructon.clsMain.stPayMode structPayModeWeiXin = cdy.GetPayModeByID(16);

@@ -23,7 +23,7 @@ namespace BririRa.TP1
         protected System.Web.UI.WebControls.Label lbColumnContent;//专栏的内容
         protected void Page_Load(object sender, EventArgs e)
         {
-            vbClass.Connection = Application["DSN"].ToString();
+            vbClass.Connection = Application["ConnectionString"].ToString();
 
             if (Application["ConfigInf"] == null)
             {
@@ -35,9 +35,9 @@ namespace BririRa.TP1
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             }
  
-            if (Session["UserInf"] != null)
+            if (Session["UserInfo"] != null)
             {
-                stInf = (DSStructon.clsMain.stUserInf)Session["UserInf"];
+                stInf = (DSStructon.clsMain.stUserInf)Session["UserInfo"];
                 this.mblIsUserLogin = true;
                 this.mintUserGradeID = stInf.intGradeID;
                 this.mstrUserName = stInf.strUserName;
@@ -51,12 +51,12 @@ namespace BririRa.TP1
 
             int intColumnID = 0;			//专栏的ID值
             string colName = this.Page.RouteData.Values["id"] as string;
-            if (colName != null && colName != "")
-            {
-                intColumnID = Convert.ToInt32(colName);
-            }
             try
             {
+                if (colName != null && colName != "")
+                {
+                    intColumnID = Convert.ToInt32(colName);
+                }
                 if (intColumnID == 0)
                 {
                     intColumnID = Convert.ToInt32(this.Page.Request.QueryString["ColumnID"]);
@@ -87,10 +87,10 @@ namespace BririRa.TP1
             }
 
             //Multi-Languages
-            if (mConfigInf.LanguageInf.Length > 0 && Session["LanguageID"] != null)
+            if (mConfigInf.LanguageInf.Length > 0 && Session["UserSelectLanguages"] != null)
             {
                 DSStructon.clsMain.stColumnInf[] mAllColumnInfArrayTemp;
-                String sLID = Session["LanguageID"].ToString();
+                String sLID = Session["UserSelectLanguages"].ToString();
                 if (!vbClass.CheckIsDefaultLanguage(mConfigInf.LanguageInf, sLID))
                 {
 

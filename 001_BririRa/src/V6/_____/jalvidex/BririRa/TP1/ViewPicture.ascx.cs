@@ -19,7 +19,7 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mMain.Connection = this.Application["ConnectString"].ToString();
+            this.mMain.Connection = this.Application["ConnectionString"].ToString();
             if (this.Application["ConfigInf"] == null)
             {
                 this.mConfigInf = this.mMain.getConfigInf();
@@ -53,20 +53,20 @@ namespace BririRa.TP1
         protected string GetMessageString(string Key)
         {
             DSStructon.clsMain.stMessageString[] strArray;
-            if (this.Application["AllMessageString"] == null)
+            if (this.Application["MessageString"] == null)
             {
                 string filePath = base.Request.PhysicalApplicationPath;
                 if (!filePath.EndsWith(@"\"))
                 {
                     filePath = filePath + @"\";
                 }
-                filePath = filePath + "ZN" + this.mConfigInf.CharSet + ".xml";
+                filePath = filePath + "Languages\\" + this.mConfigInf.CharSet + "\\Resources.xml";
                 strArray = this.mMain.getAllMessageString(filePath);
-                this.Application["AllMessageString"] = strArray;
+                this.Application["MessageString"] = strArray;
             }
             else
             {
-                strArray = (DSStructon.clsMain.stMessageString[]) this.Application["AllMessageString"];
+                strArray = (DSStructon.clsMain.stMessageString[]) this.Application["MessageString"];
             }
             string str2 = this.mMain.getMessageKey(strArray, Key);
             return str2;

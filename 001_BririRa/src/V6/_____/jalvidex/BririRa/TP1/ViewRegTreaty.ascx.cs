@@ -15,7 +15,7 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mMain.Connection = this.Application["ConnectString"].ToString();
+            this.mMain.Connection = this.Application["ConnectionString"].ToString();
             if (this.Application["ConfigInf"] == null)
             {
                 this.mConfigInf = this.mMain.getConfigInf();

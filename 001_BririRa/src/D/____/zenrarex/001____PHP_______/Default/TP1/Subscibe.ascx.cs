@@ -22,24 +22,24 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            mFun.Connection = Application["DS_ConnectionString"].ToString();
+            mFun.Connection = Application["ConnectionString"].ToString();
 
-            if (Application["DS_ConfigInf"] == null)
+            if (Application["ConfigInf"] == null)
             {
                 mConfigInf = mFun.getConfigInf();
-                Application["DS_ConfigInf"] = mConfigInf;
+                Application["ConfigInf"] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application["DS_ConfigInf"];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
                 if (mConfigInf.strTemplateUrl == null || mConfigInf.strTemplateUrl.Length == 0)
                 {
                     mConfigInf = mFun.getConfigInf();
-                    Application["DS_ConfigInf"] = mConfigInf;
+                    Application["ConfigInf"] = mConfigInf;
                 }
             }
 
-            if (this.Page.Request.Form["emailaddress"] != null)
+            if (this.Page.Request.Form["emailaddress"] != null && this.Page.Request.Form["emailaddress"].Trim() != "")
             {
                 userEmail = Convert.ToString(this.Page.Request.Form["emailaddress"]);
                 userIp = mFun.getUserRealIp();
@@ -73,18 +73,18 @@ namespace BririRa.TP1
 		/// <param name="Key">消息标识名称</param>
 		protected string GetMessageString(string Key)
 		{
-			if(Application["DS_MessageString"] == null)
+			if(Application["MessageString"] == null)
 			{
 				string FilePath = Request.PhysicalApplicationPath;
 				if(!FilePath.EndsWith("\\"))
 				{
 					FilePath += "\\";
 				}
-				FilePath += "Default\\" + mConfigInf.CharSet + "\\Resources.xml";
+				FilePath += "Languages\\" + mConfigInf.CharSet + "\\Resources.xml";
 				DSStructon.clsMain.stMessageString[] mMessageString = mFun.getAllMessageString(FilePath);
-				Application["DS_MessageString"] = mMessageString;
+				Application["MessageString"] = mMessageString;
 			}
-			DSStructon.clsMain.stMessageString[] oMessageString = (DSStructon.clsMain.stMessageString[])Application["DS_MessageString"];
+			DSStructon.clsMain.stMessageString[] oMessageString = (DSStructon.clsMain.stMessageString[])Application["MessageString"];
 			string 结果 = mFun.getMessageKey(oMessageString,Key);
 			return 结果;	
 		}
