@@ -40,6 +40,7 @@ namespace DSStructon
 			public int TaxDecimalpoint;
 			public int ShowNumType;
 			public float ExchangeRate;
+			public int IsDefault;
 		}
 
 		//管理员

@@ -35,6 +35,26 @@ namespace BririRa
 			}
 			return myMain.getMessageKey((DSStructon.clsMain.stMessageString[])myApplication["MessageString"], Key);
 		}
+
+		//商品小图的实际尺寸(读不到图片时为网站设定的小图尺寸)
+		public DSStructon.clsMain.stProductInf getProductImgSize(DSStructon.clsMain.stProductInf myProductInf)
+		{
+			DSStructon.clsMain.stConfigInf myConfigInf = (DSStructon.clsMain.stConfigInf)HttpContext.Current.Application["ConfigInf"];
+			myProductInf.SmallImgAttribute.intHeight = myConfigInf.SmallPicH;
+			myProductInf.SmallImgAttribute.intWidth = myConfigInf.SmallPicW;
+			try
+			{
+				using (System.Drawing.Image myImage = System.Drawing.Image.FromFile(HttpContext.Current.Server.MapPath(myProductInf.SmallPic)))
+				{
+					myProductInf.SmallImgAttribute.intHeight = myImage.Height;
+					myProductInf.SmallImgAttribute.intWidth = myImage.Width;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			return myProductInf;
+		}
 	}
 
 	/// <summary>LanguagesDeal under the name that the storefront's controls use.</summary>

@@ -21,15 +21,15 @@ namespace BririRa.TP1
             {
                 return 0f;
             }
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] == null)
             {
                 param.intType = 0;
                 wholesales = this.dej.getAllWholesaleInf(param);
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = wholesales;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] = wholesales;
             }
             else
             {
-                wholesales = (DSStructon.clsMain.stWholesale[])this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
+                wholesales = (DSStructon.clsMain.stWholesale[])this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")];
             }
             if (wholesales == null)
             {
@@ -151,6 +151,7 @@ namespace BririRa.TP1
             {
                 this.lbSelectArea.Text = this.lbSelectArea.Text + this.drlSendArea3.Items[this.drlSendArea3.SelectedIndex].Text + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=");
             }
+            areaText = this.lbSelectArea.Text;
             areaTextNoSpace = areaText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA="), "");
             string result;
             if ((address.IndexOf(areaText) >= 0) || (address.IndexOf(areaTextNoSpace) >= 0))

@@ -1,0 +1,378 @@
+namespace BririRa.TP1
+{
+    using System;
+    using System.Web.UI.WebControls;
+    using XGVAP29pn35nHcHdyF2;
+    using clsMain = DSStructon.clsMain;
+
+    /// <summary>
+    /// 结算(Balance6)的主体:字段、Page_Load、下单与八个价格方法。
+    /// 价格规则:普通购买按会员等级价、VIP 价或等级折扣(批发规则适用时按批发价),优惠、特价、限时、团购各按其价格。
+    /// </summary>
+    public partial class Balance6 : System.Web.UI.UserControl
+    {
+        protected DataGrid dgShopping;
+        protected Panel PanVoucher;
+        protected Panel PanForm;
+        protected DropDownList drlSendArea;
+        protected RadioButtonList rblSendMode;
+        protected RadioButtonList rblPayMode;
+        protected TextBox txtTrueName;
+        protected TextBox txtAddress;
+        protected TextBox txtPostCode;
+        protected TextBox txtEmail;
+        protected TextBox txtTel;
+        protected TextBox txtRemark;
+        protected Button btSave;
+        protected Label lbGoodsMoney;
+        protected Label lbResult;
+        protected Label lbInvoiceTitle;
+        protected Label lbInvoiceCorpName;
+        protected Label lbInvoiceContent;
+        protected Label lbInvoiceRegNumber;
+        protected Label lbInvoiceRegAddress;
+        protected Label lbInvoiceRegTel;
+        protected Label lbInvoiceOpenBank;
+        protected Label lbInvoiceBankAccount;
+        protected Label lbInvoiceLinkAddress;
+        protected Label lbInvoiceLinkMan;
+        protected Label lbInvoiceLinkTel;
+        protected Label lbInvoiceRemark;
+        protected LanguagesManage myLanguagesDeal;
+
+        private DSLibrary.clsMain dfs = new DSLibrary.clsMain();
+        private DSImage.clsMain dfr = new DSImage.clsMain();
+        private clsMain.stUserInf dft;
+        private float dfv;
+        private float flmShoppingMySum;
+        private float flmShoppingVIPSum;
+        private float flmWholesalePreferential;
+        protected clsMain.stConfigInf mConfigInf;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            this.dfs.Connection = this.Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            if (this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            {
+                this.mConfigInf = this.dfs.getConfigInf();
+                this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+            }
+            else
+            {
+                this.mConfigInf = (clsMain.stConfigInf)this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+            }
+            if (this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
+            {
+                this.Response.Redirect(ALa2hyuA.fzt("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + this.Server.UrlEncode(this.Request.RawUrl));
+                return;
+            }
+            this.dft = (clsMain.stUserInf)this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            if ((this.dft.BuyInfArr == null) || (this.dft.BuyInfArr.Length == 0))
+            {
+                this.PanForm.Visible = false;
+                this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAEMAYQByAEUAbQBwAHQAeQBNAHMAZwA="));
+                return;
+            }
+            if (!this.IsPostBack)
+            {
+                clsMain.stInParamter par = new clsMain.stInParamter();
+                par.intType = 1;
+                clsMain.stSendMode[] sendModeInfArr = this.dfs.getSendModeInf(par);
+                for (int i = 0; sendModeInfArr != null && i < sendModeInfArr.Length; i++)
+                {
+                    this.rblSendMode.Items.Add(new ListItem(sendModeInfArr[i].strSendMode, sendModeInfArr[i].intSendID.ToString()));
+                }
+                clsMain.stPayMode[] payModeInfArr = this.dfs.getPayModeInf(par);
+                for (int i = 0; payModeInfArr != null && i < payModeInfArr.Length; i++)
+                {
+                    if (payModeInfArr[i].CurrencyID == 0 || payModeInfArr[i].CurrencyID == this.GetCurrencyID() || payModeInfArr[i].IsExchangePay == 1)
+                    {
+                        this.rblPayMode.Items.Add(new ListItem(payModeInfArr[i].strPayMode, payModeInfArr[i].intPayID.ToString()));
+                    }
+                }
+                if (this.rblSendMode.Items.Count > 0)
+                {
+                    this.rblSendMode.SelectedIndex = 0;
+                }
+                if (this.rblPayMode.Items.Count > 0)
+                {
+                    this.rblPayMode.SelectedIndex = 0;
+                }
+                this.txtTrueName.Text = this.dft.strInTrueName != "" ? this.dft.strInTrueName : this.dft.strTrueName;
+                this.txtAddress.Text = this.dft.strInAddress != "" ? this.dft.strInAddress : this.dft.strAddress;
+                this.txtPostCode.Text = this.dft.strInPostCode != "" ? this.dft.strInPostCode : this.dft.strPostCode;
+                this.txtEmail.Text = this.dft.strInEmail != "" ? this.dft.strInEmail : this.dft.strEmail;
+                this.txtTel.Text = this.dft.strInTel != "" ? this.dft.strInTel : this.dft.strTel;
+                this.BindSendArea();
+            }
+            if (this.rblSendMode.SelectedItem != null)
+            {
+                this.dft.intInSendMode = Convert.ToInt32(this.rblSendMode.SelectedValue);
+            }
+            this.BindShoppingGrid();
+            this.lbGoodsMoney.Text = this.TotalCurrencyFormatOut(this.dfv);
+        }
+
+        //提交订单:商品金额(CalculateOrderTotal) + 运费 + 付款手续费
+        protected void btSave_Click(object sender, EventArgs e)
+        {
+            if (this.rblSendMode.SelectedItem == null || this.rblPayMode.SelectedItem == null)
+            {
+                return;
+            }
+            clsMain.stInParamter par = new clsMain.stInParamter();
+            par.intType = 1;
+            clsMain.stSendMode mySendMode = this.dfs.GetSendModeByID(this.dfs.getSendModeInf(par), Convert.ToInt32(this.rblSendMode.SelectedValue));
+            clsMain.stPayMode myPayMode = this.dfs.GetPayModeByID(this.dfs.getPayModeInf(par), Convert.ToInt32(this.rblPayMode.SelectedValue));
+            clsMain.stOrderForm of = new clsMain.stOrderForm();
+            of.ItemArr = new clsMain.stProductInf[this.dft.BuyInfArr.Length];
+            float flWeight = 0f;
+            for (int i = 0; i < this.dft.BuyInfArr.Length; i++)
+            {
+                of.ItemArr[i] = this.dft.BuyInfArr[i];
+                of.ItemArr[i].flPrice = this.GetItemPrice(this.dft.BuyInfArr[i]);
+                of.OFAmount += this.dft.BuyInfArr[i].intAmount;
+                flWeight += this.dft.BuyInfArr[i].flWeight * this.dft.BuyInfArr[i].intAmount;
+            }
+            this.CalculateOrderTotal();
+            of.OFGoodsMoney = this.dfv;
+            string strAreaID = this.drlSendArea.SelectedValue;
+            of.OFSendMoney = this.dfs.GetSendModeCharge(mySendMode, strAreaID, flWeight, of.OFGoodsMoney, of.OFAmount);
+            of.PayCharge = this.GetPayModeCharges(myPayMode.intPayID, of.OFGoodsMoney + of.OFSendMoney);
+            of.OFMoneySum = of.OFGoodsMoney + of.OFSendMoney + of.PayCharge;
+            of.OFID = this.dfs.GetNewOFID();
+            of.OFTime = DateTime.Now;
+            of.UserID = this.dft.intUserID;
+            of.TrueName = this.dft.strTrueName;
+            of.PayUserName = this.dft.strUserName;
+            of.InUserName = this.dfs.CharacterReplace(this.txtTrueName.Text.Trim());
+            of.InAddress = this.dfs.CharacterReplace(this.txtAddress.Text.Trim());
+            of.InPostCode = this.dfs.CharacterReplace(this.txtPostCode.Text.Trim());
+            of.InEmail = this.dfs.CharacterReplace(this.txtEmail.Text.Trim());
+            of.InTel = this.dfs.CharacterReplace(this.txtTel.Text.Trim());
+            if (this.drlSendArea.SelectedIndex > 0)
+            {
+                of.InAreaOne = this.drlSendArea.SelectedItem.Text;
+                of.InSelAreaID = Convert.ToInt32(strAreaID);
+            }
+            of.Remark = this.dfs.CharacterReplace(this.txtRemark.Text.Trim());
+            of.OFSendMode = mySendMode.strSendMode;
+            of.OFSendModeID = mySendMode.intSendID;
+            of.OFPayMode = myPayMode.strPayMode;
+            of.OFPayModeID = myPayMode.intPayID;
+            of.CurrencyID = this.GetCurrencyID();
+            of.OFSSure = this.mConfigInf.OFVerifyType == 0 ? 1 : 0;
+            of.OFState = this.mConfigInf.OFVerifyType == 0 ? 0 : -1;
+            if (this.dfs.SaveOrderForm(of) != 0)
+            {
+                this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAFMAYQB2AGUATwByAGQAZQByAEYAbwByAG0ARgBhAGkAbABNAHMAZwA="));
+                return;
+            }
+            this.SaveInvoiceInf(of.OFID);
+            this.dft.BuyInfArr = null;
+            this.dft.strShoppingCar = "";
+            this.dft.intInSendMode = of.OFSendModeID;
+            this.dft.intInPayMode = of.OFPayModeID;
+            par.intType = 2;
+            this.dfs.UpdateUserInf(par, this.dft);
+            this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = this.dft;
+            this.PanForm.Visible = false;
+            this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AbABiAE8ARgBJAEQA")) + of.OFID + ALa2hyuA.fzt("PABiAHIAPgA=")
+                + of.OFPayMode + ALa2hyuA.fzt("IAA=") + this.TotalCurrencyFormatOut(of.OFMoneySum);
+        }
+
+        //单价按 CalculateOrderTotal 的价格规则(单个商品计算)
+        private float GetItemPrice(clsMain.stProductInf myProduct)
+        {
+            clsMain.stProductInf[] arrBuy = this.dft.BuyInfArr;
+            this.dft.BuyInfArr = new clsMain.stProductInf[] { myProduct };
+            this.CalculateOrderTotal();
+            this.dft.BuyInfArr = arrBuy;
+            return myProduct.intAmount > 0 ? this.dfv / myProduct.intAmount : 0f;
+        }
+
+        private clsMain.stWholesale[] GetAllWholesale()
+        {
+            if (this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] == null)
+            {
+                this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] = this.dfs.getAllWholesaleInf(new clsMain.stInParamter());
+            }
+            return (clsMain.stWholesale[])this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")];
+        }
+
+        private bool IsWholesaleProduct(clsMain.stWholesale myWholesale, clsMain.stProductInf myProduct)
+        {
+            if (string.IsNullOrEmpty(myWholesale.ProductID) && string.IsNullOrEmpty(myWholesale.ClassID))
+            {
+                return true;
+            }
+            return this.dfs.FindStringByChar(myWholesale.ProductID, myProduct.ProductID.ToString()) || this.dfs.FindStringByChar(myWholesale.ClassID, myProduct.ClassID.ToString());
+        }
+
+        //批发数量:按购物车合计(WholesaleMode 0)时为规则内普通购买商品的数量之和,否则为该商品的数量
+        private int GetWholesaleAmount(clsMain.stWholesale myWholesale, clsMain.stProductInf[] arrBuy, clsMain.stProductInf myProduct)
+        {
+            if (myWholesale.WholesaleMode == 1)
+            {
+                return myProduct.intAmount;
+            }
+            int intAmount = 0;
+            for (int i = 0; i < arrBuy.Length; i++)
+            {
+                if (arrBuy[i].intBuyType == 0 && this.IsWholesaleProduct(myWholesale, arrBuy[i]))
+                {
+                    intAmount += arrBuy[i].intAmount;
+                }
+            }
+            return intAmount;
+        }
+
+        //购物车是否适用批发规则(返回第一条适用规则的方式与达到的批发价格参数)
+        private bool BCK3xCw(clsMain.stProductInf[] arrBuy, out int intMode, out float flRule)
+        {
+            intMode = 0;
+            flRule = 0f;
+            clsMain.stWholesale[] arrWholesale = this.GetAllWholesale();
+            for (int i = 0; arrWholesale != null && i < arrWholesale.Length; i++)
+            {
+                for (int j = 0; j < arrBuy.Length; j++)
+                {
+                    if (arrBuy[j].intBuyType != 0 || !this.IsWholesaleProduct(arrWholesale[i], arrBuy[j]))
+                    {
+                        continue;
+                    }
+                    int intAmount = this.GetWholesaleAmount(arrWholesale[i], arrBuy, arrBuy[j]);
+                    for (int k = arrWholesale[i].ArrItem.Length - 1; k >= 0; k--)
+                    {
+                        if (intAmount >= arrWholesale[i].MinAmount && intAmount >= arrWholesale[i].ArrItem[k].MinAmount)
+                        {
+                            intMode = arrWholesale[i].WholesaleMode;
+                            flRule = arrWholesale[i].ArrItem[k].WholesaleCharge;
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        //批发价:ChargeMode 0 折扣率,1 批发价,2 减价
+        private float dgx(clsMain.stProductInf[] arrBuy, clsMain.stProductInf myProduct)
+        {
+            clsMain.stWholesale[] arrWholesale = this.GetAllWholesale();
+            for (int i = 0; arrWholesale != null && i < arrWholesale.Length; i++)
+            {
+                if (!this.IsWholesaleProduct(arrWholesale[i], myProduct))
+                {
+                    continue;
+                }
+                int intAmount = this.GetWholesaleAmount(arrWholesale[i], arrBuy, myProduct);
+                for (int k = arrWholesale[i].ArrItem.Length - 1; k >= 0; k--)
+                {
+                    if (intAmount >= arrWholesale[i].MinAmount && intAmount >= arrWholesale[i].ArrItem[k].MinAmount)
+                    {
+                        float flCharge = arrWholesale[i].ArrItem[k].WholesaleCharge;
+                        return arrWholesale[i].ChargeMode == 0 ? myProduct.flPrice * flCharge : (arrWholesale[i].ChargeMode == 1 ? flCharge : myProduct.flPrice - flCharge);
+                    }
+                }
+            }
+            return myProduct.flPrice;
+        }
+
+        //会员等级价:等级的 ForPrice 指定商品的第几个等级价格(1-20),0 为不用等级价
+        private float ANBbL4Ss5rRPetni1mQ(int intGradeID, clsMain.stProductInf myProduct)
+        {
+            clsMain.stUserGrade[] gradeArr;
+            if (this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")] == null)
+            {
+                gradeArr = this.dfs.getAllGradeInf(new clsMain.stInParamter());
+                this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")] = gradeArr;
+            }
+            else
+            {
+                gradeArr = (clsMain.stUserGrade[])this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")];
+            }
+            for (int i = 0; gradeArr != null && i < gradeArr.Length; i++)
+            {
+                if (gradeArr[i].GradeID == intGradeID)
+                {
+                    float[] arrPrice = new float[] { 0f, myProduct.flPrice1, myProduct.flPrice2, myProduct.flPrice3, myProduct.flPrice4, myProduct.flPrice5,
+                        myProduct.flPrice6, myProduct.flPrice7, myProduct.flPrice8, myProduct.flPrice9, myProduct.flPrice10, myProduct.flPrice11,
+                        myProduct.flPrice12, myProduct.flPrice13, myProduct.flPrice14, myProduct.flPrice15, myProduct.flPrice16, myProduct.flPrice17,
+                        myProduct.flPrice18, myProduct.flPrice19, myProduct.flPrice20 };
+                    return gradeArr[i].ForPrice > 0 && gradeArr[i].ForPrice < arrPrice.Length ? arrPrice[gradeArr[i].ForPrice] : 0f;
+                }
+            }
+            return 0f;
+        }
+
+        //特价:特价时段内的特价,否则为原价
+        private float AVIRj0fMTA(clsMain.stProductInf myProduct)
+        {
+            clsMain.stProductInf[] oSpecialArr;
+            if (this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")] == null)
+            {
+                oSpecialArr = this.dfs.getAllSpecialPriceInf(new clsMain.stInParamter());
+                this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")] = oSpecialArr;
+            }
+            else
+            {
+                oSpecialArr = (clsMain.stProductInf[])this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")];
+            }
+            for (int i = 0; oSpecialArr != null && i < oSpecialArr.Length; i++)
+            {
+                if (oSpecialArr[i].ProductID == myProduct.ProductID && oSpecialArr[i].AddTime <= DateTime.Now && oSpecialArr[i].EndTime >= DateTime.Now)
+                {
+                    return oSpecialArr[i].flTempPrice;
+                }
+            }
+            return myProduct.flPrice;
+        }
+
+        //限时抢购价:限时(特价)时段内的价格
+        private float dgg(clsMain.stProductInf myProduct)
+        {
+            return this.AVIRj0fMTA(myProduct);
+        }
+
+        //团购价:购物车商品带的团购价(flTempPrice),没有时为原价
+        private float A7qnvBnvKSAK(clsMain.stProductInf myProduct)
+        {
+            return myProduct.flTempPrice > 0f ? myProduct.flTempPrice : myProduct.flPrice;
+        }
+
+        private string AQHsid5Mp(float flPrice)
+        {
+            return this.FormatMoney(flPrice, this.mConfigInf.CurrencyInf.PriceDecimalpoint);
+        }
+
+        private string TotalCurrencyFormatOut(float flPrice)
+        {
+            return this.FormatMoney(flPrice, this.mConfigInf.CurrencyInf.TotalDecimalpoint);
+        }
+
+        //按会员所选货币(Session UserCurrencyInf)或网站货币显示金额
+        private string FormatMoney(float flPrice, int intDecimal)
+        {
+            clsMain.stCurrency currency = this.mConfigInf.CurrencyInf;
+            if (base.Session[ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")] != null)
+            {
+                currency = (clsMain.stCurrency)base.Session[ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")];
+                if (currency.IsDefault != 1 && currency.ExchangeRate > 0f)
+                {
+                    flPrice *= currency.ExchangeRate;
+                }
+            }
+            if (currency.CurrencyID == 0)
+            {
+                return flPrice.ToString(this.mConfigInf.PriceFormat);
+            }
+            string strNumber = this.dfs.FormatNumberToString(flPrice, intDecimal, currency.ShowNumType);
+            if (string.IsNullOrEmpty(currency.DefinitionFormat))
+            {
+                return currency.CurrencySymbol + strNumber;
+            }
+            return currency.DefinitionFormat.Replace(ALa2hyuA.fzt("KABQACkA"), strNumber);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+-- 结算:配送地区(AreaID 为一级地区)、礼品包装、批发规则、浮动运费、税率规则、订单发票、商品的其他语言名称
+CREATE TABLE DS_SendArea (AreaID INTEGER PRIMARY KEY, AreaName TEXT, AreaOrder INTEGER DEFAULT 0, IsDefault INTEGER DEFAULT 0, SendMode TEXT, PayMode TEXT, IsShow INTEGER DEFAULT 1);
+CREATE TABLE DS_PackInf (PackID INTEGER PRIMARY KEY, PackTitle TEXT, Explain TEXT, intOrder INTEGER DEFAULT 0, Price REAL DEFAULT 0, IsShow INTEGER DEFAULT 1,
+  SmallPicUrl TEXT, BigPicUrl TEXT, IsDefault INTEGER DEFAULT 0);
+CREATE TABLE DS_Wholesale (WholesaleID INTEGER PRIMARY KEY, WholesaleName TEXT, WholesaleMode INTEGER DEFAULT 0, MinAmount INTEGER DEFAULT 0,
+  ChargeMode INTEGER DEFAULT 0, ProductID TEXT, ClassID TEXT);
+CREATE TABLE DS_WholesaleItem (ItemID INTEGER PRIMARY KEY, WholesaleID INTEGER DEFAULT 0, MinAmount INTEGER DEFAULT 0, WholesaleCharge REAL DEFAULT 0);
+CREATE TABLE DS_FloatPrice (FloatID INTEGER PRIMARY KEY, FloatName TEXT, FloatPrice1 REAL DEFAULT 0, FloatPrice2 REAL DEFAULT 0, FloatPrice3 REAL DEFAULT 0);
+CREATE TABLE DS_TaxRule (TaxID INTEGER PRIMARY KEY, AreaName TEXT, PostCode TEXT, TaxType INTEGER DEFAULT 0, TaxRate REAL DEFAULT 0);
+CREATE TABLE DS_OFInvoice (InvoiceID INTEGER PRIMARY KEY, OFID TEXT, InvoiceType INTEGER DEFAULT 1, InvoiceTitle TEXT, CorpName TEXT, InvoiceContent TEXT,
+  RegNumber TEXT, RegAddress TEXT, RegTel TEXT, OpenBank TEXT, BankAccount TEXT, LinkAddress TEXT, LinkMan TEXT, LinkTel TEXT, Remark TEXT);
+CREATE TABLE DS_ProductLanguage (ID INTEGER PRIMARY KEY, ProductID INTEGER DEFAULT 0, LanguageKey TEXT, ProductName TEXT, ProductSpec TEXT, Brief TEXT);
