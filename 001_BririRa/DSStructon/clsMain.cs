@@ -126,6 +126,7 @@ namespace DSStructon
 			public string SMTPEmail;
 			public string SMTPCC;
 			public int SMTPValidate;
+			public int IsLoginVerify;
 			public string TargetMode;
 			public int NewsListCount;
 			public int NewsListCharNum;

@@ -18,29 +18,29 @@ namespace BririRa.TP1 {
 	
 		protected void Page_Load(object sender, System.EventArgs e) {
 			// 在此处提交用于控制页的用户代码
-			fct.Connection = Application["strConnection"].ToString();
-			if(Application["stConfigInf"] == null) {
+			fct.Connection = Application["ConnectionString"].ToString();
+			if(Application["ConfigInf"] == null) {
 				fcs = fct.getConfigInf();
-				Application["stConfigInf"] = fcs;
+				Application["ConfigInf"] = fcs;
 			}
 			else {
-				fcs = (DSStructon.clsMain.stConfigInf)Application["stConfigInf"];
+				fcs = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 		}//Page_Load
 
 		protected string GetMessageString(string Key) {
 			DSStructon.clsMain.stMessageString[] messageStringArray;
-			if(Application["stMessageStringArray"] == null) {
+			if(Application["MessageString"] == null) {
 				string strMessage = Request.PhysicalApplicationPath;
 				if(!strMessage.EndsWith(@"\")) {
 					strMessage += @"\";
 				}
-				strMessage = strMessage + "" + fcs.CharSet + @"\Resources.xml";
+				strMessage = strMessage + "Languages\\" + fcs.CharSet + @"\Resources.xml";
 				messageStringArray = fct.getAllMessageString(strMessage);
-				Application["stMessageStringArray"] = messageStringArray;
+				Application["MessageString"] = messageStringArray;
 			}
 			else {
-				messageStringArray = (DSStructon.clsMain.stMessageString[])Application["stMessageStringArray"];
+				messageStringArray = (DSStructon.clsMain.stMessageString[])Application["MessageString"];
 			}
 
 			string MessageString = fct.getMessageKey(messageStringArray,Key);
