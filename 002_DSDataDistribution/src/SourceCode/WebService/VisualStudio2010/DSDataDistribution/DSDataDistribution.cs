@@ -63,7 +63,7 @@ namespace DSDataDistribution
             DSStructon.clsMain.stDataDownUser myDataDownUser;
             DSStructon.clsMain.stInParamter myStInParamter = new DSStructon.clsMain.stInParamter();
             bool blTime1 = true;
-            bool blTime2 = true;
+            bool blTime2 = false;
 
             string strSourchKey = mclsMain.getDataDistributionKey(strUser);
 
@@ -158,7 +158,7 @@ namespace DSDataDistribution
             myStInParamter.strPar3 = strEndTime;
 
             DSStructon.clsMain.stProductInf[] myProductArr = mclsMain.getAllProductInf(myStInParamter);
-            myProductArr = ProudctCheckPurview(myProductArr, strUser);
+            if (myProductArr != null) myProductArr = ProudctCheckPurview(myProductArr, strUser);
 
             if (myProductArr == null)
             {
@@ -404,8 +404,8 @@ namespace DSDataDistribution
                     dr[96] = myProductArr[i].TBID;
                     dr[97] = myProductArr[i].TBSaleProps;
                     dr[98] = getMoreImgInf(myProductArr[i].ProductID);
+                    dt.Rows.Add(dr);
                 }
-                dt.Rows.Add(dr);
             }
             myDS.Tables.Add(dt);
             return myDS;
@@ -433,10 +433,10 @@ namespace DSDataDistribution
 
             myProductInf = mclsMain.getProductInf(intID);
 
-            if (myDataDownUser.DownBrand != "0" && myDataDownUser.DownClass != "0")
+            if (myDataDownUser.DownBrand != "0" || myDataDownUser.DownClass != "0")
             {
-                if (!mclsMain.CheckSplitStringArray(myDataDownUser.DownBrand, myProductInf.BrandID.ToString())
-                    && !mclsMain.CheckSplitStringArray(myDataDownUser.DownClass, myProductInf.ClassID.ToString()))
+                if ((myDataDownUser.DownBrand != "0" && !mclsMain.CheckSplitStringArray(myDataDownUser.DownBrand, myProductInf.BrandID.ToString()))
+                    || (myDataDownUser.DownClass != "0" && !mclsMain.CheckSplitStringArray(myDataDownUser.DownClass, myProductInf.ClassID.ToString())))
                 {
                     return myDS;
                 }
@@ -1270,8 +1270,8 @@ namespace DSDataDistribution
                     dr[7] = myOFArr[i].PayUserName;
                     dr[8] = myOFArr[i].InUserName;
                     dr[10] = getDepotName(myOFArr[i].DepotID);
+                    dt.Rows.Add(dr);
                 }
-                dt.Rows.Add(dr);
             }
             myDS.Tables.Add(dt);
             return myDS;
@@ -1364,7 +1364,7 @@ namespace DSDataDistribution
                 else
                 {
                     //用户在地址栏里填写了地址行政区域
-                    dr[12] = myOF.InAddress.Substring(2);
+                    dr[12] = myOF.InAddress.Substring(0, 2);
                     dr[13] = "";
                     dr[14] = "";
                     dr[15] = myOF.InAddress;      //送货地址
@@ -1530,8 +1530,8 @@ namespace DSDataDistribution
             String strPath;
             try
             {
-                String strBasePath = Path.GetFullPath(strAppPath + "\\");
-                strPath = Path.GetFullPath(strAppPath + filename);
+                String strBasePath = Path.GetFullPath(DSLibrary.clsMain.LocalPath(strAppPath + "\\"));
+                strPath = Path.GetFullPath(DSLibrary.clsMain.LocalPath(strAppPath + filename));
                 if (!strPath.StartsWith(strBasePath, StringComparison.OrdinalIgnoreCase))
                 {
                     return new Byte[0];
