@@ -9,7 +9,7 @@ using NPOI.SS.Util;
 
 namespace BririRa.Admin
 {
-	public class EDBIOManage : System.Web.UI.Page
+	public partial class EDBIOManage : System.Web.UI.Page
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		protected LanguagesDeal myLanguagesDeal;
