@@ -35,7 +35,8 @@ INSERT INTO DS_PayMode (PayID, PayMode, Explain, ModeType, "Order", UserGrade, C
   (3, '预存款支付', '使用帐户余额支付。', 3, 3, '1,2', 1);
 INSERT INTO DS_SendMode (SendID, SendMode, Explain, BasePrice, FloatType, "Order", UserGrade, MinWeight, MaxWeight, ChargeMode) VALUES
   (1, '普通快递', '3-5 天送达。', 10, 0, 1, '1,2', 0, 0, 0), (2, 'EMS', '全国可达。', 20, 0, 2, '1,2', 0, 0, 0);
--- 图片 1 所属商品的大图(Seed.Articles.sql 先于本文件运行)
+-- 注册协议;图片 1 所属商品的大图(Seed.Articles.sql 先于本文件运行)
+UPDATE DS_ConfigInf SET RegTreaty = '<p>欢迎注册 BririRa 网上商城会员。注册即表示您同意遵守本站的购物与隐私条款。</p>' WHERE RegTreaty IS NULL OR RegTreaty = '';
 UPDATE DS_ProductInf SET BigPic = 'images/product/x1.jpg' WHERE ProductID = 1 AND (BigPic IS NULL OR BigPic = '');
 INSERT INTO DS_NewsClass (ClassID, ClassTitle, ClassOrder, ClassType, IsBold, IsShow) VALUES (1, '网站公告', 1, 1, 0, 1);
 -- 管理员 admin 持有全部权限(Seed.sql 排在各区的 Seed.<Area>.sql 之后运行)
