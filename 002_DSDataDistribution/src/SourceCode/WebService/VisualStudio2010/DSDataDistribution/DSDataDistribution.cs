@@ -1403,21 +1403,21 @@ namespace DSDataDistribution
         #region 取多语言
         public string GetMyString(string Key)
         {
-            mConfigInf = (DSStructon.clsMain.stConfigInf)Application["Config"];
+            mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             DSStructon.clsMain.stMessageString[] myMessageStringArr;
 
             if (mConfigInf.IsSelCharSet == 1)
             {
                 if (Session["MessageString"] == null)
                 {
-                    if (Application["Config"] == null)
+                    if (Application["ConfigInf"] == null)
                     {
                         mConfigInf = mclsMain.getConfigInf();
-                        Application["Config"] = mConfigInf;
+                        Application["ConfigInf"] = mConfigInf;
                     }
                     else
                     {
-                        mConfigInf = (DSStructon.clsMain.stConfigInf)Application["Config"];
+                        mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
                     }
 
 
