@@ -299,7 +299,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -352,7 +352,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -481,7 +481,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -534,7 +534,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -1531,7 +1531,7 @@ namespace BririRa.Admin
         {
             int myID = (int)dgList.DataKeys[e.Item.ItemIndex];
             DLLMain.DeleteSendModeInf(myID);
-            Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+            Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
             this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));//刷新页面           
         }
 
@@ -1547,7 +1547,7 @@ namespace BririRa.Admin
             myModeInf.IsShow = isShow;
             myModeInf.Order = myOrder;
             DLLMain.UpdateSendModeInf(myModeInf, paramter);
-            Application.Remove(STNodeLib.F("TwBBAEwAUwBlAG4AZABNAG8AZABlAEkAbgBmAA=="));
+            Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
             this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));//刷新页面
         }
         
