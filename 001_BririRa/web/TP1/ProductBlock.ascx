@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="BririRa.TP1.ProductBlock" %>
+<%@ Register TagPrefix="uc1" TagName="LanguagesDeal" Src="~/UserControl/LanguagesDeal.ascx" %>
+<uc1:LanguagesDeal id="myLanguagesDeal" runat="server" />
+<ul class="ProductBlock"><%= mstrProductList %></ul>

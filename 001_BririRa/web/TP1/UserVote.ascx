@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="BririRa.TP1.UserVote" %>
+<div class="UserVote"></div>
