@@ -116,6 +116,39 @@ protected void Page_Load(object s, EventArgs e)
 		}
 
 		[Fact]
+		public void TheSameOrderThroughBalance6TakesGradeAndSpecialPricesAndThroughVipBalanceTheVipPrices()
+		{
+			Sql("INSERT INTO DS_UserInf (UserName, PassWord, Email, TrueName, GradeID, ShoppingCar) VALUES "
+				+ "('buyer6', 'E10ADC3949BA59ABBE56E057F20F883E', 'buyer6@example.com', '王五', 2, '1,1,0,|3,2,0,|4,1,3,')");
+			Sql("INSERT INTO DS_SpecialPrice (ProductID, SpecialPrice, AddTime, EndTime) VALUES (4, 59.9, '2020-01-01 00:00:00', '2099-01-01 00:00:00')");
+			var web = site.NewSession();
+			web.Get(HostPage("Checkout6.aspx", "TP1/Balance6.ascx") + "?user=buyer6");
+			Assert.Contains("<td>P0003</td><td>￥379.00</td><td>2</td><td>￥758.00</td>", web.Html);
+			web.PostBack(new Dictionary<string, string> { { "Main1$txtTrueName", "王五" }, { "Main1$txtAddress", "天河路1号" } }, "Main1$btSave");
+			string where = " FROM DS_OrderForm WHERE UserID = (SELECT UserID FROM DS_UserInf WHERE UserName = 'buyer6')";
+			string ofid = Convert.ToString(Scalar("SELECT OFID" + where));
+			Assert.Contains(ofid, web.Html);
+			// VIP grade: the grade price (Price1) 1899 and 379 x 2, the special price 59.9; 普通快递 10
+			Assert.Equal(2716.9, Convert.ToDouble(Scalar("SELECT OFGoodsMoney" + where)), 2);
+			Assert.Equal(2726.9, Convert.ToDouble(Scalar("SELECT OFMoneySum" + where)), 2);
+			Assert.Equal(59.9, Convert.ToDouble(Scalar("SELECT Price FROM DS_OrderFormItem WHERE OFID = '" + ofid + "' AND ProductID = 4")), 2);
+
+			Sql("INSERT INTO DS_UserInf (UserName, PassWord, Email, TrueName, GradeID, ShoppingCar) VALUES "
+				+ "('buyer7', 'E10ADC3949BA59ABBE56E057F20F883E', 'buyer7@example.com', '赵六', 1, '1,1,0,|2,2,0,')");
+			web = site.NewSession();
+			web.Get(HostPage("CheckoutVip.aspx", "UserControl/Balance.ascx") + "?user=buyer7");
+			web.PostBack(new Dictionary<string, string> { { "Main1$txtTrueName", "赵六" }, { "Main1$txtAddress", "南京路1号" } }, "Main1$btSave");
+			where = " FROM DS_OrderForm WHERE UserID = (SELECT UserID FROM DS_UserInf WHERE UserName = 'buyer7')";
+			ofid = Convert.ToString(Scalar("SELECT OFID" + where));
+			// VIP prices 1899 and 189 x 2, 普通快递 10; the confirmation is the order template filled from the saved order
+			Assert.Equal(2287.0, Convert.ToDouble(Scalar("SELECT OFMoneySum" + where)), 2);
+			Assert.Contains("订单号:" + ofid, web.Html);
+			Assert.Contains("<td>P0002</td><td>华星蓝牙耳机白色</td><td>189.00</td><td>2</td><td>378.00</td>", web.Html);
+			Assert.Contains("合计:2287.00", web.Html);
+			Assert.DoesNotContain("{Date}", web.Html);
+		}
+
+		[Fact]
 		public void AShopperComputesTheFreightForAnAreaAndAWeight()
 		{
 			Sql("INSERT INTO DS_SendMode (SendID, SendMode, Explain, BasePrice, IsShow, ChargeMode) VALUES (9, '顺丰按重', '按地区和重量', 12, 1, 2)");

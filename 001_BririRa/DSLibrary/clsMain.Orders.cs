@@ -279,6 +279,14 @@ namespace DSLibrary
 			}
 		}
 
+		//订单的发货信息:intType 2 时 strPar1 为订单号(最近一次发货);没有时 OFID 为 null
+		public DSStructon.clsMain.stOFConsignInf getOFConsignInf(stInParamter myInParamter)
+		{
+			DataTable myTable = GetTable("SELECT * FROM DS_OFConsign WHERE " + (myInParamter.intType == 2 ? "OFID" : "ConsignID") + " = @p0 ORDER BY ConsignID DESC LIMIT 1",
+				myInParamter.strPar1 ?? "");
+			return myTable.Rows.Count == 0 ? new DSStructon.clsMain.stOFConsignInf() : ToStruct<DSStructon.clsMain.stOFConsignInf>(myTable.Rows[0]);
+		}
+
 		//订单商品清单(邮件用的 HTML 表格)
 		public string getOrderShoppingInf(stOrderForm myOrderForm, DSStructon.clsMain.stMessageString[] arrMessage)
 		{

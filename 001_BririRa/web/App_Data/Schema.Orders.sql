@@ -1,4 +1,4 @@
--- 结算:配送地区(AreaID 为一级地区)、礼品包装、批发规则、浮动运费、税率规则、订单发票、商品的其他语言名称
+-- 结算:配送地区(AreaID 为一级地区)、礼品包装、批发规则、浮动运费、税率规则、订单发票、商品的其他语言名称、订单发货
 CREATE TABLE DS_SendArea (AreaID INTEGER PRIMARY KEY, AreaName TEXT, AreaOrder INTEGER DEFAULT 0, IsDefault INTEGER DEFAULT 0, SendMode TEXT, PayMode TEXT, IsShow INTEGER DEFAULT 1);
 CREATE TABLE DS_PackInf (PackID INTEGER PRIMARY KEY, PackTitle TEXT, Explain TEXT, intOrder INTEGER DEFAULT 0, Price REAL DEFAULT 0, IsShow INTEGER DEFAULT 1,
   SmallPicUrl TEXT, BigPicUrl TEXT, IsDefault INTEGER DEFAULT 0);
@@ -10,3 +10,5 @@ CREATE TABLE DS_TaxRule (TaxID INTEGER PRIMARY KEY, AreaName TEXT, PostCode TEXT
 CREATE TABLE DS_OFInvoice (InvoiceID INTEGER PRIMARY KEY, OFID TEXT, InvoiceType INTEGER DEFAULT 1, InvoiceTitle TEXT, CorpName TEXT, InvoiceContent TEXT,
   RegNumber TEXT, RegAddress TEXT, RegTel TEXT, OpenBank TEXT, BankAccount TEXT, LinkAddress TEXT, LinkMan TEXT, LinkTel TEXT, Remark TEXT);
 CREATE TABLE DS_ProductLanguage (ID INTEGER PRIMARY KEY, ProductID INTEGER DEFAULT 0, LanguageKey TEXT, ProductName TEXT, ProductSpec TEXT, Brief TEXT);
+CREATE TABLE DS_OFConsign (ConsignID INTEGER PRIMARY KEY, OFID TEXT, ExpressCorpID INTEGER DEFAULT 0, ExpressNum TEXT, ConsignNum TEXT, ConsignMoney REAL DEFAULT 0,
+  ConsignTime DATETIME, Remark TEXT);
