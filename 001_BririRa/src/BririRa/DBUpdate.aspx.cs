@@ -6,12 +6,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using System.Data.OleDb;
+using OleDbConnection = Mono.Data.Sqlite.SqliteConnection;
+using OleDbCommand = Mono.Data.Sqlite.SqliteCommand;
+using OleDbDataReader = Mono.Data.Sqlite.SqliteDataReader;
 
 
 public partial class DBUpdate : System.Web.UI.Page
 {
-    int UpgradeSchema()
+    int score0827Update()
     {
         OleDbConnection connection;
         OleDbCommand command;
@@ -20,16 +22,16 @@ public partial class DBUpdate : System.Web.UI.Page
 
         try
         {
-            connection.ConnectionString = bkp;
+            connection.ConnectionString = Dsn;
             connection.Open();
-            string sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AYQBkAEkAdABlAG0AIABhAGwAdABlAHIAIABjAG8AbAB1AG0AbgAgAEkAdABlAG0AVQByAGwAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMgAwACkA");
+            string sql = Decryptor.Decode("UwBFAEwARQBDAFQAIABJAHQAZQBtAFUAcgBsACAARgBSAE8ATQAgAEQAUwBfAGEAZABJAHQAZQBtAA==");
 
             command.CommandText = sql;
             command.Connection = connection;
             int result = command.ExecuteNonQuery();
 
 
-            if (!ColumnExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATABhAG4AZwB1AGEAZwBlAA=="), Decryptor.Decode("KgA=")))
             {
                 sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBMAGEAbgBnAHUAYQBnAGUAIAAoACAATABhAG4AZwB1AGEAZwBlAEsAZQB5ACAAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwATABhAG4AZwB1AGEAZwBlAE4AYQBtAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAbgBnAHUAYQBnAGUAVABpAHQAbABlACAAdgBhAHIAYwBoAGEAcgAgACgANQAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEMAdQByAHIAZQBuAGMAeQBJAEQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEQAZQBmAGEAdQBsAHQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEEAdQB0AG8AIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
 
@@ -38,7 +40,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (GetLanguageType() == 0)
+            if (GetLanguageMode() == 0)
             {
                 if (!RecordExists(Decryptor.Decode("RABTAF8AUAB1AHIAdgBpAGUAdwBJAG4AZgA="), Decryptor.Decode("UAB1AHIAdgBpAGUAdwBOAHUAbQBiAGUAcgAgAD0AIAAnADMAMQA3ACcA")))
                 {
@@ -76,7 +78,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 }
             }
 
-            if (!ColumnExists(Decryptor.Decode(""), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATgBlAHcAcwA="), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
 
@@ -85,7 +87,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode(""), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ASABlAGwAcABJAG4AZgA="), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ASABlAGwAcABJAG4AZgAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
 
@@ -94,7 +96,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("SQBzAEUAeABjAGgAYQBuAGcAZQBQAGEAeQA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABJAHMARQB4AGMAaABhAG4AZwBlAFAAYQB5ACAAaQBuAHQAIABOAFUATABMACAA");
 
@@ -109,7 +111,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("QwBoAGEAcgBnAGUATQBvAGQAZQA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("QwBoAGEAcgBnAGUATQBvAGQAZQA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBNAG8AZABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
 
@@ -124,7 +126,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("QwBoAGEAcgBnAGUAVgBhAGwAZQA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBWAGEAbABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
 
@@ -141,7 +143,7 @@ public partial class DBUpdate : System.Web.UI.Page
 
 
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("UABhAHkAQwBoAGEAcgBnAGUA")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAAUABhAHkAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIABOAFUATABMACAA");
 
@@ -156,7 +158,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("TQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwAgAGkAbgB0ACAATgBVAEwATAAgAA==");
 
@@ -171,7 +173,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("TQBhAG4AYQBnAGUAUgBlAG0AYQByAGsA")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
 
@@ -180,7 +182,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), Decryptor.Decode("QwBvAHMAdABQAHIAaQBjAGUA")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), Decryptor.Decode("QwBvAHMAdABQAHIAaQBjAGUA")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABDAG8AcwB0AFAAcgBpAGMAZQAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
 
@@ -195,7 +197,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("RABlAHMAYwByAGkAcAB0AGkAbwBuAA==")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("RABlAHMAYwByAGkAcAB0AGkAbwBuAA==")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAG0AZQBtAG8AIABOAFUATABMACAA");
 
@@ -204,7 +206,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("SwBlAHkAdwBvAHIAZABzAA==")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEsAZQB5AHcAbwByAGQAcwAgAG0AZQBtAG8AIABOAFUATABMACAA");
 
@@ -213,7 +215,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("VwBlAGIAVABpAHQAbABlAA==")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAFcAZQBiAFQAaQB0AGwAZQAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMgAwADAAKQAgAE4AVQBMAEwAIAA=");
                 command.CommandText = sql;
@@ -221,25 +223,25 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQwBhAHIAcgBpAGEAZwBlAEwAYQBkAGQAZQByAA=="), Decryptor.Decode("KgA=")))
             {
-                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABDAE8AVQBOAFQARQBSACAAKAAxACwAIAAxACkAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAHMAdAByAEkARAAgAGMAaABhAHIAIAAoADEANwApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATQBvAGQAZQAgAGkAbgB0ACAAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
+                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABJAE4AVABFAEcARQBSACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATgBhAG0AZQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEwAYQBkAGQAZQByAE0AbwBkAGUAIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
 
                 command.CommandText = sql;
                 command.Connection = connection;
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQwBhAHIAcgBpAGEAZwBlAEwAYQBkAGQAZQByAEkAdABlAG0A"), Decryptor.Decode("KgA=")))
             {
-                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATQBpAG4AVgBhAGwAdQBlACAAZgBsAG8AYQB0ACAAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AYQB4AFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBDAGgAYQByAGcAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
+                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAcwB0AHIASQBEACAAYwBoAGEAcgAgACgAMQA3ACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AaQBuAFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABNAGEAeABWAGEAbAB1AGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
 
                 command.CommandText = sql;
                 command.Connection = connection;
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("UAByAGkAbgB0AEYAbwByAG0AYQB0AA==")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("UAByAGkAbgB0AEYAbwByAG0AYQB0AA==")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAFAAcgBpAG4AdABGAG8AcgBtAGEAdAAgAG0AZQBtAG8AIABOAFUATABMACAA");
 
@@ -248,7 +250,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("QwBoAGEAcgBnAGUATQBvAGQAZQA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("QwBoAGEAcgBnAGUATQBvAGQAZQA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAEMAaABhAHIAZwBlAE0AbwBkAGUAIABpAG4AdAAgAE4AVQBMAEwAIAA=");
 
@@ -263,7 +265,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!ColumnExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("TABhAGQAZABlAHIASQBEAA==")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUwBlAG4AZABNAG8AZABlAA=="), Decryptor.Decode("TABhAGQAZABlAHIASQBEAA==")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAEwAYQBkAGQAZQByAEkARAAgAGkAbgB0ACAATgBVAEwATAAgAA==");
 
@@ -279,7 +281,7 @@ public partial class DBUpdate : System.Web.UI.Page
             }
             
 
-            sql = Decryptor.Decode("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMAA4AC0AMQAyAC0AMQAyACMAIAA=");
+            sql = Decryptor.Decode("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMAA4AC0AMQAyAC0AMQAyACcAIAA=");
 
             command.CommandText = sql;
             command.Connection = connection;

@@ -27,19 +27,19 @@ namespace BririRa
             
             string path = Request.PhysicalApplicationPath;
             if (!path.EndsWith(alphabeta.Decode("XAA="))) path += alphabeta.Decode("XAA=");
-            string pathfile = path + System.Web.Configuration.WebConfigurationManager.AppSettings[alphabeta.Decode("")];
-            Dsn = alphabeta.Decode("UAByAG8AdgBpAGQAZQByAD0ATQBpAGMAcgBvAHMAbwBmAHQALgBKAGUAdAAuAE8ATABFAEQAQgAuADQALgAwADsARABhAHQAYQAgAFMAbwB1AHIAYwBlAD0A") + pathfile;
+            string pathfile = path + System.Web.Configuration.WebConfigurationManager.AppSettings[alphabeta.Decode("ZABiAGwA")];
+            Dsn = alphabeta.Decode("UAByAG8AdgBpAGQAZQByAD0ATQBpAGMAcgBvAHMAbwBmAHQALgBKAGUAdAAuAE8ATABFAEQAQgAuADQALgAwADsARABhAHQAYQAgAFMAbwB1AHIAYwBlAD0A") + clsMain.LocalPath(pathfile);
             
 
             if (!Page.IsPostBack)
             {
                 DateTime dt = Convert.ToDateTime(alphabeta.Decode("MgAwADIAMAAtADAAMQAtADEAMwA="));
-                if (DateTime.Now.CompareTo(dt) > 0)
+                if (CheckUpdateDate(dt) > 0)
                 {
                     btSure.Enabled = false;
                 }
             }
-            load();
+            SetPageTexts();
         }
         
 
@@ -61,7 +61,7 @@ namespace BririRa
         protected void btSure_Click(object sender, System.EventArgs e)
         {
             DateTime dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANgAtADAAOAAtADIAMAA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Sys0520Update()==0)
                 {
@@ -75,7 +75,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANgAtADAAOAAtADMAMQA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Sys0524AUpdate() == 0)
                 {
@@ -89,7 +89,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANgAtADEAMQAtADEAOAA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Sys0524CUpdate() == 0)
                 {
@@ -103,7 +103,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANwAtADAAMQAtADEANgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Sys0524DUpdate() == 0)
                 {
@@ -117,7 +117,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANwAtADAANQAtADIAOAA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (STGS0524EUpdate() == 0)
                 {
@@ -131,7 +131,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANwAtADAAOQAtADEAOQA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (UpdateCat0607Update() == 0)
                 {
@@ -144,8 +144,8 @@ namespace BririRa
                 }
             }
 
-            dt = Convert.ToDateTime(alphabeta.Decode(""));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANwAtADEAMgAtADIAMgA="));
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (clsOrder0629Update() == 0)
                 {
@@ -159,7 +159,7 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAAOAAtADAANAAtADEAOQA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (User0419Update() == 0)
                 {
@@ -173,11 +173,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAAOAAtADAAOAAtADEANgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (sys0826Update() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -189,7 +189,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -198,11 +198,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAAOAAtADEAMgAtADEAMgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (score0827Update() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -214,7 +214,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -222,11 +222,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAAOQAtADAANAAtADIAMgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Dawaiyan0422Update() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -238,7 +238,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -246,11 +246,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAAOQAtADEAMQAtADEANgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (Dawaiyan20091116Update() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -262,18 +262,18 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
                 }
             }
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADEAMAAtADAAOAAtADAANgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (UserBalanceLog20100806Update() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -285,7 +285,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -293,11 +293,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADEAMwAtADAANQAtADAANQA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (alterTable20130505() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -309,7 +309,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -317,11 +317,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADEANAAtADAAOQAtADAAMgA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (alterTable20140901() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -333,7 +333,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -341,11 +341,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADEANwAtADAAMQAtADAAMQA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (alterTable20170101() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -357,7 +357,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -365,11 +365,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADEAOQAtADAANQAtADAANwA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (alterUserDebt20190507() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -381,7 +381,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -389,11 +389,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADIAMAAtADAAMQAtADAAMwA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (alterTable20200103() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -405,7 +405,7 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
@@ -413,11 +413,11 @@ namespace BririRa
             }
 
             dt = Convert.ToDateTime(alphabeta.Decode("MgAwADIAMAAtADAAMQAtADEAMwA="));
-            if (DateTime.Now.CompareTo(dt) == 0)
+            if (CheckUpdateDate(dt) == 0)
             {
                 if (BalanceCount20200113() == 0)
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                     {
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfhBin1IB/w==");
                     }
@@ -429,14 +429,14 @@ namespace BririRa
                 }
                 else
                 {
-                    if (wl_ex() == 0)
+                    if (GetLanguageMode() == 0)
                         lbMessage.Text = alphabeta.Decode("cGVuY5NeR1OnfjFZJY0B/w==");
                     else
                         lbMessage.Text = alphabeta.Decode("RABhAHQAYQBiAGEAcwBlACAAdQBwAGQAYQB0AGUAIABkAGUAZgBlAGEAdAAhAA==");
                 }
             }
 
-            wl_ex(0);
+            ClearApplicationCache(0);
              
         }
     }

@@ -1,7 +1,9 @@
 namespace BririRa
 {
     using System;
-    using System.Data.OleDb;
+    using OleDbConnection = Mono.Data.Sqlite.SqliteConnection;
+    using OleDbCommand = Mono.Data.Sqlite.SqliteCommand;
+    using OleDbDataReader = Mono.Data.Sqlite.SqliteDataReader;
     using System.Web.UI;
     using System.Web.UI.WebControls;
 
@@ -15,7 +17,7 @@ namespace BririRa
             try
             {
                 string str;
-                currConnection.ConnectionString = this.bkp;
+                currConnection.ConnectionString = this.Dsn;
                 currConnection.Open();
                 if (!this.TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATQBhAGMAaABpAG4AZQBJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
@@ -31,7 +33,7 @@ namespace BririRa
                     currCommand.Connection = currConnection;
                     currCommand.ExecuteNonQuery();
                 }
-                str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMQA4AC0AMAA1AC0AMAAxACMAIAA=");
+                str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMQA4AC0AMAA1AC0AMAAxACcAIAA=");
                 currCommand.CommandText = str;
                 currCommand.Connection = currConnection;
                 currCommand.ExecuteNonQuery();
@@ -58,7 +60,7 @@ namespace BririRa
             string str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIAA=") + aname + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IABGAFIATwBNACAAIAA=") + tid;
             try
             {
-                currConnection.ConnectionString = this.bkp;
+                currConnection.ConnectionString = this.Dsn;
                 currConnection.Open();
                 currCommand.CommandText = str;
                 currCommand.Connection = currConnection;
@@ -85,7 +87,7 @@ namespace BririRa
             string str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIAAqACAAIABGAFIATwBNACAAIAA=") + tid + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IABXAGgAZQByAGUAIAA=") + aname;
             try
             {
-                currConnection.ConnectionString = this.bkp;
+                currConnection.ConnectionString = this.Dsn;
                 currConnection.Open();
                 currCommand.CommandText = str;
                 currCommand.Connection = currConnection;
@@ -116,7 +118,7 @@ namespace BririRa
       string str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIAAqACAARgBSAE8ATQAgAEQAUwBfAEMAbwBuAGYAaQBnAEkAbgBmACAA");
       try
       {
-        currConnection.ConnectionString = this.bkp;
+        currConnection.ConnectionString = this.Dsn;
         currConnection.Open();
         currCommand.CommandText = str;
         currCommand.Connection = currConnection;
@@ -129,7 +131,7 @@ namespace BririRa
             {
               if (this.GetLanguageMode() == 0)
               {
-                this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+                this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("qGCEdnBlbmOTXvJdz34vZgBnsGVIcixnAf8=");
               }
               else
               {
@@ -143,7 +145,7 @@ namespace BririRa
         }
         if (this.GetLanguageMode() == 0)
         {
-          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cGVuY5Ne3o+lYxmV74sB/w==");
         }
         else
         {
@@ -155,7 +157,7 @@ namespace BririRa
       {
         if (this.GetLanguageMode() == 0)
         {
-          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cGVuY5Ne3o+lYxmV74sB/w==");
         }
         else
         {
@@ -180,7 +182,7 @@ namespace BririRa
       string str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIABEAFMAXwBPAHIAZABlAHIARgBvAHIAbQAuAE8ARgBJAEQALAAgAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4ATwBGAFQAaQBtAGUALAAgAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4AVQBzAGUAcgBJAEQALAAgAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4ASQBuAFUAcwBlAHIATgBhAG0AZQAgAEEAUwAgAEkAbgBVAHMAZQByAE4AYQBtAGUALAAgAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4ATwBGAFAAYQB5AE0AbwBkAGUALAAgAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4ATwBGAFMAZQBuAGQATQBvAGQAZQAsACAARABTAF8AVQBzAGUAcgBJAG4AZgAuAFUAcwBlAHIATgBhAG0AZQAgAEEAUwAgAFAAYQB5AFUAcwBlAHIATgBhAG0AZQAsACAARABTAF8AVQBzAGUAcgBJAG4AZgAuAFQAcgB1AGUATgBhAG0AZQAgAEEAUwAgAFAAYQB5AFUAcwBlAHIAVAByAHUAZQBOAGEAbQBlACAALABEAFMAXwBPAHIAZABlAHIARgBvAHIAbQAuAE8ARgBTAHQAYQB0AGUAIAAsAEQAUwBfAE8AcgBkAGUAcgBGAG8AcgBtAC4AVAByAHUAZQBOAGEAbQBlACAALABEAFMAXwBPAHIAZABlAHIARgBvAHIAbQAuAE8ARgBNAG8AbgBlAHkAUwB1AG0AIAAgACwARABTAF8ATwByAGQAZQByAEYAbwByAG0ALgBPAEYAUwBlAG4AZABNAG8AbgBlAHkAIABGAFIATwBNACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAsAEQAUwBfAFUAcwBlAHIASQBuAGYAIABXAEgARQBSAEUAIABEAFMAXwBPAHIAZABlAHIARgBvAHIAbQAuAFUAcwBlAHIASQBEACAAPQAgAEQAUwBfAFUAcwBlAHIASQBuAGYALgBVAHMAZQByAEkARAAgACAAbwByAGQAZQByACAAYgB5ACAATwBGAFQAaQBtAGUAIABkAGUAcwBjAA==");
       try
       {
-        currConnection.ConnectionString = this.bkp;
+        currConnection.ConnectionString = this.Dsn;
         currConnection.Open();
         currCommand.CommandText = str;
         currCommand.Connection = currConnection;
@@ -233,7 +235,7 @@ namespace BririRa
       switch (nFake)
       {
         case 0:
-          base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+          base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA"));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
@@ -341,7 +343,7 @@ namespace BririRa
       string str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIABBAGQAbQBpAG4AQwBoAGEAcgBTAGUAdAAgAEYAUgBPAE0AIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgA=");
       try
       {
-        currConnection.ConnectionString = this.bkp;
+        currConnection.ConnectionString = this.Dsn;
         currConnection.Open();
         currCommand.CommandText = str;
         currCommand.Connection = currConnection;
@@ -373,7 +375,7 @@ namespace BririRa
       if (this.GetLanguageMode() == 0)
       {
         this.lbTitle.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RAByAGUAYQBtAGUAcgBTAGgAbwBwACAAcGVuY5NeR1Onfg==");
-        this.btSure.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+        this.btSure.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R1Onfg==");
       }
       else
       {

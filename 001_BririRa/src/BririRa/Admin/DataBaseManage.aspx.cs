@@ -5,7 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using System.Data.OleDb;
+using OleDbConnection = Mono.Data.Sqlite.SqliteConnection;
+using OleDbCommand = Mono.Data.Sqlite.SqliteCommand;
+using OleDbDataReader = Mono.Data.Sqlite.SqliteDataReader;
 using XGVAP29pn35nHcHdyF2;
 
 namespace BririRa.Admin
@@ -21,20 +23,20 @@ namespace BririRa.Admin
                 connection.ConnectionString = lx;
                 connection.Open();
                 String sql;
-                sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AYQBkAEkAdABlAG0AIABhAGwAdABlAHIAIABjAG8AbAB1AG0AbgAgAEkAdABlAG0AVQByAGwAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMgAwACkA");
+                sql = ALa2hyuA.fzt("UwBFAEwARQBDAFQAIABJAHQAZQBtAFUAcgBsACAARgBSAE8ATQAgAEQAUwBfAGEAZABJAHQAZQBtAA==");
                 command.CommandText = sql;
                 command.Connection = connection;
                 command.ExecuteNonQuery();
-                if (AW1Q9GP1L("", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("DS_Language", ALa2hyuA.fzt("KgA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBMAGEAbgBnAHUAYQBnAGUAIAAoACAATABhAG4AZwB1AGEAZwBlAEsAZQB5ACAAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwATABhAG4AZwB1AGEAZwBlAE4AYQBtAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAbgBnAHUAYQBnAGUAVABpAHQAbABlACAAdgBhAHIAYwBoAGEAcgAgACgANQAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEMAdQByAHIAZQBuAGMAeQBJAEQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEQAZQBmAGEAdQBsAHQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEEAdQB0AG8AIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (mg() == 0)
+                if (GetLanguageMode() == 0)
                 {
-                    if (AX675m5SNoiI30("DS_PurviewInf", "PurviewNumber = '317'") == false)
+                    if (RecordExists("DS_PurviewInf", "PurviewNumber = '317'") == false)
                     {
                         sql = ALa2hyuA.fzt("SQBOAFMARQBSAFQAIABJAE4AVABPACAARABTAF8AUAB1AHIAdgBpAGUAdwBJAG4AZgAgACgAUAB1AHIAdgBpAGUAdwBOAHUAbQBiAGUAcgAsACAAUAB1AHIAdgBpAGUAdwBOAGEAbQBlACwAIABDAGwAYQBzAHMAVAB5AHAAZQAsACAAUAB1AHIATwByAGQAZQByACkAIABWAEEATABVAEUAUwAgACgAMwAxADcALAAgACcA7YsAiqF7BnQnACwAIAAzACwAIAAxADcAKQA=");
                         command.CommandText = sql;
@@ -42,7 +44,7 @@ namespace BririRa.Admin
                         command.ExecuteNonQuery();
                     }
 
-                    if (AX675m5SNoiI30("DS_PurviewInf", "PurviewNumber = '318'") == false)
+                    if (RecordExists("DS_PurviewInf", "PurviewNumber = '318'") == false)
                     {
                         sql = ALa2hyuA.fzt("SQBOAFMARQBSAFQAIABJAE4AVABPACAARABTAF8AUAB1AHIAdgBpAGUAdwBJAG4AZgAgACgAUAB1AHIAdgBpAGUAdwBOAHUAbQBiAGUAcgAsACAAUAB1AHIAdgBpAGUAdwBOAGEAbQBlACwAIABDAGwAYQBzAHMAVAB5AHAAZQAsACAAUAB1AHIATwByAGQAZQByACkAIABWAEEATABVAEUAUwAgACgAMwAxADgALAAgACcA0I85jTaWr2gnACwAIAAzACwAIAAxADgAKQA=");
                         command.CommandText = sql;
@@ -52,7 +54,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    if (AX675m5SNoiI30("DS_PurviewInf", "PurviewNumber = '317'") == false)
+                    if (RecordExists("DS_PurviewInf", "PurviewNumber = '317'") == false)
                     {
                         sql = ALa2hyuA.fzt("SQBOAFMARQBSAFQAIABJAE4AVABPACAARABTAF8AUAB1AHIAdgBpAGUAdwBJAG4AZgAgACgAUAB1AHIAdgBpAGUAdwBOAHUAbQBiAGUAcgAsACAAUAB1AHIAdgBpAGUAdwBOAGEAbQBlACwAIABDAGwAYQBzAHMAVAB5AHAAZQAsACAAUAB1AHIATwByAGQAZQByACkAIABWAEEATABVAEUAUwAgACgAMwAxADcALAAgACcATABhAG4AZwB1AGEAZwBlACcALAAgADMALAAgADEANwApAA==");
                         command.CommandText = sql;
@@ -60,7 +62,7 @@ namespace BririRa.Admin
                         command.ExecuteNonQuery();
                     }
 
-                    if (AX675m5SNoiI30("DS_PurviewInf", "PurviewNumber = '318'") == false)
+                    if (RecordExists("DS_PurviewInf", "PurviewNumber = '318'") == false)
                     {
                         sql = ALa2hyuA.fzt("SQBOAFMARQBSAFQAIABJAE4AVABPACAARABTAF8AUAB1AHIAdgBpAGUAdwBJAG4AZgAgACgAUAB1AHIAdgBpAGUAdwBOAHUAbQBiAGUAcgAsACAAUAB1AHIAdgBpAGUAdwBOAGEAbQBlACwAIABDAGwAYQBzAHMAVAB5AHAAZQAsACAAUAB1AHIATwByAGQAZQByACkAIABWAEEATABVAEUAUwAgACgAMwAxADgALAAgACcAQwBhAHIAcgBpAGEAZwBlACAARwByAGEAZABlACcALAAgADMALAAgADEAOAApAA==");
                         command.CommandText = sql;
@@ -69,21 +71,21 @@ namespace BririRa.Admin
                     }
                 }
 
-                if (AW1Q9GP1L("", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
+                if (ColumnExists("DS_News", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
+                if (ColumnExists("DS_HelpInf", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ASABlAGwAcABJAG4AZgAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_PayMode", "") == false)
+                if (ColumnExists("DS_PayMode", "IsExchangePay") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABJAHMARQB4AGMAaABhAG4AZwBlAFAAYQB5ACAAaQBuAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
@@ -94,7 +96,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_PayMode", "ChargeMode") == false)
+                if (ColumnExists("DS_PayMode", "ChargeMode") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBNAG8AZABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -105,7 +107,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_PayMode", "") == false)
+                if (ColumnExists("DS_PayMode", "ChargeVale") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBWAGEAbABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -116,7 +118,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_OrderForm", "") == false)
+                if (ColumnExists("DS_OrderForm", "PayCharge") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAAUABhAHkAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
@@ -127,7 +129,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_OrderForm", "") == false)
+                if (ColumnExists("DS_OrderForm", "ManageRemarkFlag") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -138,14 +140,14 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_OrderForm", "") == false)
+                if (ColumnExists("DS_OrderForm", "ManageRemark") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_ProductInf", "CostPrice") == false)
+                if (ColumnExists("DS_ProductInf", "CostPrice") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABDAG8AcwB0AFAAcgBpAGMAZQAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
@@ -156,49 +158,49 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_BrandInf", "Description") == false)
+                if (ColumnExists("DS_BrandInf", "Description") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAG0AZQBtAG8AIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_BrandInf", "") == false)
+                if (ColumnExists("DS_BrandInf", "Keywords") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEsAZQB5AHcAbwByAGQAcwAgAG0AZQBtAG8AIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_BrandInf", "") == false)
+                if (ColumnExists("DS_BrandInf", "WebTitle") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAFcAZQBiAFQAaQB0AGwAZQAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMgAwADAAKQAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("DS_CarriageLadder", ALa2hyuA.fzt("KgA=")) == false)
                 {
-                    sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABDAE8AVQBOAFQARQBSACAAKAAxACwAIAAxACkAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAHMAdAByAEkARAAgAGMAaABhAHIAIAAoADEANwApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATQBvAGQAZQAgAGkAbgB0ACAAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
+                    sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABJAE4AVABFAEcARQBSACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATgBhAG0AZQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEwAYQBkAGQAZQByAE0AbwBkAGUAIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("DS_CarriageLadderItem", ALa2hyuA.fzt("KgA=")) == false)
                 {
-                    sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATQBpAG4AVgBhAGwAdQBlACAAZgBsAG8AYQB0ACAAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AYQB4AFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBDAGgAYQByAGcAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
+                    sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAcwB0AHIASQBEACAAYwBoAGEAcgAgACgAMQA3ACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AaQBuAFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABNAGEAeABWAGEAbAB1AGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_SendMode", "PrintFormat") == false)
+                if (ColumnExists("DS_SendMode", "PrintFormat") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAFAAcgBpAG4AdABGAG8AcgBtAGEAdAAgAG0AZQBtAG8AIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_SendMode", "ChargeMode") == false)
+                if (ColumnExists("DS_SendMode", "ChargeMode") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAEMAaABhAHIAZwBlAE0AbwBkAGUAIABpAG4AdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
@@ -209,7 +211,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (AW1Q9GP1L("DS_SendMode", "LadderID") == false)
+                if (ColumnExists("DS_SendMode", "LadderID") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUwBlAG4AZABNAG8AZABlACAAIABBAEQARAAgAEwAYQBkAGQAZQByAEkARAAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -220,7 +222,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                sql = ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMAA4AC0AMQAyAC0AMQAyACMAIAA=");
+                sql = ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMAA4AC0AMQAyAC0AMQAyACcAIAA=");
                 command.CommandText = sql;
                 command.Connection = connection;
                 command.ExecuteNonQuery();
