@@ -258,6 +258,9 @@ namespace BririRa.Tests
 			html = web.PostBack(null, Regex.Match(html, "name=\"([^\"]*\\$btDelete)\"").Groups[1].Value);
 			Assert.Equal("上海市黄浦区二号", UserSite.Scalar(site, "SELECT group_concat(Address) FROM DS_UserInceptInf WHERE UserID = " + userID));
 			Assert.DoesNotContain("北京市西城区三号", html);
+			html = web.PostBack(null, Regex.Match(html, "name=\"([^\"]*\\$btDelete)\"").Groups[1].Value);
+			Assert.Equal(0L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_UserInceptInf WHERE UserID = " + userID));
+			Assert.DoesNotContain("上海市黄浦区二号", html);
 		}
 
 		[Fact]

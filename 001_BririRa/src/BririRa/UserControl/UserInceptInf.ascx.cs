@@ -356,7 +356,7 @@ namespace BririRa.UserControl
             Infs = clsOnPub.getAllUserInceptInf(struct11);
             if (Infs == null)
             {
-                return;
+                Infs = new clsMain.stUserInceptInf[0];
             }
             dtA = new DataTable();
             dtA.Columns.Add(ALa2hyuA.fzt("SQBuAGMAZQBwAHQASQBEAA=="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBJAG4AdAAzADIA")));
