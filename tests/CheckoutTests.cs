@@ -16,7 +16,13 @@ namespace BririRa.Tests
 	public class CheckoutSiteTests : IClassFixture<SiteFixture>
 	{
 		readonly SiteFixture site;
-		public CheckoutSiteTests(SiteFixture site) { this.site = site; }
+		public CheckoutSiteTests(SiteFixture site)
+		{
+			this.site = site;
+			// a wholesale rule on product 2: 90 % from 2 pieces in the cart (Balance5's own price rule)
+			Sql("INSERT OR IGNORE INTO DS_Wholesale (WholesaleID, WholesaleMode, MinAmount, ChargeMode, ProductID) VALUES (1, 0, 2, 0, '2')");
+			Sql("INSERT OR IGNORE INTO DS_WholesaleItem (ItemID, WholesaleID, MinAmount, WholesaleCharge) VALUES (1, 1, 2, 0.9)");
+		}
 
 		const string Host = @"<%@ Page Language=""C#"" %>
 <%@ Register TagPrefix=""uc1"" TagName=""Main"" Src=""{0}"" %>
@@ -95,14 +101,14 @@ protected void Page_Load(object s, EventArgs e)
 			string ofid = Convert.ToString(Scalar("SELECT OFID FROM DS_OrderForm WHERE UserID = (SELECT UserID FROM DS_UserInf WHERE UserName = 'buyer5')"));
 			Assert.Equal(17, ofid.Length);
 			Assert.Contains(ofid, web.Html);
-			// 1999 x 1 + 199 x 2 goods, EMS 20, gift pack 8
-			Assert.Equal(2397.0, Convert.ToDouble(Scalar("SELECT OFGoodsMoney FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
+			// 1999 x 1 + 199 x 90 % (wholesale) x 2 goods, EMS 20, gift pack 8
+			Assert.Equal(2357.2, Convert.ToDouble(Scalar("SELECT OFGoodsMoney FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
 			Assert.Equal(20.0, Convert.ToDouble(Scalar("SELECT OFSendMoney FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
 			Assert.Equal(8.0, Convert.ToDouble(Scalar("SELECT PackPrice FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
-			Assert.Equal(2425.0, Convert.ToDouble(Scalar("SELECT OFMoneySum FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
+			Assert.Equal(2385.2, Convert.ToDouble(Scalar("SELECT OFMoneySum FROM DS_OrderForm WHERE OFID = '" + ofid + "'")), 2);
 			Assert.Equal("EMS|银行汇款", Convert.ToString(Scalar("SELECT OFSendMode || '|' || OFPayMode FROM DS_OrderForm WHERE OFID = '" + ofid + "'")));
 			Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM DS_OrderFormItem WHERE OFID = '" + ofid + "'"));
-			Assert.Equal("黑色", Convert.ToString(Scalar("SELECT Speciality FROM DS_OrderFormItem WHERE OFID = '" + ofid + "' AND ProductID = 2")));
+			Assert.Equal("黑色|179.1", Convert.ToString(Scalar("SELECT Speciality || '|' || ROUND(Price, 2) FROM DS_OrderFormItem WHERE OFID = '" + ofid + "' AND ProductID = 2")));
 
 			string mail = null;
 			for (int i = 0; i < 50 && mail == null; i++, Thread.Sleep(200))
