@@ -49,6 +49,7 @@ namespace BririRa.Tests
 			Assert.Equal(200, web.Status);
 			Assert.Equal("10", Count(html));                                 //分类 1 及其下级分类 101
 			Assert.Contains("<span class='ProductViewClass'>手机数码</span>", html);
+			Assert.Contains("<img src='images/product/S0108.jpg'", html);     //图片方式
 			Assert.Equal("19", Count(web.Get("ListDetails.aspx?ShowType=brand&ClassID=2")));
 			Assert.Contains("青禾", web.Html);
 			Assert.Equal("22", Count(web.Get("ListDetails.aspx?ShowType=new")));

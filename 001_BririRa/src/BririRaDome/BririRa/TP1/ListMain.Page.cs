@@ -219,7 +219,7 @@ namespace BririRa.TP1
             string strRes = "<a href='" + myRow["Url"] + "'>" + strName + "</a> <span class='Price'>￥" + myRow["Price"] + "</span>";
             if (lbSelShowType.Text != "2")
             {
-                strRes = "<a href='" + myRow["Url"] + "'><img src='" + myRow["SmallPic"] + "' alt='" + strName + "' width='" + mConfigInf.SmallPicW + "' height='" + mConfigInf.SmallPicH + "' /></a><br />"
+                strRes = "<a href='" + myRow["Url"] + "'>" + new DSImage.clsMain().getstrImage2(myRow["SmallPic"].ToString(), mConfigInf.SmallPicH, mConfigInf.SmallPicW, myRow["ProductName"].ToString()) + "</a><br />"
                     + strRes + "<br /><span class='Brief'>" + HttpUtility.HtmlEncode(myRow["Brief"].ToString()) + "</span>";
             }
             return strRes;
