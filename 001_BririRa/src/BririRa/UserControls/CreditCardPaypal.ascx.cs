@@ -1,7 +1,6 @@
 namespace BririRa.UserControl
 {
     using BririRa;
-    using BririRa.Web.CN;
     using DSLibrary;
     using DSPaypal;
     using DSStructon;
@@ -84,15 +83,15 @@ namespace BririRa.UserControl
             DSStructon.clsMain.stPayMode[] infArray = new DSStructon.clsMain.stPayMode[1];
             DSStructon.clsMain.stPayMode outerPayMode = new DSStructon.clsMain.stPayMode();
             DSStructon.clsMain.stInParamter inParamter = new DSStructon.clsMain.stInParamter();
-            if (this.Application[ALa2hyuA.fzt("")] == null)
+            if (this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
             {
                 inParamter.intType = 1;
                 infArray = this.mainLib.getPayModeInf(inParamter);
-                this.Application[ALa2hyuA.fzt("")] = infArray;
+                this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = infArray;
             }
             else
             {
-                infArray = (DSStructon.clsMain.stPayMode[]) this.Application[ALa2hyuA.fzt("")];
+                infArray = (DSStructon.clsMain.stPayMode[]) this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
             }
             outerPayMode = this.mainLib.GetPayModeByID(infArray, this.orderForm.OFPayModeID);
             info.Address1 = this.orderForm.InAddress;

@@ -35,9 +35,9 @@ namespace BririRa
                 string transactionId, Userkey;
                  
                 ResponseHandler resHandler = new ResponseHandler(null);
-                string return_code = resHandler.GetParameter(ALa2hyuA.fzt(""));
-                string return_msg = resHandler.GetParameter(ALa2hyuA.fzt(""));
-                string out_trade_no = resHandler.GetParameter(ALa2hyuA.fzt(""));
+                string return_code = resHandler.GetParameter(ALa2hyuA.fzt("cgBlAHQAdQByAG4AXwBjAG8AZABlAA=="));
+                string return_msg = resHandler.GetParameter(ALa2hyuA.fzt("cgBlAHQAdQByAG4AXwBtAHMAZwA="));
+                string out_trade_no = resHandler.GetParameter(ALa2hyuA.fzt("bwB1AHQAXwB0AHIAYQBkAGUAXwBuAG8A"));
                  
                 transactionId = resHandler.GetParameter(ALa2hyuA.fzt("dAByAGEAbgBzAGEAYwB0AGkAbwBuAF8AaQBkAA=="));
                 Userkey = out_trade_no.Substring(0, 17);

@@ -95,7 +95,7 @@ namespace BririRa
                  strAppId, strMchId, bady, outTradeNo, total_fee, Request.UserHostAddress, strNotify, TenPayV3Type.JSAPI, strOpenId, strKey, nonceStr
                  );
             UnifiedorderResult result = TenPayV3.Unifiedorder(dataInfo);
-            package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAF8AaQBkAD0A"), result.prepay_id);
+            package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAHkAXwBpAGQAPQB7ADAAfQA="), result.prepay_id);
              paySign = TenPayV3.GetJsPaySign(strAppId, timeStamp, nonceStr, package, strKey, ALa2hyuA.fzt("TQBEADUA"));
 
             }
@@ -120,7 +120,7 @@ namespace BririRa
                 mPayMode.strRemark3, mPayMode.strRemark1, bady, outTradeNo, total_fee, Request.UserHostAddress, strNotifyV3, TenPayV3Type.JSAPI, strOpenId, mPayMode.strRemark2, nonceStr
                 );
             UnifiedorderResult result = TenPayV3.Unifiedorder(dataInfo);
-             string package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAF8AaQBkAD0A"), result.prepay_id);
+             string package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAHkAXwBpAGQAPQB7ADAAfQA="), result.prepay_id);
 
             strappId = mPayMode.strRemark3;
             strtimeStamp = timeStamp;
