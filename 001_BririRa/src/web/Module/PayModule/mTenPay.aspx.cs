@@ -231,18 +231,18 @@ namespace BririRa
         {
             string CurrencyFormatOut;
             DSStructon.clsMain.stCurrency mCurrency = new DSStructon.clsMain.stCurrency();
-            if (Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] == null)
+            if (Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] == null)
             {
                 DSStructon.clsMain.stInParamter pPar2 = new DSStructon.clsMain.stInParamter();
                 pPar2.intType = 0;
                 DSStructon.clsMain.stCurrency[] mCur = mClsMain.getAllCurrencyInf(pPar2);
-                Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] = mCur;
+                Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] = mCur;
             }
             else
             {
-                DSStructon.clsMain.stCurrency[] mCur = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
+                DSStructon.clsMain.stCurrency[] mCur = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
             }
-            DSStructon.clsMain.stCurrency[] CurrencyCollection = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
+            DSStructon.clsMain.stCurrency[] CurrencyCollection = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
             if (CurrencyCollection == null)
             {
                 return myPrice.ToString(mConfigInf.PriceFormat);
