@@ -32,6 +32,14 @@ namespace DSLoginAuthorize
 	}
 }
 
+namespace DSLibrary
+{
+	public partial class clsMain
+	{
+		public static class cs { public static string fzt(string s) { return XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(s); } }
+	}
+}
+
 namespace Base.Base64
 {
 	public static class StringDecoder { public static string Decode(string s) { return XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(s); } }

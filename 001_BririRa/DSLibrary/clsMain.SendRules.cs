@@ -133,6 +133,8 @@ namespace DSLibrary
 			switch (strName)
 			{
 				case "SendMode": strSql = "SELECT MAX(\"Order\") FROM DS_SendMode"; break;
+				case "Column": strSql = "SELECT MAX(\"Order\") FROM DS_Column"; break;
+				case "PageArea": strSql = "SELECT MAX(\"Order\") FROM DS_PageArea"; break;
 				default: return 0;
 			}
 			object o = GetScalar(strSql);

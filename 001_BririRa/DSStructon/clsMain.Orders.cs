@@ -133,6 +133,11 @@ namespace DSStructon
 			public int ItemID;
 			public string ItemName;
 			public float PriceDiff;
+			public int AttributeID;
+			public string AttributeName;
+			public int AttributeNum;
+			public int AttributeStock;
+			public string CodeNumber;
 		}
 
 		//图片尺寸

@@ -69,7 +69,7 @@ namespace BririRa.mAdmin
             }
 
             DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session[clsMain.cs.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
-            if ((stAI.intGrade != -1) && (!bsx.CheckPurview(stAI.Purview, clsMain.cs.fzt(""))))
+            if ((stAI.intGrade != -1) && (!bsx.CheckPurview(stAI.Purview, clsMain.cs.fzt("MwA0ADcA"))))
             {
                 Response.End();
             }
@@ -242,7 +242,8 @@ namespace BririRa.mAdmin
                     {
                         FPath += clsMain.cs.fzt("XAA=");
                     }
-                    fileUrl = FPath + clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = FPath + clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQBcAE0AbwBtAGUAbgB0AHMAXAA=") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = DSLibrary.clsMain.LocalPath(fileUrl);
                     if (!Directory.Exists(fileUrl))
                     {
                         //如果文件夹不存在，则建立它
@@ -262,7 +263,7 @@ namespace BririRa.mAdmin
                     }
                     //保存数据库需要的大路径小图
 
-                    FileUrl = clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("LwA=") + intloadmode + FileName;
+                    FileUrl = clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQAvAE0AbwBtAGUAbgB0AHMALwA=") + strComFileName + clsMain.cs.fzt("LwA=") + intloadmode + FileName;
                 }
 
             }
@@ -298,7 +299,8 @@ namespace BririRa.mAdmin
                     {
                         FPath += clsMain.cs.fzt("XAA=");
                     }
-                    fileUrl = FPath + clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = FPath + clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQBcAE0AbwBtAGUAbgB0AHMAXAA=") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = DSLibrary.clsMain.LocalPath(fileUrl);
                     if (!Directory.Exists(fileUrl))
                     {
                         //如果文件夹不存在，则建立它
@@ -310,7 +312,7 @@ namespace BririRa.mAdmin
 
 
                     //保存数据库需要的大路径小图
-                    FileUrl = clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("LwA=") + FileName;
+                    FileUrl = clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQAvAE0AbwBtAGUAbgB0AHMALwA=") + strComFileName + clsMain.cs.fzt("LwA=") + FileName;
 
                 }
             }
@@ -331,7 +333,7 @@ namespace BririRa.mAdmin
                 {
                     pnlTmp.Visible = true;
 
-                    string a = clsMain.cs.fzt("") + i.ToString();
+                    string a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
                     HtmlInputFile fileTmp = (HtmlInputFile)Page.FindControl(a);
                     string b = clsMain.cs.fzt("dAB4AHQASQB0AGUAbQA=") + i.ToString();
                     HtmlTextArea txtTmp = (HtmlTextArea)Page.FindControl(b);
@@ -384,7 +386,7 @@ namespace BririRa.mAdmin
 
             if (txtTitle.Text.Trim() == "")
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAZABkAE4AZQB3AA==")) + clsMain.cs.fzt("JwApADsA"), true);
                 return;
             }
 
@@ -464,11 +466,11 @@ namespace BririRa.mAdmin
             //执行添加语句
             if (bsx.SaveMomentsInf(stInf) > 0)
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFMAYQB2AGUARQByAHIAbwByAE0AcwBnAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFMAYQB2AGUARQByAHIAbwByAE0AcwBnAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAZABkAE4AZQB3AA==")) + clsMain.cs.fzt("JwApADsA"), true);
             }
             else
             {
-                Page.Response.Redirect(clsMain.cs.fzt(""));
+                Page.Response.Redirect(clsMain.cs.fzt("bQBNAG8AbQBlAG4AdABzAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
             }
         }
 
@@ -485,7 +487,7 @@ namespace BririRa.mAdmin
 
             if (txtTitle.Text.Trim() == "")
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEUAZABpAHQA")) + clsMain.cs.fzt("JwApADsA"), true);
                 return;
             }
 
@@ -571,11 +573,11 @@ namespace BririRa.mAdmin
             stPar.intType = 0;
             if (bsx.UpdatMomentsInf(stInf, stPar) > 0)
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFUAcABkAGEAdABlAEUAcgByAG8AcgBNAHMAZwA=")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFUAcABkAGEAdABlAEUAcgByAG8AcgBNAHMAZwA=")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEUAZABpAHQA")) + clsMain.cs.fzt("JwApADsA"), true);
             }
             else
             {
-                Page.Response.Redirect(clsMain.cs.fzt(""));
+                Page.Response.Redirect(clsMain.cs.fzt("bQBNAG8AbQBlAG4AdABzAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
             }
         }
 
@@ -629,7 +631,7 @@ namespace BririRa.mAdmin
                 if (stTmp.ItemType == 2)
                 {
                     //视频
-                    a = clsMain.cs.fzt("") + i.ToString();
+                    a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
                     HtmlInputFile fileTmpVideoFile = (HtmlInputFile)Page.FindControl(a);
 
                     string videoUrl = "";
@@ -642,7 +644,7 @@ namespace BririRa.mAdmin
                 if (stTmp.ItemType == 1)
                 {
                     //图片
-                    a = clsMain.cs.fzt("") + i.ToString();
+                    a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
                     HtmlInputFile fileTmp = (HtmlInputFile)Page.FindControl(a);
 
                     string strFileUrl = "";
@@ -675,7 +677,7 @@ namespace BririRa.mAdmin
             {
                 stMCP.intType = 0;
                 stMC = bsx.getAllMomentsClass(stMCP);
-                Application[clsMain.cs.fzt("")] = stMC;
+                Application[clsMain.cs.fzt("QQBsAGwATQBvAG0AZQBuAHQAcwBDAGwAYQBzAHMA")] = stMC;
             }
             else
             {
