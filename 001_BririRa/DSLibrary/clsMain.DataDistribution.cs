@@ -64,7 +64,8 @@ namespace DSLibrary
 		#endregion
 
 		#region 订单
-		private const string OrderFormSelect = "SELECT o.*, u.UserName AS PayUserName FROM DS_OrderForm o LEFT JOIN DS_UserInf u ON u.UserID = o.UserID";
+		private const string OrderFormSelect = "SELECT o.*, u.UserName AS PayUserName, u.TrueName AS PayUserTrueName, u.TrueName2 AS PayUserTrueName2, u.Tel AS PayTel, u.Handset AS PayHandset, "
+			+ "u.Email AS PayEmail, u.Address AS PayAddress, u.PostCode AS PayPostCode, u.City AS PayCity, u.AreaOneID AS PayAreaOne, u.AreaTwoID AS PayAreaTwo FROM DS_OrderForm o LEFT JOIN DS_UserInf u ON u.UserID = o.UserID";
 
 		//intType 0:按订单号(strPar1)取得订单及其商品;不存在时 OFID 为 null
 		public stOrderForm getOrderForm(stInParamter myInParamter)

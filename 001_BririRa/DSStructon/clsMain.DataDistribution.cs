@@ -113,6 +113,7 @@ namespace DSStructon
 			public string PayEmail;
 			public string PayAddress;
 			public string PayPostCode;
+			public string PayCity, PayAreaOne, PayAreaTwo;
 			public int UserTerminal;
 		}
 	}

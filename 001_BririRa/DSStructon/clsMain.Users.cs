@@ -143,6 +143,7 @@ namespace DSStructon
 			public int ExpressCorpID;
 			public string CorpName;
 			public string InquireUrl;
+			public string LinkMan, LinkTel, CorpEmail, Fax, CorpUrl, TaxNumber, PostCode, OpenBank, BankAccount, CorpKind, CorpAddress, InvoiceAddress, Remark;
 		}
 
 		//订单设置(DS_OrderConfig)

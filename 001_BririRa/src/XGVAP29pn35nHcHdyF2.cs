@@ -5,10 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using ZXing;
 using ICSharpCode.SharpZipLib.Zip;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using System.Windows.Forms;
-using BririRa.DS;
 
 
 namespace BririRa.Admin
@@ -76,7 +72,7 @@ namespace BririRa.Admin
 			{
 			
 
-				string _Id=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].Trim();
+				string _Id=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBEAA==")].Trim();
 				if (_Id!=null && _Id!="")
 				{
 					InParamter.intType=0;
@@ -97,9 +93,9 @@ namespace BririRa.Admin
 
 					v_AbsoluteUri  = v_AbsoluteUri.Substring(0, i);
 
-					p = v_AbsoluteUri + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + _Id;
+					p = v_AbsoluteUri + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBEAHkAbgBhAG0AaQBjAGgAUQBSAC4AYQBzAHAAeAA/AEkARAA9AA==") + _Id;
 
-					Image1.ImageUrl=v_AbsoluteUri +XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") +p;
+					Image1.ImageUrl=v_AbsoluteUri +XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBRAFIAQwBvAGQAZQAuAGEAcwBwAHgAPwB1AHIAbAA9AA==") +p;
 
 				}
 			}

@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using ZXing;
 using ICSharpCode.SharpZipLib.Zip;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using System.Windows.Forms;
-using BririRa.DS;
 
 
 namespace BririRa.Admin
@@ -69,7 +65,7 @@ namespace BririRa.Admin
 			clsAdminInf =(DSStructon.clsMain.stAdminInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
 			
 			//检测权限
-			if (clsAdminInf.intGrade!=-1 && m_clsDB.CheckPurview(clsAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) == false)
+			if (clsAdminInf.intGrade!=-1 && m_clsDB.CheckPurview(clsAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MgAwADUA")) == false)
 			{
 				Response.End();
 			}
@@ -77,7 +73,7 @@ namespace BririRa.Admin
 			_ID="";
 			try
 			{
-				_ID = this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+				_ID = this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAEkARAA=")].ToString();
 				if (_ID!="" ) 
 				{
 					ShowMessage(_ID);

@@ -4,10 +4,6 @@ using System.Web.Profile;
 using System.Drawing.Imaging;
 using ZXing;
 using ICSharpCode.SharpZipLib.Zip;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using System.Windows.Forms;
-using BririRa.DS;
 
 
 namespace BririRa.Admin

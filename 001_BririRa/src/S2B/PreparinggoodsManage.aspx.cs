@@ -189,6 +189,7 @@ namespace BririRa.Supplier
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemMarketPriceReplace, stPPI.flMarketPrice.ToString(NavMenu.mStrYuanDefault));
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemMemberPriceReplace, stPPI.flPrice.ToString(NavMenu.mStrYuanDefault));
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemVIPPriceReplace, stPPI.flVIPPrice.ToString(NavMenu.mStrYuanDefault));
+                    OrderModel = OrderModel.Replace(NavMenu.mStrItemCodeNumberReplace, stPPI.CodeNumber);
                     itemsContent += OrderModel;
                 }
             }

@@ -20,7 +20,9 @@ CREATE TABLE DS_OFReShipItem (
   ItemID INTEGER PRIMARY KEY, ReShipNum TEXT, OFItemID INTEGER DEFAULT 0, ProductID INTEGER DEFAULT 0, ProductName TEXT,
   ProductNumber TEXT, Speciality TEXT, Price REAL DEFAULT 0, ReShipAmount INTEGER DEFAULT 0, BuyType INTEGER DEFAULT 0
 );
-CREATE TABLE DS_ExpressCorp (ExpressCorpID INTEGER PRIMARY KEY, CorpName TEXT, InquireUrl TEXT, "Order" INTEGER DEFAULT 0);
+CREATE TABLE DS_ExpressCorp (ExpressCorpID INTEGER PRIMARY KEY, CorpName TEXT, InquireUrl TEXT, "Order" INTEGER DEFAULT 0,
+  LinkMan TEXT, LinkTel TEXT, CorpEmail TEXT, Fax TEXT, CorpUrl TEXT, TaxNumber TEXT, PostCode TEXT, OpenBank TEXT, BankAccount TEXT,
+  CorpKind TEXT, CorpAddress TEXT, InvoiceAddress TEXT, Remark TEXT);
 CREATE TABLE DS_OrderConfig (
   ConfigID INTEGER PRIMARY KEY, ReShipExpressDays INTEGER DEFAULT 0, OFPrintFormat TEXT, OFPrintFormatDefault TEXT, DownToExcelField TEXT
 );

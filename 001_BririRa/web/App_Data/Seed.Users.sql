@@ -5,6 +5,6 @@ INSERT INTO DS_SysEmail (EmailType, IsAuto, EmailTitle, EmailContent, Recipients
   (54, 0, '{ShopName} 新订单', '<p>会员 {UserName} 提交了新订单。</p>', '');
 INSERT INTO DS_ExpressCorp (ExpressCorpID, CorpName, InquireUrl, "Order") VALUES
   (1, '顺丰速运', 'http://127.0.0.1/express?no=', 1), (2, '中国邮政 EMS', 'http://127.0.0.1/express?no=', 2);
-INSERT INTO DS_OrderConfig (ConfigID, ReShipExpressDays) VALUES (1, 7);
+INSERT OR IGNORE INTO DS_OrderConfig (ConfigID, ReShipExpressDays) VALUES (1, 7);
 INSERT INTO DS_ParamterIM (IMID, IMName, IsDefault, "Order") VALUES (1, 'QQ', 1, 1), (2, '微信', 0, 2);
 INSERT INTO DS_KFConfig (KFID, KFType, AccountName, IsPageShow1) VALUES (1, 1, '800000', 1);

@@ -43,7 +43,7 @@ namespace BririRa.Admin {
 			stInput.strPar1=strOFID;
 			clsMain.stOrderForm OFInf=abr.getOrderForm(stInput);
 
-			strPrintFormat=OrderConfig.OFPrintFormat;
+			strPrintFormat=Supplier.NavMenu.UnifyPlaceholders(OrderConfig.OFPrintFormat);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBOAGEAbQBlAH0A"),mConfigInf.strWebName);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBVAHIAbAB9AA=="),mConfigInf.strWebURL);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBOAHUAbQBiAGUAcgB9AA=="),OFInf.OFID);
@@ -185,7 +185,7 @@ namespace BririRa.Admin {
 			if(intIndex>0&intEnd>0)
 				strPrintFormat=strPrintFormat.Substring(0,intIndex)+strGoodsID+strPrintFormat.Substring(intEnd+15,strPrintFormat.Length-intEnd-15);
 			
-			return strPrintFormat;
+			return GetOFToHTML(OFInf,strPrintFormat);
 
 		}
 
@@ -196,13 +196,13 @@ namespace BririRa.Admin {
 			stInput=new clsMain.stInParamter();
 
 			abr.Connection=(	Application[fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString());
-			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
-				abq=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
+			if(Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]!=null)
+				abq=(clsMain.stBrandInf[])Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")];
 			else{
 				//获取品牌信息
 				stInput.intType	=	0;
 				abq		=	abr.getAllBrandInf(stInput);
-				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=abq;
+				Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]=abq;
 			}
 			for(intLoop=0;intLoop<abq.Length;intLoop++)
 			{
@@ -249,13 +249,13 @@ namespace BririRa.Admin {
 			clsMain.stBrandInf[] brandArr;
 			stInput=new clsMain.stInParamter();
 
-			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
-				brandArr=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
+			if(Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]!=null)
+				brandArr=(clsMain.stBrandInf[])Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")];
 			else
 			{
 				//获取品牌信息
 				brandArr		=	abr.getAllBrandInf(stInput);
-				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=brandArr;
+				Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]=brandArr;
 			}
 			for(intLoop=0;intLoop<brandArr.Length;intLoop++)
 			{

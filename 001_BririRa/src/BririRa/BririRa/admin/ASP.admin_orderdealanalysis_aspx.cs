@@ -35,7 +35,7 @@ namespace BririRa.Admin
         }
         private void BindAreaList(DSStructon.clsMain.stOFAnalysis[] items) {
             System.Data.DataTable table = new System.Data.DataTable();
-            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(int));
+            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATgBvAA=="), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AVQBzAGUAcgA="), typeof(string));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATgB1AG0A"), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATQBvAG4AZQB5AA=="), typeof(string));
@@ -157,7 +157,7 @@ namespace BririRa.Admin
             Chart2.Series[0].Palette = System.Web.UI.DataVisualization.Charting.ChartColorPalette.BrightPastel;
         }
         protected void dgList_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e) {
-            if ((e.Item.ItemType == System.Web.UI.WebControls.ListItemType.Item)) {
+            if ((e.Item.ItemType == System.Web.UI.WebControls.ListItemType.Header)) {
                 for (int i = 0; (i < dgList.Columns.Count); i = (i + 1)) {
                     e.Item.Cells[i].Text = myLanguagesDeal.GetMyString(e.Item.Cells[i].Text);
                 }
