@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="uc1" TagName="LanguagesDeal" Src="~/UserControl/LanguagesDeal.ascx" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title>商品列表</title></head>
+<head><meta charset="utf-8" /><title>商品列表</title></head>
 <body>
 <form id="Form1" runat="server">
 <uc1:LanguagesDeal id="myLanguagesDeal" runat="server" />

@@ -49,7 +49,7 @@ namespace BririRa.Admin
                     break;
 
                 case 4:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AA==");
                     break;
 
                 case 5:
@@ -57,15 +57,15 @@ namespace BririRa.Admin
                     break;
 
                 case 6:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAByAGkAYwBlAA==");
                     break;
 
                 case 7:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBlAHcAcwA=");
                     break;
 
                 case 8:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bABpAHMAdAA=");
                     break;
 
                 default:
@@ -169,16 +169,16 @@ namespace BririRa.Admin
                 else
                 {
                     path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strClassID + ".htm");//首页:
-                    path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strClassID + "_" + System.Convert.ToString(axp - 1) + ".htm"); //上一页:
+                    path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strClassID + (axp > 2 ? "_" + System.Convert.ToString(axp - 1) : "") + ".htm"); //上一页:
                     path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strClassID + ".htm");//首页:
-                    path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strClassID + "_" + System.Convert.ToString(axp - 1) + ".htm");// '上一页:
+                    path = AX675m5SNoiI30(path, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strClassID + (axp > 2 ? "_" + System.Convert.ToString(axp - 1) : "") + ".htm");// '上一页:
                     hasNext = false;
                 }
 
                 //获取表单超链接位置
                 int idex = path.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA=="));
                 int idex1 = path.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA"));
-                idex1 = checked(idex1 + 17);
+                idex1 = checked(idex1 + 15);
                 if (idex <= 0)
                 {
                     idex = path.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA=="));
@@ -193,81 +193,81 @@ namespace BririRa.Admin
                         case 1:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 2:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AbgBlAHcAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AbgBlAHcAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AbgBlAHcAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AbgBlAHcAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 3:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBvAG0AbQBlAG4AZAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBvAG0AbQBlAG4AZAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBvAG0AbQBlAG4AZAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBvAG0AbQBlAG4AZAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 4:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AcwBwAGUAYwBpAGEAbAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AcwBwAGUAYwBpAGEAbAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AcwBwAGUAYwBpAGEAbAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AcwBwAGUAYwBpAGEAbAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 5:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AaABvAHQAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AaABvAHQAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AaABvAHQAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBsAGkAcwB0AGQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AaABvAHQAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 6:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBwAHIAaQBjAGUALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBwAHIAaQBjAGUALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBwAHIAaQBjAGUALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBwAHIAaQBjAGUALgBhAHMAcAB4ACIAIABsAGEAbgBnAHUAYQBnAGUAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAIgAgAG8AbgBzAHUAYgBtAGkAdAA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAVwBlAGIARgBvAHIAbQBfAE8AbgBTAHUAYgBtAGkAdAAoACkAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 7:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBuAGUAdwBzAC4AYQBzAHAAeAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBuAGUAdwBzAC4AYQBzAHAAeAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBuAGUAdwBzAC4AYQBzAHAAeAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBuAGUAdwBzAC4AYQBzAHAAeAAiACAAbABhAG4AZwB1AGEAZwBlAD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ACIAIABvAG4AcwB1AGIAbQBpAHQAPQAiAGoAYQB2AGEAcwBjAHIAaQBwAHQAOgByAGUAdAB1AHIAbgAgAFcAZQBiAEYAbwByAG0AXwBPAG4AUwB1AGIAbQBpAHQAKAApADsAIgAgAGkAZAA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA==") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         case 8:
                             if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBiAHIAYQBuAGQAbABpAHMAdAAuAGEAcwBwAHgAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBiAHIAYQBuAGQAbABpAHMAdAAuAGEAcwBwAHgAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             else
                             {
-                                path = checked(path.Substring(1, idex - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBiAHIAYQBuAGQAbABpAHMAdAAuAGEAcwBwAHgAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
+                                path = checked(path.Substring(0, idex) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBiAHIAYQBuAGQAbABpAHMAdAAuAGEAcwBwAHgAIgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA=") + path.Substring(idex1, path.Length - idex1));
                             }
                             break;
                         default:

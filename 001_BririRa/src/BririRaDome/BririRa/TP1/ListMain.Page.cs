@@ -56,7 +56,8 @@ namespace BririRa.TP1
             dve = (DSStructon.clsMain.stProductInf[])Application["AllProductInf"];
             if (!IsPostBack)
             {
-                lbCurPageNum.Text = "1";
+                int intFirstPage;   //静态页生成(ToHtmlManage)以 ?PageIndex= 取第几页
+                lbCurPageNum.Text = int.TryParse(Request.QueryString["PageIndex"], out intFirstPage) && intFirstPage > 1 ? intFirstPage.ToString() : "1";
                 lbSelShowType.Text = "1";
                 lbdlListPPageSize.Text = (mConfigInf.intListShowCount > 0 ? mConfigInf.intListShowCount : 20).ToString();
                 dgList.PageSize = System.Convert.ToInt32(lbdlListPPageSize.Text);

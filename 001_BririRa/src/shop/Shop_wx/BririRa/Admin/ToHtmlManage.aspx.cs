@@ -93,16 +93,16 @@ namespace BririRa.Admin
 
                 point1 = strContent.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA=="));
                 point2 = strContent.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA"));
-                point2 = point2 + 17;
+                point2 = point2 + 15;
                 if ((point1 > 0) && (point2 > 0))
                 {
                     if (mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "")
                     {
-                        strContent = strContent.Substring(1, point1 - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBpAGYAIAAoACEAVgBhAGwAaQBkAGEAdABvAHIATwBuAFMAdQBiAG0AaQB0ACgAKQApACAAcgBlAHQAdQByAG4AIABmAGEAbABzAGUAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + strContent.Substring(point2, strContent.Length - point2);
+                        strContent = strContent.Substring(0, point1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgAuAC4ALwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBpAGYAIAAoACEAVgBhAGwAaQBkAGEAdABvAHIATwBuAFMAdQBiAG0AaQB0ACgAKQApACAAcgBlAHQAdQByAG4AIABmAGEAbABzAGUAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + strContent.Substring(point2, strContent.Length - point2);
                     }
                     else
                     {
-                        strContent = strContent.Substring(1, point1 - 1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBpAGYAIAAoACEAVgBhAGwAaQBkAGEAdABvAHIATwBuAFMAdQBiAG0AaQB0ACgAKQApACAAcgBlAHQAdQByAG4AIABmAGEAbABzAGUAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + strContent.Substring(point2, strContent.Length - point2);
+                        strContent = strContent.Substring(0, point1) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBpAGYAIAAoACEAVgBhAGwAaQBkAGEAdABvAHIATwBuAFMAdQBiAG0AaQB0ACgAKQApACAAcgBlAHQAdQByAG4AIABmAGEAbABzAGUAOwAiACAAaQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA") + strContent.Substring(point2, strContent.Length - point2);
                     }
 
                 }

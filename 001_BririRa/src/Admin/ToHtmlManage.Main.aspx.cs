@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.UI.WebControls;
+
+namespace BririRa.Admin
+{
+	/// <summary>
+	/// 静态页面管理(ToHtmlManage 的主体):字段、载入(登录与权限)、设置与生成按钮,以及各部分共用的小函数。
+	/// 页面从本站自己的地址(GetRootUrl,取自本次请求)读取,写成 .htm 存到配置的 HtmlFolder 目录(空则网站根目录)。
+	/// </summary>
+	public partial class ToHtmlManage : System.Web.UI.Page
+	{
+		int axp;	//正在生成的页码(第一页为 1)
+		Encoding mEncoding = new UTF8Encoding(false);	//读写页面的编码(前台页面为 utf-8)
+		protected DSStructon.clsMain.stConfigInf mConfigInf;
+		DSLibrary.clsMain axo = new DSLibrary.clsMain();
+		protected LanguagesDeal myLanguagesDeal;
+		protected RadioButtonList rblIsOpen;
+		protected TextBox txtDir;
+		protected Label lbSureInfo;
+		protected Panel Pan1;
+		protected Button btSure;
+		protected Button btHomeToHtml;
+		protected Label lbHtmlInfo;
+
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			axo.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+			{
+				mConfigInf = axo.getConfigInf();
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+			}
+			else
+			{
+				mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+			}
+
+			#region begin 无须修改
+			if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
+			{
+				if (HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
+				{
+					string strAdminName = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+					string strAdminPassWord = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+					if (axo.CheckAdmin(strAdminName, strAdminPassWord))
+					{
+						DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();
+						MyInParamter.intType = 0;
+						MyInParamter.strPar1 = strAdminName;
+						Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] = axo.GetAdminInf(MyInParamter);
+					}
+				}
+			}
+			#endregion
+
+			#region begin 无须修改
+			if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
+			{
+				Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
+			}
+			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
+			if (MyAdminInf.intGrade != -1 && !axo.CheckPurview(MyAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MQAwADYA")))
+			{
+				Response.End();
+			}
+			#endregion
+
+			if (!IsPostBack)
+			{
+				BindHtmlConfig();
+			}
+		}
+
+		#region 生成按钮
+		//首页 → index.htm
+		protected void btHomeToHtml_Click(object sender, EventArgs e)
+		{
+			DateTime dtStart = DateTime.Now;
+			axp = 1;
+			ShowMakeResult(WritePageByRequest(GetRootUrl() + "/Index.aspx", GetHtmlFilePath("index"), mEncoding, 1), dtStart);
+		}
+
+		//全部商品、新品、推荐、特价、热销、价格、新闻列表(CreateStaticHtml 的 1-7,每页返回 2 时接着生成下一页)与品牌列表
+		protected void btListToHtml_Click(object sender, EventArgs e)
+		{
+			string[] arrUrl = { "", "/ListDetails.aspx", "/ListDetails.aspx?ShowType=new", "/ListDetails.aspx?ShowType=commend", "/ListDetails.aspx?ShowType=special", "/ListDetails.aspx?ShowType=hot", "/price.aspx", "/news.aspx" };
+			string[] arrName = { "", "pro", "newproduct", "commendproduct", "specialproduct", "hotproduct", "price", "news" };
+			DateTime dtStart = DateTime.Now;
+			int intResult = 0;
+			for (int intType = 1; intType < arrUrl.Length && intResult != 1; intType++)
+			{
+				axp = 1;
+				string strUrl = GetRootUrl() + arrUrl[intType];
+				intResult = CreateStaticHtml(strUrl, GetHtmlFilePath(arrName[intType]), mEncoding, intType);
+				while (intResult == 2 && axp <= 2000)
+				{
+					intResult = CreateStaticHtml(strUrl + (strUrl.IndexOf('?') > 0 ? "&" : "?") + "PageIndex=" + axp.ToString(), ASddK3ZQDR(axp, arrName[intType]), mEncoding, intType);
+				}
+			}
+			if (intResult != 1)
+			{
+				axp = 1;
+				intResult = WriteBrandListPage(GetRootUrl() + "/BrandList.aspx", GetHtmlFilePath("list"), mEncoding, 8);
+			}
+			ShowMakeResult(intResult, dtStart);
+		}
+
+		//每个分类、品牌、标签、分类的价格页与新闻分类的分页列表(BuildPagedHtml 的 1-4、6)
+		protected void btClassToHtml_Click(object sender, EventArgs e)
+		{
+			DSStructon.clsMain.stInParamter myPar = new DSStructon.clsMain.stInParamter();
+			DateTime dtStart = DateTime.Now;
+			int intResult = 0;
+			foreach (DSStructon.clsMain.stClassInf myClass in axo.getAllClassInf(myPar) ?? new DSStructon.clsMain.stClassInf[0])
+			{
+				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=class&ClassID=", GetClassPageName(myClass.ClassID), 1, myClass.ClassID);
+				intResult |= MakePagedHtml("/price.aspx?ClassID=", "s" + myClass.ClassID.ToString(), 3, myClass.ClassID);
+			}
+			foreach (DSStructon.clsMain.stBrandInf myBrand in axo.getAllBrandInf(myPar) ?? new DSStructon.clsMain.stBrandInf[0])
+			{
+				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=brand&ClassID=", "brand" + myBrand.BrandID.ToString(), 2, myBrand.BrandID);
+			}
+			foreach (DSStructon.clsMain.stTagProduct myTag in axo.getAllTagProductInf(myPar) ?? new DSStructon.clsMain.stTagProduct[0])
+			{
+				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=tag&ClassID=", "tagproduct" + myTag.TagID.ToString(), 6, myTag.TagID);
+			}
+			//前台的新闻分类链接用分类的 ClassType(Main1.getNewsClassLink)
+			string strDone = ",";
+			foreach (DSStructon.clsMain.stNewsClass myNewsClass in axo.getAllNewsClassInf(myPar))
+			{
+				if (strDone.IndexOf("," + myNewsClass.ClassType.ToString() + ",") >= 0) continue;
+				strDone += myNewsClass.ClassType.ToString() + ",";
+				intResult |= MakePagedHtml("/news.aspx?ClassID=", "newsclass" + myNewsClass.ClassType.ToString(), 4, myNewsClass.ClassType);
+			}
+			ShowMakeResult(intResult, dtStart);
+		}
+
+		private int MakePagedHtml(string strPage, string strName, int intHtmlType, int intID)
+		{
+			axp = 1;
+			return BuildPagedHtml(GetRootUrl() + strPage + intID.ToString(), GetHtmlFilePath(strName), mEncoding, intHtmlType, intID);
+		}
+
+		private void ShowMakeResult(int intResult, DateTime dtStart)
+		{
+			int intCount = 0;
+			foreach (string strFile in Directory.GetFiles(Path.GetDirectoryName(GetHtmlFilePath("index")), "*.htm"))
+			{
+				if (File.GetLastWriteTime(strFile) >= dtStart.AddSeconds(-1)) intCount++;
+			}
+			lbHtmlInfo.Text = intResult == 1 ? myLanguagesDeal.GetMyString("ToHtmlMakeFail") : myLanguagesDeal.GetMyString("ToHtmlMakeSuccess").Replace("(0)", intCount.ToString());
+			ShowHtmlPanel();
+		}
+		#endregion
+
+		#region 各部分共用的函数
+		//静态页 name.htm 在本机的路径:网站根目录下的 HtmlFolder 目录(空则根目录)
+		private string GetHtmlFilePath(string strName)
+		{
+			string strFolder = Server.MapPath((mConfigInf.strHtmlFolder != null && mConfigInf.strHtmlFolder != "") ? "../" + mConfigInf.strHtmlFolder + "/" : "../");
+			Directory.CreateDirectory(strFolder);
+			return Path.Combine(strFolder, strName + ".htm");
+		}
+
+		//分类列表静态页的文件名(不含 .htm)
+		private string GetClassPageName(int intClassID)
+		{
+			return "class" + intClassID.ToString();
+		}
+
+		//分页列表第 intPage 页的路径:name_页码.htm
+		private string ASddK3ZQDR(int intPage, string strName)
+		{
+			return GetHtmlFilePath(strName + "_" + intPage.ToString());
+		}
+
+		private string axy(int intClassID, int intPage)
+		{
+			return ASddK3ZQDR(intPage, GetClassPageName(intClassID));
+		}
+
+		private string A2xCQLmP8A(int intTagID, int intPage)
+		{
+			return ASddK3ZQDR(intPage, "tagproduct" + intTagID.ToString());
+		}
+
+		private string ReplaceText(string strText, string strOld, string strNew)
+		{
+			return strText.Replace(strOld, strNew);
+		}
+
+		//列表页开头写出的 <span ... id="HidLastPagesNum">尾页页码</span>(ListMain.funWriteLastPageNum),没有则为 ""
+		private string GetLastPageNumber(string strHtml)
+		{
+			Match myMatch = Regex.Match(strHtml, "id=\"HidLastPagesNum\">(\\d+)<");
+			return myMatch.Success ? myMatch.Groups[1].Value : "";
+		}
+
+		//网站根目录的页面:把动态链接换成静态页的名字(ConvertToStaticLinks 中不加 ../ 的那些)
+		private string ConvertRootLinks(string html)
+		{
+			html = Regex.Replace(html, "href=\"Index.aspx", "href=\"index.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "href=\"class.aspx", "href=\"class.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=class&(amp;)?ClassID=(\\d+)(?=['\"])", "class$2.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=brand&(amp;)?ClassID=(\\d+)(?=['\"])", "brand$2.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=tag&(amp;)?ClassID=(\\d+)(?=['\"])", "tagproduct$2.htm", RegexOptions.IgnoreCase);
+			html = html.Replace("ListDetails.aspx?ShowType=new", "newproduct.htm");
+			html = html.Replace("ListDetails.aspx?ShowType=commend", "commendproduct.htm");
+			html = html.Replace("ListDetails.aspx?ShowType=special", "specialproduct.htm");
+			html = html.Replace("ListDetails.aspx?ShowType=hot", "hotproduct.htm");
+			return html;
+		}
+
+		private string ConvertFolderLinks(string html)
+		{
+			return ConvertToStaticLinks(html);
+		}
+
+		private string AQHsid5Mp(string html) { return ConvertFolderLinks(html); }
+		private string ARITBys(string html) { return ConvertRootLinks(html); }
+		private string AX675m5SNoiI30(string strText, string strOld, string strNew) { return ReplaceText(strText, strOld, strNew); }
+		private string A5MkO3Sa8xRtY6q(string html) { return GetLastPageNumber(html); }
+		private int AVIRj0fMTA(string url, string outfile, Encoding Coding, int Types, int AutoID) { return CreateHtmlFile(url, outfile, Coding, Types, AutoID); }
+		private string ANBbL4Ss5rRPetni1mQ() { return GetRootUrl(); }
+		//专题页:HtmlHomePage 写出本页并自己接着生成下一页
+		private int AW1Q9GP1L(string strUrl, string strPath, Encoding myEncoding, int tjGiftType) { return HtmlHomePage(strUrl, strPath, myEncoding, tjGiftType); }
+		#endregion
+	}
+}
