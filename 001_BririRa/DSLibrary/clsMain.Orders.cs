@@ -233,15 +233,15 @@ namespace DSLibrary
 				ExecuteSql("INSERT INTO DS_OrderForm (OFID, OFTime, UserID, TrueName, OFState, OFAmount, OFGoodsMoney, OFSendMoney, OFMoneySum, OFTax, "
 					+ "PayCharge, PresentPointSum, OFPayMode, OFPayModeID, OFSendMode, OFSendModeID, InUserName, InUserName2, InUserSex, InTel, InHandset, "
 					+ "InAddress, InEmail, InPostCode, InAreaOne, InAreaTwo, InCity, InSelAreaID, Remark, VoucherID, VoucherMoney, VoucherNum, PackID, "
-					+ "PackPrice, OFSSure, RecommenderID, OtherRemark1, OtherRemark2, CurrencyID, UserTerminal) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, "
+					+ "PackPrice, OFSSure, RecommenderID, OtherRemark1, OtherRemark2, CurrencyID, UserTerminal, OutOFID) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, "
 					+ "@p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21, @p22, @p23, @p24, @p25, @p26, @p27, @p28, "
-					+ "@p29, @p30, @p31, @p32, @p33, @p34, @p35, @p36, @p37, @p38, @p39)",
+					+ "@p29, @p30, @p31, @p32, @p33, @p34, @p35, @p36, @p37, @p38, @p39, @p40)",
 					of.OFID, of.OFTime == DateTime.MinValue ? DateTime.Now : of.OFTime, of.UserID, of.TrueName ?? "", of.OFState, of.OFAmount,
 					of.OFGoodsMoney, of.OFSendMoney, of.OFMoneySum, of.flOFTax, of.PayCharge, of.PresentPointSum, of.OFPayMode ?? "", of.OFPayModeID,
 					of.OFSendMode ?? "", of.OFSendModeID, of.InUserName ?? "", of.InUserName2 ?? "", of.InUserSex ? 1 : 0, of.InTel ?? "",
 					of.InHandset ?? "", of.InAddress ?? "", of.InEmail ?? "", of.InPostCode ?? "", of.InAreaOne ?? "", of.InAreaTwo ?? "",
 					of.InCity ?? "", of.InSelAreaID, of.Remark ?? "", of.VoucherID, of.VoucherMoney, of.VoucherNum ?? "", of.PackID, of.PackPrice,
-					of.OFSSure, of.RecommenderID, of.OtherRemark1 ?? "", of.OtherRemark2 ?? "", of.CurrencyID, of.UserTerminal);
+					of.OFSSure, of.RecommenderID, of.OtherRemark1 ?? "", of.OtherRemark2 ?? "", of.CurrencyID, of.UserTerminal, of.OutOFID ?? "");
 				foreach (stProductInf p in of.ItemArr)
 				{
 					ExecuteSql("INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, ProductSpec, Speciality, Price, Amount, BuyType, "

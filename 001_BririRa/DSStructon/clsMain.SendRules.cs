@@ -51,6 +51,7 @@ namespace DSStructon
 			public string strID;
 			public string LadderName;
 			public int LadderMode;
+			public stCarriageLadderItem[] ArrItem;
 		}
 
 		//运费梯度表项

@@ -10,7 +10,6 @@ namespace BririRa.TP1
     using System.Web.UI.WebControls;
     using DSLibrary;
     using DSStructon;
-    using LAMP.Language;
 
     public class ManualOrderFormEdit : UserControl
     {
@@ -117,13 +116,13 @@ namespace BririRa.TP1
                         this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
                     }
                 }
-            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] == null)
+            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
             {
                 this.Page.Response.Redirect(StringDecoder.Decode("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + this.GetCurrentUrl());
             }
-            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] != null)
+            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
             {
-                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")];
+                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")];
             }
             if (this.Session[StringDecoder.Decode("TwByAGQAZQByAEYAbwByAG0AXwBFAGQAaQB0AA==")] != null)
             {
@@ -151,9 +150,9 @@ namespace BririRa.TP1
             }
             try
             {
-                if (this.Page.Request.Form[StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AGQAbwBQAG8AcwB0AEIAYQBjAGsAKABcACcAcgBiAFAAYQBjAGsASQBEAFwAJwAsAFwAJwAAehV")].ToString() != "")
+                if (this.Page.Request.Form[StringDecoder.Decode("cgBiAFAAYQBjAGsASQBEAA==")].ToString() != "")
                 {
-                    this.lbPackIDHide.Text = this.Page.Request.Form[StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AGQAbwBQAG8AcwB0AEIAYQBjAGsAKABcACcAcgBiAFAAYQBjAGsASQBEAFwAJwAsAFwAJwAAehV")].ToString();
+                    this.lbPackIDHide.Text = this.Page.Request.Form[StringDecoder.Decode("cgBiAFAAYQBjAGsASQBEAA==")].ToString();
                 }
             }
             catch
@@ -181,6 +180,8 @@ namespace BririRa.TP1
                 }
                 this.InitSendArea();
                 this.BindPayMode();
+                this.dlPackInf.DataSource = this.mMain.getAllPackInf(new DSStructon.clsMain.stInParamter { intType = 1 });//可选的包装
+                this.dlPackInf.DataBind();
                 this.BindShopping();
                 this.ShowInceptInf();
             }
@@ -331,9 +332,9 @@ namespace BririRa.TP1
             catch
             {
             }
-            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] != null)
+            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
             {
-                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")];
+                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")];
             }
             else
             {
@@ -376,7 +377,7 @@ namespace BririRa.TP1
             table1.Columns.Add(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABpAHQAeQA="), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("UABSAG8ARAA="), typeof(int));
             table1.Columns.Add(StringDecoder.Decode("YgBBAHAAcAByAGkAYQBsAFQAeQBwAGUA"), typeof(string));
-            table1.Columns.Add(StringDecoder.Decode("cgBCAAUAbgBhAG0AZQA="), typeof(string));
+            table1.Columns.Add(StringDecoder.Decode("TwB0AGgAZQByAFIAZQBtAGEAcgBrADIA"), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("RgBMAE8AQQBUAGkAZAA="), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("UAByAG8AZAB1AGMAdABOAGEAbQBlADEA"), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("SQB0AGUAbQBJAEQA"), typeof(int));
@@ -499,12 +500,12 @@ namespace BririRa.TP1
                     label1 = (Label) this.dgSendMode.Items[index].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                     if (this.mUserInf.intInSendMode == oSendArr[index].intSendID)
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
                         flag1 = true;
                     }
                     else
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
                     }
                     index = checked(index+1);
                 }
@@ -512,7 +513,7 @@ namespace BririRa.TP1
                 if (!flag1)
                 {
                     label1 = (Label) this.dgSendMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[0].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[0].intSendID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
                 }
             }
         }
@@ -612,19 +613,19 @@ namespace BririRa.TP1
                 label1 = (Label) this.dgSendMode.Items[index].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                 if (this.mUserInf.intInSendMode == Convert.ToInt32(table1.Rows[index][0]))
                 {
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
                     flag1 = true;
                 }
                 else
                 {
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
                 }
                 index = checked(index+1);
             }
             if ((table1.Rows.Count > 0) && !flag1)
             {
                 label1 = (Label) this.dgSendMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[0][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[0][0].ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
             }
         }
 
@@ -670,12 +671,12 @@ namespace BririRa.TP1
                     label1 = (Label) this.dgPayMode.Items[index2].FindControl(StringDecoder.Decode("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
                     if (this.mUserInf.intInPayMode == oPayArr[index2].intPayID)
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
                         flag1 = true;
                     }
                     else
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
                     }
                     index2 = checked(index2+1);
                 }
@@ -683,7 +684,7 @@ namespace BririRa.TP1
                 if (!flag1)
                 {
                     label1 = (Label) this.dgPayMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[0].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[0].intPayID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
                 }
             }
         }
@@ -1114,6 +1115,19 @@ namespace BririRa.TP1
             }
         }
 
+        //所选配送方式的运费:与列表中显示的相同(ChargeMode 0 为基本运费加浮动运费,否则按梯度表)
+        private float GetSendTotal(int l_intSendModeID)
+        {
+            DSStructon.clsMain.stInParamter oPar = new DSStructon.clsMain.stInParamter();
+            oPar.intType = 1;
+            DSStructon.clsMain.stSendMode mode = this.mMain.GetSendModeByID(this.mMain.getSendModeInf(oPar), l_intSendModeID);
+            if (mode.ChargeMode == 0)
+            {
+                return mode.flBasePrice + this.GetFloatPriceSum(l_intSendModeID);
+            }
+            return this.GetSendModePrice(mode);
+        }
+
         private float GetFloatPriceSum(int l_intSendModeID)
         {
             float num6 = 0f;
@@ -1485,6 +1499,8 @@ namespace BririRa.TP1
                 of.OFAmount = num3;
                 of.InEmail = this.txtEmail.Text;
                 of.OFGoodsMoney = this.GetGoodsMoney(this.mOrderForm.ItemArr);
+                this.Session[StringDecoder.Decode("ZgBsAFMAZQBuAGQAVABvAHQAYQBsAA==")] = this.GetSendTotal(Convert.ToInt32(this.lbSendModeHide.Text));
+                this.Session[StringDecoder.Decode("VABhAHgA")] = of.OFGoodsMoney;//计税金额
                 of.OFMoneySum = Convert.ToSingle(this.Session[StringDecoder.Decode("ZgBsAFMAZQBuAGQAVABvAHQAYQBsAA==")]) + of.OFGoodsMoney;
                 of.InHandset = this.txtHandset.Text;
                 if ((this.mConfigInf.intPointType == 2) && (this.mConfigInf.flPointMoneyUnit > 0f))
@@ -1602,7 +1618,7 @@ namespace BririRa.TP1
                 {
                     this.mOrderForm.ItemArr = null;
                     this.mUserInf.intPointSum -= Convert.ToInt32(num7);
-                    this.Session[StringDecoder.Decode("")]= this.mUserInf;
+                    this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")]= this.mUserInf;
                     str3 = StringDecoder.Decode("PAB0AGEAYgBsAGUAIABiAG8AcgBkAGUAcgA9ACcAMAAnACAAdwBpAGQAdABoAD0AJwA2ADAAMAAnAD4A");
                     str3 += StringDecoder.Decode("PAB0AHIAPgA8AHQAZAA+ADwAYgByAD4APAAvAHQAZAA+ADwALwB0AHIAPgA=");
                     str3 = str3 + StringDecoder.Decode("PAB0AHIAPgA8AHQAZAA+AA==") + this.myLanguagesDeal.GetMyString(StringDecoder.Decode("TwByAGQAZQByAEYAbwByAG0AbABiAE8ARgBJAEQA")) + of.OFID + StringDecoder.Decode("");
@@ -1621,7 +1637,7 @@ namespace BririRa.TP1
                                 break;
                             }
                             this.mUserInf.flFund -= of.OFMoneySum;
-                            this.Session[StringDecoder.Decode("")] = this.mUserInf;
+                            this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
                             DSStructon.clsMain.stInParamter oStatePar;
                             oStatePar = new DSStructon.clsMain.stInParamter();
                             oStatePar.intType = 0;
@@ -1686,7 +1702,7 @@ namespace BririRa.TP1
                 }
                 oPar.intType = 2;
                 this.mMain.UpdateUserInf(oPar, this.mUserInf);
-                this.Session[StringDecoder.Decode("")] = this.mUserInf;
+                this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
                 if (((this.lbGotoUrl.Text != "")))
                 {
                 	this.Page.Response.Redirect(this.lbGotoUrl.Text);
@@ -1699,7 +1715,7 @@ namespace BririRa.TP1
                 {
                     if (num5 == 1)
                     {
-                        this.Page.Response.Redirect(StringDecoder.Decode(""));
+                        this.Page.Response.Redirect(StringDecoder.Decode("QwByAGUAZABpAHQAQwBhAHIAZABQAGEAeQBwAGEAbAAuAGEAcwBwAHgA"));
                     }
                     if (num5 == 2)
                     {
@@ -1925,7 +1941,7 @@ namespace BririRa.TP1
                 }
                 this.mUserInf.intInSendMode = Convert.ToInt32(this.lbSendModeHide.Text);
                 this.mUserInf.intInPayMode = Convert.ToInt32(this.lbPayModeHide.Text);
-                this.Session[StringDecoder.Decode("")] = this.mUserInf;
+                this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
             }
             catch
             {
@@ -1986,11 +2002,11 @@ namespace BririRa.TP1
             this.txtTEL.Text = this.mOrderForm.InTel;
             if (this.mOrderForm.InUserSex)
             {
-                this.rblSex.SelectedIndex = 0;
+                this.rblSex.SelectedIndex = 1;
             }
             else
             {
-                this.rblSex.SelectedIndex = 1;
+                this.rblSex.SelectedIndex = 0;
             }
             try
             {
@@ -2020,13 +2036,15 @@ namespace BririRa.TP1
             int num4 = this.dgShopping.Items.Count;
             if (num4 > 0)
             {
+                DSStructon.clsMain.stProductInf[] oldItemArr = this.mOrderForm.ItemArr;
                 this.mOrderForm.ItemArr = null;
                 DSStructon.clsMain.stProductInf[] infArr = new DSStructon.clsMain.stProductInf[checked(num4-1) + 1];
                 int index;
                 index = 0;
                 do
                 {
-                    productID = this.GetNextProductID();
+                    infArr[index] = oldItemArr[index];//保留此行的商品、价格与重量
+                    productID = infArr[index].ProductID;
                     string specialtyStr = ((TextBox)this.dgShopping.Items[index].FindControl(StringDecoder.Decode("dAB4AHQASQB0AGUAbQBTAHAAZQBjAGkAYQBsAGkAdAB5AA=="))).Text.ToString();
                     string str2 = ((TextBox)this.dgShopping.Items[index].FindControl(StringDecoder.Decode("dAB4AHQASQB0AGUAbQBOAGEAbQBlAA=="))).Text.ToString();
                     string lLine1Remark = ((TextBox)this.dgShopping.Items[index].FindControl(StringDecoder.Decode("dAB4AHQASQB0AGUAbQBPAHQAaABlAHIAUgBlAG0AYQByAGsAMQA="))).Text.ToString();

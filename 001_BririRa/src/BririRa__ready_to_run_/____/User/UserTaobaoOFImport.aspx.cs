@@ -63,9 +63,9 @@ namespace BririRa.TP1
             }
 
             //判断SESSION中是否有用户变量，如果有说明用户已经登陆
-            if (Session[EncryptDecrypt.Decrypt("eS/37ebq9A==")] != null)
+            if (Session[EncryptDecrypt.Decrypt("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
             {
-                mUserInf = (DSStructon.clsMain.stUserInf)Session[EncryptDecrypt.Decrypt("eS/37ebq9A==")];
+                mUserInf = (DSStructon.clsMain.stUserInf)Session[EncryptDecrypt.Decrypt("VQBzAGUAcgBJAG4AZgBvAA==")];
             }
 
 
@@ -91,7 +91,7 @@ namespace BririRa.TP1
 
         private void SaveCookied()
         {
-            string CookName = EncryptDecrypt.Decrypt("");
+            string CookName = EncryptDecrypt.Decrypt("VABhAG8AQgBhAG8AUgBlAHQAdQByAG4A");
             HttpContext.Current.Response.Cookies[CookName][EncryptDecrypt.Decrypt("UgBlAHQAdQByAG4AUABhAGcAZQA=")] = this.Page.Request.Url.AbsoluteUri.ToString();
         }
 
@@ -117,7 +117,7 @@ namespace BririRa.TP1
             string returnPage = this.Page.Request.Url.AbsoluteUri.Substring(0, indexOfDuan) +
                                 EncryptDecrypt.Decrypt
                                     ("LwBUAGEAbwBCAGEAbwBSAGUAdAB1AHIAbgAuAGEAcwBwAHgA");
-            remoteUrl4 = topUrl + EncryptDecrypt.Decrypt("") + mTaobaoConfigInf.appkey + EncryptDecrypt.Decrypt("") + returnPage;
+            remoteUrl4 = topUrl + EncryptDecrypt.Decrypt("PwBhAHAAcABrAGUAeQA9AA==") + mTaobaoConfigInf.appkey + EncryptDecrypt.Decrypt("JgByAGUAZABpAHIAZQBjAHQAXwB1AHIAaQA9AA==") + returnPage;
             this.Page.Response.Redirect(remoteUrl4);
         }
 
@@ -141,7 +141,7 @@ namespace BririRa.TP1
             myDT.Columns.Add(EncryptDecrypt.Decrypt("VAByAHUAZQBOAGEAbQBlAA=="), typeof (string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAG8AZAB1AGMAdABOAGEAbQBlAA=="),
                              typeof (string));
-            myDT.Columns.Add(EncryptDecrypt.Decrypt(""), typeof(string));
+            myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAGkAYwBlAA=="), typeof(string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("QQBtAG8AdQBuAHQA"), typeof (string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA="), typeof (string));
 
@@ -176,6 +176,7 @@ namespace BririRa.TP1
                     ("cwBlAGwAbABlAHIAXwBuAGkAYwBrACwAYgB1AHkAZQByAF8AbgBpAGMAawAsAHQAaQB0AGwAZQAsAHQAeQBwAGUALABjAHIAZQBhAHQAZQBkACwAcwBpAGQALAB0AGkAZAAsAHMAZQBsAGwAZQByAF8AcgBhAHQAZQAsAGIAdQB5AGUAcgBfAHIAYQB0AGUALABzAHQAYQB0AHUAcwAsAHAAYQB5AG0AZQBuAHQALABkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAGEAZABqAHUAcwB0AF8AZgBlAGUALABwAG8AcwB0AF8AZgBlAGUALAB0AG8AdABhAGwAXwBmAGUAZQAsAHAAYQB5AF8AdABpAG0AZQAsAGUAbgBkAF8AdABpAG0AZQAsAG0AbwBkAGkAZgBpAGUAZAAsAGMAbwBuAHMAaQBnAG4AXwB0AGkAbQBlACwAYgB1AHkAZQByAF8AbwBiAHQAYQBpAG4AXwBwAG8AaQBuAHQAXwBmAGUAZQAsAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGEAbABfAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGMAZQBpAHYAZQBkAF8AcABhAHkAbQBlAG4AdAAsAGMAbwBtAG0AaQBzAHMAaQBvAG4AXwBmAGUAZQAsAHAAaQBjAF8AcABhAHQAaAAsAG4AdQBtAF8AaQBpAGQALABuAHUAbQBfAGkAaQBkACwAbgB1AG0ALABwAHIAaQBjAGUALABjAG8AZABfAGYAZQBlACwAYwBvAGQAXwBzAHQAYQB0AHUAcwAsAHMAaABpAHAAcABpAG4AZwBfAHQAeQBwAGUALAByAGUAYwBlAGkAdgBlAHIAXwBuAGEAbQBlACwAcgBlAGMAZQBpAHYAZQByAF8AcwB0AGEAdABlACwAcgBlAGMAZQBpAHYAZQByAF8AYwBpAHQAeQAsAHIAZQBjAGUAaQB2AGUAcgBfAGQAaQBzAHQAcgBpAGMAdAAsAHIAZQBjAGUAaQB2AGUAcgBfAGEAZABkAHIAZQBzAHMALAByAGUAYwBlAGkAdgBlAHIAXwB6AGkAcAAsAHIAZQBjAGUAaQB2AGUAcgBfAG0AbwBiAGkAbABlACwAcgBlAGMAZQBpAHYAZQByAF8AcABoAG8AbgBlACwAbwByAGQAZQByAHMALgB0AGkAdABsAGUALABvAHIAZABlAHIAcwAuAHAAaQBjAF8AcABhAHQAaAAsAG8AcgBkAGUAcgBzAC4AcAByAGkAYwBlACwAbwByAGQAZQByAHMALgBuAHUAbQAsAG8AcgBkAGUAcgBzAC4AaQBpAGQALABvAHIAZABlAHIAcwAuAG4AdQBtAF8AaQBpAGQALABvAHIAZABlAHIAcwAuAHMAawB1AF8AaQBkACwAbwByAGQAZQByAHMALgByAGUAZgB1AG4AZABfAHMAdABhAHQAdQBzACwAbwByAGQAZQByAHMALgBzAHQAYQB0AHUAcwAsAG8AcgBkAGUAcgBzAC4AbwBpAGQALABvAHIAZABlAHIAcwAuAHQAbwB0AGEAbABfAGYAZQBlACwAbwByAGQAZQByAHMALgBwAGEAeQBtAGUAbgB0ACwAbwByAGQAZQByAHMALgBkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AYQBkAGoAdQBzAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AcwBrAHUAXwBwAHIAbwBwAGUAcgB0AGkAZQBzAF8AbgBhAG0AZQAsAG8AcgBkAGUAcgBzAC4AaQB0AGUAbQBfAG0AZQBhAGwAXwBuAGEAbQBlACwAbwByAGQAZQByAHMALgBiAHUAeQBlAHIAXwByAGEAdABlACwAbwByAGQAZQByAHMALgBzAGUAbABsAGUAcgBfAHIAYQB0AGUALABvAHIAZABlAHIAcwAuAG8AdQB0AGUAcgBfAGkAaQBkACwAbwByAGQAZQByAHMALgBvAHUAdABlAHIAXwBzAGsAdQBfAGkAZAAsAG8AcgBkAGUAcgBzAC4AcgBlAGYAdQBuAGQAXwBpAGQALABvAHIAZABlAHIAcwAuAHMAZQBsAGwAZQByAF8AdAB5AHAAZQA=");
             Top.Api.Response.TradesSoldGetResponse rsp =
                 client.Execute(myTradesSoldGetRequest, sessionKey);
+            Session[EncryptDecrypt.Decrypt("VABhAG8AYgBhAG8AUwBvAGwAZABUAHIAYQBkAGUAcwA=")] = rsp.Trades;//导入时用列出的交易
             for (int i = 0; i < rsp.Trades.Count; i++)
             {
                 for (int j = 0; j < rsp.Trades[i].Orders.Count; j++)
@@ -243,6 +244,36 @@ namespace BririRa.TP1
 
         protected void btSure_Click(object sender, System.EventArgs e)
         {
+            //将列出的淘宝交易按导入格式(外部订单号、商品编号、属性1、属性2、数量、配送方式、付款方式、收货人、手机、电话、
+            //Email、邮编、省、市、区、地址、备注)逐个商品排列,配送与付款方式用会员默认的
+            System.Collections.Generic.List<Top.Api.Domain.Trade> myTrades = (System.Collections.Generic.List<Top.Api.Domain.Trade>)Session[EncryptDecrypt.Decrypt("VABhAG8AYgBhAG8AUwBvAGwAZABUAHIAYQBkAGUAcwA=")];
+            if (myTrades == null)
+            {
+                return;
+            }
+            DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
+            myInParamter.intType = 1;
+            string strSendMode = myClsMain.GetSendModeByID(myClsMain.getSendModeInf(myInParamter), mUserInf.intInSendMode).strSendMode;
+            string strPayMode = myClsMain.GetPayModeByID(myClsMain.getPayModeInf(myInParamter), mUserInf.intInPayMode).strPayMode;
+            DataTable myDT = new DataTable();
+            for (int i = 0; i < 17; i++)
+            {
+                myDT.Columns.Add("C" + i.ToString(), typeof(string));
+            }
+            foreach (Top.Api.Domain.Trade myTrade in myTrades)
+            {
+                foreach (Top.Api.Domain.Order myOrder in myTrade.Orders)
+                {
+                    string[] arrAttribute = (myOrder.SkuPropertiesName ?? "").Split(';');
+                    myDT.Rows.Add(myTrade.Tid.ToString(), myOrder.OuterIid, arrAttribute[0].Substring(arrAttribute[0].IndexOf(':') + 1),
+                        arrAttribute.Length > 1 ? arrAttribute[1].Substring(arrAttribute[1].IndexOf(':') + 1) : "", myOrder.Num.ToString(), strSendMode, strPayMode,
+                        myTrade.ReceiverName, myTrade.ReceiverMobile, myTrade.ReceiverPhone, "", myTrade.ReceiverZip, myTrade.ReceiverState,
+                        myTrade.ReceiverCity, myTrade.ReceiverDistrict, myTrade.ReceiverAddress, "");
+                }
+            }
+            ShowMessage(myDT);
+            Pan2.Visible = false;
+            Pan3.Visible = true;
         }
 
 
@@ -265,7 +296,7 @@ namespace BririRa.TP1
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAFAAYQB5AE0AbwBkAGUA"), typeof(string));
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAFMAZQBuAGQATQBvAGQAZQA="), typeof(string));
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAE0AbwBuAGUAeQBTAHUAbQA="), typeof(string));
-            myViewDT.Columns.Add(EncryptDecrypt.Decrypt(""), typeof(string));
+            myViewDT.Columns.Add(EncryptDecrypt.Decrypt("SQBtAHAAbwByAHQAUgBlAHMAdQBsAHQA"), typeof(string));
 
             int count = mydt.Rows.Count;
             string strID = "";
@@ -644,27 +675,27 @@ namespace BririRa.TP1
             DSStructon.clsMain.stSendMode myNewSendMode;		//新的配送方式的结构
             DSStructon.clsMain.stSendMode[] mAllSendModeArr;
 
-            if (Application[EncryptDecrypt.Decrypt("")] == null)
+            if (Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
             {
                 mInParamter.intType = 1;
                 mAllPayModeArr = myClsMain.getPayModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("")] = mAllPayModeArr;
+                Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mAllPayModeArr;
             }
             else
                 mAllPayModeArr =
                     (DSStructon.clsMain.stPayMode[])Application[EncryptDecrypt.Decrypt
-                                                                    ("")];
+                                                                    ("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
 
-            if (Application[EncryptDecrypt.Decrypt("")] == null)
+            if (Application[EncryptDecrypt.Decrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
             {
                 mInParamter.intType = 1;
                 mAllSendModeArr = myClsMain.getSendModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("")] = mAllSendModeArr;
+                Application[EncryptDecrypt.Decrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = mAllSendModeArr;
             }
             else
                 mAllSendModeArr =
                     (DSStructon.clsMain.stSendMode[])Application[EncryptDecrypt.Decrypt
-                                                                     ("")];
+                                                                     ("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
 
             //依次求出该产品的总价格
             for (int i = 0; i < mUserOrderListArr.Length; i++)
@@ -1019,16 +1050,16 @@ namespace BririRa.TP1
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             float flResult = 0;
             DSStructon.clsMain.stPayMode[] mAllPayModeArr;
-            if (Application[EncryptDecrypt.Decrypt("")] == null)
+            if (Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
             {
                 mInParamter.intType = 1;
                 mAllPayModeArr = myClsMain.getPayModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("")] = mAllPayModeArr;
+                Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mAllPayModeArr;
             }
             else
                 mAllPayModeArr =
                     (DSStructon.clsMain.stPayMode[])Application[EncryptDecrypt.Decrypt
-                                                                    ("")];
+                                                                    ("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
 
             DSStructon.clsMain.stPayMode myPayMode = myClsMain.GetPayModeByID(mAllPayModeArr, intPayModeID);
             if (myPayMode.ChargeMode == 1)
