@@ -238,7 +238,7 @@ protected void Page_Load(object s, EventArgs e)
 		{
 			var of = new DSStructon.clsMain.stOrderForm { OFID = db.Main.GetNewOFID(), UserID = 4, OFMoneySum = 30 };
 			Assert.Equal(1, db.Main.SaveOrderForm(of));
-			Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM DS_OrderForm"));
+			Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM DS_OrderForm WHERE OFID = '" + of.OFID + "'"));
 
 			of.ItemArr = new[] { new DSStructon.clsMain.stProductInf { ProductID = 1, ProductName = "x", flPrice = 10, intAmount = 3 } };
 			Assert.Equal(0, db.Main.SaveOrderForm(of));

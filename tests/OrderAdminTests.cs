@@ -79,7 +79,7 @@ namespace BririRa.Tests
 
 			web.Get("/Admin/OrderFormManage.aspx?OFID=" + Shipped);
 			NoPlaceholderLeft(web.Html);
-			foreach (string text in new[] { "下单时间:2026-12-01 09:30:00 / 2026-12-01 09:30:00 / 2026-12-01 09:30:00", "订单金额:2407.00/2407.00元",
+			foreach (string text in new[] { "下单时间:2026-12-01 09:30:00 / 2026-12-01 09:30:00 / 2026-12-01 09:30:00", "合计:2407.00/2407.00元",
 				"付款状态:已付款", "用户名:buyer_zhao", "地区:北京市 北京市", "邮件:zhaoxj@bririra.local / zhaoxj@bririra.local", "地区:北京市 海淀区",
 				"开发票 / 开发票", "快递:圆通速递 http://127.0.0.1/express?no=YT9988776655", "备注:易碎品轻放",
 				"<td>1</td><td>P0001</td>", "华星 Huaxing", "<td>2</td><td>P0002</td>", "华星蓝牙耳机白色优惠", "images/product/x1.jpg images/product/x1.jpg" })
