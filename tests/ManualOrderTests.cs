@@ -15,15 +15,15 @@ namespace BririRa.Tests
 		readonly SiteFixture site;
 		public ManualOrderTests(SiteFixture site) { this.site = site; }
 
-		//an unconfirmed order of the shopper: product 1 (1999 × 1) and a hand-typed line in slot 9001 (30 × 2)
+		//an unconfirmed order of the shopper with two hand-typed lines in the slots 9001 (30 × 2) and 9002 (120 × 1)
 		WebSession OpenOrder(string user, string ofid)
 		{
 			UserSite.AddUser(site, user, "pw", user + "@example.com");
 			object userID = UserSite.Scalar(site, "SELECT UserID FROM DS_UserInf WHERE UserName = @p0", user);
 			UserSite.Scalar(site, "INSERT INTO DS_OrderForm (OFID, OFTime, UserID, OFState, OFSSure, OFAmount, OFGoodsMoney, OFMoneySum, InUserName, InUserSex) "
-				+ "VALUES (@p0, '2026-12-01 10:00:00', @p1, -1, 0, 3, 2059, 2059, '王五', 1)", ofid, userID);
+				+ "VALUES (@p0, '2026-12-01 10:00:00', @p1, -1, 0, 3, 180, 180, '王五', 1)", ofid, userID);
 			UserSite.Scalar(site, "INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, Price, Amount, Weight) VALUES "
-				+ "(@p0, 1, '华星智能手机 X1', 'P0001', 1999, 1, 0.3), (@p0, 9001, '手写贺卡', '', 30, 2, 0)", ofid);
+				+ "(@p0, 9001, '手写贺卡', '', 30, 2, 0), (@p0, 9002, '刻字钢笔', '', 120, 1, 0)", ofid);
 			var web = UserSite.Remembered(site, user, "pw");
 			web.Get("UserCenter.aspx");
 			web.Get("ManualOrderFormEdit.aspx?OFID=" + ofid);
@@ -40,8 +40,8 @@ namespace BririRa.Tests
 		public void AShopperEditsAnUnconfirmedOrderAndItsLinesAndTotalsAreSaved()
 		{
 			var web = OpenOrder("zhou", "M0001");
-			Assert.Contains("华星智能手机 X1", web.Html);
 			Assert.Contains("手写贺卡", web.Html);
+			Assert.Contains("刻字钢笔", web.Html);
 
 			string html = web.Html;
 			web.PostBack(new Dictionary<string, string> { { UserSite.Name(html, "txtProductName"), "定制T恤" }, { UserSite.Name(html, "txtPrice"), "50" },
@@ -49,7 +49,7 @@ namespace BririRa.Tests
 			Assert.Contains("定制T恤(颜色:红)", web.Html);
 			html = web.Html;
 			web.PostBack(null, Row(html, 0, "btDelete"));
-			Assert.DoesNotContain("华星智能手机 X1", web.Html);
+			Assert.DoesNotContain("手写贺卡", web.Html);
 			html = web.Html;
 			web.PostBack(new Dictionary<string, string> { { Row(html, 0, "txtItemAmount"), "3" } }, UserSite.Name(html, "btSure1"));
 
@@ -60,16 +60,48 @@ namespace BririRa.Tests
 				{ UserSite.Name(html, "txtEmail"), "zhou@example.com" } }, UserSite.Name(html, "btSure2"));
 			Assert.Contains("M0001", web.Html);
 
-			//hand-typed lines keep their slots and prices: 30 × 3 + 50 × 2; EMS 20, gift pack 8
+			//hand-typed lines keep their slots and prices: 120 × 3 + 50 × 2; EMS 20, gift pack 8
 			Assert.Equal(2L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_OrderFormItem WHERE OFID = 'M0001'"));
-			Assert.Equal(30.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT Price FROM DS_OrderFormItem WHERE OFID = 'M0001' AND ProductID = 9001 AND Amount = 3")));
-			Assert.Equal(50.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT Price FROM DS_OrderFormItem WHERE OFID = 'M0001' AND ProductID = 9002 AND Amount = 2 AND Speciality = '颜色:红'")));
-			Assert.Equal(190.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFGoodsMoney FROM DS_OrderForm WHERE OFID = 'M0001'")));
+			Assert.Equal(120.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT Price FROM DS_OrderFormItem WHERE OFID = 'M0001' AND ProductID = 9002 AND Amount = 3")));
+			Assert.Equal(50.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT Price FROM DS_OrderFormItem WHERE OFID = 'M0001' AND ProductID = 9003 AND Amount = 2 AND Speciality = '颜色:红'")));
+			Assert.Equal(460.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFGoodsMoney FROM DS_OrderForm WHERE OFID = 'M0001'")));
 			Assert.Equal(20.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFSendMoney FROM DS_OrderForm WHERE OFID = 'M0001'")));
-			Assert.Equal(218.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFMoneySum FROM DS_OrderForm WHERE OFID = 'M0001'")));
+			Assert.Equal(488.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFMoneySum FROM DS_OrderForm WHERE OFID = 'M0001'")));
 			Assert.Equal("EMS|货到付款|2|5|赵六", UserSite.Scalar(site, "SELECT OFSendMode || '|' || OFPayMode || '|' || PackID || '|' || OFAmount || '|' || InUserName FROM DS_OrderForm WHERE OFID = 'M0001'"));
 		}
+
+		[Fact]
+		public void NoLineIsAddedPastTheLastProductSlotAndTheChosenSexComesBack()
+		{
+			var web = OpenOrder("wu", "M0002");
+			for (int i = 0; i < 3; i++)
+			{
+				string form = web.Html;
+				web.PostBack(new Dictionary<string, string> { { UserSite.Name(form, "txtProductName"), "贴纸" + i }, { UserSite.Name(form, "txtPrice"), "1" } },
+					UserSite.Name(form, "btAdd"));
+			}
+			string html = web.Html;
+			Assert.Matches("<input[^>]*name=\"[^\"]*\\$btAdd\"[^>]*disabled", html);
+			web.PostBack(new Dictionary<string, string> { { UserSite.Name(html, "txtProductName"), "多余的" }, { UserSite.Name(html, "txtPrice"), "1" } },
+				UserSite.Name(html, "btAdd"));
+			Assert.Equal(5, Regex.Matches(web.Html, "\\$btDelete\"").Count);//the posted click of the disabled button adds no line of product 0
+
+			html = web.Html;
+			web.PostBack(null, UserSite.Name(html, "btSure1"));
+			html = web.Html;
+			web.PostBack(new Dictionary<string, string> { { "rbSendMode", "1" }, { "rbPayMode", "1" }, { UserSite.Name(html, "rblSex"), "1" },
+				{ UserSite.Name(html, "txtTrueName"), "吴女士" }, { UserSite.Name(html, "txtAddress"), "上海市 2 号" } }, UserSite.Name(html, "btSure2"));
+			Assert.Equal(1L, UserSite.Scalar(site, "SELECT InUserSex FROM DS_OrderForm WHERE OFID = 'M0002'"));
+			Assert.Equal(60 + 120 + 3 + 10.0, Convert.ToDouble(UserSite.Scalar(site, "SELECT OFMoneySum FROM DS_OrderForm WHERE OFID = 'M0002'")));
+
+			//saving confirms the order (the shop confirms orders itself); opened again for editing, it shows the chosen sex
+			UserSite.Scalar(site, "UPDATE DS_OrderForm SET OFSSure = 0 WHERE OFID = 'M0002'");
+			html = web.Get("ManualOrderFormEdit.aspx?OFID=M0002");
+			html = web.PostBack(null, UserSite.Name(html, "btSure1"));
+			Assert.Matches("<input[^>]*value=\"1\"[^>]*checked[^>]*>|<input[^>]*checked[^>]*value=\"1\"", Regex.Match(html, "<span[^>]*rblSex.*?</span>", RegexOptions.Singleline).Value);
+		}
 	}
+
 	/// <summary>
 	/// The Taobao order import (user-centre module "orderin", TP1/UserTaobaoOFImport.ascx). The user centre answers "not licensed"
 	/// (no registration code ships), so the module runs behind the check in a page that hosts it for the signed-in shopper, as the
@@ -88,10 +120,11 @@ namespace BririRa.Tests
 			UserSite.Scalar(site, "UPDATE DS_ConfigInf SET TBCID = 1, appkey = '21000001', appsecret = 'standin-secret'");
 		}
 
-		WebSession Seller(string user)
+		//a seller with the Taobao right; the imported orders take their default send mode (2 EMS) and pay mode
+		WebSession Seller(string user, int payMode = 1)
 		{
 			UserSite.AddUser(site, user, "pw", user + "@example.com");
-			UserSite.Scalar(site, "UPDATE DS_UserInf SET IsTaobaoUp = 1, InSendMode = 2, InPayMode = 1 WHERE UserName = @p0", user);
+			UserSite.Scalar(site, "UPDATE DS_UserInf SET IsTaobaoUp = 1, InSendMode = 2, InPayMode = @p1, Fund = 50 WHERE UserName = @p0", user, payMode);
 			var web = UserSite.Remembered(site, user, "pw");
 			web.Get("UserCenter.aspx");
 			return web;
@@ -143,6 +176,16 @@ namespace BririRa.Tests
 			html = FindAndImport(web);
 			Assert.Equal(2, Regex.Matches(html, UserSite.Text("UserOrderFormImportTextIDRepeat")).Count);
 			Assert.Equal(2L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_OrderForm WHERE OutOFID IN ('7001', '7002')"));
+		}
+		[Fact]
+		public void AnUnknownProductNumberOrAnUnpaidBalanceImportsNoOrderAndSaysWhy()
+		{
+			PutTrades(Trade(7101, "周九", Order("P0001", 1), Order("NOSUCH", 1)), Trade(7102, "吴十", Order("P0004", 1)));
+			var web = Seller("seller2", 3);
+			string html = FindAndImport(web);
+			Assert.Contains("NOSUCH " + UserSite.Text("UserOrderFormImportTextError5"), html);
+			Assert.Contains(UserSite.Text("UserOrderFormImportTextError3"), html);
+			Assert.Equal(0L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_OrderForm WHERE OutOFID IN ('7101', '7102')"));
 		}
 	}
 }

@@ -241,6 +241,10 @@ namespace BririRa.TP1
             DSStructon.clsMain.stProductInf oItem;
             oItem = new DSStructon.clsMain.stProductInf();
             oItem.ProductID = this.GetNextProductID();
+            if (oItem.ProductID == 0)
+            {
+                return;//商品ID都已用完(或没有设置),不能再加
+            }
             oItem.ProductName = this.mMain.CharacterReplace_Hacker(this.txtProductName.Text);
             try
             {

@@ -316,7 +316,7 @@ namespace BririRa.TP1
                             {
                                 if ((mOrderFormInf.OtherRemark1 == null) || (mOrderFormInf.OtherRemark1.Length == 0))
                                 {
-                                    intResultCheck = SaveForTaoBao(mUserOrderFormDetailsArr, mOrderFormInf);
+                                    intResultCheck = SaveForTaoBao(mUserOrderFormDetailsArr, ref mOrderFormInf);
                                 }
                             }
 
@@ -498,7 +498,7 @@ namespace BririRa.TP1
                     {
                         if ((mOrderFormInf.OtherRemark1 == null) || (mOrderFormInf.OtherRemark1.Length == 0))
                         {
-                            intResultCheck = SaveForTaoBao(mUserOrderFormDetailsArr, mOrderFormInf);
+                            intResultCheck = SaveForTaoBao(mUserOrderFormDetailsArr, ref mOrderFormInf);
                         }
                     }
                     if ((mOrderFormInf.OtherRemark1 != null) && (mOrderFormInf.OtherRemark1.Length > 0))
@@ -664,7 +664,7 @@ namespace BririRa.TP1
         }
 
         private int SaveForTaoBao(DSStructon.clsMain.stProductInf[] mUserOrderListArr,
-                                  DSStructon.clsMain.stOrderForm mNewOrderForm)
+                                  ref DSStructon.clsMain.stOrderForm mNewOrderForm)
         {
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             int intBuyAmount = 0;//此订单中所有商品的总数量
