@@ -50,6 +50,7 @@ namespace BririRa.Tests
 			html = web.Html;
 			web.PostBack(null, Row(html, 0, "btDelete"));
 			Assert.DoesNotContain("手写贺卡", web.Html);
+			Assert.Equal(0L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_OrderFormItem WHERE OFID = 'M0001' AND ProductID = 9001"));
 			html = web.Html;
 			web.PostBack(new Dictionary<string, string> { { Row(html, 0, "txtItemAmount"), "3" } }, UserSite.Name(html, "btSure1"));
 

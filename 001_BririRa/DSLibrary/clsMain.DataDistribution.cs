@@ -72,8 +72,9 @@ namespace DSLibrary
 		{
 			DataTable myTable = GetTable(OrderFormSelect + " WHERE o.OFID = @p0", myInParamter.strPar1 ?? "");
 			if (myTable.Rows.Count == 0) return new stOrderForm();
+			//订单商品的行号(ItemID)放在 intTemp1 中(手工订单修改删除单行时用)
 			stOrderForm myOF = ToStruct<stOrderForm>(myTable.Rows[0]);
-			myOF.ItemArr = ToArray<stProductInf>(GetTable("SELECT * FROM DS_OrderFormItem WHERE OFID = @p0 ORDER BY ItemID", myOF.OFID));
+			myOF.ItemArr = ToArray<stProductInf>(GetTable("SELECT *, ItemID AS intTemp1 FROM DS_OrderFormItem WHERE OFID = @p0 ORDER BY ItemID", myOF.OFID));
 			return myOF;
 		}
 
