@@ -101,6 +101,17 @@ namespace BririRa.Tests
 			html = web.PostBack(null, UserSite.Name(html, "btSure1"));
 			Assert.Matches("<input[^>]*value=\"1\"[^>]*checked[^>]*>|<input[^>]*checked[^>]*value=\"1\"", Regex.Match(html, "<span[^>]*rblSex.*?</span>", RegexOptions.Singleline).Value);
 		}
+
+		[Fact]
+		public void AnOrderSavedWithAnOnlinePayModeGoesOnToTheCardPaymentPage()
+		{
+			var web = OpenOrder("zheng", "M0003");
+			string html = web.PostBack(null, UserSite.Name(web.Html, "btSure1"));
+			web.PostBack(new Dictionary<string, string> { { "rbSendMode", "1" }, { "rbPayMode", "5" }, { UserSite.Name(html, "txtTrueName"), "郑一" },
+				{ UserSite.Name(html, "txtAddress"), "南京市 3 号" } }, UserSite.Name(html, "btSure2"));
+			Assert.EndsWith("/CreditCardPaypal.aspx", web.Url);
+			Assert.Contains("txtCreditCardNumber", web.Html);//the card form for the order in Session["OrderForm"]
+		}
 	}
 
 	/// <summary>
