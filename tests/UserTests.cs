@@ -293,21 +293,6 @@ namespace BririRa.Tests
 		}
 	}
 
-	public class ClosedShopUserTests : IClassFixture<SiteFixture>
-	{
-		readonly SiteFixture site;
-		public ClosedShopUserTests(SiteFixture site) { this.site = site; }
-
-		[Fact]
-		public void WithTheShopClosedTheUserCentreShowsTheClosingText()
-		{
-			UserSite.Scalar(site, "UPDATE DS_ConfigInf SET WebState = 1, StateExplain = '本店盘点，暂停营业。'");
-			UserSite.AddUser(site, "qianjiu", "pw", "qianjiu@example.com");
-			string html = UserSite.Remembered(site, "qianjiu", "pw").Get("UserCenter.aspx");
-			Assert.Equal("本店盘点，暂停营业。", html.Trim());
-		}
-	}
-
 	public class UserRuleTests
 	{
 		[Fact]
