@@ -9,9 +9,11 @@ using Xunit;
 namespace BririRa.Tests
 {
 	/// <summary>
-	/// Checkout through the site. Balance.aspx is gated by ProductPay's licence check (no registration code ships), so the
-	/// order path runs behind it: the test hosts TP1/Balance5.ascx — the control Balance.aspx loads — in its own page, whose
-	/// only other work is to put the shopper in Session["UserInfo"] with the cart of DS_UserInf.ShoppingCar, as the sign-in does.
+	/// Checkout through the site. Balance5 (the control Balance.aspx loads) runs ProductPay's licence check in its Page_Load
+	/// whatever page loads it, and no registration code ships, so its order test begins behind the check: a page of the
+	/// test's own loads TP1/Balance5.ascx without adding it to the page (its Page_Load does not run) and calls what its order
+	/// button runs. The other checkout controls are hosted in a page that puts the shopper in Session["UserInfo"] with the
+	/// cart of DS_UserInf.ShoppingCar, as the sign-in does.
 	/// </summary>
 	public class CheckoutSiteTests : IClassFixture<SiteFixture>
 	{
@@ -29,11 +31,38 @@ namespace BririRa.Tests
 <script runat=""server"">
 protected void Page_Load(object s, EventArgs e)
 {{
-	if (Request[""user""] == null) return;
+	if (Request[""user""] != null) Session[""UserInfo""] = Shopper(Request[""user""]);
+}}
+" + Shopper + @"
+</script>
+<html><body><form id=""Form1"" runat=""server""><uc1:Main id=""Main1"" runat=""server"" /></form></body></html>";
+
+		// Balance5 behind its check: loaded but not added to the page, given its connection, config and shopper, and its
+		// order button's handler called with the posted form
+		const string OrderHost = @"<%@ Page Language=""C#"" %>
+<script runat=""server"">
+protected void Page_Load(object s, EventArgs e)
+{{
+	Control c = LoadControl(""TP1/Balance5.ascx"");
+	System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+	Type t = typeof(BririRa.TP1.Balance5);
+	DSLibrary.clsMain m = (DSLibrary.clsMain)t.GetField(""dej"", f).GetValue(c);
+	m.Connection = Application[""ConnectionString""].ToString();
+	t.GetField(""mConfigInf"", f).SetValue(c, m.getConfigInf());
+	t.GetField(""dek"", f).SetValue(c, Shopper(Request[""user""]));
+	foreach (string id in Request.Form.AllKeys) if (c.FindControl(id) is TextBox) ((TextBox)c.FindControl(id)).Text = Request.Form[id];
+	t.GetMethod(""btSave_Click"", f).Invoke(c, new object[] {{ null, EventArgs.Empty }});
+	Response.Write(((Label)c.FindControl(""lbResult"")).Text);
+}}
+" + Shopper + @"
+</script>";
+
+		const string Shopper = @"DSStructon.clsMain.stUserInf Shopper(string name)
+{{
 	DSLibrary.clsMain m = new DSLibrary.clsMain();
 	m.Connection = Application[""ConnectionString""].ToString();
 	DSStructon.clsMain.stInParamter p = new DSStructon.clsMain.stInParamter();
-	p.strPar1 = Request[""user""];
+	p.strPar1 = name;
 	DSStructon.clsMain.stUserInf u = m.GetUserInf(p);
 	System.Collections.Generic.List<DSStructon.clsMain.stProductInf> cart = new System.Collections.Generic.List<DSStructon.clsMain.stProductInf>();
 	foreach (string item in u.strShoppingCar.Split(new char[] {{ '|' }}, StringSplitOptions.RemoveEmptyEntries))
@@ -44,10 +73,8 @@ protected void Page_Load(object s, EventArgs e)
 		cart.Add(pr);
 	}}
 	u.BuyInfArr = cart.Count == 0 ? null : cart.ToArray();
-	Session[""UserInfo""] = u;
-}}
-</script>
-<html><body><form id=""Form1"" runat=""server""><uc1:Main id=""Main1"" runat=""server"" /></form></body></html>";
+	return u;
+}}";
 
 		void Sql(string sql)
 		{
@@ -72,32 +99,28 @@ protected void Page_Load(object s, EventArgs e)
 			return System.Text.RegularExpressions.Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
 		}
 
-		string HostPage(string name, string control)
+		string HostPage(string name, string control, string template = Host)
 		{
-			File.WriteAllText(Path.Combine(site.SiteDir, name), string.Format(Host, control));
+			File.WriteAllText(Path.Combine(site.SiteDir, name), string.Format(template, control));
 			return name;
 		}
 
 		[Fact]
 		public void CheckoutIsNotLicensedAndBehindTheCheckAShopperPlacesAnOrderThatIsSavedAndMailed()
 		{
+			Sql("INSERT INTO DS_UserInf (UserName, PassWord, Email, TrueName, GradeID, ShoppingCar) VALUES "
+				+ "('buyer5', 'E10ADC3949BA59ABBE56E057F20F883E', 'buyer5@example.com', '李四', 1, '1,1,0,|2,2,0,黑色')");
 			var web = site.NewSession();
 			web.Get("Balance.aspx");
 			Assert.Contains("本网站未获授权。", web.Html);
 			Assert.DoesNotContain("提交订单", web.Html);
+			// any other page that loads Balance5 is refused the same way
+			web.Get(HostPage("Checkout5.aspx", "TP1/Balance5.ascx") + "?user=buyer5");
+			Assert.Equal("本网站未获授权。", web.Html.Trim());
 
-			Sql("INSERT INTO DS_UserInf (UserName, PassWord, Email, TrueName, GradeID, ShoppingCar) VALUES "
-				+ "('buyer5', 'E10ADC3949BA59ABBE56E057F20F883E', 'buyer5@example.com', '李四', 1, '1,1,0,|2,2,0,黑色')");
-			string host = HostPage("Checkout5.aspx", "TP1/Balance5.ascx");
-			web.Get(host + "?user=buyer5");
-			Assert.Contains("name='rbSendMode' value='2'", web.Html);
-			Assert.Contains("name='rbPayMode' value='1'", web.Html);
-			Assert.Contains("name='rbPackID' value='2'", web.Html);
-
-			web.PostBack(new Dictionary<string, string> {
-				{ "Main1$txtTrueName", "李四" }, { "Main1$txtAddress", "中关村大街1号" }, { "Main1$txtPostCode", "100080" },
-				{ "Main1$txtEmail", "buyer5@example.com" }, { "Main1$txtTel", "010-88888888" },
-				{ "rbSendMode", "2" }, { "rbPayMode", "1" }, { "rbPackID", "2" } }, "Main1$btSave");
+			web.Send("POST", HostPage("Order5.aspx", "", OrderHost) + "?user=buyer5", "txtTrueName=" + Uri.EscapeDataString("李四")
+				+ "&txtAddress=" + Uri.EscapeDataString("中关村大街1号") + "&txtPostCode=100080&txtEmail=buyer5@example.com"
+				+ "&txtTel=010-88888888&rbSendMode=2&rbPayMode=1&rbPackID=2");
 			string ofid = Convert.ToString(Scalar("SELECT OFID FROM DS_OrderForm WHERE UserID = (SELECT UserID FROM DS_UserInf WHERE UserName = 'buyer5')"));
 			Assert.Equal(17, ofid.Length);
 			Assert.Contains(ofid, web.Html);
@@ -115,10 +138,8 @@ protected void Page_Load(object s, EventArgs e)
 				mail = Directory.Exists(site.MailDir) ? Directory.GetFiles(site.MailDir).Select(File.ReadAllText).FirstOrDefault(t => t.Contains("buyer5@example.com")) : null;
 			Assert.NotNull(mail);
 
-			// the cart was emptied with the order: checkout refuses an empty cart
-			web.Get(host + "?user=buyer5");
-			Assert.Contains("购物车中没有商品，不能结算。", web.Html);
-			Assert.DoesNotContain("提交订单", web.Html);
+			// the cart was emptied with the order
+			Assert.Equal("", Scalar("SELECT ShoppingCar FROM DS_UserInf WHERE UserName = 'buyer5'"));
 		}
 
 		[Fact]

@@ -153,7 +153,7 @@ namespace BririRa.Tests
 		}
 
 		[Fact]
-		public void RegistrationCodeIsStoredOnlyInWholeFortiesAndLicensesNoOtherHost()
+		public void RegistrationCodeIsStoredOnlyInWholeFortiesAndLicensesNothing()
 		{
 			UserSite.AddUser(site, "licenceuser", "pw", "licence@bririra.local");
 			var web = Admin();
@@ -173,7 +173,7 @@ namespace BririRa.Tests
 			Sql("UPDATE DS_ConfigInf SET CheckCode = ''");
 		}
 
-		//the licence rule: 1 for a host the code does not cover or no code, 2 for a code that is not whole forties
+		//the licence server's stand-in refuses every code: 1 for no code or whole forties, 2 for a code that is not whole forties
 		[Fact]
 		public void LicenceCheckAnswersNotLicensedOrError()
 		{

@@ -5,7 +5,7 @@ namespace BririRa
 {
 	/// <summary>
 	/// 结算页:模板的顶部、结算控件 Balance5 与底部(与 NetPayReceive、BrandList 的载入方式相同)。
-	/// Balance5 在本页载入时做网站状态与授权检查(ProductPay 部分的 Countpower)。
+	/// Balance5 无论被哪个页面载入,都先做网站状态与授权检查(ProductPay 部分的 Countpower)。
 	/// </summary>
 	public class Balance : System.Web.UI.Page
 	{

@@ -69,11 +69,8 @@ namespace BririRa.TP1
             {
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
             }
-            //结算页(Balance.aspx)载入本控件时先做网站状态与授权检查
-            if (this.Page is BririRa.Balance)
-            {
-                Countpower();
-            }
+            //无论哪个页面载入本控件,先做网站状态与授权检查
+            Countpower();
             if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
             {
                 Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + Server.UrlEncode(Request.RawUrl));
