@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -150,6 +151,51 @@ namespace BririRa.Tests
 			web.PostBack(null, null, "lkbCounterList");
 			Assert.EndsWith("/Admin/CounterVisitorList.aspx", web.Url);
 			Assert.Equal(200, web.Status);
+		}
+
+		void Visit(string path, string agent, string referrer)
+		{
+			using (var client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.UserAgent] = agent;
+				if (referrer != null) client.Headers[HttpRequestHeader.Referer] = referrer;
+				client.DownloadString(site.BaseUrl + path);
+			}
+		}
+
+		//storefront views are recorded once each (admin pages are not); every report counts and shares them, the list shows them
+		[Fact]
+		public void StorefrontVisitsAreCountedInTheReportsAndListed()
+		{
+			Sql("DELETE FROM DS_Counter");
+			string firefox = "Mozilla/5.0 (Windows NT 10.0; rv:120.0) Gecko/20100101 Firefox/120.0";
+			string chrome = "Mozilla/5.0 (Linux; Android 13) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Mobile Safari/537.36";
+			Visit("Index.aspx", firefox, "https://www.baidu.com/s?wd=shop");
+			Visit("BrandList.aspx", firefox, "https://www.baidu.com/");
+			Visit("ListDetails.aspx?ShowType=new", chrome, null);
+
+			var web = Admin();
+			string day = DateTime.Now.Month + "月" + DateTime.Now.Day + "日", month = DateTime.Now.Month + "月";
+			var expected = new Dictionary<string, string[]> {
+				{ "Site", new[] { "www.baidu.com</td><td>2</td><td>66.67%", "直接访问</td><td>1</td><td>33.33%" } },
+				{ "Area", new[] { "127.0.0.1</td><td>3</td><td>100.00%" } },
+				{ "Browser", new[] { "Firefox</td><td>2</td><td>66.67%", "Chrome</td><td>1</td><td>33.33%" } },
+				{ "OS", new[] { "Windows</td><td>2</td><td>66.67%", "Android</td><td>1</td><td>33.33%" } },
+				{ "Month", new[] { day + "</td><td>3</td><td>100.00%" } },
+				{ "Year", new[] { month + "</td><td>3</td><td>100.00%" } } };
+			foreach (var report in expected)
+			{
+				web.Get("/Admin/Site_Counter.aspx");
+				web.PostBack(null, null, "lkb" + report.Key);
+				foreach (string row in report.Value) Assert.Contains(row, web.Html);
+			}
+			web.PostBack(new Dictionary<string, string> { { "CounterYear", "2000" } }, null, "lkbYear");
+			Assert.Contains("暂无访问记录。", web.Html);
+
+			web.Get("/Admin/CounterVisitorList.aspx");
+			Assert.Contains("共 3 次", web.Html);
+			Assert.Contains("<td>127.0.0.1</td><td>直接访问</td><td>Chrome</td><td>Android</td>", web.Html);
+			Assert.Equal(2, Regex.Matches(web.Html, "<td>www.baidu.com</td><td>Firefox</td><td>Windows</td>").Count);
 		}
 
 		[Fact]

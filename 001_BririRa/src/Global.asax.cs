@@ -14,5 +14,16 @@ namespace BririRa
 			string strDataFile = HttpRuntime.AppDomainAppPath.TrimEnd('/', '\\') + "/" + WebConfigurationManager.AppSettings["dbl"];
 			Application["ConnectionString"] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDataFile;
 		}
+
+		//网站统计:前台页面(模板页、品牌列表)每次访问记录一次
+		protected void Application_PreRequestHandlerExecute(object sender, EventArgs e)
+		{
+			if (Context.Handler is TemplatePage || Context.Handler is BrandList)
+			{
+				DSLibrary.clsMain myMain = new DSLibrary.clsMain();
+				myMain.Connection = Application["ConnectionString"].ToString();
+				myMain.SaveCounterInf();
+			}
+		}
 	}
 }

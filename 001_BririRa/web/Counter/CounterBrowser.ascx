@@ -1,5 +1,5 @@
-<%@ Control Language="C#" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="BririRa.Counter.CounterBrowser" %>
 <div id="CounterBrowser">
 	<h4>访问统计：浏览器</h4>
-	<p>暂无访问记录。</p>
+	<%= mstrList %>
 </div>

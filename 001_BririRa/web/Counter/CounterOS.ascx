@@ -1,5 +1,5 @@
-<%@ Control Language="C#" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="BririRa.Counter.CounterOS" %>
 <div id="CounterOS">
 	<h4>访问统计：操作系统</h4>
-	<p>暂无访问记录。</p>
+	<%= mstrList %>
 </div>

@@ -1,5 +1,5 @@
-<%@ Control Language="C#" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="BririRa.Counter.CounterSite" %>
 <div id="CounterSite">
 	<h4>访问统计：来访网站</h4>
-	<p>暂无访问记录。</p>
+	<%= mstrList %>
 </div>
