@@ -255,6 +255,14 @@ protected void Page_Load(object s, EventArgs e)
 		}
 
 		[Fact]
+		public void ARuleForAllAreasAsSendRulesManageStoresItChargesEveryArea()
+		{
+			db.Scalar("INSERT INTO DS_SendMode (SendID, SendMode, BasePrice, IsShow, ChargeMode) VALUES (8, 'all', 0, 1, 2)");
+			db.Scalar("INSERT INTO DS_SendRules (SendID, StartValue, StartCharge, LadderValue, LadderCharge, AreaID, RulesType) VALUES (8, 1, 9, 1, 2, '0,0,', 0)");
+			Assert.Equal(13f, db.Main.GetSendModeCharge(Mode(8), "5,51", 3f, 0f, 0));
+		}
+
+		[Fact]
 		public void AnOrderWithoutItemsIsNotSavedAndPendingOrdersAreCountedAndSummed()
 		{
 			var of = new DSStructon.clsMain.stOrderForm { OFID = db.Main.GetNewOFID(), UserID = 4, OFMoneySum = 30 };

@@ -103,6 +103,22 @@ namespace BririRa.Tests
 		}
 
 		[Fact]
+		public void OnSaveACatalogueLineTakesTheShoppersGradePriceAndAHandTypedLineKeepsItsPrice()
+		{
+			OpenOrder("feng", "M0004");
+			UserSite.Scalar(site, "UPDATE DS_UserInf SET GradeID = 2 WHERE UserName = 'feng'");
+			UserSite.Scalar(site, "INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, Price, Amount) VALUES ('M0004', 2, '华星蓝牙耳机', 'P0002', 199, 1)");
+			var web = UserSite.Remembered(site, "feng", "pw");
+			web.Get("UserCenter.aspx");
+			string html = web.Get("ManualOrderFormEdit.aspx?OFID=M0004");
+			html = web.PostBack(null, UserSite.Name(html, "btSure1"));
+			web.PostBack(new Dictionary<string, string> { { "rbSendMode", "1" }, { "rbPayMode", "1" }, { UserSite.Name(html, "txtTrueName"), "冯一" },
+				{ UserSite.Name(html, "txtAddress"), "上海市 4 号" } }, UserSite.Name(html, "btSure2"));
+			//the grade price 189 (Price1) for P0002, not 199 × 0.9; the hand-typed lines keep their typed prices
+			Assert.Equal("2:189,9001:30,9002:120", UserSite.Scalar(site, "SELECT group_concat(ProductID || ':' || CAST(Price AS INTEGER)) FROM (SELECT * FROM DS_OrderFormItem WHERE OFID = 'M0004' ORDER BY ProductID)"));
+		}
+
+		[Fact]
 		public void AnOrderSavedWithAnOnlinePayModeGoesOnToTheCardPaymentPage()
 		{
 			var web = OpenOrder("zheng", "M0003");
@@ -189,6 +205,14 @@ namespace BririRa.Tests
 			Assert.Equal(2, Regex.Matches(html, UserSite.Text("UserOrderFormImportTextIDRepeat")).Count);
 			Assert.Equal(2L, UserSite.Scalar(site, "SELECT COUNT(*) FROM DS_OrderForm WHERE OutOFID IN ('7001', '7002')"));
 		}
+		[Fact]
+		public void AnImportedTradeKeepsTheReceiversProvinceCityAndDistrict()
+		{
+			PutTrades(Trade(7201, "郑十一", Order("P0001", 1)).Replace("浙江省", "北京市").Replace("杭州市", "北京市").Replace("西湖区", "海淀区"));
+			FindAndImport(Seller("seller3"));
+			Assert.Equal("3|北京市 北京市 海淀区 文三路 1 号", UserSite.Scalar(site, "SELECT InSelAreaID || '|' || InAddress FROM DS_OrderForm WHERE OutOFID = '7201'"));
+		}
+
 		[Fact]
 		public void AnUnknownProductNumberOrAnUnpaidBalanceImportsNoOrderAndSaysWhy()
 		{

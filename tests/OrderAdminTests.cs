@@ -102,6 +102,15 @@ namespace BririRa.Tests
 			Assert.Equal(419.0, sheet.GetRow(2).GetCell(7).NumericCellValue, 2);
 		}
 
+		[Fact]
+		public void AdminFindsOrdersByDatesTypedWithoutLeadingZeros()
+		{
+			var web = Admin("Admin/OrderFormManage.aspx");
+			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2026-12-3" }, { "txtEndDate", "2026-12-3" } }, "btFind");
+			Assert.Contains("20261203150000002", web.Html);
+			Assert.DoesNotContain("20261205110000003", web.Html);
+		}
+
 		static byte[][] Charts(string html)
 		{
 			var found = Regex.Matches(html, "<img id=\"Chart(\\d)\"[^>]*src=\"data:image/png;base64,([^\"]+)\"");
@@ -126,6 +135,17 @@ namespace BririRa.Tests
 			byte[][] byCount = Charts(web.Html);
 			Assert.NotEqual(Convert.ToBase64String(byAmount[0]), Convert.ToBase64String(byCount[0]));
 			Assert.Equal(Convert.ToBase64String(byAmount[1]), Convert.ToBase64String(byCount[1]));
+		}
+
+		[Fact]
+		public void TheSalesAnalysisOfARangeWithoutOrdersShowsNoBuyers()
+		{
+			var web = site.NewSession();
+			web.Get("Admin/OrderDealAnalysis.aspx");
+			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2026-12-01" }, { "txtEndDate", "2026-12-05" } }, "btFind");
+			Assert.Contains("buyer_zhao", web.Html);
+			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2000-01-01" }, { "txtEndDate", "2000-01-31" } }, "btFind");
+			Assert.DoesNotContain("buyer_zhao", web.Html);
 		}
 
 		[Fact]
@@ -154,6 +174,25 @@ namespace BririRa.Tests
 				Assert.Contains(text, web.Html);
 			web.Get("/Supplier/PreparinggoodsManage.aspx?OFID=none");
 			Assert.Contains("参数错误", web.Html);
+		}
+
+		[Fact]
+		public void AnOrderNotYetShippedIsPrintedPickedAndConfirmedWithNoPlaceholderLeft()
+		{
+			var web = Admin("Admin/OrderFormManage.aspx?OFID=20261203150000002");
+			NoPlaceholderLeft(web.Html);
+			web.Get("/Supplier/PreparinggoodsManage.aspx?OFID=20261203150000002");
+			NoPlaceholderLeft(web.Html);
+			//vip Balance's confirmation (UserControl/Balance.ascx, hosted for buyer_qian with one P0003 in the cart)
+			File.WriteAllText(Path.Combine(site.SiteDir, "VipHost.aspx"), "<%@ Page Language=\"C#\" %><%@ Register TagPrefix=\"uc1\" TagName=\"Main\" Src=\"UserControl/Balance.ascx\" %>"
+				+ "<script runat=\"server\">protected void Page_Load(object s, EventArgs e) { DSLibrary.clsMain m = new DSLibrary.clsMain(); m.Connection = Application[\"ConnectionString\"].ToString();"
+				+ " DSStructon.clsMain.stInParamter p = new DSStructon.clsMain.stInParamter(); p.strPar1 = \"buyer_qian\"; DSStructon.clsMain.stUserInf u = m.GetUserInf(p);"
+				+ " DSStructon.clsMain.stProductInf pr = m.getProductInf(3); pr.intAmount = 1; u.BuyInfArr = new DSStructon.clsMain.stProductInf[] { pr }; Session[\"UserInfo\"] = u; }</script>"
+				+ "<html><body><form id=\"Form1\" runat=\"server\"><uc1:Main id=\"Main1\" runat=\"server\" /></form></body></html>");
+			web.Get("/VipHost.aspx");
+			web.PostBack(null, "Main1$btSave");
+			Assert.Contains("地区:广东省 深圳市", web.Html);
+			NoPlaceholderLeft(web.Html);
 		}
 
 		[Fact]

@@ -95,6 +95,16 @@ namespace BririRa.Tests
 		}
 
 		[Fact]
+		public void AClassPricePageListsOnlyThatClass()
+		{
+			var web = Save("1", "prices");
+			web.PostBack(null, "btClassToHtml");
+			string s2 = Page("prices", "s2.htm");
+			Assert.Contains("青禾家电 B8", s2);
+			Assert.DoesNotContain("华星手机 A8", s2);
+		}
+
+		[Fact]
 		public void WithoutAFolderThePagesGoToTheSiteRootWithRootLinks()
 		{
 			var web = Save("1", "");

@@ -291,6 +291,20 @@ namespace BririRa.Tests
 			Assert.Contains("耳机无声", html);
 			Assert.Contains("华星蓝牙耳机", html);
 		}
+
+		[Fact]
+		public void BehindTheLicenceCheckAReturnSearchThatFindsNothingEmptiesTheList()
+		{
+			UserSite.AddUser(site, "wujiu", "pw", "wujiu@example.com");
+			UserSite.Scalar(site, "INSERT INTO DS_OFReShip (ReShipNum, OFID, UserID, InUserName, ReShipTime, ReShipState) "
+				+ "SELECT 'R20260001', '20260103120000001', UserID, '吴九', '2026-01-03 12:00:00', 0 FROM DS_UserInf WHERE UserName = 'wujiu'");
+			var web = UserSite.Remembered(site, "wujiu", "pw");
+			web.Get("UserCenter.aspx");
+			string html = web.Get("UserModuleTest.aspx?ctl=UserReShipApplyList");
+			Assert.Contains("R20260001", html);
+			web.PostBack(new Dictionary<string, string> { { UserSite.Name(html, "txtFindKey"), "NOSUCH" } }, UserSite.Name(html, "btSure"));
+			Assert.DoesNotContain("R20260001", web.Html);
+		}
 	}
 
 	public class UserRuleTests

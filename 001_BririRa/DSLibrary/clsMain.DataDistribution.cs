@@ -72,9 +72,13 @@ namespace DSLibrary
 		{
 			DataTable myTable = GetTable(OrderFormSelect + " WHERE o.OFID = @p0", myInParamter.strPar1 ?? "");
 			if (myTable.Rows.Count == 0) return new stOrderForm();
-			//订单商品的行号(ItemID)放在 intTemp1 中(手工订单修改删除单行时用)
+			//订单商品的行号(ItemID)放在 intTemp1 中(手工订单修改删除单行时用);
+			//会员价、等级价(手工订单修改重新计价时读):商品库中的商品为商品的价格,手写的商品(不在商品库中)为其填写的价格
 			stOrderForm myOF = ToStruct<stOrderForm>(myTable.Rows[0]);
-			myOF.ItemArr = ToArray<stProductInf>(GetTable("SELECT *, ItemID AS intTemp1 FROM DS_OrderFormItem WHERE OFID = @p0 ORDER BY ItemID", myOF.OFID));
+			string strPrices = "COALESCE(p.VIPPrice, i.Price) AS VIPPrice";
+			for (int i = 1; i <= 20; i++) strPrices += ", COALESCE(p.Price" + i + ", i.Price) AS Price" + i;
+			myOF.ItemArr = ToArray<stProductInf>(GetTable("SELECT i.*, i.ItemID AS intTemp1, " + strPrices
+				+ " FROM DS_OrderFormItem i LEFT JOIN DS_ProductInf p ON p.ProductID = i.ProductID WHERE i.OFID = @p0 ORDER BY i.ItemID", myOF.OFID));
 			return myOF;
 		}
 
@@ -89,7 +93,10 @@ namespace DSLibrary
 			if (mySearch.OFState != -2) strSql += " AND o.OFState = @p3";
 			if (mySearch.intDepotID != -1) strSql += " AND o.DepotID = @p4";
 			strSql += mySearch.intOrder == -1 ? " ORDER BY o.OFMoneySum DESC" : mySearch.intOrder == 1 ? " ORDER BY o.OFMoneySum" : " ORDER BY o.OFTime DESC";
-			return ToArray<stOrderForm>(GetTable(strSql, "%" + mySearch.SearchKey + "%", mySearch.strStartDate ?? "", mySearch.strEndDate ?? "",
+			DateTime dtStart, dtEnd;
+			string strStart = DateTime.TryParse(mySearch.strStartDate, out dtStart) ? dtStart.ToString("yyyy-MM-dd HH:mm:ss") : mySearch.strStartDate ?? "";
+			string strEnd = DateTime.TryParse(mySearch.strEndDate, out dtEnd) ? dtEnd.ToString(dtEnd.TimeOfDay.Ticks == 0 ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss") : mySearch.strEndDate ?? "";
+			return ToArray<stOrderForm>(GetTable(strSql, "%" + mySearch.SearchKey + "%", strStart, strEnd,
 				mySearch.OFState, mySearch.intDepotID));
 		}
 		#endregion

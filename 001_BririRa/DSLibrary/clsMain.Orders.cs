@@ -96,7 +96,7 @@ namespace DSLibrary
 
 		//配送方式的运费(不含浮动运费)。
 		//有梯度表(LadderID)时:基本运费 + 梯度表中重量(LadderMode 0)或商品金额所在档的运费;
-		//按配送规则收费(ChargeMode 2)时:第一条地区相符(规则的 AreaID 列表与 strAreaID 列表有共同地区,或规则不限地区)的规则,
+		//按配送规则收费(ChargeMode 2)时:第一条地区相符(规则的 AreaID 列表与 strAreaID 列表有共同地区,或规则不限地区:空或"0,0,"即所有地区)的规则,
 		//  RulesType 0 按重量,1 按金额,2 按件数:不超过首重(StartValue)收 StartCharge,其后每 LadderValue 加收 LadderCharge,
 		//  达到 EndValue(>0)时收 EndCharge;RulesType 3 按梯度表(规则的 LadderID)的重量档;没有相符的规则时收基本运费。
 		public float GetSendModeCharge(stSendMode mySendMode, string strAreaID, float flWeight, float flMoney, int intAmount)
@@ -116,7 +116,7 @@ namespace DSLibrary
 			}
 			foreach (DSStructon.clsMain.stSendRules r in mySendMode.SendRulesArr)
 			{
-				bool blArea = string.IsNullOrEmpty(r.AreaID);
+				bool blArea = string.IsNullOrEmpty(r.AreaID) || r.AreaID == "0,0,";
 				foreach (string s in (strAreaID ?? "").Split(','))
 				{
 					if (s != "" && FindStringByChar(r.AreaID, s)) blArea = true;

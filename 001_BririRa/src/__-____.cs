@@ -192,7 +192,7 @@ namespace BririRa.TP1 {
                 mReShipInfArray = ddc.getAllOFReShipInf(mInParamter);
             }
             if (mReShipInfArray == null) {
-                return;
+                mReShipInfArray = new clsMain.stOFReShip[0];
             }
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAASQBEAA=="), typeof(int));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAATgB1AG0A"), typeof(string));

@@ -71,7 +71,7 @@ namespace BririRa.Admin
 			{
 				myInParamter.intType = -1;
 				abo = abr.getAllProductInf(myInParamter);
-				Response.Write(BuildOrderPrintHtml(Request.QueryString["OFID"]));
+				Response.Write(Supplier.NavMenu.ClearConsignPlaceholders(BuildOrderPrintHtml(Request.QueryString["OFID"])));
 				Response.End();
 			}
 			if (!IsPostBack)

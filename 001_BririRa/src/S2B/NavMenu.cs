@@ -117,5 +117,29 @@ namespace BririRa.Supplier
 			}
 			return strTemplate;
 		}
+
+		//城市与地区:购货人的地区是地区ID(在 arrArea 中找名称),收货人的是文字
+		public static string FillCityAndAreas(string strHtml, DSStructon.clsMain.stOrderForm myOrder, DSStructon.clsMain.stParamterArea[] arrArea)
+		{
+			string strAreaOne = "", strAreaTwo = "";
+			for (int i = 0; arrArea != null && i < arrArea.Length; i++)
+			{
+				if (arrArea[i].AreaID.ToString() == myOrder.PayAreaOne) strAreaOne = arrArea[i].AreaName;
+				if (arrArea[i].AreaID.ToString() == myOrder.PayAreaTwo) strAreaTwo = arrArea[i].AreaName;
+			}
+			return strHtml.Replace(mStrCityReplace, myOrder.PayCity).Replace(mStrAreaOneReplace, strAreaOne).Replace(mStrAreaTwoReplace, strAreaTwo)
+				.Replace(mStrCity2Replace, myOrder.InCity).Replace(mStrAreaOne2Replace, myOrder.InAreaOne).Replace(mStrAreaTwo2Replace, myOrder.InAreaTwo);
+		}
+
+		//填写后还留着的发货项(订单还没有发货单)留空
+		public static string ClearConsignPlaceholders(string strHtml)
+		{
+			foreach (string s in new string[] { mStrExpressCorpReplace, mStrExpressInquireUrlReplace, mStrExpressNumReplace, mStrConsignNumberReplace,
+				mStrConsignMoneyReplace, mStrConsignTimeReplace, mStrConsignRemarkReplace })
+			{
+				strHtml = strHtml.Replace(s, "");
+			}
+			return strHtml;
+		}
 	}
 }

@@ -55,7 +55,7 @@ namespace BririRa.Supplier
 				.Replace(NavMenu.mStrCityReplace, myOrder.PayCity).Replace(NavMenu.mStrAreaOneReplace, GetAreaName(myOrder.PayAreaOne))
 				.Replace(NavMenu.mStrAreaTwoReplace, GetAreaName(myOrder.PayAreaTwo)).Replace(NavMenu.mStrCity2Replace, myOrder.InCity)
 				.Replace(NavMenu.mStrAreaOne2Replace, myOrder.InAreaOne).Replace(NavMenu.mStrAreaTwo2Replace, myOrder.InAreaTwo);
-			mstrContent = CreatePreparingGoodsSheet(myOrder, strTemplate);
+			mstrContent = NavMenu.ClearConsignPlaceholders(CreatePreparingGoodsSheet(myOrder, strTemplate));
 		}
 
 		private string GetAreaName(string strAreaID)

@@ -181,7 +181,11 @@ namespace BririRa.UserControl
             param.intType = 0;
             param.strPar1 = order.OFID;
             string template = fia.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat;
-            lbResult.Text = FillOrderTemplate(fia.getOrderForm(param), string.IsNullOrEmpty(template) ? DefaultOrderTemplate : template);
+            //模板的各种写法先统一(订单打印的写法),填上城市与地区,没有发货单时发货项留空
+            DSStructon.clsMain.stOrderForm saved = fia.getOrderForm(param);
+            template = Supplier.NavMenu.UnifyPlaceholders(string.IsNullOrEmpty(template) ? DefaultOrderTemplate : template);
+            template = Supplier.NavMenu.FillCityAndAreas(template, saved, fia.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
+            lbResult.Text = Supplier.NavMenu.ClearConsignPlaceholders(FillOrderTemplate(saved, template));
         }
     }
 }

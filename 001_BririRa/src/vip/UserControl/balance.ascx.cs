@@ -30,7 +30,7 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBOAGEAbQBlAH0A"), mConfigInf.strWebName);
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBVAHIAbAB9AA=="), mConfigInf.strWebURL);
             html = html.Replace(EncodedText.Decode("ewBOAHUAbQBiAGUAcgB9AA=="), order.OFID);
-            html = html.Replace(EncodedText.Decode("ewBEAGEAdABlAH0A"), fia.FormatDateTime(order.OFTime, 1));
+            html = html.Replace(EncodedText.Decode("ewBPAEYAVABpAG0AZQB9AA=="), fia.FormatDateTime(order.OFTime, 1));
             html = html.Replace(EncodedText.Decode("ewBQAGEAeQBNAG8AZABlAH0A"), order.OFPayMode);
             html = html.Replace(EncodedText.Decode("ewBTAGUAbgBkAE0AbwBkAGUAfQA="), order.OFSendMode);
             if (order.OFSGathering == 1)
@@ -69,11 +69,11 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0ADIAfQA="), order.InHandset);
             html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzAH0A"), order.InAddress);
             html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAMQB9AA=="), order.PayEmail);
-            html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAMgB9AA=="), order.InEmail);
+            html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAfQA="), order.InEmail);
             html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzADEAfQA="), order.PayAddress);
             html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAMQB9AA=="), order.PayPostCode);
             html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAMQB9AA=="), order.OtherRemark1);
-            html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAMgB9AA=="), order.OtherRemark2);
+            html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAfQA="), order.OtherRemark2);
             tax = order.flOFTax;
             html = html.Replace(EncodedText.Decode("ewBUAGEAeAB9AA=="), tax.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBTAHUAYgB0AG8AdABhAGwAfQA="), order.OFGoodsMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
@@ -177,10 +177,11 @@ namespace BririRa.UserControl
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBzAHQAcgBJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAA0AH0A"), product.strImageAttribute04);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBzAHQAcgBJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAA1AH0A"), product.strImageAttribute05);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBTAG0AYQBsAGwAUABpAGMAfQA="), product.SmallPic);
-                    itemHtml = itemHtml.Replace(EncodedText.Decode("ewBCAGkAZwBQAGkAYwB9AA=="), product.BigPic);
+                    itemHtml = itemHtml.Replace(EncodedText.Decode("ewBMAGEAcgBnAGUAUABpAGMAfQA="), product.BigPic);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAE0AYQByAGsAZQB0AFAAcgBpAGMAZQB9AA=="), product.flMarketPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAE0AZQBtAGIAZQByAFAAcgBpAGMAZQB9AA=="), product.flPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAFYASQBQAFAAcgBpAGMAZQB9AA=="), product.flVIPPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
+                    itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAEMAbwBkAGUATgB1AG0AYgBlAHIAfQA="), product.CodeNumber);
                     itemsHtml += itemHtml;
                 }
             }

@@ -199,6 +199,7 @@ namespace BririRa.Admin
             param.SearchType = 0;
             items = mainLib.getOrderFormTotal(param);
             if ((items == null)) {
+                BindAreaList(new DSStructon.clsMain.stOFAnalysis[0]);
                 return;
             }
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAEQAYQB0AGUA"), typeof(string));

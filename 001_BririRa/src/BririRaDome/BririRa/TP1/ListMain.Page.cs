@@ -153,7 +153,9 @@ namespace BririRa.TP1
                     objInParamter.strPar2 = intID.ToString();
                     break;
                 case "tag": lbListTitle.Text = getProductTagName(intID); break;
-                default: lbListTitle.Text = "全部商品"; break;
+                default:   //price.aspx?ClassID= 为该分类的价格表
+                    if (intID > 0) goto case "class";
+                    lbListTitle.Text = "全部商品"; break;
             }
 
             DSStructon.clsMain.stProductInf[] arrList;

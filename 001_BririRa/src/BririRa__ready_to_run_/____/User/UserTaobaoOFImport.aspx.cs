@@ -865,7 +865,7 @@ namespace BririRa.TP1
             {
                 for (i = 0; i < AllArea.Length; i++)
                 {
-                    if ((AllArea[i].AreaName == AreaName) && (AllArea[i].FatherID == FatherID))
+                    if ((AllArea[i].AreaName == AreaName) && (AllArea[i].FatherID == Math.Max(FatherID, 0)))
                     {
                         myReAreaID = AllArea[i].AreaID;
                         break;
@@ -885,7 +885,7 @@ namespace BririRa.TP1
                             string tempStr2 = AllArea[i].AreaName.Replace(EncryptDecrypt.Decrypt("IAA="), "");
                             if (tempStr2.Length >= 2)
                                 tempStr2 = tempStr2.Substring(0, 2);
-                            if ((tempStr2 == tempStr) && (AllArea[i].FatherID == FatherID))
+                            if ((tempStr2 == tempStr) && (AllArea[i].FatherID == Math.Max(FatherID, 0)))
                             {
                                 myReAreaID = AllArea[i].AreaID;
                                 break;
