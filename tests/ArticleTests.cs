@@ -31,9 +31,9 @@ namespace BririRa.Tests
 			Assert.DoesNotContain("不公开", web.Html);
 
 			web.Get("Bottom.aspx");
-			Assert.Contains("<A class='a2' href='http://qinghe.example/' target='青禾电器' border=0> 青禾电器 |", web.Html);
+			Assert.Contains("<A class='a2' href='http://qinghe.example/' target='青禾电器' border=0> 青禾电器</A> |", web.Html);
 			Assert.Contains("<A href='http://huaxing.example/' target='华星科技'><IMG src='images/link/huaxing.gif'", web.Html);
-			Assert.Contains("helpdoc.aspx?id=1>' class='a3e'>购物流程</a>", web.Html);
+			Assert.Contains("<a target='_blank' href='../customer/helpdoc.aspx?id=1' class='a3e'>购物流程</a>", web.Html);
 			Assert.Contains("公司地址：北京市海淀区", web.Html);
 
 			web.Get("BottomHelp.aspx");

@@ -24,6 +24,9 @@ namespace BririRa.Tests
 			// a wholesale rule on product 2: 90 % from 2 pieces in the cart (Balance5's own price rule)
 			Sql("INSERT OR IGNORE INTO DS_Wholesale (WholesaleID, WholesaleMode, MinAmount, ChargeMode, ProductID) VALUES (1, 0, 2, 0, '2')");
 			Sql("INSERT OR IGNORE INTO DS_WholesaleItem (ItemID, WholesaleID, MinAmount, WholesaleCharge) VALUES (1, 1, 2, 0.9)");
+			// a second language and currency for the storefront top to offer (before the site caches its config)
+			Sql("INSERT OR IGNORE INTO DS_Language (LanguageID, LanguageName, CharSet, IsDefault) VALUES (2, 'English', 'en-US', 0)");
+			Sql("INSERT OR IGNORE INTO DS_Currency (CurrencyID, CurrencyName, CurrencySymbol, DefinitionFormat, ExchangeRate) VALUES (2, '美元', 'US$', '', 0.15)");
 		}
 
 		const string Host = @"<%@ Page Language=""C#"" %>
@@ -175,6 +178,22 @@ protected void Page_Load(object s, EventArgs e)
 			Assert.DoesNotContain("{Date}", web.Html);
 		}
 
+		// the language and currency chosen in the storefront top are those checkout shows
+		[Fact]
+		public void AShopperWhoChoseALanguageAndACurrencyInTheTopSeesCheckoutInThem()
+		{
+			Sql("INSERT INTO DS_UserInf (UserName, PassWord, Email, TrueName, GradeID, ShoppingCar) VALUES "
+				+ "('buyer8', 'E10ADC3949BA59ABBE56E057F20F883E', 'buyer8@example.com', '周八', 1, '3,2,0,')");
+			Sql("INSERT INTO DS_ProductLanguage (ProductID, LanguageKey, ProductName) VALUES (3, 'en-US', 'Rice cooker')");
+			var web = site.NewSession();
+			web.Get("ListDetails.aspx?ShowType=new");
+			Assert.Contains("<a href='/ListDetails.aspx?ShowType=new&amp;lang=en-US'>English</a>", web.Html);
+			web.Get("ListDetails.aspx?ShowType=new&lang=en-US&currency=2");
+			web.Get(HostPage("Checkout6.aspx", "TP1/Balance6.ascx") + "?user=buyer8");
+			// 399 x 0.15
+			Assert.Contains(">Rice cooker</a></td><td>P0003</td><td>US$59.85</td>", web.Html);
+		}
+
 		[Fact]
 		public void AShopperComputesTheFreightForAnAreaAndAWeight()
 		{
@@ -242,6 +261,14 @@ protected void Page_Load(object s, EventArgs e)
 		}
 
 		[Fact]
+		public void ARuleForAllAreasAsSendRulesManageStoresItChargesEveryArea()
+		{
+			db.Scalar("INSERT INTO DS_SendMode (SendID, SendMode, BasePrice, IsShow, ChargeMode) VALUES (8, 'all', 0, 1, 2)");
+			db.Scalar("INSERT INTO DS_SendRules (SendID, StartValue, StartCharge, LadderValue, LadderCharge, AreaID, RulesType) VALUES (8, 1, 9, 1, 2, '0,0,', 0)");
+			Assert.Equal(13f, db.Main.GetSendModeCharge(Mode(8), "5,51", 3f, 0f, 0));
+		}
+
+		[Fact]
 		public void TaxTakesTheFirstRuleMatchingAreaAndPostCode()
 		{
 			db.Scalar("INSERT INTO DS_TaxRule (AreaName, PostCode, TaxType, TaxRate) VALUES ('广东省', '', 1, 0.1), ('', '100', 0, 0.05)");
@@ -252,14 +279,6 @@ protected void Page_Load(object s, EventArgs e)
 			Assert.Equal(10f, db.Main.CalculationTax(of, rules));
 			of.InPostCode = "200000";
 			Assert.Equal(0f, db.Main.CalculationTax(of, rules));
-		}
-
-		[Fact]
-		public void ARuleForAllAreasAsSendRulesManageStoresItChargesEveryArea()
-		{
-			db.Scalar("INSERT INTO DS_SendMode (SendID, SendMode, BasePrice, IsShow, ChargeMode) VALUES (8, 'all', 0, 1, 2)");
-			db.Scalar("INSERT INTO DS_SendRules (SendID, StartValue, StartCharge, LadderValue, LadderCharge, AreaID, RulesType) VALUES (8, 1, 9, 1, 2, '0,0,', 0)");
-			Assert.Equal(13f, db.Main.GetSendModeCharge(Mode(8), "5,51", 3f, 0f, 0));
 		}
 
 		[Fact]

@@ -121,8 +121,9 @@ namespace BririRa.Tests
 			Assert.Matches("id=\"btAccessUp\"[^>]*disabled|disabled[^>]*id=\"btAccessUp\"", web.Html);
 		}
 
+		//the PC shop's text closes the user centre and the storefront's pages, the mobile text the Mobile/ pages
 		[Fact]
-		public void ClosedShopShowsItsTextInTheUserCentreUntilOpenedAgain()
+		public void ClosedShopShowsItsTextInTheUserCentreAndStorefrontUntilOpenedAgain()
 		{
 			UserSite.AddUser(site, "switchuser", "pw", "switch@bririra.local");
 			var web = Admin();
@@ -130,27 +131,18 @@ namespace BririRa.Tests
 			web.PostBack(new Dictionary<string, string> { { "rblWebState", "1" }, { "txtContent", "本店盘点，暂停营业。" } }, "btSave");
 			Assert.Contains(UserSite.Text("CSTextSaveSuccessMsg"), web.Html);
 			Assert.Equal("本店盘点，暂停营业。", UserSite.Remembered(site, "switchuser", "pw").Get("/UserCenter.aspx").Trim());
+			foreach (string page in new[] { "/Index.aspx", "/ListDetails.aspx?ShowType=new", "/News.aspx", "/BrandList.aspx" })
+				Assert.Equal("本店盘点，暂停营业。", site.NewSession().Get(page).Trim());
+			Assert.Contains("新手上路", site.NewSession().Get("/Mobile/BottomHelp.aspx"));
 
 			web.Get("/Admin/Site_Switch.aspx");
-			web.PostBack(new Dictionary<string, string> { { "rblWebState", "0" } }, "btSave");
-			Assert.Equal(0L, Value("SELECT WebState FROM DS_ConfigInf"));
+			web.PostBack(new Dictionary<string, string> { { "rblWebState", "0" }, { "rblMobileWebState", "1" }, { "txtMobileContent", "手机版维护中。" } }, "btSave");
+			Assert.Equal("手机版维护中。", site.NewSession().Get("/Mobile/BottomHelp.aspx").Trim());
+			Assert.Contains("class=\"WebTop\"", site.NewSession().Get("/Index.aspx"));
+			web.Get("/Admin/Site_Switch.aspx");
+			web.PostBack(new Dictionary<string, string> { { "rblMobileWebState", "0" } }, "btSave");
+			Assert.Equal(0L, Value("SELECT WebState + MobileWebState FROM DS_ConfigInf"));
 			Assert.Equal(UserSite.Text("LossAccreditMsg"), UserSite.Remembered(site, "switchuser", "pw").Get("/UserCenter.aspx").Trim());
-		}
-
-		[Fact]
-		public void StatisticsLinksLoadTheirReports()
-		{
-			var web = Admin();
-			web.Get("/Admin/Site_Counter.aspx");
-			foreach (string report in new[] { "Site", "Area", "Browser", "OS", "Month", "Year" })
-			{
-				web.Get("/Admin/Site_Counter.aspx");
-				web.PostBack(null, null, "lkb" + report);
-				Assert.Contains("id=\"Counter" + report + "\"", web.Html);
-			}
-			web.PostBack(null, null, "lkbCounterList");
-			Assert.EndsWith("/Admin/CounterVisitorList.aspx", web.Url);
-			Assert.Equal(200, web.Status);
 		}
 
 		void Visit(string path, string agent, string referrer)
@@ -192,7 +184,8 @@ namespace BririRa.Tests
 			web.PostBack(new Dictionary<string, string> { { "CounterYear", "2000" } }, null, "lkbYear");
 			Assert.Contains("暂无访问记录。", web.Html);
 
-			web.Get("/Admin/CounterVisitorList.aspx");
+			web.PostBack(null, null, "lkbCounterList");
+			Assert.EndsWith("/Admin/CounterVisitorList.aspx", web.Url);
 			Assert.Contains("共 3 次", web.Html);
 			Assert.Contains("<td>127.0.0.1</td><td>直接访问</td><td>Chrome</td><td>Android</td>", web.Html);
 			Assert.Equal(2, Regex.Matches(web.Html, "<td>www.baidu.com</td><td>Firefox</td><td>Windows</td>").Count);

@@ -159,6 +159,19 @@ namespace BririRa.Tests
 			Assert.Contains("/Login.aspx", stranger.Url);
 		}
 
+		//the sign-in builds the saved cart though no product list was opened yet, and the home page sums it for the shopper
+		[Fact]
+		public void ASignedInShopperSeesTheSavedCartOnTheHomePage()
+		{
+			UserSite.AddUser(site, "cartuser", "secret1", "cartuser@example.com");
+			UserSite.Scalar(site, "UPDATE DS_UserInf SET ShoppingCar = '1,1,0,|2,2,0,' WHERE UserName = 'cartuser'");
+			var web = site.NewSession();
+			UserSite.SignIn(web, "cartuser", "secret1");
+			web.Get("Index.aspx");
+			//1999 + 199 x 2, 普通会员
+			Assert.Matches("lbShopping1\">3</span> 件，共 ￥<span id=\"[^\"]*lbShopping2\">2397.00</span> 元（普通会员）", web.Html);
+		}
+
 		[Fact]
 		public void TheSignInRefusesAWrongCaptchaAndTheRegistrationATakenName()
 		{

@@ -188,8 +188,8 @@ namespace DSLibrary
 		//strPar1 语言(CharSet)的商品:有该语言的名称、规格、简介时用之,否则为原文
 		public stProductInf[] getAllProductInf_Lg(stInParamter myInParamter)
 		{
-			return ToArray<stProductInf>(GetTable("SELECT p.*, COALESCE(l.ProductName, p.ProductName) AS ProductName, COALESCE(l.ProductSpec, p.ProductSpec) AS ProductSpec, "
-				+ "COALESCE(l.Brief, p.Brief) AS Brief FROM DS_ProductInf p LEFT JOIN DS_ProductLanguage l ON l.ProductID = p.ProductID AND l.LanguageKey = @p0 ORDER BY p.ProductID",
+			return ToArray<stProductInf>(GetTable("SELECT COALESCE(l.ProductName, p.ProductName) AS ProductName, COALESCE(l.ProductSpec, p.ProductSpec) AS ProductSpec, "
+				+ "COALESCE(l.Brief, p.Brief) AS Brief, p.* FROM DS_ProductInf p LEFT JOIN DS_ProductLanguage l ON l.ProductID = p.ProductID AND l.LanguageKey = @p0 ORDER BY p.ProductID",
 				myInParamter.strPar1 ?? ""));
 		}
 		#endregion

@@ -15,14 +15,30 @@ namespace BririRa
 			Application["ConnectionString"] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDataFile;
 		}
 
-		//网站统计:前台页面(模板页、品牌列表)每次访问记录一次
+		//网站暂停时前台页面(模板页、品牌列表)显示暂停说明,手机页面(Mobile/)显示手机暂停说明(同会员中心的 CheckWebLicense);
+		//网站统计:前台页面每次访问记录一次
 		protected void Application_PreRequestHandlerExecute(object sender, EventArgs e)
 		{
-			if (Context.Handler is TemplatePage || Context.Handler is BrandList)
+			bool blMobile = Request.AppRelativeCurrentExecutionFilePath.StartsWith("~/Mobile/", StringComparison.OrdinalIgnoreCase);
+			if (Context.Handler is TemplatePage || Context.Handler is BrandList || blMobile)
 			{
 				DSLibrary.clsMain myMain = new DSLibrary.clsMain();
 				myMain.Connection = Application["ConnectionString"].ToString();
-				myMain.SaveCounterInf();
+				if (Application["ConfigInf"] == null)
+				{
+					Application["ConfigInf"] = myMain.getConfigInf();
+				}
+				DSStructon.clsMain.stConfigInf myConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
+				if ((blMobile ? myConfigInf.intMobileWebState : myConfigInf.intWebState) == 1)
+				{
+					Response.Write(blMobile ? myConfigInf.strMobileStateExplain : myConfigInf.strStateExplain);
+					CompleteRequest();
+					return;
+				}
+				if (!blMobile)
+				{
+					myMain.SaveCounterInf();
+				}
 			}
 		}
 	}

@@ -232,7 +232,7 @@ namespace BririRa.TP1 {
             int index;
             int num2 = 0;
             float num3 = 0f;
-            if (base.Session[fzt("VQBzAGUAcgA=")] == null) {
+            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null) {
                 this.lbShopping1.Text = fzt("MAA=");
                 this.lbShopping2.Text = fzt("MAA=");
             } else {
@@ -430,8 +430,8 @@ namespace BririRa.TP1 {
 
         protected void Page_Load(object sender, EventArgs e) {
             this.LoadConfig();
-            if (base.Session[fzt("VQBzAGUAcgA=")] != null) {
-                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgA=")];
+            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null) {
+                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
             }
             try {
                 if (this.mConfigInf.Banner2Url != "") {
@@ -516,8 +516,8 @@ namespace BririRa.TP1 {
             }
             this.mblIsUserLogin = false;
             this.mintUserGradeID = 0;
-            if (base.Session[fzt("VQBzAGUAcgA=")] != null) {
-                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgA=")];
+            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null) {
+                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
                 this.mblIsUserLogin = true;
                 this.mintUserGradeID = this.userInf.intGradeID;
                 this.mstrUserGradeName = this.GetGradeName(this.userInf.intGradeID);

@@ -72,7 +72,7 @@ namespace BririRa
                     }
                     else
                     {
-                        str += "<A class='a2' href='" + infs[j].strLinkURL + "' target='" + infs[j].strCorpName + "' border=0> " + infs[j].strCorpName + " |";
+                        str += "<A class='a2' href='" + infs[j].strLinkURL + "' target='" + infs[j].strCorpName + "' border=0> " + infs[j].strCorpName + "</A> |";
                     }
                 }
             }
@@ -84,7 +84,7 @@ namespace BririRa
             {
                 for (int j = 0; j < mfi.Length; j++)
                 {
-                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PgAnACAAYwBsAGEAcwBzAD0AJwBhADMAZQAnAD4A") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
+                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAGMAbABhAHMAcwA9ACcAYQAzAGUAJwA+AA==") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
                 }
             }
             str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHQAcgA+ADwAdAByACAAYQBsAGkAZwBuAD0AJwBjAGUAbgB0AGUAcgAnAD4APAB0AGQAPgA8AGEAIABoAHIAZQBmAD0AJwBoAHQAdABwADoALwAvAHcAdwB3AC4AZAByAGUAYQBtAGUAcgBzAGgAbwBwAC4AYwBvAG0AJwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4AIAA=");
@@ -127,7 +127,7 @@ namespace BririRa
             {
                 for (int j = 0; j < mfi.Length; j++)
                 {
-                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PgAnACAAYwBsAGEAcwBzAD0AJwBhADMAZQAnAD4A") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
+                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAGMAbABhAHMAcwA9ACcAYQAzAGUAJwA+AA==") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
                 }
             }
             str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHQAcgAgAGEAbABpAGcAbgA9AGMAZQBuAHQAZQByACAAYwBsAGEAcwBzAD0AdABkAGIAYQBjAGsAIABoAGUAaQBnAGgAdAA9ADIAMQAgAHMAdAB5AGwAZQA9ACIAYgBvAHIAZABlAHIALQBiAG8AdAB0AG8AbQA6ACMAQwBDAEMAQwBDAEMAIAAxAHAAeAAgAHMAbwBsAGkAZAA7ACAAYgBvAHIAZABlAHIALQB0AG8AcAA6ACMAQwBDAEMAQwBDAEMAIAAxAHAAeAAgAHMAbwBsAGkAZAA7AGIAbwByAGQAZQByAC0AcgBpAGcAaAB0ADoAIAAjAEMAQwBDAEMAQwBDACAAMQBwAHgAIABzAG8AbABpAGQAOwAiAD4APAAvAHQAcgA+AA==");

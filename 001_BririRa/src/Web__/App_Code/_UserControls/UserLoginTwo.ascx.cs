@@ -418,6 +418,14 @@ namespace BririRa.TP1
 				'|'
 			});
             num3 = array.Length;
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")] == null)
+            {
+                DSStructon.clsMain.stInParamter stInParamter = default(DSStructon.clsMain.stInParamter);
+                stInParamter.intType = 14;
+                stInParamter.strPar1 = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LQAxAA==");
+                stInParamter.intNum1 = -1;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")] = this.mainService.getAllProductInf(stInParamter);
+            }
             DSStructon.clsMain.stProductInf[] array2 = (DSStructon.clsMain.stProductInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")];
             DSStructon.clsMain.stProductInf[] allExChangeProductInf = this.GetExchangeProducts();
             DSStructon.clsMain.stProductInf[] allSpecialPriceInf = this.GetSpecialPriceProducts();
