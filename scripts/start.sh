@@ -14,7 +14,10 @@ mkdir -p "$RUN_DIR/tmp"
 
 stop() {
   for p in nginx fastcgi standins; do
-    [ -f "$RUN_DIR/$p.pid" ] && kill "$(cat "$RUN_DIR/$p.pid")" 2>/dev/null || true
+    if [ -f "$RUN_DIR/$p.pid" ]; then
+      pid=$(cat "$RUN_DIR/$p.pid"); kill "$pid" 2>/dev/null || true
+      for i in $(seq 1 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done   # its ports are free again
+    fi
     rm -f "$RUN_DIR/$p.pid"
   done
 }
