@@ -51,21 +51,9 @@ namespace BririRa.Supplier
 				return;
 			}
 			//订单模板中配货单的填写方法不管的城市与地区
-			string strTemplate = NavMenu.UnifyPlaceholders(cxh.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat)
-				.Replace(NavMenu.mStrCityReplace, myOrder.PayCity).Replace(NavMenu.mStrAreaOneReplace, GetAreaName(myOrder.PayAreaOne))
-				.Replace(NavMenu.mStrAreaTwoReplace, GetAreaName(myOrder.PayAreaTwo)).Replace(NavMenu.mStrCity2Replace, myOrder.InCity)
-				.Replace(NavMenu.mStrAreaOne2Replace, myOrder.InAreaOne).Replace(NavMenu.mStrAreaTwo2Replace, myOrder.InAreaTwo);
+			string strTemplate = NavMenu.FillCityAndAreas(NavMenu.UnifyPlaceholders(cxh.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat),
+				myOrder, cxh.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
 			mstrContent = NavMenu.ClearConsignPlaceholders(CreatePreparingGoodsSheet(myOrder, strTemplate));
-		}
-
-		private string GetAreaName(string strAreaID)
-		{
-			DSStructon.clsMain.stParamterArea[] arrArea = cxh.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter());
-			for (int i = 0; arrArea != null && i < arrArea.Length; i++)
-			{
-				if (arrArea[i].AreaID.ToString() == strAreaID) return arrArea[i].AreaName;
-			}
-			return "";
 		}
 
 		private DSStructon.clsMain.stExpressCorp getExpressCorp(int intCorpID)
