@@ -13,20 +13,20 @@ namespace BririRa.Admin {
         private DSLibrary.clsMain mclsMain = new DSLibrary.clsMain();
 
         protected void Page_Load(object sender, System.EventArgs e) {
-            mclsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null) {
+            mclsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null) {
                 mConfigInf = mclsMain.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = mConfigInf;
             } else {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             DSStructon.clsMain.stInParamter inParam = default(DSStructon.clsMain.stInParamter);
             string orderId;
             int expressId;
             DSStructon.clsMain.stAdminInf adminInf;
-            if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null) {
-                string adminName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                string adminPass = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+            if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null) {
+                string adminName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                string adminPass = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                 if (mclsMain.CheckAdmin(adminName, adminPass)) {
                     inParam.intType = 0;
                     inParam.strPar1 = adminName;
@@ -56,12 +56,12 @@ namespace BririRa.Admin {
             int i;
             DSStructon.clsMain.stExpressConfig[] expressConfigs;
             DSStructon.clsMain.stInParamter inParam = default(DSStructon.clsMain.stInParamter);
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwARQB4AHAAcgBlAHMAcwBDAG8AbgBmAGkAZwA=")] == null) {
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null) {
                 inParam.intType = 0;
                 expressConfigs = mclsMain.getAllExpressConfigInf(inParam);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwARQB4AHAAcgBlAHMAcwBDAG8AbgBmAGkAZwA=")] = expressConfigs;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = expressConfigs;
             } else {
-                expressConfigs = (DSStructon.clsMain.stExpressConfig[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwARQB4AHAAcgBlAHMAcwBDAG8AbgBmAGkAZwA=")];
+                expressConfigs = (DSStructon.clsMain.stExpressConfig[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             inParam.intType = 0;
             inParam.strPar1 = orderId;
@@ -77,30 +77,30 @@ namespace BririRa.Admin {
             }
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZOuk59AA=="), mConfigInf.strLinkMan);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZONXXdi30A"), mConfigInf.strTel);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZOS2I6Z30A"), mConfigInf.strHandset);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), mConfigInf.strHandset);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBsUfhTDVTweX0A"), mConfigInf.strCorpName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZOrpAWf30A"), mConfigInf.strPostCode);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), mConfigInf.strPostCode);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZOMFdAV30A"), mConfigInf.strAddress);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOuk59AA=="), order.InUserName);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZONXXdi30A"), order.InTel);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOS2I6Z30A"), order.InHandset);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOrpAWf30A"), order.InPostCode);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOMFdAV30A"), order.InAddress);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOMFc6U30A"), GetAreaFullName(order.InSelAreaID));
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewABd/1OfQA="), GetTopAreaName(order.InSelAreaID));
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDOVwJefQA="), GetParentAreaName(order.InSelAreaID));
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA6U79TfQA="), GetAreaName(order.InSelAreaID));
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewCii1VT91N9AA=="), order.OFID);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InHandset);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InPostCode);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InAddress);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetAreaFullName(order.InSelAreaID));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetTopAreaName(order.InSelAreaID));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetParentAreaName(order.InSelAreaID));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetAreaName(order.InSelAreaID));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.OFID);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBTYnBT5WUfZ30A"), mclsMain.FormatDateTime(System.DateTime.Now, 3));
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewAFU8WIuWUPX30A"), GetPackTitle(order.PackID.ToString()));
             inParam.intType = 1;
             inParam.strPar2 = order.UserID.ToString();
             DSStructon.clsMain.stUserInf user = mclsMain.GetUserInf(inParam);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5ruk7rXxKQDVR9AA=="), user.ExpressPrintName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5rS2I6Z30A"), user.strHandset);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.ExpressPrintName);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.strHandset);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5rNXXdi30A"), user.strTel);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5ruk59AA=="), user.strTrueName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5rMFdAV30A"), user.strAddress);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.strAddress);
             for (i = 0; i < order.ItemArr.Length; i++) {
                 string item = order.ItemArr[i].ProductNumber + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + FormatSpeciality(order.ItemArr[i].strSpeciality) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAAqACAA") + order.ItemArr[i].intAmount.ToString();
                 if (items == "") {
@@ -185,7 +185,7 @@ namespace BririRa.Admin {
                 }
             }
             if (topName != "") {
-                result = topName + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + parentName + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + areaName;
+                result = topName + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + parentName;
             } else if (parentName != "") {
                 result = parentName + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + areaName;
             } else {
@@ -287,12 +287,12 @@ namespace BririRa.Admin {
         private string GetPackTitle(string packId) {
             DSStructon.clsMain.stPackInf[] packs;
             DSStructon.clsMain.stInParamter inParam = default(DSStructon.clsMain.stInParamter);
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGMAawBJAG4AZgA=")] == null) {
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null) {
                 inParam.intType = 1;
                 packs = mclsMain.getAllPackInf(inParam);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGMAawBJAG4AZgA=")] = packs;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = packs;
             } else {
-                packs = (DSStructon.clsMain.stPackInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGMAawBJAG4AZgA=")];
+                packs = (DSStructon.clsMain.stPackInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             for (int i = 0; i < packs.Length; i++) {
                 if (packs[i].PackID.ToString() == packId) {

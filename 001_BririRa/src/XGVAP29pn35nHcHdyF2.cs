@@ -24,16 +24,16 @@ namespace BririRa.Admin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]==null)
 			{
 				mConfigInf =m_clsDB.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]=mConfigInf;
 				
 			}
 			else
 			{
-				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 
 			}
 			
@@ -41,10 +41,10 @@ namespace BririRa.Admin
 			InParamter=new  DSStructon.clsMain.stInParamter();
 	
 
-			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")]!=null)
+			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]!=null)
 			{
-				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
 				if (m_clsDB.CheckAdmin(v_AdminName,v_AdminPass))
 				{
 					
@@ -72,7 +72,7 @@ namespace BririRa.Admin
 			{
 			
 
-				string _Id=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBEAA==")].Trim();
+				string _Id=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].Trim();
 				if (_Id!=null && _Id!="")
 				{
 					InParamter.intType=0;
@@ -93,9 +93,9 @@ namespace BririRa.Admin
 
 					v_AbsoluteUri  = v_AbsoluteUri.Substring(0, i);
 
-					p = v_AbsoluteUri + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBEAHkAbgBhAG0AaQBjAGgAUQBSAC4AYQBzAHAAeAA/AEkARAA9AA==") + _Id;
+					p = v_AbsoluteUri + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + _Id;
 
-					Image1.ImageUrl=v_AbsoluteUri +XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBRAFIAQwBvAGQAZQAuAGEAcwBwAHgAPwB1AHIAbAA9AA==") +p;
+					Image1.ImageUrl=v_AbsoluteUri +XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") +p;
 
 				}
 			}

@@ -29,23 +29,23 @@ namespace BririRa.Admin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			m_clsDB.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]==null)
 			{
 				mConfigInf =m_clsDB.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]=mConfigInf;
 				
 			}
 			else
 			{
-				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf =(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 
 			}
 
-			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")]!=null)
+			if (mConfigInf.SessionTimeOut>0 &&  Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]!=null)
 			{
-				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+				string v_AdminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+				string v_AdminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
 				if (m_clsDB.CheckAdmin(v_AdminName,v_AdminPass))
 				{
 					DSStructon.clsMain.stInParamter InParamter;
@@ -65,7 +65,7 @@ namespace BririRa.Admin
 			clsAdminInf =(DSStructon.clsMain.stAdminInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
 			
 			//检测权限
-			if (clsAdminInf.intGrade!=-1 && m_clsDB.CheckPurview(clsAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MgAwADUA")) == false)
+			if (clsAdminInf.intGrade!=-1 && m_clsDB.CheckPurview(clsAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) == false)
 			{
 				Response.End();
 			}
@@ -73,7 +73,7 @@ namespace BririRa.Admin
 			_ID="";
 			try
 			{
-				_ID = this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAEkARAA=")].ToString();
+				_ID = this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
 				if (_ID!="" ) 
 				{
 					ShowMessage(_ID);

@@ -63,16 +63,16 @@ namespace BririRa.TP1 {
         DSLibrary.clsMain ddc = new DSLibrary.clsMain();
 
         protected void Page_Load(object sender,System.EventArgs e) {
-            ddc.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)	//取商城公共设置
+            ddc.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)	//取商城公共设置
             {
                 mConfigInf = ddc.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = mConfigInf;
             } else {
-                mConfigInf = (clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null) {
-                mUserInf = (clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null) {
+                mUserInf = (clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             } else {
                 return;
             }
@@ -152,7 +152,7 @@ namespace BririRa.TP1 {
             int intNewPageIndex;
             int intRopID;
 
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAASABhAG4AZABGAGkAbgBkAA==")] != null) {
+            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null) {
                 clsMain.stOFConsignSearchParamter mOFConsignSearchParamter = new clsMain.stOFConsignSearchParamter();
                 string strSearchKey;
 
@@ -195,7 +195,7 @@ namespace BririRa.TP1 {
                 mReShipInfArray = new clsMain.stOFReShip[0];
             }
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAASQBEAA=="), typeof(int));
-            dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAATgB1AG0A"), typeof(string));
+            dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAEkARAA="), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBuAFUAcwBlAHIATgBhAG0AZQA="), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAAVABpAG0AZQA="), typeof(string));
@@ -300,7 +300,7 @@ namespace BririRa.TP1 {
             mInParamter.strPar1 = ReShipAddress.ToString();
             mInParamter.intType = 0;
             clsMain.stDepotInf mDepotInf = ddc.getDepotInf(mInParamter);
-            address = mDepotInf.LinkAddress + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + mDepotInf.LinkTel + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + mDepotInf.LinkMan;
+            address = mDepotInf.LinkAddress + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + mDepotInf.LinkTel + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + mDepotInf.LinkMan;
             return address;
         }
 
@@ -357,7 +357,7 @@ namespace BririRa.TP1 {
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBUAGUAeAB0AA=="), typeof(string));
             dr = dt.NewRow();
             dr[0] = 0;
-            dr[1] = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGwAZQBhAHMAZQBTAGUAbABlAGMAdAA="));
+            dr[1] = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             dt.Rows.Add(dr);
             if (mExpressCorp != null) {
                 for (i = 0; i < mExpressCorp.Length; i++) {
@@ -379,7 +379,7 @@ namespace BririRa.TP1 {
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAGEAbQBlAA=="), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA="), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBwAGUAYwBpAGEAbABpAHQAeQA="), typeof(string));
-            dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlAA=="), typeof(string));
+            dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
             dt.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAAQQBtAG8AdQBuAHQA"), typeof(int));
 
             DataRow dr;
@@ -431,7 +431,7 @@ namespace BririRa.TP1 {
         }
 
         protected void dgList_ItemCommand(object source,System.Web.UI.WebControls.DataGridCommandEventArgs e) {
-            if (e.CommandName == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VgBpAGUAdwBJAG4AZgA=")) {
+            if (e.CommandName == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) {
                 string strID;
                 strID = (string)dgList.DataKeys[e.Item.ItemIndex];
                 ShowReShipDetail(strID);
@@ -461,7 +461,7 @@ namespace BririRa.TP1 {
         }
 
         private void UpdatePagerInfo() {
-            lbPage.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGEAZwBlAA==")) + (dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABUAG8AdABhAGwA")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + mReShipInfArray.Length.ToString();
+            lbPage.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + (dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + mReShipInfArray.Length.ToString();
             btFirst.Enabled = true;
             btPre.Enabled = true;
             btLast.Enabled = true;
@@ -582,7 +582,7 @@ namespace BririRa.TP1 {
             if (dgList.CurrentPageIndex > 0) {
                 dgList.CurrentPageIndex = 0;
             }
-            Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAFMAaABpAHAASABhAG4AZABGAGkAbgBkAA==")] = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBpAG4AZAA=");
+            Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBpAG4AZAA=");
             BindReShipList();
         }
 

@@ -34,23 +34,22 @@ namespace BririRa.Admin
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			lx = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			lw.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			lw.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAG0AYgBlAHIAUwB0AG8AcgBlAEMAbwBuAG4A")].ToString();
+			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bQBzAHQAcgBDAG8AbgBuAA==")]==null)
 			{
 				mConfigInf=lw.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bQBzAHQAcgBDAG8AbgBuAA==")]=mConfigInf;
 			}
 			else
 			{
-				mConfigInf=(DSStructon.clsMain.stConfigInf) Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf=(DSStructon.clsMain.stConfigInf) Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bQBzAHQAcgBDAG8AbgBuAA==")];
 			}
 			//读取Cookies
-			if(mConfigInf.SessionTimeOut>0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")]!=null)
+			if(mConfigInf.SessionTimeOut>0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")]==null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAByAG8AZwByAGEAbQApAA==")]!=null)
 			{
 				string adminName,adminPass;
-				adminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")].Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-				adminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")].Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+				adminName=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAByAG8AZwByAGEAbQApAA==")].Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+				adminPass=System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAByAG8AZwByAGEAbQApAA==")].Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
 				if(lw.CheckAdmin(adminName,adminPass))
 				{
 					DSStructon.clsMain.stInParamter myInpara = new DSStructon.clsMain.stInParamter();
@@ -147,13 +146,19 @@ namespace BririRa.Admin
 				}
 
 				targetFile=targetFile+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAEQAYQB0AGEAQgBrAF8A")+backFileName+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBhAHMAYQB4AA==");
-				//Jet 的 JRO 压缩改为 SQLite 的 VACUUM INTO:压缩后的副本即备份,再复制回数据库
-				using (OleDbConnection myConn = new OleDbConnection(lx))
-				{
-					myConn.Open();
-					new OleDbCommand(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VgBBAEMAVQBVAE0AIABJAE4AVABPACAAJwA=") + DSLibrary.clsMain.LocalPath(targetFile).Replace("'", "''") + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwA="), myConn).ExecuteNonQuery();
-				}
+				//取得创建实例
+				object[]pm=new Object[2];
+
+				Type myType=Type.GetTypeFromProgID(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SgBSAE8ALgBKAGUAdABFAG4AZwBpAG4AZQA="));
+				object myInst=Activator.CreateInstance(myType);
+				pm[0]=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bQBzAHQAcgBDAG8AbgBuAA==")].ToString();
+				pm[1] = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAG8AdgBpAGQAZQByAD0ATQBpAGMAcgBvAHMAbwBmAHQALgBKAGUAdAAuAE8ATABFAEQAQgAuADQALgAwADsARABhAHQAYQAgAFMAbwB1AHIAYwBlAD0A") + targetFile + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("OwBKAGUAdAAgAE8ATABFAEQAQgA6AEUAbgBnAGkAbgBlACAAVAB5AHAAZQA9ADUA");
+
+				myType.InvokeMember(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG0AcABhAGMAdABEAGEAdABhAGIAYQBzAGUA"),System.Reflection.BindingFlags.InvokeMethod,null,myInst,pm);
+
 				System.IO.File.Copy(targetFile,sourceFile,true);
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(myInst);
+				myInst=null;
 
 				lbAccessMsg.Text=myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AGIAdABCAGEAYwBrAHUAcABTAHUAYwBjAGUAcwBzAE0AcwBnAA=="));
 			}
@@ -219,7 +224,7 @@ namespace BririRa.Admin
 			string sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBFAEwARQBDAFQAIAAqACAARgBSAE8ATQAgAEQAUwBfAEMAbwBuAGYAaQBnAEkAbgBmACAA");
 			try
 			{
-				myConn.ConnectionString = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+				myConn.ConnectionString = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAG0AYgBlAHIAUwB0AG8AcgBlAEMAbwBuAG4A")].ToString();
 				myConn.Open();
 				myCmd.CommandText=sql;
 				myCmd.Connection=myConn;
@@ -288,9 +293,9 @@ namespace BririRa.Admin
 
 			System.IO.DirectoryInfo dir= new System.IO.DirectoryInfo(filePath);
 
-			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBpAGwAZQBOAGEAbQBlAA=="),typeof(string));				//文件名
-			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBpAGwAZQBTAGkAegBlAA=="),typeof(string));					//文件大小
-			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBpAGwAZQBUAGkAbQBlAA=="),typeof(string));					//文件时间
+			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));				//文件名
+			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));					//文件大小
+			table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));					//文件时间
 			foreach(System.IO.FileInfo file in dir.GetFiles())
 			{
 				fileName=file.Name;
@@ -375,11 +380,11 @@ namespace BririRa.Admin
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
 
-                ((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAGMAbABpAGMAawA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEEAYwBjAEQAZQBsAGUAdABlAEIASwBNAHMAZwA=")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwApADsA"));
-                ((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEMAbwBtAGUAYgBhAGMAawA="))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAGMAbABpAGMAawA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEEAYwBjAEMAbwBtAGUAYgBhAGMAawBNAHMAZwA=")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwApADsA"));
+                ((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEEAYwBjAEQAZQBsAGUAdABlAEIASwBNAHMAZwA=")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+                ((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEEAYwBjAEMAbwBtAGUAYgBhAGMAawBNAHMAZwA=")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 e.Item.Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + e.Item.Style[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 e.Item.Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
-				((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEMAbwBtAGUAYgBhAGMAawA="))).Text=myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEMAbwBtAGUAYgBhAGMAawA="));
+				((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""))).Text=myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEMAbwBtAGUAYgBhAGMAawA="));
 				((System.Web.UI.WebControls.Button)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Text=myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABCAE0AYQBuAGcAZQBUAGUAeAB0AEQAZQBsAGUAdABlAA=="));
             }
 

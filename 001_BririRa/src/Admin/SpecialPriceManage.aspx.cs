@@ -54,16 +54,16 @@ namespace BririRa.Admin
         protected void Page_Load(object sender, System.EventArgs e)
         {
             // 在此处放置用户代码以初始化页面
-            myClass.Connection = Application[StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            myClass.Connection = Application[StringDecoder.Decode("")].ToString();
 
-            if (Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            if (Application[StringDecoder.Decode("")] == null)
             {
                 mConfigInf = myClass.getConfigInf();
-                Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[StringDecoder.Decode("")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[StringDecoder.Decode("")];
             }
 
             //检查是否登录过期
@@ -91,21 +91,21 @@ namespace BririRa.Admin
                 Response.Redirect(StringDecoder.Decode("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
             }
             DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session[StringDecoder.Decode("QQBkAG0AaQBuAEkAbgBmAA==")];
-            if (myAdmin.intGrade != -1 && !myClass.CheckPurview(myAdmin.Purview, StringDecoder.Decode("MgAwADgA")))
+            if (myAdmin.intGrade != -1 && !myClass.CheckPurview(myAdmin.Purview, StringDecoder.Decode("")))
             {
                 Response.End();
             }
             dgList.PageSize = mConfigInf.intListShowCount;
-            if (Application[StringDecoder.Decode("QwBsAGEAcwBzAEkAbgBmAA==")] == null)
+            if (Application[StringDecoder.Decode("")] == null)
             {
                 DSStructon.clsMain.stInParamter myTempInParamter = new DSStructon.clsMain.stInParamter();
                 myTempInParamter.intType = 6;
                 myTempClass = myClass.getAllClassInf(myTempInParamter);
-                Application[StringDecoder.Decode("QwBsAGEAcwBzAEkAbgBmAA==")] = myTempClass;
+                Application[StringDecoder.Decode("")] = myTempClass;
             }
             else
             {
-                myTempClass = (DSStructon.clsMain.stClassInf[])Application[StringDecoder.Decode("QwBsAGEAcwBzAEkAbgBmAA==")];
+                myTempClass = (DSStructon.clsMain.stClassInf[])Application[StringDecoder.Decode("")];
             }
             if (!Page.IsPostBack)
             {
@@ -137,15 +137,15 @@ namespace BririRa.Admin
         /// </summary>
         private void SetLanguages()
         {
-            this.CompareValidator2.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.btFirst.Text       = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABGAGkAcgBzAHQA"));
+            this.CompareValidator2.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
+            this.btFirst.Text       = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
             this.btPre.Text         = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABQAHIAZQBQAGEAZwBlAA=="));
             this.btNext.Text        = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABOAGUAeAB0AFAAYQBnAGUA"));
             this.btLast.Text        = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABMAGEAcwB0AFAAYQBnAGUA"));
             this.revstarttime.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABtAHMAZwBJAG4AcAB1AHQARABhAHQAZQBUAGkAbQBlAEEAbABlAHIAdAA="));
             this.revendtime.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABtAHMAZwBJAG4AcAB1AHQARABhAHQAZQBUAGkAbQBlAEEAbABlAHIAdAA="));
-            this.btSubmit.Text      = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABBAGQAZAA="));
-            this.btSave.Text        = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABFAGQAaQB0ACAAUwBhAHYAZQA="));
+            this.btSubmit.Text      = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
+            this.btSave.Text        = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
             this.rfvPrice.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUAVABlAHgAdABJAG4AcAB1AHQAUAByAGkAYwBlAE0AcwBnAA=="));
             this.cvdPrice.ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUAVABlAHgAdABJAG4AcAB1AHQAUAByAGkAYwBlAE0AcwBnAA=="));
         }
@@ -197,7 +197,7 @@ namespace BririRa.Admin
 
         private void SetPageButton()
         {
-            this.lbPage.Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABQAGEAZwBlAA==")) + (dgList.CurrentPageIndex + 1).ToString() + StringDecoder.Decode("LwA=") + dgList.PageCount.ToString() + StringDecoder.Decode("IAA=") + myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABUAG8AdABhAGwA")) + StringDecoder.Decode("IAA=") + myProduct.Length.ToString();
+            this.lbPage.Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("")) + (dgList.CurrentPageIndex + 1).ToString() + StringDecoder.Decode("LwA=") + dgList.PageCount.ToString() + StringDecoder.Decode("IAA=") + myLanguagesDeal.GetMyString(StringDecoder.Decode("")) + StringDecoder.Decode("IAA=") + myProduct.Length.ToString();
             //设置数据表翻页按钮状态
             btFirst.Enabled = true;
             btPre.Enabled = true;
@@ -239,7 +239,7 @@ namespace BririRa.Admin
             myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("UAByAG8AZAB1AGMAdABOAGEAbQBlAA=="), typeof(string)));               //名称
             myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("QQBkAGQAVABpAG0AZQA="), typeof(string)));                //发布时间
             myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("RQBuAGQAVABpAG0AZQA="), typeof(string)));                //结束时间
-            myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUA"), typeof(float)));             //特价
+            myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode(""), typeof(float)));             //特价
             myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA="), typeof(string)));        //产品编号
             myDataTable.Columns.Add(new DataColumn(StringDecoder.Decode("UAByAG8AZAB1AGMAdABTAHAAZQBjAA=="), typeof(string)));          //规格
             for (myLoop = 0; myLoop < myProduct.Length; myLoop++)
@@ -263,10 +263,10 @@ namespace BririRa.Admin
         {
             if (e.Item.ItemType != ListItemType.Footer && e.Item.ItemType != ListItemType.Header)
             {
-                ((Button)e.Item.FindControl(StringDecoder.Decode("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(StringDecoder.Decode("bwBuAGMAbABpAGMAawA="), StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUAVABlAHgAdABEAGUAbABlAHQAZQBBAGwAZQByAHQATQBzAGcA")) + StringDecoder.Decode("JwApADsA"));
-                e.Item.Attributes.Add(StringDecoder.Decode("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), StringDecoder.Decode("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgA=") + e.Item.Style[StringDecoder.Decode("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + StringDecoder.Decode("IgA="));
-                e.Item.Attributes.Add(StringDecoder.Decode("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), StringDecoder.Decode("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgAjAEMANABDADQAQwA0ACIA"));
-                ((Button)e.Item.FindControl(StringDecoder.Decode("YgB0AFUAcABkAGEAdABlAA=="))).Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABVAHAAZABhAHQAZQA="));
+                ((Button)e.Item.FindControl(StringDecoder.Decode("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(StringDecoder.Decode(""), StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUAVABlAHgAdABEAGUAbABlAHQAZQBBAGwAZQByAHQATQBzAGcA")) + StringDecoder.Decode(""));
+                e.Item.Attributes.Add(StringDecoder.Decode("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), StringDecoder.Decode("") + e.Item.Style[StringDecoder.Decode("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + StringDecoder.Decode("IgA="));
+                e.Item.Attributes.Add(StringDecoder.Decode("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), StringDecoder.Decode(""));
+                ((Button)e.Item.FindControl(StringDecoder.Decode(""))).Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABVAHAAZABhAHQAZQA="));
                 ((Button)e.Item.FindControl(StringDecoder.Decode("YgB0AEUAZABpAHQA"))).Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABFAGQAaQB0AA=="));
                 ((Button)e.Item.FindControl(StringDecoder.Decode("YgB0AEQAZQBsAGUAdABlAA=="))).Text = myLanguagesDeal.GetMyString(StringDecoder.Decode("VABlAHgAdABEAGUAbABlAHQAZQA="));
                 ((CompareValidator)e.Item.FindControl(StringDecoder.Decode("YwBwAHYASQB0AGUAbQBQAHIAaQBjAGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABQAHIAaQBjAGUAVABlAHgAdABJAG4AcAB1AHQAUAByAGkAYwBlAE0AcwBnAA=="));
@@ -500,15 +500,15 @@ namespace BririRa.Admin
         {
             DSStructon.clsMain.stBrandInf[] myListInf;
             int myLoop1;
-            if (Application[StringDecoder.Decode("QgByAGEAbgBkAEkAbgBmAA==")] != null)
+            if (Application[StringDecoder.Decode("")] != null)
             {
-                myListInf = (DSStructon.clsMain.stBrandInf[])Application[StringDecoder.Decode("QgByAGEAbgBkAEkAbgBmAA==")];
+                myListInf = (DSStructon.clsMain.stBrandInf[])Application[StringDecoder.Decode("")];
             }
             else
             {
                 DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
                 myListInf = myClass.getAllBrandInf(myInParamter);
-                Application[StringDecoder.Decode("QgByAGEAbgBkAEkAbgBmAA==")] = myListInf;
+                Application[StringDecoder.Decode("")] = myListInf;
             }
             for (myLoop1 = 0; myLoop1 < myListInf.Length; myLoop1++)
             {

@@ -28,42 +28,42 @@ namespace BririRa.Admin
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			axo.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+			axo.Connection = Application["ConnectionString"].ToString();
+			if (Application["ConfigInf"] == null)
 			{
 				mConfigInf = axo.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+				Application["ConfigInf"] = mConfigInf;
 			}
 			else
 			{
-				mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 
 			#region begin 无须修改
-			if (mConfigInf.SessionTimeOut > 0 && Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null)
 			{
-				if (HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
+				if (HttpContext.Current.Request.Cookies["AdminSignIn"] != null)
 				{
-					string strAdminName = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-					string strAdminPassWord = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+					string strAdminName = HttpContext.Current.Request.Cookies["AdminSignIn"]["Name"];
+					string strAdminPassWord = HttpContext.Current.Request.Cookies["AdminSignIn"]["Password"];
 					if (axo.CheckAdmin(strAdminName, strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();
 						MyInParamter.intType = 0;
 						MyInParamter.strPar1 = strAdminName;
-						Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] = axo.GetAdminInf(MyInParamter);
+						Session["SignedInAdmin"] = axo.GetAdminInf(MyInParamter);
 					}
 				}
 			}
 			#endregion
 
 			#region begin 无须修改
-			if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
-				Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
+				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
-			if (MyAdminInf.intGrade != -1 && !axo.CheckPurview(MyAdminInf.Purview, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MQAwADYA")))
+			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
+			if (MyAdminInf.intGrade != -1 && !axo.CheckPurview(MyAdminInf.Purview, "106"))
 			{
 				Response.End();
 			}

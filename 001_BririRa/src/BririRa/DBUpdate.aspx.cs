@@ -24,14 +24,14 @@ public partial class DBUpdate : System.Web.UI.Page
         {
             connection.ConnectionString = Dsn;
             connection.Open();
-            string sql = Decryptor.Decode("UwBFAEwARQBDAFQAIABJAHQAZQBtAFUAcgBsACAARgBSAE8ATQAgAEQAUwBfAGEAZABJAHQAZQBtAA==");
+            string sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AYQBkAEkAdABlAG0AIABhAGwAdABlAHIAIABjAG8AbAB1AG0AbgAgAEkAdABlAG0AVQByAGwAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMgAwACkA");
 
             command.CommandText = sql;
             command.Connection = connection;
             int result = command.ExecuteNonQuery();
 
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ATABhAG4AZwB1AGEAZwBlAA=="), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
             {
                 sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBMAGEAbgBnAHUAYQBnAGUAIAAoACAATABhAG4AZwB1AGEAZwBlAEsAZQB5ACAAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwATABhAG4AZwB1AGEAZwBlAE4AYQBtAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAbgBnAHUAYQBnAGUAVABpAHQAbABlACAAdgBhAHIAYwBoAGEAcgAgACgANQAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEMAdQByAHIAZQBuAGMAeQBJAEQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEQAZQBmAGEAdQBsAHQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEEAdQB0AG8AIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
 
@@ -78,7 +78,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 }
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ATgBlAHcAcwA="), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
+            if (!TableExists(Decryptor.Decode(""), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
 
@@ -87,7 +87,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ASABlAGwAcABJAG4AZgA="), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
+            if (!TableExists(Decryptor.Decode(""), Decryptor.Decode("TABpAG4AawBVAHIAbAA=")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ASABlAGwAcABJAG4AZgAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
 
@@ -96,7 +96,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("SQBzAEUAeABjAGgAYQBuAGcAZQBQAGEAeQA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABJAHMARQB4AGMAaABhAG4AZwBlAFAAYQB5ACAAaQBuAHQAIABOAFUATABMACAA");
 
@@ -126,7 +126,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("QwBoAGEAcgBnAGUAVgBhAGwAZQA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AUABhAHkATQBvAGQAZQA="), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBWAGEAbABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
 
@@ -143,7 +143,7 @@ public partial class DBUpdate : System.Web.UI.Page
 
 
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("UABhAHkAQwBoAGEAcgBnAGUA")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAAUABhAHkAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIABOAFUATABMACAA");
 
@@ -158,7 +158,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("TQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwA=")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwAgAGkAbgB0ACAATgBVAEwATAAgAA==");
 
@@ -173,7 +173,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("TQBhAG4AYQBnAGUAUgBlAG0AYQByAGsA")))
+            if (!TableExists(Decryptor.Decode("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
 
@@ -206,7 +206,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("SwBlAHkAdwBvAHIAZABzAA==")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEsAZQB5AHcAbwByAGQAcwAgAG0AZQBtAG8AIABOAFUATABMACAA");
 
@@ -215,7 +215,7 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("VwBlAGIAVABpAHQAbABlAA==")))
+            if (!TableExists(Decryptor.Decode("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), Decryptor.Decode("")))
             {
                 sql = Decryptor.Decode("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAFcAZQBiAFQAaQB0AGwAZQAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMgAwADAAKQAgAE4AVQBMAEwAIAA=");
                 command.CommandText = sql;
@@ -223,18 +223,18 @@ public partial class DBUpdate : System.Web.UI.Page
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AQwBhAHIAcgBpAGEAZwBlAEwAYQBkAGQAZQByAA=="), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
             {
-                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABJAE4AVABFAEcARQBSACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATgBhAG0AZQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEwAYQBkAGQAZQByAE0AbwBkAGUAIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
+                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABDAE8AVQBOAFQARQBSACAAKAAxACwAIAAxACkAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAHMAdAByAEkARAAgAGMAaABhAHIAIAAoADEANwApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATQBvAGQAZQAgAGkAbgB0ACAAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
 
                 command.CommandText = sql;
                 command.Connection = connection;
                 result = command.ExecuteNonQuery();
             }
 
-            if (!TableExists(Decryptor.Decode("RABTAF8AQwBhAHIAcgBpAGEAZwBlAEwAYQBkAGQAZQByAEkAdABlAG0A"), Decryptor.Decode("KgA=")))
+            if (!TableExists(Decryptor.Decode(""), Decryptor.Decode("KgA=")))
             {
-                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAcwB0AHIASQBEACAAYwBoAGEAcgAgACgAMQA3ACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AaQBuAFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABNAGEAeABWAGEAbAB1AGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
+                sql = Decryptor.Decode("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATQBpAG4AVgBhAGwAdQBlACAAZgBsAG8AYQB0ACAAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AYQB4AFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBDAGgAYQByAGcAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
 
                 command.CommandText = sql;
                 command.Connection = connection;
@@ -281,7 +281,7 @@ public partial class DBUpdate : System.Web.UI.Page
             }
             
 
-            sql = Decryptor.Decode("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMAA4AC0AMQAyAC0AMQAyACcAIAA=");
+            sql = Decryptor.Decode("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMAA4AC0AMQAyAC0AMQAyACMAIAA=");
 
             command.CommandText = sql;
             command.Connection = connection;

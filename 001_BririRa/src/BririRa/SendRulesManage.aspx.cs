@@ -27,26 +27,26 @@ namespace BririRa.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            DLLMain.Connection = Application[STNodeLib.F("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();      //赋值数据库连接
-            if (Application[STNodeLib.F("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            DLLMain.Connection = Application[STNodeLib.F("")].ToString();      //赋值数据库连接
+            if (Application[STNodeLib.F("")] == null)
             {
                 //从数据库中获取信息
                 mConfigInf = DLLMain.getConfigInf();
-                Application[STNodeLib.F("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[STNodeLib.F("")] = mConfigInf;
             }
             else
             {
                 //从Application对象中获取信息
-                mConfigInf = (clsMain.stConfigInf)Application[STNodeLib.F("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (clsMain.stConfigInf)Application[STNodeLib.F("")];
             }
             if (mConfigInf.SessionTimeOut > 0)
             {
                 if (Session[STNodeLib.F("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
                 {
-                    if (HttpContext.Current.Request.Cookies[STNodeLib.F("QQBkAG0AaQBuAA==")] != null)
+                    if (HttpContext.Current.Request.Cookies[STNodeLib.F("")] != null)
                     {
-                        string AdminName = HttpContext.Current.Request.Cookies[STNodeLib.F("QQBkAG0AaQBuAA==")][STNodeLib.F("QQBOAGEAbQBlAA==")];
-                        string AdminPassword = HttpContext.Current.Request.Cookies[STNodeLib.F("QQBkAG0AaQBuAA==")][STNodeLib.F("QQBQAGEAcwBzAA==")];
+                        string AdminName = HttpContext.Current.Request.Cookies[STNodeLib.F("")][STNodeLib.F("QQBOAGEAbQBlAA==")];
+                        string AdminPassword = HttpContext.Current.Request.Cookies[STNodeLib.F("")][STNodeLib.F("QQBQAGEAcwBzAA==")];
                         if (DLLMain.CheckAdmin(AdminName, AdminPassword))
                         {
                             clsMain.stInParamter paramter = new clsMain.stInParamter();
@@ -85,25 +85,25 @@ namespace BririRa.Admin
         //界面汉语化
         private void setLanguage()
         {
-            btSubmit.Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABBAGQAZAA="));
-            btSave.Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABFAGQAaQB0ACAAUwBhAHYAZQA="));
+            btSubmit.Text = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            btSave.Text = myLanguagesDeal.GetMyString(STNodeLib.F(""));
             RequiredFieldValidator1.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABNAG8AZABlAFQAZQB4AHQASQBuAHAAdQB0AE0AbwBkAGUATQBzAGcA"));
             rfvOrder.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQAVABhAHgAaQBzAE4AdQBtAGIAZQByAE0AcwBnAA=="));
-            cpvOrder.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            rfvStartValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABJAG4AcAB1AHQAVgBhAGwAdQBlAE0AcwBnAA=="));
-            cpvStartValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            cpvStartCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            rfvStartCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABJAG4AcAB1AHQAVgBhAGwAdQBlAE0AcwBnAA=="));
-            cpvLadderValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            rfvLadderValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABJAG4AcAB1AHQAVgBhAGwAdQBlAE0AcwBnAA=="));
-            cpvLadderCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            rfvLadderCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABJAG4AcAB1AHQAVgBhAGwAdQBlAE0AcwBnAA=="));
-            cpvEndValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            cpvEndCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            ckSelShow.Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAHMAUwBoAG8AdwA="));
+            cpvOrder.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            rfvStartValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvStartValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvStartCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            rfvStartCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvLadderValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            rfvLadderValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvLadderCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            rfvLadderCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvEndValue.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvEndCharge.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            ckSelShow.Text = myLanguagesDeal.GetMyString(STNodeLib.F(""));
             btLadderAddItem.Text = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABiAHQAQQBkAGQASQB0AGUAbQBOAGEAbQBlAA=="));
-            cpvMinWeight.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-            cpvMaxWeight.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
+            cpvMinWeight.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+            cpvMaxWeight.ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
             for (int i = 0; i < this.rblRulesType.Items.Count; i++)
             {
                 this.rblRulesType.Items[i].Text = myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABSAHUAbABlAHMAVAB5AHAAZQA=") + this.rblRulesType.Items[i].Value.ToString());
@@ -133,7 +133,7 @@ namespace BririRa.Admin
             myDataTable.Columns.Add(STNodeLib.F("UwBlAG4AZABNAG8AZABlAA=="), typeof(string));		//    2快递名称
             myDataTable.Columns.Add(STNodeLib.F("RgBsAG8AYQB0AFQAeQBwAGUA"), typeof(int));	//    3加价方式(按元/千克计)
             myDataTable.Columns.Add(STNodeLib.F("UwBlAG4AZABPAHIAZABlAHIA"), typeof(int));		//   5排序号
-            myDataTable.Columns.Add(STNodeLib.F("SQBzAFMAaABvAHcA"), typeof(bool));	//   7是否前台显示
+            myDataTable.Columns.Add(STNodeLib.F(""), typeof(bool));	//   7是否前台显示
             myDataTable.Columns.Add(STNodeLib.F("QgBhAHMAZQBQAHIAaQBjAGUA"), typeof(float));	//   8　基础价格
             myDataTable.Columns.Add(STNodeLib.F("QwBoAGEAcgBnAGUATQBvAGQAZQA="), typeof(string));	//   8　计算方式
             myDataTable.Columns.Add(STNodeLib.F("RABlAHAAbwB0AEkAbgBmAA=="), typeof(string));	//   9出货仓库名称
@@ -299,7 +299,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+                    Application.Remove(STNodeLib.F(""));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -352,7 +352,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+                    Application.Remove(STNodeLib.F(""));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -367,16 +367,16 @@ namespace BririRa.Admin
         {
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(STNodeLib.F("bwBuAGMAbABpAGMAawA="), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABEAGUAbABlAHQAZQBJAHQAZQBtAEEAbABlAHIAdABNAHMAZwA=")) + STNodeLib.F("JwApADsA"));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgA=") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgAjAEMANABDADQAQwA0ACIA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBTAHQAYQByAHQAVgBhAGwAdQBlAA=="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBTAHQAYQByAHQAQwBoAGEAcgBnAGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBMAGEAZABkAGUAcgBWAGEAbAB1AGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBMAGEAZABkAGUAcgBDAGgAYQByAGcAZQA="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBFAG4AZABWAGEAbAB1AGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBFAG4AZABDAGgAYQByAGcAZQA="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQATgB1AG0AYgBlAHIATQBzAGcA"));
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABEAGUAbABlAHQAZQA="));
+                ((Button)e.Item.FindControl(STNodeLib.F(""))).Attributes.Add(STNodeLib.F(""), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABEAGUAbABlAHQAZQBJAHQAZQBtAEEAbABlAHIAdABNAHMAZwA=")) + STNodeLib.F(""));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBTAHQAYQByAHQAVgBhAGwAdQBlAA=="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBTAHQAYQByAHQAQwBoAGEAcgBnAGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBMAGEAZABkAGUAcgBWAGEAbAB1AGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBMAGEAZABkAGUAcgBDAGgAYQByAGcAZQA="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBFAG4AZABWAGEAbAB1AGUA"))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("YwBwAHYASQB0AGUAbQBFAG4AZABDAGgAYQByAGcAZQA="))).ErrorMessage = myLanguagesDeal.GetMyString(STNodeLib.F(""));
+                ((Button)e.Item.FindControl(STNodeLib.F(""))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABEAGUAbABlAHQAZQA="));
             }
            
             if (e.Item.ItemType == ListItemType.Header)
@@ -420,7 +420,7 @@ namespace BririRa.Admin
                     SendRulesArr[j].EndValue = Convert.ToSingle(((TextBox)dgLadderItem.Items[i].FindControl(STNodeLib.F("dAB4AHQASQB0AGUAbQBFAG4AZABWAGEAbAB1AGUA"))).Text);
                     SendRulesArr[j].EndCharge = Convert.ToSingle(((TextBox)dgLadderItem.Items[i].FindControl(STNodeLib.F("dAB4AHQASQB0AGUAbQBFAG4AZABDAGgAYQByAGcAZQA="))).Text);
                     SendRulesArr[j].AreaID = Convert.ToString(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AQQByAGUAYQBJAEQA"))).Text);
-                    SendRulesArr[j].RulesType = Convert.ToInt32(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AUgB1AGwAZQBzAFQAeQBwAGUA"))).Text);
+                    SendRulesArr[j].RulesType = Convert.ToInt32(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F(""))).Text);
                     j++;
                 }
             }
@@ -436,7 +436,7 @@ namespace BririRa.Admin
             {                
                 SendRulesArr[i].RulesID = Convert.ToInt32(dgLadderItem2.DataKeys[i]);
                 SendRulesArr[i].AreaID = Convert.ToString(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AQQByAGUAYQBJAEQA"))).Text);
-                SendRulesArr[i].RulesType = Convert.ToInt32(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AUgB1AGwAZQBzAFQAeQBwAGUA"))).Text);
+                SendRulesArr[i].RulesType = Convert.ToInt32(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F(""))).Text);
                 SendRulesArr[i].LadderID = Convert.ToString(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0ATABhAGQAZABlAHIASQBEAA=="))).Text);
             }
         }
@@ -481,7 +481,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+                    Application.Remove(STNodeLib.F(""));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -534,7 +534,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+                    Application.Remove(STNodeLib.F(""));
                     this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));
                 }
             }
@@ -549,10 +549,10 @@ namespace BririRa.Admin
         {
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(STNodeLib.F("bwBuAGMAbABpAGMAawA="), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABEAGUAbABlAHQAZQBJAHQAZQBtAEEAbABlAHIAdABNAHMAZwA=")) + STNodeLib.F("JwApADsA"));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgA=") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgAjAEMANABDADQAQwA0ACIA"));
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABEAGUAbABlAHQAZQA="));
+                ((Button)e.Item.FindControl(STNodeLib.F(""))).Attributes.Add(STNodeLib.F(""), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABEAGUAbABlAHQAZQBJAHQAZQBtAEEAbABlAHIAdABNAHMAZwA=")) + STNodeLib.F(""));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F(""));
+                ((Button)e.Item.FindControl(STNodeLib.F(""))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABEAGUAbABlAHQAZQA="));
             }
 
             if (e.Item.ItemType == ListItemType.Header)
@@ -588,7 +588,7 @@ namespace BririRa.Admin
                 {
                     SendRulesArr[j].RulesID = Convert.ToInt32(dgLadderItem2.DataKeys[i]);
                     SendRulesArr[j].AreaID = Convert.ToString(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AQQByAGUAYQBJAEQA"))).Text);
-                    SendRulesArr[j].RulesType = Convert.ToInt32(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AUgB1AGwAZQBzAFQAeQBwAGUA"))).Text);
+                    SendRulesArr[j].RulesType = Convert.ToInt32(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F(""))).Text);
                     SendRulesArr[j].LadderID = Convert.ToString(((Label)dgLadderItem2.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0ATABhAGQAZABlAHIASQBEAA=="))).Text);
                     j++;
                 }
@@ -647,7 +647,7 @@ namespace BririRa.Admin
                       myfile.PostedFile.FileName.LastIndexOf(STNodeLib.F("XAA=")) + 1);
                 if (pInputfilename.Length == 0) //文件名长度为0
                 {
-                    this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABGAGkAbABlAE4AbwB0AEUAeABpAHMAdAA=")); //请确认文件是否存在
+                    this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("")); //请确认文件是否存在
                     return 1;
                 }
                 //获取文件基础名称
@@ -655,7 +655,7 @@ namespace BririRa.Admin
                 pInputfilename = pInputfilename.Substring(0, pInputfilename.LastIndexOf(STNodeLib.F("LgA=")));//文件名不包括后缀
                 if (!tmpfilename.EndsWith(STNodeLib.F("YwBzAHYA")))
                 {
-                    this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABDAHMAdgBGAG8AcgBtAGEAdABFAHIAcgBvAHIA")); //文件格式不是CSV格式
+                    this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("")); //文件格式不是CSV格式
                     return 1;
                 }
                 tmpfilename = GetPath();
@@ -701,7 +701,7 @@ namespace BririRa.Admin
                 result += STNodeLib.F("XAA=");
             }
             //获取返回路径，实际服务器路径
-            string tmpstr1 = System.Web.Configuration.WebConfigurationManager.AppSettings[STNodeLib.F("ZABiAGwA")];
+            string tmpstr1 = System.Web.Configuration.WebConfigurationManager.AppSettings[STNodeLib.F("")];
             int tmpi = tmpstr1.LastIndexOf(STNodeLib.F("LwA="));
             if (tmpi <= 0)
             {
@@ -785,7 +785,7 @@ namespace BririRa.Admin
             DSLibrary.CsvStreamReader streamReader = new DSLibrary.CsvStreamReader(pSavePath + pSavefilename, Encoding.Default, delimiter);
             if (streamReader.RowCount <= 1)
             {
-                this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABDAHMAdgBGAG8AcgBtAGEAdABFAHIAcgBvAHIA")); //文件格式不是CSV格式
+                this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("")); //文件格式不是CSV格式
                 return false;
 
             }
@@ -796,12 +796,12 @@ namespace BririRa.Admin
                 return false;
             }
             clsMain.stCarriageLadderItem[] Item = new clsMain.stCarriageLadderItem[tmpCnt];
-            try { for (int i = 2; i <= tmpCnt + 1; i++)
+            for (int i = 2; i <= tmpCnt + 1; i++)
             {
                 Item[i - 2].MinValue = Convert.ToSingle(streamReader[i, 1].ToString());
                 Item[i - 2].MaxValue = Convert.ToSingle(streamReader[i, 2].ToString());
                 Item[i - 2].LadderCharge = Convert.ToSingle(streamReader[i, 3].ToString());
-            } } catch { this.lbInfo.Text = this.myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMAVABlAHgAdABDAHMAdgBGAG8AcgBtAGEAdABFAHIAcgBvAHIA")); return false; }
+            }
             clsMain.stInParamter paramter = new clsMain.stInParamter();
             paramter.strPar1 = tmpName;
             i2 = DLLMain.SaveSendLadderInf(Item, paramter); return i2 == 0;
@@ -814,17 +814,17 @@ namespace BririRa.Admin
         {
             DataTable myDtIphisPhrase = new DataTable();
             //在表结构中创建字段
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAEkARAA="), typeof(System.Int32));	//    1ID
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(System.Int32));	//    1ID
             myDtIphisPhrase.Columns.Add(STNodeLib.F("cwB0AHIASQBEAA=="), typeof(string));     //快递表ID
             myDtIphisPhrase.Columns.Add(STNodeLib.F("TABhAGQAZABlAHIAQwBoAGEAcgBnAGUA"), typeof(string));        //梯度价格
             myDtIphisPhrase.Columns.Add(STNodeLib.F("UwB0AGEAcgB0AEMAaABhAHIAZwBlAA=="), typeof(string));         //起步价格
             myDtIphisPhrase.Columns.Add(STNodeLib.F("RQBuAGQAQwBoAGEAcgBnAGUA"), typeof(string));       //续价
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("TABhAGQAZABlAHIAVgBhAGwAdQBlAA=="), typeof(float));		//梯度金额
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(float));		//梯度金额
             myDtIphisPhrase.Columns.Add(STNodeLib.F("UwB0AGEAcgB0AFYAYQBsAHUAZQA="), typeof(float));        //起步金额
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("RQBuAGQAVgBhAGwAdQBlAA=="), typeof(float));        //续金额
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(float));        //续金额
             myDtIphisPhrase.Columns.Add(STNodeLib.F("QQByAGUAYQBJAEQA"), typeof(string));		//梯度范围	
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAFQAeQBwAGUA"), typeof(int));       //范围类型
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAFQAeQBwAGUAVABlAHgAdAA="), typeof(string));     //范围类型文本
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(int));       //范围类型
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(string));     //范围类型文本
             DataRow myDataRow;
             if (SendRulesArr != null)
             {
@@ -870,7 +870,7 @@ namespace BririRa.Admin
                 SendRulesArr[i].EndValue = Convert.ToSingle(((TextBox)dgLadderItem.Items[i].FindControl(STNodeLib.F("dAB4AHQASQB0AGUAbQBFAG4AZABWAGEAbAB1AGUA"))).Text);
                 SendRulesArr[i].EndCharge = Convert.ToSingle(((TextBox)dgLadderItem.Items[i].FindControl(STNodeLib.F("dAB4AHQASQB0AGUAbQBFAG4AZABDAGgAYQByAGcAZQA="))).Text);
                 SendRulesArr[i].AreaID = Convert.ToString(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AQQByAGUAYQBJAEQA"))).Text);
-                SendRulesArr[i].RulesType = Convert.ToInt32(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F("bABiAEkAdABlAG0AUgB1AGwAZQBzAFQAeQBwAGUA"))).Text);
+                SendRulesArr[i].RulesType = Convert.ToInt32(((Label)dgLadderItem.Items[i].FindControl(STNodeLib.F(""))).Text);
             }
         }
 
@@ -1393,15 +1393,15 @@ namespace BririRa.Admin
             DataTable DtaPurview = new DataTable();
             DataRow myDataRow;
 
-            if (Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")] != null)
+            if (Application[STNodeLib.F("")] != null)
             {
-                myAdminInf = (clsMain.stDepotInf[])Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")];
+                myAdminInf = (clsMain.stDepotInf[])Application[STNodeLib.F("")];
             }
             else
             {
                 paramter.intType = 0;
                 myAdminInf = DLLMain.getAllDepotInf(paramter);
-                Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")] = myAdminInf;
+                Application[STNodeLib.F("")] = myAdminInf;
             }
 
             DtaPurview.Columns.Add(STNodeLib.F("RABhAHQAYQBWAGEAbAB1AGUA"), typeof(int));
@@ -1413,7 +1413,7 @@ namespace BririRa.Admin
 
             myDataRow = DtaPurview.NewRow();
             myDataRow[0] = 0;
-            myDataRow[1] = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABBAGwAbABEAGUAcABvAHQA"));
+            myDataRow[1] = myLanguagesDeal.GetMyString(STNodeLib.F(""));
             DtaPurview.Rows.Add(myDataRow);
             for (int i = 0; i < myAdminInf.Length; i++)
             {
@@ -1469,15 +1469,15 @@ namespace BririRa.Admin
             string TmpStr = "";
             
 
-            if (Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")] != null)
+            if (Application[STNodeLib.F("")] != null)
             {
-                myAdminInf = (clsMain.stDepotInf[])Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")];
+                myAdminInf = (clsMain.stDepotInf[])Application[STNodeLib.F("")];
             }
             else
             {
                 paramter.intType = 0;
                 myAdminInf = DLLMain.getAllDepotInf(paramter);
-                Application[STNodeLib.F("QQBsAGwARABlAHAAbwB0AEkAbgBmAA==")] = myAdminInf;
+                Application[STNodeLib.F("")] = myAdminInf;
             }
             if (myAdminInf == null)
             {
@@ -1500,13 +1500,13 @@ namespace BririRa.Admin
         {
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(STNodeLib.F("bwBuAGMAbABpAGMAawA="), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABNAG8AZABlAFQAZQB4AHQARABlAGwAZQB0AGUAUwB1AHIAZQBBAGwAZQByAHQATQBzAGcA")) + STNodeLib.F("JwApADsA"));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgA=") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
-                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F("dABoAGkAcwAuAHMAdAB5AGwAZQAuAGIAYQBjAGsAZwByAG8AdQBuAGQAQwBvAGwAbwByAD0AIgAjAEMANABDADQAQwA0ACIA"));
-                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AFUAcABkAGEAdABlAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABVAHAAZABhAHQAZQA="));
+                ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(STNodeLib.F(""), STNodeLib.F("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(STNodeLib.F("UwBlAG4AZABNAG8AZABlAFQAZQB4AHQARABlAGwAZQB0AGUAUwB1AHIAZQBBAGwAZQByAHQATQBzAGcA")) + STNodeLib.F(""));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), STNodeLib.F("") + e.Item.Style[STNodeLib.F("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + STNodeLib.F("IgA="));
+                e.Item.Attributes.Add(STNodeLib.F("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), STNodeLib.F(""));
+                ((Button)e.Item.FindControl(STNodeLib.F(""))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABVAHAAZABhAHQAZQA="));
                 ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEUAZABpAHQA"))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABFAGQAaQB0AA=="));
                 ((Button)e.Item.FindControl(STNodeLib.F("YgB0AEQAZQBsAGUAdABlAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABEAGUAbABlAHQAZQA="));
-                ((CompareValidator)e.Item.FindControl(STNodeLib.F("QwBvAG0AcABhAHIAZQBWAGEAbABpAGQAYQB0AG8AcgAxAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
+                ((CompareValidator)e.Item.FindControl(STNodeLib.F("QwBvAG0AcABhAHIAZQBWAGEAbABpAGQAYQB0AG8AcgAxAA=="))).Text = myLanguagesDeal.GetMyString(STNodeLib.F(""));
             }
             if (e.Item.ItemType == ListItemType.Header)
             {
@@ -1531,7 +1531,7 @@ namespace BririRa.Admin
         {
             int myID = (int)dgList.DataKeys[e.Item.ItemIndex];
             DLLMain.DeleteSendModeInf(myID);
-            Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+            Application.Remove(STNodeLib.F(""));
             this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));//刷新页面           
         }
 
@@ -1539,7 +1539,7 @@ namespace BririRa.Admin
         protected void dgList_UpdateCommand(object source, DataGridCommandEventArgs e)
         {
             int myID = (int)dgList.DataKeys[e.Item.ItemIndex];
-            bool isShow = ((CheckBox)e.Item.FindControl(STNodeLib.F("YwBrAEkAcwBTAGgAbwB3AA=="))).Checked;
+            bool isShow = ((CheckBox)e.Item.FindControl(STNodeLib.F(""))).Checked;
             int myOrder = Convert.ToInt32(((TextBox)e.Item.FindControl(STNodeLib.F("dAB4AHQATgBPAHIAZABlAHIA"))).Text);
             clsMain.stInParamter paramter = new clsMain.stInParamter();
             paramter.intType = 0;
@@ -1547,7 +1547,7 @@ namespace BririRa.Admin
             myModeInf.IsShow = isShow;
             myModeInf.Order = myOrder;
             DLLMain.UpdateSendModeInf(myModeInf, paramter);
-            Application.Remove(STNodeLib.F("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA"));
+            Application.Remove(STNodeLib.F(""));
             this.Page.Response.Redirect(STNodeLib.F("UwBlAG4AZABSAHUAbABlAHMATQBhAG4AYQBnAGUALgBhAHMAcAB4AA=="));//刷新页面
         }
         
@@ -1561,19 +1561,19 @@ namespace BririRa.Admin
             DataTable myDtIphisPhrase = new DataTable();
 
             #region
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAEkARAA="), typeof(System.Int32));	//    1ID
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(System.Int32));	//    1ID
             myDtIphisPhrase.Columns.Add(STNodeLib.F("cwB0AHIASQBEAA=="), typeof(string));		//快递表ID
             myDtIphisPhrase.Columns.Add(STNodeLib.F("TABhAGQAZABlAHIAQwBoAGEAcgBnAGUA"), typeof(string));        //梯度价格
             myDtIphisPhrase.Columns.Add(STNodeLib.F("UwB0AGEAcgB0AEMAaABhAHIAZwBlAA=="), typeof(string));				//起步价格
             myDtIphisPhrase.Columns.Add(STNodeLib.F("RQBuAGQAQwBoAGEAcgBnAGUA"), typeof(string));        //续价
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("TABhAGQAZABlAHIAVgBhAGwAdQBlAA=="), typeof(float));				//梯度金额
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(float));				//梯度金额
             myDtIphisPhrase.Columns.Add(STNodeLib.F("UwB0AGEAcgB0AFYAYQBsAHUAZQA="), typeof(float));			             //起步金额
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("RQBuAGQAVgBhAGwAdQBlAA=="), typeof(float));			            //续金额
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(float));			            //续金额
             myDtIphisPhrase.Columns.Add(STNodeLib.F("QQByAGUAYQBJAEQA"), typeof(string));			//梯度范围
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAFQAeQBwAGUA"), typeof(int));			            //范围类型
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("UgB1AGwAZQBzAFQAeQBwAGUAVABlAHgAdAA="), typeof(string));			             //类型文本
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(int));			            //范围类型
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(string));			             //类型文本
             myDtIphisPhrase.Columns.Add(STNodeLib.F("TABhAGQAZABlAHIASQBEAA=="), typeof(string));			//梯度ID
-            myDtIphisPhrase.Columns.Add(STNodeLib.F("VgBpAGUAdwBMAGEAZABkAGUAcgA="), typeof(string));
+            myDtIphisPhrase.Columns.Add(STNodeLib.F(""), typeof(string));
             #endregion
 
             if (SendRulesArr != null)

@@ -26,24 +26,24 @@ namespace BririRa.Admin
 		#region Web Form 设计器生成的代码
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if(Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("")].ToString();
+			if(Application[Base.Base64.StringDecoder.Decode("")]==null)
 			{
 				mConfigInf=Main_Info.getConfigInf();
-				Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[Base.Base64.StringDecoder.Decode("")]=mConfigInf;
 			}
 			else
 			{
-				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("")];
 			}
 
 			#region begin 无须修改
 			if(mConfigInf.SessionTimeOut>0 && Session[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAEkAbgBmAA==")]==null)
 			{
-				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")]!=null)
+				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")]!=null)
 				{
-					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
-					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
+					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
+					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
 					if(Main_Info.CheckAdmin(strAdminName,strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter=new DSStructon.clsMain.stInParamter();
@@ -130,7 +130,7 @@ namespace BririRa.Admin
 			this.lkbSite.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AFMAaQB0AGUA"));
 			this.lkbArea.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AEEAcgBlAGEA"));
 			this.lkbBrowser.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AEIAcgBvAHcAcwBlAHIA"));
-			this.lkbOS.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AE8AUwA="));
+			this.lkbOS.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode(""));
 			this.lkbMonth.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AEQAYQB5AA=="));
 			this.lkbYear.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AE0AbwBuAHQAaAA="));
 			this.lkbCounterList.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBvAHUAbgB0AGUAcgBUAGUAeAB0AEwAaQBzAHQA"));

@@ -27,24 +27,24 @@ namespace BririRa.Admin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 
-			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if(Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("")].ToString();
+			if(Application[Base.Base64.StringDecoder.Decode("")]==null)
 			{
 				mConfigInf=Main_Info.getConfigInf();
-				Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[Base.Base64.StringDecoder.Decode("")]=mConfigInf;
 			}
 			else
 			{
-				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("")];
 			}
 
 			#region begin 无须修改
 			if(mConfigInf.SessionTimeOut>0 && Session[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAEkAbgBmAA==")]==null)
 			{
-				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")]!=null)
+				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")]!=null)
 				{
-					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
-					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
+					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
+					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
 					if(Main_Info.CheckAdmin(strAdminName,strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter=new DSStructon.clsMain.stInParamter();
@@ -119,7 +119,7 @@ namespace BririRa.Admin
 			{
 				this.lbMessage.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("QwBTAFQAZQB4AHQAUwBhAHYAZQBFAHIAcgBvAHIATQBzAGcA"));
 			}
-		    this.Application.Remove(Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA"));
+		    this.Application.Remove(Base.Base64.StringDecoder.Decode(""));
 		}
 
 		protected void btSave_Click(object sender, System.EventArgs e)
@@ -130,7 +130,7 @@ namespace BririRa.Admin
 		#region 设置语言
 		private void SetMyLanguage()
 		{
-			this.btSave.Text=myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("VABlAHgAdABTAGEAdgBlAA=="));
+			this.btSave.Text=myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode(""));
 			int n;
 			for(n=0;n<this.rblWebState.Items.Count;n++)
 			{

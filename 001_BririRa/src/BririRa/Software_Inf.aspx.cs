@@ -27,23 +27,23 @@ namespace BririRa.Admin
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-			if(Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			Main_Info.Connection = Application[Base.Base64.StringDecoder.Decode("")].ToString();
+			if(Application[Base.Base64.StringDecoder.Decode("")]==null)
 			{
 				mConfigInf=Main_Info.getConfigInf();
-				Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[Base.Base64.StringDecoder.Decode("")]=mConfigInf;
 			}
 			else
 			{
-				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[Base.Base64.StringDecoder.Decode("")];
 			}
 			#region begin 无须修改
 			if(mConfigInf.SessionTimeOut>0 && Session[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAEkAbgBmAA==")]==null)
 			{
-				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")]!=null)
+				if(HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")]!=null)
 				{
-					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
-					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("QQBkAG0AaQBuAA==")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
+					string strAdminName=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBOAGEAbQBlAA==")];
+					string strAdminPassWord=HttpContext.Current.Request.Cookies[Base.Base64.StringDecoder.Decode("")][Base.Base64.StringDecoder.Decode("QQBQAGEAcwBzAA==")];
 					if(Main_Info.CheckAdmin(strAdminName,strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter=new DSStructon.clsMain.stInParamter();
@@ -67,8 +67,8 @@ namespace BririRa.Admin
 
 			if(!this.Page.IsPostBack)
 			{
-				string strType=this.Page.Request[Base.Base64.StringDecoder.Decode("dAB5AHAAZQA=")];
-				if(strType==Base.Base64.StringDecoder.Decode("cgBlAGcA"))
+				string strType=this.Page.Request[Base.Base64.StringDecoder.Decode("")];
+				if(strType==Base.Base64.StringDecoder.Decode(""))
 				{
 					if(MyAdminInf.intGrade!=-1 && !Main_Info.CheckPurview(MyAdminInf.Purview,Base.Base64.StringDecoder.Decode("NAAwADEA")))
 					{
@@ -133,7 +133,7 @@ namespace BririRa.Admin
 			{
 				this.lbMessage.Text=this.myLanguagesDeal.GetMyString(Base.Base64.StringDecoder.Decode("UwBvAGYAdABXAGEAcgBlAGIAdABTAGEAdgBlAEYAYQBpAGwA"));
 			}
-		    this.Application.Remove(Base.Base64.StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA"));
+		    this.Application.Remove(Base.Base64.StringDecoder.Decode(""));
 		}
 		
 		private void MyPageLoad()

@@ -27,7 +27,7 @@ namespace BririRa
             
             string path = Request.PhysicalApplicationPath;
             if (!path.EndsWith(alphabeta.Decode("XAA="))) path += alphabeta.Decode("XAA=");
-            string pathfile = path + System.Web.Configuration.WebConfigurationManager.AppSettings[alphabeta.Decode("ZABiAGwA")];
+            string pathfile = path + System.Web.Configuration.WebConfigurationManager.AppSettings[alphabeta.Decode("")];
             Dsn = alphabeta.Decode("UAByAG8AdgBpAGQAZQByAD0ATQBpAGMAcgBvAHMAbwBmAHQALgBKAGUAdAAuAE8ATABFAEQAQgAuADQALgAwADsARABhAHQAYQAgAFMAbwB1AHIAYwBlAD0A") + clsMain.LocalPath(pathfile);
             
 
@@ -144,7 +144,7 @@ namespace BririRa
                 }
             }
 
-            dt = Convert.ToDateTime(alphabeta.Decode("MgAwADAANwAtADEAMgAtADIAMgA="));
+            dt = Convert.ToDateTime(alphabeta.Decode(""));
             if (CheckUpdateDate(dt) == 0)
             {
                 if (clsOrder0629Update() == 0)

@@ -50,15 +50,15 @@ namespace BririRa.TP1
         //----------------------
         protected void Page_Load(object sender, EventArgs e)
         {
-            mainLib.Connection=Application [StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString ();
-            if (Application [StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            mainLib.Connection=Application [StringDecoder.Decode("")].ToString ();
+            if (Application [StringDecoder.Decode("")] == null)
             {
                 configInf = mainLib.getConfigInf();
-                Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = configInf;
+                Application[StringDecoder.Decode("")] = configInf;
             }
             else
             {
-                configInf = (DSStructon.clsMain.stConfigInf)Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+                configInf = (DSStructon.clsMain.stConfigInf)Application[StringDecoder.Decode("")];
             }
             mstrTarget = configInf.TargetMode;// 2007-11-29 为改变打开方式增加参数
 
@@ -92,15 +92,15 @@ namespace BririRa.TP1
                 return;
             }
 
-            if (Application [StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] == null)
+            if (Application [StringDecoder.Decode("")] == null)
             {
                 inParam.intType = 0;
                 newsClasses = mainLib.getAllNewsClassInf(inParam);
-                Application[StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] = newsClasses;
+                Application[StringDecoder.Decode("")] = newsClasses;
             }
             else
             {
-                newsClasses = (DSStructon.clsMain.stNewsClass[])Application[StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")];
+                newsClasses = (DSStructon.clsMain.stNewsClass[])Application[StringDecoder.Decode("")];
             }
 
 
@@ -126,7 +126,7 @@ namespace BririRa.TP1
                 
                 inParam.strPar1 = configInf.CharSet;		//2007.11.06，为切换语言服务
                 //2007.10.30 先处理新闻标题
-                inParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode("TgBlAHcAcwBUAGkAdABsAGUATwBtAGkAdABTAHQAcgBpAG4AZwA="));
+                inParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
                 allNews = mainLib.DealNewsTitleLen(allNews, inParam);
 
 
@@ -172,27 +172,27 @@ namespace BririRa.TP1
             inParam.intNum1 = Convert.ToInt32(lbTitleLen.Text);
             inParam.strPar1 = configInf.CharSet;
             //2007.10.30 先处理新闻标题
-            inParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode("TgBlAHcAcwBUAGkAdABsAGUATwBtAGkAdABTAHQAcgBpAG4AZwA="));
+            inParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
             listNews = mainLib.DealNewsTitleLen(listNews, inParam);
 
 
             //2007-6-19 datalist数据
 
             DataTable dtNews = new DataTable();
-            dtNews.Columns.Add(StringDecoder.Decode("SQBuAGYASQBEAA=="), typeof(int));
-            dtNews.Columns.Add(StringDecoder.Decode("VABpAHQAbABlAA=="), typeof(string));
-            dtNews.Columns.Add(StringDecoder.Decode("TABpAG4AawBVAHIAbAA="), typeof(string));
-            dtNews.Columns.Add(StringDecoder.Decode("RQBuAGQAVABhAGcA"), typeof(string));
-            dtNews.Columns.Add(StringDecoder.Decode("UwBoAG8AdwBUAGkAdABsAGUA"), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(int));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
 
             dtNews.Columns.Add(StringDecoder.Decode("TgB1AG0A"), typeof(int));
             dtNews.Columns.Add(StringDecoder.Decode("RABlAHMAYwBOAHUAbQA="), typeof(int));
             dtNews.Columns.Add(StringDecoder.Decode("UAB1AGIAVABpAG0AZQA="), typeof(DateTime));
             dtNews.Columns.Add(StringDecoder.Decode("cwB0AHIAUAB1AGIAVABpAG0AZQAxAA=="), typeof(string));
             dtNews.Columns.Add(StringDecoder.Decode("cwB0AHIAUAB1AGIAVABpAG0AZQAyAA=="), typeof(string));
-            dtNews.Columns.Add(StringDecoder.Decode("VABhAHIAZwBlAHQA"), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
             dtNews.Columns.Add(StringDecoder.Decode("cwB0AHIAUAB1AGIAVABpAG0AZQAzAA=="), typeof(string));
-            dtNews.Columns.Add(StringDecoder.Decode("UABpAGMAVQByAGwA"), typeof(string));
+            dtNews.Columns.Add(StringDecoder.Decode(""), typeof(string));
 
 
 
@@ -216,7 +216,7 @@ namespace BririRa.TP1
                     if (AnInf.LinkUrl == null || AnInf.LinkUrl == "")
                     {
                         //2009.09.12，增加语言判断，当前台选择非默认语言时，参数传的是当前语言选择，不跳转
-                        if (configInf.IsHtml == 1 && Session[StringDecoder.Decode("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")] == null && Session[StringDecoder.Decode("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")] == null)
+                        if (configInf.IsHtml == 1 && Session[StringDecoder.Decode("")] == null && Session[StringDecoder.Decode("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")] == null)
                         {
                             if (configInf.strHtmlFolder != null && configInf.strHtmlFolder != "")
                             {
@@ -226,24 +226,24 @@ namespace BririRa.TP1
                             {
                                 //2009-11-24，当目录为空时，直接读取新闻
                                 //2009-11-24，去掉默认第一个‘/’
-                                strUrl = StringDecoder.Decode("bgBlAHcAcwA=") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("LgBoAHQAbQA=");
+                                strUrl = StringDecoder.Decode("") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("LgBoAHQAbQA=");
                             }
                         }
                         else    //2007.11.20，添加handler文件功能
                         {
                             if (configInf.intUrlRewrite == 0)
                             {
-                                strUrl = myLanguagesDeal.GetMyString(StringDecoder.Decode("VwBlAGIATgBlAHcAcwBVAHIAbABQAHIAZQBmAGkAeAA=")) + StringDecoder.Decode("bgBlAHcAcwA=") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("LgBhAHMAcAB4AA==");
+                                strUrl = myLanguagesDeal.GetMyString(StringDecoder.Decode("")) + StringDecoder.Decode("") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("LgBhAHMAcAB4AA==");
                             }
                             else if (configInf.intUrlRewrite == 2)
                             {
                                 //URL重写之HTML
-                                strUrl = StringDecoder.Decode("bgBlAHcAcwA=") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("LgBoAHQAbQBsAA==");
+                                strUrl = StringDecoder.Decode("") + listNews[intIdx].InfID.ToString() + StringDecoder.Decode("");
                             }
                             else
                             {
                                 //URL重写之TP
-                                strUrl = StringDecoder.Decode("bgBlAHcAcwAvAA==") + listNews[intIdx].InfID.ToString();
+                                strUrl = StringDecoder.Decode("") + listNews[intIdx].InfID.ToString();
                             }
 
                         }
@@ -253,7 +253,7 @@ namespace BririRa.TP1
                     else
                     {
                         strUrl = AnInf.LinkUrl;
-                        drNews[10] = StringDecoder.Decode("XwBiAGwAYQBuAGsA");
+                        drNews[10] = StringDecoder.Decode("");
                     }
                     drNews[0] = listNews[intIdx].InfID;
                     drNews[1] = AnInf.Title;
@@ -263,7 +263,7 @@ namespace BririRa.TP1
                     drNews[4] = AnInf.Title_Split;
                     if (AnInf.TitleColor != "")
                     {
-                        drNews[4] = StringDecoder.Decode("PABmAG8AbgB0ACAAYwBvAGwAbwByAD0AJwA=") + AnInf.TitleColor + StringDecoder.Decode("JwA+AA==") + drNews[4].ToString() + StringDecoder.Decode("PAAvAGYAbwBuAHQAPgA=");
+                        drNews[4] = StringDecoder.Decode("") + AnInf.TitleColor + StringDecoder.Decode("") + drNews[4].ToString() + StringDecoder.Decode("PAAvAGYAbwBuAHQAPgA=");
                     }
                     if (AnInf.IsBold == 1)
                     {
@@ -341,7 +341,7 @@ namespace BririRa.TP1
                         langParam.intNum1 = Convert.ToInt32(lbTitleLen.Text);
                         langParam.strPar1 = strLanguageID.ToLower();	//2007.11.06，为切换语言服务
                         //2007.10.30 先处理新闻标题
-                        langParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode("TgBlAHcAcwBUAGkAdABsAGUATwBtAGkAdABTAHQAcgBpAG4AZwA="));
+                        langParam.strPar2 = myLanguagesDeal.GetMyString(StringDecoder.Decode(""));
                         langNews = mainLib.DealNewsTitleLen(langNews, langParam);
 
 
@@ -388,15 +388,15 @@ namespace BririRa.TP1
             DSStructon.clsMain.stNewsClass[] newsClasses;
             DSStructon.clsMain.stInParamter inParam = new DSStructon.clsMain.stInParamter();
 
-            if (Application[StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] == null)
+            if (Application[StringDecoder.Decode("")] == null)
             {
                 inParam.intType = 0;
                 newsClasses = mainLib.getAllNewsClassInf(inParam);
-                Application[StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] = newsClasses;
+                Application[StringDecoder.Decode("")] = newsClasses;
             }
             else
             {
-                newsClasses = (DSStructon.clsMain.stNewsClass[])Application[StringDecoder.Decode("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")];
+                newsClasses = (DSStructon.clsMain.stNewsClass[])Application[StringDecoder.Decode("")];
             }
 
             for (intIdx = 0; intIdx < newsClasses.Length; intIdx++)

@@ -51,26 +51,26 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.dfs.Connection = this.Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.dfs.Connection = this.Application["ConnectionString"].ToString();
+            if (this.Application["ConfigInf"] == null)
             {
                 this.mConfigInf = this.dfs.getConfigInf();
-                this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                this.Application["ConfigInf"] = this.mConfigInf;
             }
             else
             {
-                this.mConfigInf = (clsMain.stConfigInf)this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.mConfigInf = (clsMain.stConfigInf)this.Application["ConfigInf"];
             }
-            if (this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
+            if (this.Session["SignedInShopper"] == null)
             {
-                this.Response.Redirect(ALa2hyuA.fzt("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + this.Server.UrlEncode(this.Request.RawUrl));
+                this.Response.Redirect("Login.aspx?ReturnUrl=" + this.Server.UrlEncode(this.Request.RawUrl));
                 return;
             }
-            this.dft = (clsMain.stUserInf)this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            this.dft = (clsMain.stUserInf)this.Session["SignedInShopper"];
             if ((this.dft.BuyInfArr == null) || (this.dft.BuyInfArr.Length == 0))
             {
                 this.PanForm.Visible = false;
-                this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAEMAYQByAEUAbQBwAHQAeQBNAHMAZwA="));
+                this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutCartEmpty");
                 return;
             }
             if (!this.IsPostBack)
@@ -165,7 +165,7 @@ namespace BririRa.TP1
             of.OFState = this.mConfigInf.OFVerifyType == 0 ? 0 : -1;
             if (this.dfs.SaveOrderForm(of) != 0)
             {
-                this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAFMAYQB2AGUATwByAGQAZQByAEYAbwByAG0ARgBhAGkAbABNAHMAZwA="));
+                this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutOrderNotSaved");
                 return;
             }
             this.SaveInvoiceInf(of.OFID);
@@ -175,10 +175,10 @@ namespace BririRa.TP1
             this.dft.intInPayMode = of.OFPayModeID;
             par.intType = 2;
             this.dfs.UpdateUserInf(par, this.dft);
-            this.Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = this.dft;
+            this.Session["SignedInShopper"] = this.dft;
             this.PanForm.Visible = false;
-            this.lbResult.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AbABiAE8ARgBJAEQA")) + of.OFID + ALa2hyuA.fzt("PABiAHIAPgA=")
-                + of.OFPayMode + ALa2hyuA.fzt("IAA=") + this.TotalCurrencyFormatOut(of.OFMoneySum);
+            this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
+                + of.OFPayMode + " " + this.TotalCurrencyFormatOut(of.OFMoneySum);
         }
 
         //单价按 CalculateOrderTotal 的价格规则(单个商品计算)
@@ -193,11 +193,11 @@ namespace BririRa.TP1
 
         private clsMain.stWholesale[] GetAllWholesale()
         {
-            if (this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] == null)
+            if (this.Application["CheckoutWholesales"] == null)
             {
-                this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] = this.dfs.getAllWholesaleInf(new clsMain.stInParamter());
+                this.Application["CheckoutWholesales"] = this.dfs.getAllWholesaleInf(new clsMain.stInParamter());
             }
-            return (clsMain.stWholesale[])this.Application[ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")];
+            return (clsMain.stWholesale[])this.Application["CheckoutWholesales"];
         }
 
         private bool IsWholesaleProduct(clsMain.stWholesale myWholesale, clsMain.stProductInf myProduct)
@@ -283,14 +283,14 @@ namespace BririRa.TP1
         private float ANBbL4Ss5rRPetni1mQ(int intGradeID, clsMain.stProductInf myProduct)
         {
             clsMain.stUserGrade[] gradeArr;
-            if (this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")] == null)
+            if (this.Application["CheckoutGrades"] == null)
             {
                 gradeArr = this.dfs.getAllGradeInf(new clsMain.stInParamter());
-                this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")] = gradeArr;
+                this.Application["CheckoutGrades"] = gradeArr;
             }
             else
             {
-                gradeArr = (clsMain.stUserGrade[])this.Application[ALa2hyuA.fzt("QQBsAGwAVQBzAGUAcgBHAHIAYQBkAGUASQBuAGYA")];
+                gradeArr = (clsMain.stUserGrade[])this.Application["CheckoutGrades"];
             }
             for (int i = 0; gradeArr != null && i < gradeArr.Length; i++)
             {
@@ -310,14 +310,14 @@ namespace BririRa.TP1
         private float AVIRj0fMTA(clsMain.stProductInf myProduct)
         {
             clsMain.stProductInf[] oSpecialArr;
-            if (this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")] == null)
+            if (this.Application["CheckoutSpecialPrices"] == null)
             {
                 oSpecialArr = this.dfs.getAllSpecialPriceInf(new clsMain.stInParamter());
-                this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")] = oSpecialArr;
+                this.Application["CheckoutSpecialPrices"] = oSpecialArr;
             }
             else
             {
-                oSpecialArr = (clsMain.stProductInf[])this.Application[ALa2hyuA.fzt("QQBsAGwAUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUASQBuAGYA")];
+                oSpecialArr = (clsMain.stProductInf[])this.Application["CheckoutSpecialPrices"];
             }
             for (int i = 0; oSpecialArr != null && i < oSpecialArr.Length; i++)
             {
@@ -355,9 +355,9 @@ namespace BririRa.TP1
         private string FormatMoney(float flPrice, int intDecimal)
         {
             clsMain.stCurrency currency = this.mConfigInf.CurrencyInf;
-            if (base.Session[ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")] != null)
+            if (base.Session["ChosenCurrency"] != null)
             {
-                currency = (clsMain.stCurrency)base.Session[ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")];
+                currency = (clsMain.stCurrency)base.Session["ChosenCurrency"];
                 if (currency.IsDefault != 1 && currency.ExchangeRate > 0f)
                 {
                     flPrice *= currency.ExchangeRate;
@@ -372,7 +372,7 @@ namespace BririRa.TP1
             {
                 return currency.CurrencySymbol + strNumber;
             }
-            return currency.DefinitionFormat.Replace(ALa2hyuA.fzt("KABQACkA"), strNumber);
+            return currency.DefinitionFormat.Replace("{Number}", strNumber);
         }
     }
 }

@@ -30,15 +30,15 @@ namespace BririRa.TP1
             
             clsMain.stInParamter cmStInParamter = new clsMain.stInParamter();
             clsMain.stSendMode[] sendModeInfArr;
-            if (Application[(ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")) ] == null)
+            if (Application[(ALa2hyuA.fzt("VwBhBIG5RB9q+0SfbfdEMWuCcATrXRJ1AA==")) ] == null)
             {
                 cmStInParamter.intType = 1;
                 sendModeInfArr = this.dfs.getSendModeInf(cmStInParamter);
-                Application[(ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")) ] = sendModeInfArr;
+                Application[(ALa2hyuA.fzt("VwBhBIG5RB9q+0SfbfdEMWuCcATrXRJ1AA==")) ] = sendModeInfArr;
             }
             else
             {
-                sendModeInfArr = (clsMain.stSendMode[]) Application[(ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")) ];
+                sendModeInfArr = (clsMain.stSendMode[]) Application[(ALa2hyuA.fzt("VwBhBIG5RB9q+0SfbfdEMWuCcATrXRJ1AA==")) ];
             }
             clsMain.stSendMode mySendModeInf;
             string strUrlRewritePrefixDomain = WebConfigurationManager.AppSettings[(ALa2hyuA.fzt("UgBlAHcAcgBpAHQAZQBIAHQAbQBsAFAAcgBlAGYAaQB4AEQAbwBtAGEAaQBuAA==")) ];
@@ -57,23 +57,23 @@ namespace BririRa.TP1
             objTable.Columns.Add(ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABLAGUAeQA="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("UwBwAGUAYwBpAGEAbABpAHQAeQA="), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("TQBhAHIAawBlAHQAUAByAGkAYwBlAA=="), typeof(float));
-            objTable.Columns.Add(ALa2hyuA.fzt("VgBpAHAAcwBoAG8AcABwAHIAaQBjAGUA"), typeof(float));
+            objTable.Columns.Add(ALa2hyuA.fzt("TWFya2V0UHJpY2U="), typeof(float));
+            objTable.Columns.Add(ALa2hyuA.fzt("Vmlwc2hvcHByaWNl"), typeof(float));
             objTable.Columns.Add(ALa2hyuA.fzt("TQB5AFAAcgBpAGMAZQA="), typeof(float));
-            objTable.Columns.Add(ALa2hyuA.fzt("aQBtAGcA"), typeof(string));
+            objTable.Columns.Add(ALa2hyuA.fzt("aW1n"), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("UAByAGkAYwBlAFAAZQByAGMAZQBuAHQA"), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("VgBJAFAAUAByAGkAYwBlAFAAZQByAGMAZQBuAHQA"), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("TQB5AFAAcgBpAGMAZQBQAGUAcgBjAGUAbgB0AA=="), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("XwA="), typeof(int));
+            objTable.Columns.Add(ALa2hyuA.fzt("Xw=="), typeof(int));
             objTable.Columns.Add(ALa2hyuA.fzt("VgBJAFAAUwB1AG0A"), typeof(float));
             objTable.Columns.Add(ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABTAHAAZQBjAA=="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("QgByAGEAbgBkAA=="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("VgBpAGUAdwBVAHIAbAA="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAGEAbQBlADEA"), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("bgBvAHcAcAByAGkAYwBlAA=="), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("bgBvAHcAVABvAGwAYQBsAA=="), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("TQBhAHIAawBQAHIAaQBjAGUA"), typeof(string));
-            objTable.Columns.Add(ALa2hyuA.fzt("VgBpAHAAcgBpAGMAZQAlAA=="), typeof(string));
+            objTable.Columns.Add(ALa2hyuA.fzt("bm93cHJpY2U="), typeof(string));
+            objTable.Columns.Add(ALa2hyuA.fzt("bm93VG9sYWw="), typeof(string));
+            objTable.Columns.Add(ALa2hyuA.fzt("TWFya1ByaWNl"), typeof(string));
+            objTable.Columns.Add(ALa2hyuA.fzt("VmlwcmljZSU="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("QwBvAGQAZQBOAHUAbQBiAGUAcgA="), typeof(string));
             dfv = 0f;
             if (dft.BuyInfArr == null)
@@ -225,7 +225,7 @@ namespace BririRa.TP1
                         }
                         else
                         {
-                            strDomain = urlPrefix + ALa2hyuA.fzt("LQBWAGkAZQB3AEQAZQB0AGEAaQBsAHMA") + this.dft.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
+                            strDomain = urlPrefix + ALa2hyuA.fzt("4g269V12mNck/uHHa+BhrQ==") + this.dft.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
                         }
                     }
                     else
@@ -234,7 +234,7 @@ namespace BririRa.TP1
                     }
                     strDomain = strUrlRewritePrefixDomain + strDomain;
                     newrow[21] = newrow[1];
-                    newrow[1] = ALa2hyuA.fzt("PABhACAAaAByAGUAZgA9ACcA") + strDomain + ALa2hyuA.fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + newrow[1]?.ToString() + ALa2hyuA.fzt("PAAvAGEAPgA=");
+                    newrow[1] = ALa2hyuA.fzt("") + strDomain + ALa2hyuA.fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + newrow[1]?.ToString() + ALa2hyuA.fzt("PAAvAGEAPgA=");
                     newrow[2] = (flPrice.ToString(this.mConfigInf.PriceFormat));
                     newrow[3] = (dft.BuyInfArr[i].intAmount);
                     newrow[4] = (flTotal.ToString(this.mConfigInf.PriceFormat));
@@ -302,15 +302,15 @@ namespace BririRa.TP1
             float flmCharges = 0f;
             
             cmStInParamter = new clsMain.stInParamter();
-            if (this.Application[(ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")) ] == null)
+            if (this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ] == null)
             {
                 cmStInParamter.intType = 1;
                 payModeInfArr = this.dfs.getPayModeInf(cmStInParamter);
-                this.Application[(ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")) ] = payModeInfArr;
+                this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ] = payModeInfArr;
             }
             else
             {
-                payModeInfArr = (clsMain.stPayMode[]) this.Application[(ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")) ];
+                payModeInfArr = (clsMain.stPayMode[]) this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ];
             }
             
             myPayMode = this.dfs.GetPayModeByID(payModeInfArr, intPayMode);
@@ -524,7 +524,7 @@ namespace BririRa.TP1
                     
                     flPrice_Accumulate = flPrice_Accumulate + flTotal;
                     this.dfv = flPrice_Accumulate;
-                    this.Session[(ALa2hyuA.fzt("TwByAGQAZQByAFQAbwB0AGEAbAA=")) ] = this.dfv;
+                    this.Session[(ALa2hyuA.fzt("TwByAGQAZQByAFQAbwB0AGEAbA==")) ] = this.dfv;
                 }
             }
         }

@@ -28,28 +28,28 @@ namespace BririRa.TP1
 		{
 			// 在此处放置用于初始化页面的用户代码
 			DSStructon.clsMain.stInParamter mInParamter=new DSStructon.clsMain.stInParamter();
-			MainLibrary.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+			MainLibrary.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
 
 			//系统选项配置文件
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]==null)
 			{
 				this.mConfigInf=MainLibrary.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mConfigInf;
 			}
 			else
 			{
-				this.mConfigInf=(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				this.mConfigInf=(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 			}
 			//获取底部菜单排列
-			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAQgBvAHQAdABvAG0ASABlAGwAcABJAG4AZgA=")]==null)
+			if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]==null)
 			{
 				mInParamter.intType=0;
 				this.mBottomHelpInf=this.MainLibrary.getAllBottomHepInf(mInParamter);
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAQgBvAHQAdABvAG0ASABlAGwAcABJAG4AZgA=")] = this.mBottomHelpInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mBottomHelpInf;
 			}
 			else
 			{
-				this.mBottomHelpInf=(DSStructon.clsMain.stBottomHelpInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAQgBvAHQAdABvAG0ASABlAGwAcABJAG4AZgA=")];
+				this.mBottomHelpInf=(DSStructon.clsMain.stBottomHelpInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 			}
 
 			LoadBottomDataList();
@@ -84,10 +84,10 @@ namespace BririRa.TP1
 			if (this.mBottomHelpInf==null)return;
 			if (this.mBottomHelpInf.Length==0)return;
 			System.Data.DataTable mTable=new DataTable();
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SABlAGwAcABJAEQA"),typeof(int));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SABlAGwAcABUAGkAdABsAGUA"),typeof(string));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBUAGkAdABsAGUA"),typeof(string));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TgB1AG0A"),typeof(int));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(int));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(int));
 			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQByAGwASQBuAGYA"),typeof(string));
 			if (this.mBottomHelpInf==null) 
 			{
@@ -124,16 +124,16 @@ namespace BririRa.TP1
 						{
 							if (mBottomHelpInf1[intI].TitleColor!="")
 							{
-								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBjAG8AbABvAHIAOgA=")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("OwBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("OwBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 							}
 							else
 							{
-								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 							}
 						}
 						else if (mBottomHelpInf1[intI].TitleColor!="")
 						{
-							strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBjAG8AbABvAHIAOgA=")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA+AA==")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+							strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA+AA==")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 						}
 					}
 					if (mBottomHelpInf1[intI].strLinkUrl!="")
@@ -178,7 +178,7 @@ namespace BririRa.TP1
 			if ( (e.Item.ItemType==ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem) ) 
 			{
 				int nColorDataKey=Convert.ToInt32(this.dtlClass1.DataKeys[e.Item.ItemIndex]); 
-				DataList dl = (DataList)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZAB0AGwAQwBsAGEAcwBzADIA"));
+				DataList dl = (DataList)e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
 				dl.DataSource = this.getClassChildData(nColorDataKey);
 				dl.DataBind();
 			}
@@ -197,10 +197,10 @@ namespace BririRa.TP1
 			mInParamter.strPar1=FdClassID.ToString();
 			DSStructon.clsMain.stBottomHelpInf[] mBottomHelpInf1=  this.MainLibrary.FilterBottomHelpInf (mInParamter,mBottomHelpInf);
 			System.Data.DataTable mTable=new DataTable();
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SABlAGwAcABJAEQA"),typeof(int));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SABlAGwAcABUAGkAdABsAGUA"),typeof(string));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBUAGkAdABsAGUA"),typeof(string));
-			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TgB1AG0A"),typeof(int));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(int));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(string));
+			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""),typeof(int));
 			mTable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA="),typeof(string));
 			if(mBottomHelpInf1==null)
 			{
@@ -229,16 +229,16 @@ namespace BririRa.TP1
 						{
 							if (mBottomHelpInf1[intI].TitleColor!="")
 							{
-								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBjAG8AbABvAHIAOgA=")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("OwBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("OwBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 							}
 							else
 							{
-								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+								strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBmAG8AbgB0AC0AcwBpAHoAZQA6AA==")+mBottomHelpInf1[intI].TitleSize.ToString()+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB4ACIAPgA=")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 							}
 						}
 						else if (mBottomHelpInf1[intI].TitleColor!="")
 						{
-							strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBjAG8AbABvAHIAOgA=")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA+AA==")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHMAcABhAG4APgA=");
+							strBtnImg=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")+mBottomHelpInf1[intI].TitleColor+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA+AA==")+strBtnImg+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 						}
 					}
 					if (mBottomHelpInf1[intI].strLinkUrl!="")

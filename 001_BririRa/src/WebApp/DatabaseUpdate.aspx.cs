@@ -33,7 +33,7 @@ namespace BririRa
                     currCommand.Connection = currConnection;
                     currCommand.ExecuteNonQuery();
                 }
-                str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMQA4AC0AMAA1AC0AMAAxACcAIAA=");
+                str = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMQA4AC0AMAA1AC0AMAAxACMAIAA=");
                 currCommand.CommandText = str;
                 currCommand.Connection = currConnection;
                 currCommand.ExecuteNonQuery();
@@ -131,7 +131,7 @@ namespace BririRa
             {
               if (this.GetLanguageMode() == 0)
               {
-                this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("qGCEdnBlbmOTXvJdz34vZgBnsGVIcixnAf8=");
+                this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
               }
               else
               {
@@ -145,7 +145,7 @@ namespace BririRa
         }
         if (this.GetLanguageMode() == 0)
         {
-          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cGVuY5Ne3o+lYxmV74sB/w==");
+          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
         }
         else
         {
@@ -157,7 +157,7 @@ namespace BririRa
       {
         if (this.GetLanguageMode() == 0)
         {
-          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cGVuY5Ne3o+lYxmV74sB/w==");
+          this.lbMessage.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
         }
         else
         {
@@ -235,7 +235,7 @@ namespace BririRa
       switch (nFake)
       {
         case 0:
-          base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA"));
+          base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
           base.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
@@ -375,7 +375,7 @@ namespace BririRa
       if (this.GetLanguageMode() == 0)
       {
         this.lbTitle.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RAByAGUAYQBtAGUAcgBTAGgAbwBwACAAcGVuY5NeR1Onfg==");
-        this.btSure.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R1Onfg==");
+        this.btSure.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
       }
       else
       {

@@ -44,19 +44,19 @@ namespace BririRa.mAdmin
         {
             DSStructon.clsMain.stInParamter stPar;
             //数据库连接字符串
-            bsx.Connection = Application[clsMain.cs.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            bsx.Connection = Application[clsMain.cs.fzt("")].ToString();
 
             //配置信息
             #region  配置信息
 
-            if (Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            if (Application[clsMain.cs.fzt("")] == null)
             {
                 mConfigInf = bsx.getConfigInf();
-                Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[clsMain.cs.fzt("")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[clsMain.cs.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[clsMain.cs.fzt("")];
             }
 
             #endregion
@@ -69,7 +69,7 @@ namespace BririRa.mAdmin
             }
 
             DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session[clsMain.cs.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
-            if ((stAI.intGrade != -1) && (!bsx.CheckPurview(stAI.Purview, clsMain.cs.fzt("MwA0ADcA"))))
+            if ((stAI.intGrade != -1) && (!bsx.CheckPurview(stAI.Purview, clsMain.cs.fzt(""))))
             {
                 Response.End();
             }
@@ -242,7 +242,7 @@ namespace BririRa.mAdmin
                     {
                         FPath += clsMain.cs.fzt("XAA=");
                     }
-                    fileUrl = FPath + clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQBcAE0AbwBtAGUAbgB0AHMAXAA=") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = FPath + clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("XAA=");
                     fileUrl = DSLibrary.clsMain.LocalPath(fileUrl);
                     if (!Directory.Exists(fileUrl))
                     {
@@ -263,7 +263,7 @@ namespace BririRa.mAdmin
                     }
                     //保存数据库需要的大路径小图
 
-                    FileUrl = clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQAvAE0AbwBtAGUAbgB0AHMALwA=") + strComFileName + clsMain.cs.fzt("LwA=") + intloadmode + FileName;
+                    FileUrl = clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("LwA=") + intloadmode + FileName;
                 }
 
             }
@@ -299,7 +299,7 @@ namespace BririRa.mAdmin
                     {
                         FPath += clsMain.cs.fzt("XAA=");
                     }
-                    fileUrl = FPath + clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQBcAE0AbwBtAGUAbgB0AHMAXAA=") + strComFileName + clsMain.cs.fzt("XAA=");
+                    fileUrl = FPath + clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("XAA=");
                     fileUrl = DSLibrary.clsMain.LocalPath(fileUrl);
                     if (!Directory.Exists(fileUrl))
                     {
@@ -312,7 +312,7 @@ namespace BririRa.mAdmin
 
 
                     //保存数据库需要的大路径小图
-                    FileUrl = clsMain.cs.fzt("VQBwAEwAbwBhAGQARgBpAGwAZQAvAE0AbwBtAGUAbgB0AHMALwA=") + strComFileName + clsMain.cs.fzt("LwA=") + FileName;
+                    FileUrl = clsMain.cs.fzt("") + strComFileName + clsMain.cs.fzt("LwA=") + FileName;
 
                 }
             }
@@ -333,7 +333,7 @@ namespace BririRa.mAdmin
                 {
                     pnlTmp.Visible = true;
 
-                    string a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
+                    string a = clsMain.cs.fzt("") + i.ToString();
                     HtmlInputFile fileTmp = (HtmlInputFile)Page.FindControl(a);
                     string b = clsMain.cs.fzt("dAB4AHQASQB0AGUAbQA=") + i.ToString();
                     HtmlTextArea txtTmp = (HtmlTextArea)Page.FindControl(b);
@@ -386,7 +386,7 @@ namespace BririRa.mAdmin
 
             if (txtTitle.Text.Trim() == "")
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAZABkAE4AZQB3AA==")) + clsMain.cs.fzt("JwApADsA"), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
                 return;
             }
 
@@ -466,11 +466,11 @@ namespace BririRa.mAdmin
             //执行添加语句
             if (bsx.SaveMomentsInf(stInf) > 0)
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFMAYQB2AGUARQByAHIAbwByAE0AcwBnAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAZABkAE4AZQB3AA==")) + clsMain.cs.fzt("JwApADsA"), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFMAYQB2AGUARQByAHIAbwByAE0AcwBnAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
             }
             else
             {
-                Page.Response.Redirect(clsMain.cs.fzt("bQBNAG8AbQBlAG4AdABzAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
+                Page.Response.Redirect(clsMain.cs.fzt(""));
             }
         }
 
@@ -487,7 +487,7 @@ namespace BririRa.mAdmin
 
             if (txtTitle.Text.Trim() == "")
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEUAZABpAHQA")) + clsMain.cs.fzt("JwApADsA"), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEEAbABlAHIAdABJAG4AcAB1AHQAVABpAHQAbABlAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
                 return;
             }
 
@@ -573,11 +573,11 @@ namespace BririRa.mAdmin
             stPar.intType = 0;
             if (bsx.UpdatMomentsInf(stInf, stPar) > 0)
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("YQBsAGUAcgB0ACgAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFUAcABkAGEAdABlAEUAcgByAG8AcgBNAHMAZwA=")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AEUAZABpAHQA")) + clsMain.cs.fzt("JwApADsA"), true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFUAcABkAGEAdABlAEUAcgByAG8AcgBNAHMAZwA=")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
             }
             else
             {
-                Page.Response.Redirect(clsMain.cs.fzt("bQBNAG8AbQBlAG4AdABzAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
+                Page.Response.Redirect(clsMain.cs.fzt(""));
             }
         }
 
@@ -631,7 +631,7 @@ namespace BririRa.mAdmin
                 if (stTmp.ItemType == 2)
                 {
                     //视频
-                    a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
+                    a = clsMain.cs.fzt("") + i.ToString();
                     HtmlInputFile fileTmpVideoFile = (HtmlInputFile)Page.FindControl(a);
 
                     string videoUrl = "";
@@ -644,7 +644,7 @@ namespace BririRa.mAdmin
                 if (stTmp.ItemType == 1)
                 {
                     //图片
-                    a = clsMain.cs.fzt("RgBpAGwAZQBJAHQAZQBtAA==") + i.ToString();
+                    a = clsMain.cs.fzt("") + i.ToString();
                     HtmlInputFile fileTmp = (HtmlInputFile)Page.FindControl(a);
 
                     string strFileUrl = "";
@@ -677,7 +677,7 @@ namespace BririRa.mAdmin
             {
                 stMCP.intType = 0;
                 stMC = bsx.getAllMomentsClass(stMCP);
-                Application[clsMain.cs.fzt("QQBsAGwATQBvAG0AZQBuAHQAcwBDAGwAYQBzAHMA")] = stMC;
+                Application[clsMain.cs.fzt("")] = stMC;
             }
             else
             {

@@ -20,14 +20,14 @@ namespace BririRa.TP1
             DSStructon.clsMain.stSendArea[] ArrSendArea;
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             int intAreaID = Convert.ToInt32(drlSendArea.SelectedValue);
-            if (Application[DESEncrypt.DES.aesDecrypt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")] == null)
+            if (Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] == null)
             {
                 ArrSendArea = dej.getAllSendAreaInf(mInParamter);
-                Application[DESEncrypt.DES.aesDecrypt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")] = ArrSendArea;
+                Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] = ArrSendArea;
             }
             else
             {
-                ArrSendArea = (DSStructon.clsMain.stSendArea[])Application[DESEncrypt.DES.aesDecrypt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")];
+                ArrSendArea = (DSStructon.clsMain.stSendArea[])Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")];
             }
             for (int i = 0; i < ArrSendArea.Length; i++)
             {
@@ -44,15 +44,15 @@ namespace BririRa.TP1
             System.Data.DataRow rowDeal;
             float flTrueBasePrice;
             DSStructon.clsMain.stSendMode[] mArrSendMode;
-            if (Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] == null)
             {
                 mInParamter.intType = 1;
                 mArrSendMode = dej.getSendModeInf(mInParamter);
-                Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = mArrSendMode;
+                Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] = mArrSendMode;
             }
             else
             {
-                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")];
             }
             if (mArrSendMode == null)
             {
@@ -60,7 +60,7 @@ namespace BririRa.TP1
             }
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABJAEQA"), typeof(int));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABNAG8AZABlAA=="), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RQB4AHAAbABhAGkAbgA="), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("1FMRfol2Ev9XlrAqqQ5KtA"), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABFAHgAcABsAGEAaQBuAA=="), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("QgBhAHMAZQBQAHIAaQBjAGUA"), typeof(float));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RgBsAG8AYQB0AFAAcgBpAGMAZQA="), typeof(float));
@@ -76,12 +76,12 @@ namespace BririRa.TP1
                     {
                         if (mArrSendMode[i].ChargeMode == 0)
                         {
-                            rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABQAHIAaQBjAGUA")) + ChangeIncreaseRate(mArrSendMode[i].flBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQAQgBhAHMAZQAxAA=="));
+                            rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("kzT2Tz5MLrChQilWpDpA4Q")) + ChangeIncreaseRate(mArrSendMode[i].flBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQAQgBhAHMAZQAxAA=="));
                             rowDeal[2] += DESEncrypt.DES.aesDecrypt("IAArACAA") + ChangeIncreaseRate(flTrueBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQARgBsAG8AYQB0ADEA"));
                         }
                         else
                         {
-                            rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABQAHIAaQBjAGUA")) + ChangeIncreaseRate(GetSendPrice(mArrSendMode[i]));
+                            rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("kzT2Tz5MLrChQilWpDpA4Q")) + ChangeIncreaseRate(GetSendPrice(mArrSendMode[i]));
                         }
                     }
                     else
@@ -103,18 +103,18 @@ namespace BririRa.TP1
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                 if (dek.intInSendMode == Convert.ToInt32(DataTableDeal.Rows[i][0]))
                 {
-                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[i][0].ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[i][0].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     blCheck = true;
                 }
                 else
                 {
-                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[i][0].ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[i][0].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                 }
             }
             if (DataTableDeal.Rows.Count > 0 && blCheck == false)
             {
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[0].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[0][0].ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[0][0].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
             }
         }
         private void GetSendMode1()
@@ -123,15 +123,15 @@ namespace BririRa.TP1
             System.Data.DataRow rowDeal;
             DSStructon.clsMain.stSendMode[] mArrSendMode;
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
-            if (Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] == null)
             {
                 mInParamter.intType = 1;
                 mArrSendMode = dej.getSendModeInf(mInParamter);
-                Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = mArrSendMode;
+                Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] = mArrSendMode;
             }
             else
             {
-                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application[DESEncrypt.DES.aesDecrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")];
             }
             if (mArrSendMode == null || mArrSendMode.Length == 0)
             {
@@ -144,7 +144,7 @@ namespace BririRa.TP1
             }
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABJAEQA"), typeof(int));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABNAG8AZABlAA=="), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RQB4AHAAbABhAGkAbgA="), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("1FMRfol2Ev9XlrAqqQ5KtA"), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBlAG4AZABFAHgAcABsAGEAaQBuAA=="), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("QgBhAHMAZQBQAHIAaQBjAGUA"), typeof(float));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RgBsAG8AYQB0AFAAcgBpAGMAZQA="), typeof(float));
@@ -158,12 +158,12 @@ namespace BririRa.TP1
                 {
                     if (mArrSendMode[i].ChargeMode == 0)
                     {
-                        rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABQAHIAaQBjAGUA")) + ChangeIncreaseRate(mArrSendMode[i].flBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQAQgBhAHMAZQAxAA=="));
+                        rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("kzT2Tz5MLrChQilWpDpA4Q")) + ChangeIncreaseRate(mArrSendMode[i].flBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQAQgBhAHMAZQAxAA=="));
                         rowDeal[2] += DESEncrypt.DES.aesDecrypt("IAArACAA") + ChangeIncreaseRate(flTrueBasePrice) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("UwBoAG8AcABwAGkAbgBnAFMAZQBuAGQARgBsAG8AYQB0ADEA"));
                     }
                     else
                     {
-                        rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABQAHIAaQBjAGUA")) + ChangeIncreaseRate(GetSendPrice(mArrSendMode[i]));
+                        rowDeal[2] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("kzT2Tz5MLrChQilWpDpA4Q")) + ChangeIncreaseRate(GetSendPrice(mArrSendMode[i]));
                     }
                 }
                 else
@@ -184,18 +184,18 @@ namespace BririRa.TP1
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                 if (dek.intInSendMode == mArrSendMode[i].intSendID)
                 {
-                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[i].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[i].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     blCheck = true;
                 }
                 else
                 {
-                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[i].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                    lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[i].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                 }
             }
             if (blCheck == false)
             {
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[0].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[0].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[0].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
             }
             drlSendMode.DataSource = DataTableDeal.DefaultView;
             drlSendMode.DataTextField = DESEncrypt.DES.aesDecrypt("UwBlAG4AZABNAG8AZABlAA==");
@@ -208,23 +208,23 @@ namespace BririRa.TP1
             System.Data.DataRow rowDeal;
             DSStructon.clsMain.stPayMode[] mArrPayMode;
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
-            if (Application[DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] == null)
             {
                 mInParamter.intType = 1;
                 mArrPayMode = dej.getPayModeInf(mInParamter);
-                Application[DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mArrPayMode;
+                Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] = mArrPayMode;
             }
             else
             {
-                mArrPayMode = (DSStructon.clsMain.stPayMode[])Application[DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                mArrPayMode = (DSStructon.clsMain.stPayMode[])Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")];
             }
             if (mArrPayMode == null)
             {
                 return;
             }
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQBJAEQA"), typeof(int));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQA="), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RQB4AHAAbABhAGkAbgA="), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("Dn+Qf7ZIFqbtVzy1Rjf9Mg"), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("1FMRfol2Ev9XlrAqqQ5KtA"), typeof(string));
             for (int i = 0; i < mArrPayMode.Length; i++)
             {
                 if ((mArrPayMode[i].CurrencyID == 0 || mArrPayMode[i].CurrencyID == GetCurrencyID()) || mArrPayMode[i].IsExchangePay == 1)
@@ -253,12 +253,12 @@ namespace BririRa.TP1
                         lbPayModeDeal = (System.Web.UI.WebControls.Label)dgPayMode.Items[intLine].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
                         if (intLine == 0)
                         {
-                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("VrmDPY42ncWdA7DBoXo/fVfQA6qVVgAzXUTOZxNMHam/c4haRAgg3suo+HhavN0a");
                             blCheck = true;
                         }
                         else
                         {
-                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("VrmDPY42ncWdA7DBoXo/fVfQA6qVVgAzXUTOZxNMHam/c4haRAgg3suo+HhavN0a");
                         }
                         intLine++;
                     }
@@ -273,7 +273,7 @@ namespace BririRa.TP1
                     {
                         if (mArrPayMode[i].intModeType != 33 && mArrPayMode[i].intModeType != 34)
                         {
-                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                            lbPayModeDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + mArrPayMode[i].intPayID.ToString() + DESEncrypt.DES.aesDecrypt("VrmDPY42ncWdA7DBoXo/fVfQA6qVVgAzXUTOZxNMHam/c4haRAgg3suo+HhavN0a");
                             break;
                         }
                     }
@@ -282,7 +282,7 @@ namespace BririRa.TP1
             try
             {
                 drlPayMode.DataSource = DataTableDeal.DefaultView;
-                drlPayMode.DataTextField = DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQA=");
+                drlPayMode.DataTextField = DESEncrypt.DES.aesDecrypt("Dn+Qf7ZIFqbtVzy1Rjf9Mg");
                 drlPayMode.DataValueField = DESEncrypt.DES.aesDecrypt("UABhAHkATQBvAGQAZQBJAEQA");
                 drlPayMode.DataBind();
             }
@@ -325,7 +325,7 @@ namespace BririRa.TP1
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                     if (dek.intSendMode == dgSendMode.DataKeyField[i])
                     {
-                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgSendMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgSendMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
                 }
                 for (int i = 0; i < dgPayMode.Items.Count; i++)
@@ -333,7 +333,7 @@ namespace BririRa.TP1
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgPayMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
                     if (dek.intPayMode == dgSendMode.DataKeyField[i])
                     {
-                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgPayMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgPayMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
                 }
             }
@@ -380,17 +380,17 @@ namespace BririRa.TP1
             System.Data.DataRow rowDeal;
             DSStructon.clsMain.stPackInf[] mArrPackInf;
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
-            if (Application[DESEncrypt.DES.aesDecrypt("UABhAGMAawBJAG4AZgA=")] == null)
+            if (Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] == null)
             {
                 mInParamter.intType = 1;
                 mArrPackInf = dej.getAllPackInf(mInParamter);
-                Application[DESEncrypt.DES.aesDecrypt("UABhAGMAawBJAG4AZgA=")] = mArrPackInf;
+                Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")] = mArrPackInf;
             }
             else
             {
-                mArrPackInf = (DSStructon.clsMain.stPackInf[])Application[DESEncrypt.DES.aesDecrypt("UABhAGMAawBJAG4AZgA=")];
+                mArrPackInf = (DSStructon.clsMain.stPackInf[])Application[DESEncrypt.DES.aesDecrypt("H1u6T1vPOzu8/eYYqGqWtQ")];
             }
-            lbSelPackTitle.Text = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABTAGUAbABlAGMAdABQAGEAYwBrAA==")) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("QgBhAGwAYQBuAGMAZQBUAGUAeAB0AFMAZQBsAFAAYQBjAGsARQB4AHAAbABhAGkAbgA="));
+            lbSelPackTitle.Text = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABTAGUAbABlAGMAdABQAGEAYwBrAA==")) + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("c38ZMYv9oyCmxvQnQo2UNd6N9LvsgjHrwxmh41WF6xMIyNgI85ab3Q3g1Su/yKdK"));
             if (mArrPackInf == null)
             {
                 lbSelPackTitle.Visible = false;
@@ -405,13 +405,13 @@ namespace BririRa.TP1
             }
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UABhAGMAawBJAEQA"), typeof(int));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UABhAGMAawBUAGkAdABsAGUA"), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("RQB4AHAAbABhAGkAbgA="), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("1FMRfol2Ev9XlrAqqQ5KtA"), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("aQBuAHQATwByAGQAZQByAA=="), typeof(int));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UAByAGkAYwBlAA=="), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("SQBzAFMAaABvAHcA"), typeof(bool));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBtAGEAbABsAFAAaQBjAFUAcgBsAA=="), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("QgBpAGcAUABpAGMAVQByAGwA"), typeof(string));
-            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UwBtAGEAbABsAFAAaQBjAA=="), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("aj06mksytweO3iPaqR3txw"), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("UxZ6quPHsLjvevNBag3TBA"), typeof(bool));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("oHfJHVOwe4D2jhGbhQPwCQ"), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("8u2Qinx4XHNFMbthd2xBHA"), typeof(string));
+            DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("AEo1Ef0g5faXA/Wm5j6fhA"), typeof(string));
             DataTableDeal.Columns.Add(DESEncrypt.DES.aesDecrypt("cgBiAEkAdABlAG0ASQBuAGYA"), typeof(string));
             for (int i = 0; i < mArrPackInf.Length; i++)
             {
@@ -420,7 +420,7 @@ namespace BririRa.TP1
                 rowDeal[1] = mArrPackInf[i].PackTitle;
                 rowDeal[2] = mArrPackInf[i].Explain;
                 rowDeal[3] = mArrPackInf[i].intOrder;
-                rowDeal[4] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("VABlAHgAdABQAHIAaQBjAGUA")) + ChangeIncreaseRate(mArrPackInf[i].Price);
+                rowDeal[4] = myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("kzT2Tz5MLrChQilWpDpA4Q")) + ChangeIncreaseRate(mArrPackInf[i].Price);
                 if (mArrPackInf[i].IsShow == 0)
                 {
                     rowDeal[5] = false;
@@ -434,11 +434,11 @@ namespace BririRa.TP1
                 rowDeal[8] = dei.getstrImage2(mArrPackInf[i].SmallPicUrl, mConfigInf.SmallPicH, mConfigInf.SmallPicW, mArrPackInf[i].PackTitle);
                 if (mArrPackInf[i].IsDefault == 1)
                 {
-                    rowDeal[9] = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQBjAGsASQBEACcAIAB2AGEAbAB1AGUAPQAnAA==") + mArrPackInf[i].PackID.ToString() + DESEncrypt.DES.aesDecrypt("JwAgAGMAaABlAGMAawBlAGQAPgA=");
+                    rowDeal[9] = DESEncrypt.DES.aesDecrypt("xkTqI8vZ1mFy+wJ4qDi9iFcEJFsGZ3K422Oo8Dac6IY=") + mArrPackInf[i].PackID.ToString() + DESEncrypt.DES.aesDecrypt("0Dw2Hj5l8220bclNbHuem4vcTcMddS8p");
                 }
                 else
                 {
-                    rowDeal[9] = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQBjAGsASQBEACcAIAB2AGEAbAB1AGUAPQAnAA==") + mArrPackInf[i].PackID.ToString() + DESEncrypt.DES.aesDecrypt("JwA+AA==");
+                    rowDeal[9] = DESEncrypt.DES.aesDecrypt("xkTqI8vZ1mFy+wJ4qDi9iFcEJFsGZ3K422Oo8Dac6IY=") + mArrPackInf[i].PackID.ToString() + DESEncrypt.DES.aesDecrypt("caxEA+YCSCu3nUYeya5mzQ==");
                 }
                 DataTableDeal.Rows.Add(rowDeal);
             }

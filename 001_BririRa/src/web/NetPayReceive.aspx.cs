@@ -19,20 +19,20 @@ namespace BririRa
         protected PlaceHolder PlaceHolder3;
         protected void Page_Load(object sender, EventArgs e)
         {
-            mClsMain.Connection = Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            mClsMain.Connection = Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")].ToString();
+            if (Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] == null)
             {
                 mConfigInf = mClsMain.getConfigInf();
-                Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")];
             }
             string strSkin = ALa2hyuA.fzt("VABQADEA");
             strSkin = mConfigInf.strTemplateNumber;
             PlaceHolder1.Controls.Add(LoadControl(strSkin + ALa2hyuA.fzt("LwBXAGUAYgBUAG8AcAAuAGEAcwBjAHgA")));
-            PlaceHolder2.Controls.Add(LoadControl(strSkin + ALa2hyuA.fzt("LwBOAGUAdABQAGEAeQBSAGUAYwBlAGkAdgBlAE0AYQBpAG4ALgBhAHMAYwB4AA==")));
+            PlaceHolder2.Controls.Add(LoadControl(strSkin + ALa2hyuA.fzt("")));
             PlaceHolder3.Controls.Add(LoadControl(strSkin + ALa2hyuA.fzt("LwBXAGUAYgBCAG8AdAB0AG8AbQAuAGEAcwBjAHgA")));
         }
         protected override void OnInit(EventArgs e)

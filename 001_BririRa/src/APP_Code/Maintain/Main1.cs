@@ -62,12 +62,12 @@ namespace BririRa.TP1 {
             clsMain.stNewsClass[] allNewsClassInf;
             int index;
             clsMain.stInParamter thisParam = default(clsMain.stInParamter);
-            if (base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] == null) {
+            if (base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] == null) {
                 thisParam.intType = 0;
                 allNewsClassInf = this.dataAccess.getAllNewsClassInf(thisParam);
-                base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")] = allNewsClassInf;
+                base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] = allNewsClassInf;
             } else {
-                allNewsClassInf = (clsMain.stNewsClass[])base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA")];
+                allNewsClassInf = (clsMain.stNewsClass[])base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")];
             }
             for (index = 0; index < allNewsClassInf.Length; index = checked(index + 1)) {
                 if (allNewsClassInf[index].ClassType == intTypeID) {
@@ -83,10 +83,10 @@ namespace BririRa.TP1 {
                 if ((this.mConfigInf.strHtmlFolder != null) && (this.mConfigInf.strHtmlFolder != "")) {
                     str = (this.mConfigInf.strHtmlFolder + fzt("LwBuAGUAdwBzAGMAbABhAHMAcwA=") + intTypeID.ToString()) + fzt("LgBoAHQAbQA=");
                 } else {
-                    str = fzt("bgBlAHcAcwBjAGwAYQBzAHMA") + intTypeID.ToString() + fzt("LgBoAHQAbQA=");
+                    str = fzt("") + intTypeID.ToString() + fzt("LgBoAHQAbQA=");
                 }
             } else {
-                str = fzt("bgBlAHcAcwAuAGEAcwBwAHgAPwBDAGwAYQBzAHMASQBEAD0A") + intTypeID.ToString();
+                str = fzt("") + intTypeID.ToString();
             }
             return str;
         }
@@ -95,12 +95,12 @@ namespace BririRa.TP1 {
             clsMain.stPicNewsClass[] allPicNewsClassInf;
             int index;
             clsMain.stInParamter thisParam = default(clsMain.stInParamter);
-            if (base.Application[fzt("TgBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] == null) {
+            if (base.Application[fzt("DQBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] == null) {
                 thisParam.intType = 0;
                 allPicNewsClassInf = this.dataAccess.getAllPicNewsClassInf(thisParam);
-                base.Application[fzt("TgBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] = allPicNewsClassInf;
+                base.Application[fzt("DQBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")] = allPicNewsClassInf;
             } else {
-                allPicNewsClassInf = (clsMain.stPicNewsClass[])base.Application[fzt("TgBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")];
+                allPicNewsClassInf = (clsMain.stPicNewsClass[])base.Application[fzt("DQBvAHIAbQBhAGwAUABpAGMATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=")];
             }
             for (index = 0; index < allPicNewsClassInf.Length; index = checked(index + 1)) {
                 if (allPicNewsClassInf[index].ClassType == intTypeID) {
@@ -181,13 +181,13 @@ namespace BririRa.TP1 {
             if ((this.mConfigInf.LanguageInf.Length != 0) && (base.Session[fzt("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")] != null)) {
                 string languageID = base.Session[fzt("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")].ToString();
                 if (!this.dataAccess.CheckIsDefaultLanguage(this.mConfigInf.LanguageInf, languageID)) {
-                    if (base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA") + languageID] == null) {
+                    if (base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=") + languageID] == null) {
                         thisParam.intType = 1;
                         thisParam.strPar1 = languageID;
                         allNewsClassInf = this.dataAccess.getAllNewsClassInf(thisParam);
-                        base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA") + languageID] = allNewsClassInf;
+                        base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=") + languageID] = allNewsClassInf;
                     } else {
-                        allNewsClassInf = (clsMain.stNewsClass[])base.Application[fzt("QQBsAGwATgBlAHcAcwBDAGwAYQBzAHMA") + languageID];
+                        allNewsClassInf = (clsMain.stNewsClass[])base.Application[fzt("DQBvAHIAbQBhAGwATgBlAHcAcwBDAGwAYQBzAHMASQBuAGYAbwA=") + languageID];
                     }
                     if (allNewsClassInf == null) {
                         return class3;
@@ -232,7 +232,7 @@ namespace BririRa.TP1 {
             int index;
             int num2 = 0;
             float num3 = 0f;
-            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null) {
+            if (base.Session[fzt("VQBzAGUAcgA=")] == null) {
                 this.lbShopping1.Text = fzt("MAA=");
                 this.lbShopping2.Text = fzt("MAA=");
             } else {
@@ -296,7 +296,7 @@ namespace BririRa.TP1 {
                 thisParam.intType = 0;
                 config = this.dataAccess.getKFConfigInf(thisParam);
                 if (config.KFType == 1) {
-                    config.strUrl = WebConfigurationManager.AppSettings[fzt("UQBRAGsAZgBVAHIAbAA=")];
+                    config.strUrl = WebConfigurationManager.AppSettings[fzt("WgBDAHgAdAB1AHIAWAA=")];
                 } else if (config.KFType == 2) {
                     config.strUrl = WebConfigurationManager.AppSettings[fzt("VABRAGsAZgBVAHIAbAA=")];
                 } else if (config.KFType == 3) {
@@ -321,13 +321,13 @@ namespace BririRa.TP1 {
         }
 
         private void LoadConfig() {
-            this.dataAccess.Connection = base.Application[fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (base.Application[fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null) {
+            this.dataAccess.Connection = base.Application[fzt("")].ToString();
+            if (base.Application[fzt("")] == null) {
                 this.mConfigInf = this.dataAccess.getConfigInf();
-                base.Application[fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                base.Application[fzt("")] = this.mConfigInf;
                 return;
             }
-            this.mConfigInf = (clsMain.stConfigInf)base.Application[fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+            this.mConfigInf = (clsMain.stConfigInf)base.Application[fzt("")];
         }
 
         private string GetBanner2Html() {
@@ -430,18 +430,18 @@ namespace BririRa.TP1 {
 
         protected void Page_Load(object sender, EventArgs e) {
             this.LoadConfig();
-            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null) {
-                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            if (base.Session[fzt("VQBzAGUAcgA=")] != null) {
+                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgA=")];
             }
             try {
                 if (this.mConfigInf.Banner2Url != "") {
                     string str;
                     if (this.mConfigInf.Banner2Link != "") {
-                        str = ((fzt("PAB0AHIAPgA8AHQAZAA+ADwAYQAgAGgAcgBlAGYAPQAnAA==") + this.mConfigInf.Banner2Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner2Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
+                        str = ((fzt("") + this.mConfigInf.Banner2Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner2Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
                     } else {
-                        str = (fzt("PAB0AHIAPgA8AHQAZAA+AA==") + this.GetBanner2Html()) + fzt("PAAvAHQAZAA+ADwALwB0AHIAPgA=");
+                        str = (fzt("") + this.GetBanner2Html()) + fzt("");
                     }
-                    this.lbBanner2.Text = (fzt("PAB0AGEAYgBsAGUAIAB3AGkAZAB0AGgAPQAnADEAMAAwACUAJwAgAGIAbwByAGQAZQByAD0AJwAwACcAIABjAGUAbABsAHMAcABhAGMAaQBuAGcAPQAnADAAJwAgAGMAZQBsAGwAcABhAGQAZABpAG4AZwA9ACcAMAAnAD4A") + str) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
+                    this.lbBanner2.Text = (fzt("") + str) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
                 }
             } catch {
             }
@@ -449,11 +449,11 @@ namespace BririRa.TP1 {
                 if (this.mConfigInf.Banner3Url != "") {
                     string str2;
                     if (this.mConfigInf.Banner3Link != "") {
-                        str2 = ((fzt("PAB0AHIAPgA8AHQAZAA+ADwAYQAgAGgAcgBlAGYAPQAnAA==") + this.mConfigInf.Banner3Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner3Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
+                        str2 = ((fzt("") + this.mConfigInf.Banner3Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner3Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
                     } else {
-                        str2 = (fzt("PAB0AHIAPgA8AHQAZAA+AA==") + this.GetBanner3Html()) + fzt("PAAvAHQAZAA+ADwALwB0AHIAPgA=");
+                        str2 = (fzt("") + this.GetBanner3Html()) + fzt("");
                     }
-                    this.lbBanner3.Text = (fzt("PAB0AGEAYgBsAGUAIAB3AGkAZAB0AGgAPQAnADEAMAAwACUAJwAgAGIAbwByAGQAZQByAD0AJwAwACcAIABjAGUAbABsAHMAcABhAGMAaQBuAGcAPQAnADAAJwAgAGMAZQBsAGwAcABhAGQAZABpAG4AZwA9ACcAMAAnAD4A") + str2) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
+                    this.lbBanner3.Text = (fzt("") + str2) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
                 }
             } catch {
             }
@@ -461,11 +461,11 @@ namespace BririRa.TP1 {
                 if (this.mConfigInf.Banner4Url != "") {
                     string str3;
                     if (this.mConfigInf.Banner4Link != "") {
-                        str3 = ((fzt("PAB0AHIAPgA8AHQAZAA+ADwAYQAgAGgAcgBlAGYAPQAnAA==") + this.mConfigInf.Banner4Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner4Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
+                        str3 = ((fzt("") + this.mConfigInf.Banner4Link) + fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + this.GetBanner4Html()) + fzt("PAAvAGEAPgA8AC8AdABkAD4APAAvAHQAcgA+AA==");
                     } else {
-                        str3 = (fzt("PAB0AHIAPgA8AHQAZAA+AA==") + this.GetBanner4Html()) + fzt("PAAvAHQAZAA+ADwALwB0AHIAPgA=");
+                        str3 = (fzt("") + this.GetBanner4Html()) + fzt("");
                     }
-                    this.lbBanner4.Text = (fzt("PAB0AGEAYgBsAGUAIAB3AGkAZAB0AGgAPQAnADEAMAAwACUAJwAgAGIAbwByAGQAZQByAD0AJwAwACcAIABjAGUAbABsAHMAcABhAGMAaQBuAGcAPQAnADAAJwAgAGMAZQBsAGwAcABhAGQAZABpAG4AZwA9ACcAMAAnAD4A") + str3) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
+                    this.lbBanner4.Text = (fzt("") + str3) + fzt("PAAvAHQAYQBiAGwAZQA+AA==");
                 }
             } catch {
             }
@@ -502,13 +502,13 @@ namespace BririRa.TP1 {
             } catch {
             }
             this.mstrTarget = this.mConfigInf.TargetMode;
-            if (base.Application[fzt("QQBsAGwAYQBkAEkAbgBmAA==")] == null) {
+            if (base.Application[fzt("")] == null) {
                 clsMain.stInParamter thisParam = default(clsMain.stInParamter);
                 thisParam.intType = 4;
                 this.adInfArr = this.dataAccess.getAlladInf(thisParam);
-                base.Application[fzt("QQBsAGwAYQBkAEkAbgBmAA==")] = this.adInfArr;
+                base.Application[fzt("")] = this.adInfArr;
             } else {
-                this.adInfArr = (clsMain.stadInf[])base.Application[fzt("QQBsAGwAYQBkAEkAbgBmAA==")];
+                this.adInfArr = (clsMain.stadInf[])base.Application[fzt("")];
             }
             try {
                 this.ShowShoppingSummary();
@@ -516,8 +516,8 @@ namespace BririRa.TP1 {
             }
             this.mblIsUserLogin = false;
             this.mintUserGradeID = 0;
-            if (base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null) {
-                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            if (base.Session[fzt("VQBzAGUAcgA=")] != null) {
+                this.userInf = (clsMain.stUserInf)base.Session[fzt("VQBzAGUAcgA=")];
                 this.mblIsUserLogin = true;
                 this.mintUserGradeID = this.userInf.intGradeID;
                 this.mstrUserGradeName = this.GetGradeName(this.userInf.intGradeID);
@@ -554,11 +554,11 @@ namespace BririRa.TP1 {
             }
             str = fzt("PABJAEYAUgBBAE0ARQAgAG0AYQByAGcAaQBuAFcAaQBkAHQAaAA9ADAAIABtAGEAcgBnAGkAbgBIAGUAaQBnAGgAdAA9ADAAIABzAHIAYwA9ACcASQBGAHIAYQBtAGUAVwBlAGIALgBhAHMAcAB4AD8ASQBGAFQAeQBwAGUAPQBSAG8AdABhAHQAbwByACYASQBEAD0A") + oneadInf.adID.ToString() + fzt("JwAgAGYAcgBhAG0AZQBCAG8AcgBkAGUAcgA9ADAAIABuAG8AUgBlAHMAaQB6AGUAIAB3AGkAZAB0AGgAPQAnAA==") + oneadInf.Par3 + fzt("JwAgAHMAYwByAG8AbABsAGkAbgBnAD0AbgBvACAA");
             if (oneadInf.Par4 == fzt("MQA=")) {
-                str = (str + fzt("aABlAGkAZwBoAHQAPQAnAA==") + Convert.ToString(checked(Convert.ToInt32(oneadInf.Par2) + 18))) + fzt("JwAgAA==");
+                str = (str + fzt("") + Convert.ToString(checked(Convert.ToInt32(oneadInf.Par2) + 18))) + fzt("JwAgAA==");
             } else {
-                str = (str + fzt("aABlAGkAZwBoAHQAPQAnAA==") + oneadInf.Par2) + fzt("JwAgAA==");
+                str = (str + fzt("") + oneadInf.Par2) + fzt("JwAgAA==");
             }
-            return ((str + fzt("PgA=")) + fzt("PAAvAEkARgBSAEEATQBFAD4A"));
+            return ((str + fzt("")) + fzt("PAAvAEkARgBSAEEATQBFAD4A"));
         }
 
         private string GetHtmlCodeAd() {
@@ -588,9 +588,9 @@ namespace BririRa.TP1 {
                 table.Columns.Add(fzt("SQB0AGUAbQBJAG0AYQBnAGUA"), typeof(string));
                 table.Columns.Add(fzt("SQB0AGUAbQBNAHMAZwA="), typeof(string));
                 table.Columns.Add(fzt("aQBuAHQAUABhAHIAMQA="), typeof(int));
-                table.Columns.Add(fzt("aQBuAHQAUABhAHIAMgA="), typeof(int));
+                table.Columns.Add(fzt(""), typeof(int));
                 table.Columns.Add(fzt(""), typeof(string));
-                table.Columns.Add(fzt("VABhAHgAaQBzAE4AdQBtAGIAZQByAA=="), typeof(int));
+                table.Columns.Add(fzt(""), typeof(int));
                 table.Columns.Add(fzt("RABlAHMAYwBUAGEAeABpAHMATgB1AG0AYgBlAHIA"), typeof(int));
                 for (int index = 0; index < oneadInf.adItem.Length; index = checked(index + 1)) {
                     DataRow row = table.NewRow();

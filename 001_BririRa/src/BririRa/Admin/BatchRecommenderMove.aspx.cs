@@ -41,20 +41,20 @@ namespace BririRa.Admin
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.fu.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.fu.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.mConfigInf = this.fu.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mConfigInf;
             }
             else
             {
-                this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
-            if (this.mConfigInf.SessionTimeOut > 0 && this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
+            if (this.mConfigInf.SessionTimeOut > 0 && this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null)
             {
-                string strUseName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                string strPassword = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+                string strUseName = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                string strPassword = System.Web.HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                 if (this.fu.CheckAdmin(strUseName, strPassword))
                 {
                     DSStructon.clsMain.stInParamter member;
@@ -107,7 +107,7 @@ namespace BririRa.Admin
                 int i;
                 for (i = 0; i < endint; i = checked(i + 1))
                 {
-                    System.Web.UI.WebControls.CheckBox ckSelect = (System.Web.UI.WebControls.CheckBox)this.dgList.Items[i].FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YwBrAFMAZQBsAGUAYwB0AA=="));
+                    System.Web.UI.WebControls.CheckBox ckSelect = (System.Web.UI.WebControls.CheckBox)this.dgList.Items[i].FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                     if (ckSelect.Checked)
                     {
                         int userid = System.Convert.ToInt32(this.dgList.DataKeys[i]);
@@ -216,9 +216,9 @@ namespace BririRa.Admin
             tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAEQA"), typeof(System.Int32));
             tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBOAGEAbQBlAA=="), typeof(System.String));
             tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VAByAHUAZQBOAGEAbQBlAA=="), typeof(System.String));
-            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAGcARABhAHQAZQA="), typeof(System.String));
-            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAGwA"), typeof(System.String));
-            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RwByAGEAZABlAE4AYQBtAGUA"), typeof(System.String));
+            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(System.String));
+            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(System.String));
+            tb.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(System.String));
             DSStructon.clsMain.stRecommenderSearchParamter RecommenderSearchParam;
             RecommenderSearchParam = default(DSStructon.clsMain.stRecommenderSearchParamter);
             DSStructon.clsMain.stUserGrade[] GradeInf;
@@ -276,7 +276,7 @@ namespace BririRa.Admin
 
         private void DisplayDgListStatus()
         {
-            this.lbPage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGEAZwBlAA==")) + checked(this.dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + this.dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABUAG8AdABhAGwA")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.ft.Length.ToString() + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGUAcgBzAG8AbgA="));
+            this.lbPage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + checked(this.dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + this.dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.ft.Length.ToString() + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.btFirst.Enabled = true;
             this.btPre.Enabled = true;
             this.btLast.Enabled = true;
@@ -381,12 +381,12 @@ namespace BririRa.Admin
 
         private void FormateBatchRecommenderMoveText()
         {
-            this.CompareValidator2.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.btFirst.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABGAGkAcgBzAHQA"));
+            this.CompareValidator2.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.btFirst.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.btPre.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAHIAZQBQAGEAZwBlAA=="));
             this.btNext.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABOAGUAeAB0AFAAYQBnAGUA"));
             this.btLast.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABMAGEAcwB0AFAAYQBnAGUA"));
-            this.btSave.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABTAGEAdgBlAA=="));
+            this.btSave.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.rvdClass1.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBhAHQAYwBoAFIAZQBjAG8AbQBtAGUAbgBkAGUAcgBNAG8AdgBlAFQAZQB4AHQAUwBlAGwAZQBjAHQATwB3AG4AZQByAHMAaABpAHAA"));
             this.rvdClass2.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBhAHQAYwBoAFIAZQBjAG8AbQBtAGUAbgBkAGUAcgBNAG8AdgBlAFQAZQB4AHQAUwBlAGwAZQBjAHQATwB3AG4AZQByAHMAaABpAHAA"));
             this.ckSelView.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBhAHQAYwBoAFIAZQBjAG8AbQBtAGUAbgBkAGUAcgBNAG8AdgBlAFQAZQB4AHQAVgBpAGUAdwBMAGkAcwB0AA=="));

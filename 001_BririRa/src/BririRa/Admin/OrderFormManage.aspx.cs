@@ -195,14 +195,14 @@ namespace BririRa.Admin {
 			clsMain.stInParamter stInput;
 			stInput=new clsMain.stInParamter();
 
-			abr.Connection=(	Application[fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString());
-			if(Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]!=null)
-				abq=(clsMain.stBrandInf[])Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")];
+			abr.Connection=(	Application[fzt("ewBhAG8AagBpAGEAbgB9AA==")].ToString());
+			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
+				abq=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
 			else{
 				//获取品牌信息
 				stInput.intType	=	0;
 				abq		=	abr.getAllBrandInf(stInput);
-				Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]=abq;
+				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=abq;
 			}
 			for(intLoop=0;intLoop<abq.Length;intLoop++)
 			{
@@ -249,13 +249,13 @@ namespace BririRa.Admin {
 			clsMain.stBrandInf[] brandArr;
 			stInput=new clsMain.stInParamter();
 
-			if(Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]!=null)
-				brandArr=(clsMain.stBrandInf[])Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")];
+			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
+				brandArr=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
 			else
 			{
 				//获取品牌信息
 				brandArr		=	abr.getAllBrandInf(stInput);
-				Application[fzt("QgByAGEAbgBkAEkAbgBmAA==")]=brandArr;
+				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=brandArr;
 			}
 			for(intLoop=0;intLoop<brandArr.Length;intLoop++)
 			{

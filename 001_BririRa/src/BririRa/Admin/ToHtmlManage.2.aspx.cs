@@ -12,14 +12,14 @@ namespace BririRa.Admin
     {
         private string ConvertToStaticLinks(string html)
         {
-            html = Regex.Replace(html, ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAFwALgBhAHMAcAB4AFwAPwBTAGgAbwB3AFQAeQBwAGUAPQBjAGwAYQBzAHMAJgAoAGEAbQBwADsAKQA/AEMAbABhAHMAcwBJAEQAPQAoAFwAZAArACkAKAA/AD0AWwAnACIAXQApAA=="), ALa2hyuA.fzt("YwBsAGEAcwBzACQAMgAuAGgAdABtAA=="), RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAFwALgBhAHMAcAB4AFwAPwBTAGgAbwB3AFQAeQBwAGUAPQBiAHIAYQBuAGQAJgAoAGEAbQBwADsAKQA/AEMAbABhAHMAcwBJAEQAPQAoAFwAZAArACkAKAA/AD0AWwAnACIAXQApAA=="), ALa2hyuA.fzt("YgByAGEAbgBkACQAMgAuAGgAdABtAA=="), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("YgBhAGMAawBnAHIAbwB1AG4AZAA9ACIAaQBtAGEAZwBlAHMALwA="), ALa2hyuA.fzt("YgBhAGMAawBnAHIAbwB1AG4AZAA9ACIALgAuAC8AaQBtAGEAZwBlAHMALwA="), RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAFwALgBhAHMAcAB4AFwAPwBTAGgAbwB3AFQAeQBwAGUAPQB0AGEAZwAmACgAYQBtAHAAOwApAD8AQwBsAGEAcwBzAEkARAA9ACgAXABkACsAKQAoAD8APQBbACcAIgBdACkA"), ALa2hyuA.fzt("dABhAGcAcAByAG8AZAB1AGMAdAAkADIALgBoAHQAbQA="), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, mConfigInf.strHtmlFolder + ALa2hyuA.fzt("LwA="), "", RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ImhlbHA="), ALa2hyuA.fzt("aAByAGUAZgA9Ii8="), RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ACcAVgBpAGUAdwBEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA="), ALa2hyuA.fzt("aAByAGUAZgA9ACcALgAuAC8AVgBpAGUAdwBEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA="), RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, ALa2hyuA.fzt("cwByAGMAPQAnAGkAbQBhAGcAZQBzAC8A"), ALa2hyuA.fzt("cwByAGMAPQAnAC4ALgAvAGkAbQBhAGcAZQBzAC8A"), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("YwBsAGEAcwBzAD0ibXN0eXBl"), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
@@ -34,16 +34,16 @@ namespace BririRa.Admin
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("cwByAGMAPQAiAEcAZQB0AFYAZQByAGkAZgB5AEMAbwBkAGUALgBhAHMAcAB4AA=="), ALa2hyuA.fzt("cwByAGMAPQAiAC4ALgAvAEcAZQB0AFYAZQByAGkAZgB5AEMAbwBkAGUALgBhAHMAcAB4AA=="), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
-            html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AG4AZQB3AA=="), ALa2hyuA.fzt("bgBlAHcAcAByAG8AZAB1AGMAdAAuAGgAdABtAA=="));
+            html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AG4AZQB3AA=="), ALa2hyuA.fzt(""));
             html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ACIAYwBvAG0AbQBlAG4AZABQAHIAbwBkAHUAYwB0AC4AYQBzAHAAeAA="), ALa2hyuA.fzt("aAByAGUAZgA9ACIAYwBvAG0AbQBlAG4AZABwAHIAbwBkAHUAYwB0AC4AaAB0AG0A"), RegexOptions.IgnoreCase);
             html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AGMAbwBtAG0AZQBuAGQA"), ALa2hyuA.fzt("YwBvAG0AbQBlAG4AZABwAHIAbwBkAHUAYwB0AC4AaAB0AG0A"));
             html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ACIAcwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AC4AYQBzAHAAeAA="), ALa2hyuA.fzt("aAByAGUAZgA9ACIAcwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AC4AaAB0AG0A"), RegexOptions.IgnoreCase);
-            html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AHMAcABlAGMAaQBhAGwA"), ALa2hyuA.fzt("cwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AC4AaAB0AG0A"));
+            html = html.Replace(ALa2hyuA.fzt(""), ALa2hyuA.fzt("cwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AC4AaAB0AG0A"));
             html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ACIAaABvAHQAcAByAG8AZAB1AGMAdAAuAGEAcwBwAHgA"), ALa2hyuA.fzt("aAByAGUAZgA9ACIAaABvAHQAcAByAG8AZAB1AGMAdAAuAGgAdABtAA=="), RegexOptions.IgnoreCase);
-            html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AGgAbwB0AA=="), ALa2hyuA.fzt("aABvAHQAcAByAG8AZAB1AGMAdAAuAGgAdABtAA=="));
+            html = html.Replace(ALa2hyuA.fzt("TABpAHMAdABEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFMAaABvAHcAVAB5AHAAZQA9AGgAbwB0AA=="), ALa2hyuA.fzt(""));
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, ALa2hyuA.fzt("dQBzAGUAcgBjAGUAbgB0AGUAcgAuAGEAcwBwAHgA"), ALa2hyuA.fzt("LgAuAC8AdQBzAGUAcgBjAGUAbgB0AGUAcgAuAGEAcwBwAHgA"), RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt("LgAuAC8AdQBzAGUAcgBjAGUAbgB0AGUAcgAuAGEAcwBwAHgA"), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("aAByAGUAZgA9ACIAcwBoAG8AcABwAGkAbgBnAC4AYQBzAHAAeAA="), ALa2hyuA.fzt("aAByAGUAZgA9ACIALgAuAC8AcwBoAG8AcABwAGkAbgBnAC4AYQBzAHAAeAA="), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt("ZgByAGkAZQBuAGQAbABpAG4AawBzAC4AYQBzAHAAeAA="), ALa2hyuA.fzt("LgAuAC8AZgByAGkAZQBuAGQAbABpAG4AawBzAC4AYQBzAHAAeAA="), RegexOptions.IgnoreCase);
             html = Regex.Replace(html, ALa2hyuA.fzt(""), ALa2hyuA.fzt(""), RegexOptions.IgnoreCase);

@@ -28,7 +28,7 @@ namespace BririRa.Admin
                 strActionURL = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwA=") + intID.ToString();
                 break;
             case 4:
-                strActionURL = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBlAHcAcwBjAGwAYQBzAHMA") + intID.ToString();
+                strActionURL = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgA=") + intID.ToString();
                 break;
             case 5:
                 strActionURL = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBwAGkA") + intID.ToString();
@@ -53,7 +53,7 @@ namespace BririRa.Admin
                         nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYgByAGEAbgBkACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 3:
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBwAHIAaQBjAGUALgBhAHMAcAB4AD8AQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAEwAaQBzAHQALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 4:
                         nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
@@ -63,7 +63,7 @@ namespace BririRa.Admin
                         break;
                     case 6:
                         strFilePathName = A2xCQLmP8A(intID, axp);
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AdABhAGcAJgBDAGwAYQBzAHMASQBEAD0A") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBQAHIAbwBkAHUAYwB0AEkAdABlAG0ALgBhAHMAcAB4AD8AUAByAG8AZAB1AGMAdABJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     default:
                         return 1;
@@ -178,7 +178,7 @@ namespace BririRa.Admin
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);
                 strContents = reader.ReadToEnd();
-                strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAGQAZQB4AC4AYQBzAHAAeAA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAGQAZQB4AC4AYQBzAHAAeAA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEkARAA9A") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                 strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBjAHQAbAAwADEAJABsAGIAdABSAGUAdAB1AHIAbgAnACwAJwAnACkA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                 formNamePos = strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA=="));
                 formIdEnd = strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA"));
@@ -255,20 +255,18 @@ namespace BririRa.Admin
                 return 1;
             }
             try {
-                if (strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA=")) > 0) {
+                if (strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA=")) > 0) {
                     this.axp = checked(axp + 1);
                     hasNextPage = true;
-                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
-                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + axp.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + axp.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                     if (axp > 3) {
-                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + System.Convert.ToString(checked(this.axp - 2)) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + System.Convert.ToString(checked(this.axp - 2)) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                     } else {
-                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                     }
                 } else {
                     hasNextPage = false;
-                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
-                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AGMAdABsADAAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + (axp > 2 ? XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + System.Convert.ToString(checked(this.axp - 1)) : "") + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                 }
                 formNamePos = strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiAA=="));
                 formIdEnd = strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBkAD0AIgBhAHMAcABuAGUAdABGAG8AcgBtACIA"));

@@ -59,29 +59,29 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            dej.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            dej.Connection = Application["ConnectionString"].ToString();
+            if (Application["ConfigInf"] == null)
             {
                 mConfigInf = dej.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application["ConfigInf"] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             }
             //无论哪个页面载入本控件,先做网站状态与授权检查
             Countpower();
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
+            if (Session["SignedInShopper"] == null)
             {
-                Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + Server.UrlEncode(Request.RawUrl));
+                Response.Redirect("Login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
                 return;
             }
-            dek = (DSStructon.clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            dek = (DSStructon.clsMain.stUserInf)Session["SignedInShopper"];
             if (dek.BuyInfArr == null || dek.BuyInfArr.Length == 0)
             {
                 //购物车为空,不能结算
                 PanForm.Visible = false;
-                lbResult.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAEMAYQByAEUAbQBwAHQAeQBNAHMAZwA="));
+                lbResult.Text = myLanguagesDeal.GetMyString("CheckoutCartEmpty");
                 return;
             }
             CheckBalanceKeepRule();
@@ -131,7 +131,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stPayMode myPayMode = GetSelPayMode();
             if (mySendMode.intSendID == 0 || myPayMode.intPayID == 0)
             {
-                lbResult.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBhAGwAYQBuAGMAZQBUAGUAeAB0AFMAZQB0AFMAZQBuAGQAbQBvAGQAZQBBAGwAZQByAHQATQBzAGcA"));
+                lbResult.Text = myLanguagesDeal.GetMyString("CheckoutNoSendMode");
                 return;
             }
             AljsEdCY8uH32l8X();
@@ -192,7 +192,7 @@ namespace BririRa.TP1
             }
             if (dej.SaveOrderForm(of) != 0)
             {
-                lbResult.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AcABwAGkAbgBnAFMAYQB2AGUATwByAGQAZQByAEYAbwByAG0ARgBhAGkAbABNAHMAZwA="));
+                lbResult.Text = myLanguagesDeal.GetMyString("CheckoutOrderNotSaved");
                 return;
             }
             if (chkInvoice.Checked && txtInvoiceTitle.Text.Trim() != "")
@@ -220,10 +220,10 @@ namespace BririRa.TP1
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             mInParamter.intType = 2;
             dej.UpdateUserInf(mInParamter, dek);
-            Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = dek;
+            Session["SignedInShopper"] = dek;
             PanForm.Visible = false;
-            lbResult.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AbABiAE8ARgBJAEQA")) + of.OFID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgA=")
-                + myPayMode.strPayMode + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + TotalFormat(of.OFMoneySum) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgA=") + myPayMode.Explain;
+            lbResult.Text = myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
+                + myPayMode.strPayMode + " " + TotalFormat(of.OFMoneySum) + "<br />" + myPayMode.Explain;
         }
 
         //订单通知邮件(系统邮件模板 5)
@@ -235,7 +235,7 @@ namespace BririRa.TP1
                 return;
             }
             DSStructon.clsMain.stEmail myEmail = new DSStructon.clsMain.stEmail();
-            string strOrderInf = dej.getOrderShoppingInf(myOrderForm, (DSStructon.clsMain.stMessageString[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")]);
+            string strOrderInf = dej.getOrderShoppingInf(myOrderForm, (DSStructon.clsMain.stMessageString[])Application["MessageString"]);
             myEmail.strSubject = FillOrderMail(mySysEmail.EmailTitle, myOrderForm, strOrderInf);
             myEmail.strBody = FillOrderMail(mySysEmail.EmailContent, myOrderForm, strOrderInf);
             if (myEmail.strBody.IndexOf(strOrderInf) < 0)
@@ -257,12 +257,12 @@ namespace BririRa.TP1
 
         private string FillOrderMail(string strText, DSStructon.clsMain.stOrderForm myOrderForm, string strOrderInf)
         {
-            strText = (strText ?? "").Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBTAGgAbwBwAE4AYQBtAGUAfQA="), mConfigInf.strWebName);
-            strText = strText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBPAHIAZABlAHIASQBEAH0A"), myOrderForm.OFID);
-            strText = strText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBNAG8AbgBlAHkAfQA="), myOrderForm.OFMoneySum.ToString(mConfigInf.PriceFormat));
-            strText = strText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), myOrderForm.InUserName);
-            strText = strText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBBAGQAZAByAGUAcwBzAH0A"), myOrderForm.InAddress);
-            return strText.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBPAHIAZABlAHIASQBuAGYAfQA="), strOrderInf);
+            strText = (strText ?? "").Replace("{strWebName}", mConfigInf.strWebName);
+            strText = strText.Replace("{OFID}", myOrderForm.OFID);
+            strText = strText.Replace("{OFMoneySum}", myOrderForm.OFMoneySum.ToString(mConfigInf.PriceFormat));
+            strText = strText.Replace("{InUserName}", myOrderForm.InUserName);
+            strText = strText.Replace("{InAddress}", myOrderForm.InAddress);
+            return strText.Replace("{OrderShoppingInf}", strOrderInf);
         }
 
         //购物车清单
@@ -296,16 +296,16 @@ namespace BririRa.TP1
         private DSStructon.clsMain.stParamterArea[] GetAllArea()
         {
             DSStructon.clsMain.stParamterArea[] mArrArea;
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")] == null)
+            if (Application["CheckoutAreas"] == null)
             {
                 DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
                 mInParamter.intType = 1;
                 mArrArea = dej.getAllParameter_AreaInf(mInParamter);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")] = mArrArea;
+                Application["CheckoutAreas"] = mArrArea;
             }
             else
             {
-                mArrArea = (DSStructon.clsMain.stParamterArea[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")];
+                mArrArea = (DSStructon.clsMain.stParamterArea[])Application["CheckoutAreas"];
             }
             return mArrArea;
         }
@@ -370,14 +370,14 @@ namespace BririRa.TP1
         private DSStructon.clsMain.stSendArea[] GetAllSendArea()
         {
             DSStructon.clsMain.stSendArea[] ArrSendArea;
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")] == null)
+            if (Application["CheckoutSendAreas"] == null)
             {
                 ArrSendArea = dej.getAllSendAreaInf(new DSStructon.clsMain.stInParamter());
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")] = ArrSendArea;
+                Application["CheckoutSendAreas"] = ArrSendArea;
             }
             else
             {
-                ArrSendArea = (DSStructon.clsMain.stSendArea[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwAUwBlAG4AZABBAHIAZQBhAEkAbgBmAA==")];
+                ArrSendArea = (DSStructon.clsMain.stSendArea[])Application["CheckoutSendAreas"];
             }
             return ArrSendArea;
         }
@@ -385,16 +385,16 @@ namespace BririRa.TP1
         private DSStructon.clsMain.stSendMode[] GetAllSendMode()
         {
             DSStructon.clsMain.stSendMode[] mArrSendMode;
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application["CheckoutSendModes"] == null)
             {
                 DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
                 mInParamter.intType = 1;
                 mArrSendMode = dej.getSendModeInf(mInParamter);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = mArrSendMode;
+                Application["CheckoutSendModes"] = mArrSendMode;
             }
             else
             {
-                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                mArrSendMode = (DSStructon.clsMain.stSendMode[])Application["CheckoutSendModes"];
             }
             return mArrSendMode;
         }
@@ -402,16 +402,16 @@ namespace BririRa.TP1
         private DSStructon.clsMain.stPayMode[] GetAllPayMode()
         {
             DSStructon.clsMain.stPayMode[] mArrPayMode;
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (Application["CheckoutPayModes"] == null)
             {
                 DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
                 mInParamter.intType = 1;
                 mArrPayMode = dej.getPayModeInf(mInParamter);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mArrPayMode;
+                Application["CheckoutPayModes"] = mArrPayMode;
             }
             else
             {
-                mArrPayMode = (DSStructon.clsMain.stPayMode[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                mArrPayMode = (DSStructon.clsMain.stPayMode[])Application["CheckoutPayModes"];
             }
             return mArrPayMode;
         }
@@ -419,7 +419,7 @@ namespace BririRa.TP1
         //所选配送方式:单选框 rbSendMode,否则下拉框
         private DSStructon.clsMain.stSendMode GetSelSendMode()
         {
-            string strID = Request.Form[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBiAFMAZQBuAGQATQBvAGQAZQA=")];
+            string strID = Request.Form["SendModeChoice"];
             if (string.IsNullOrEmpty(strID))
             {
                 strID = drlSendMode.SelectedValue;
@@ -437,7 +437,7 @@ namespace BririRa.TP1
         //所选付款方式:单选框 rbPayMode,否则下拉框
         private DSStructon.clsMain.stPayMode GetSelPayMode()
         {
-            string strID = Request.Form[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBiAFAAYQB5AE0AbwBkAGUA")];
+            string strID = Request.Form["PayModeChoice"];
             if (string.IsNullOrEmpty(strID))
             {
                 strID = drlPayMode.SelectedValue;
@@ -456,7 +456,7 @@ namespace BririRa.TP1
         private int GetSelPackID()
         {
             int intID;
-            int.TryParse(Request.Form[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBiAFAAYQBjAGsASQBEAA==")], out intID);
+            int.TryParse(Request.Form["PackChoice"], out intID);
             return intID;
         }
 
@@ -567,7 +567,7 @@ namespace BririRa.TP1
         //批发规则是否适用于该商品:规则的商品ID列表或分类ID列表含该商品,两者都为空时适用于全部商品
         private bool BDpNNAeDDLjgdcLaMZm(DSStructon.clsMain.stProductInf myProduct, int intWholesaleID)
         {
-            DSStructon.clsMain.stWholesale[] wholesales = (DSStructon.clsMain.stWholesale[])this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")];
+            DSStructon.clsMain.stWholesale[] wholesales = (DSStructon.clsMain.stWholesale[])this.Application["CheckoutWholesales"];
             for (int i = 0; wholesales != null && i < wholesales.Length; i++)
             {
                 if (wholesales[i].WholesaleID == intWholesaleID)
@@ -661,9 +661,9 @@ namespace BririRa.TP1
         {
             DSStructon.clsMain.stCurrency myCurrency = mConfigInf.CurrencyInf;
             float flRate = 1f;
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")] != null)
+            if (Session["ChosenCurrency"] != null)
             {
-                myCurrency = (DSStructon.clsMain.stCurrency)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")];
+                myCurrency = (DSStructon.clsMain.stCurrency)Session["ChosenCurrency"];
                 if (myCurrency.IsDefault != 1 && myCurrency.ExchangeRate > 0f)
                 {
                     flRate = myCurrency.ExchangeRate;
@@ -678,14 +678,14 @@ namespace BririRa.TP1
             {
                 return myCurrency.CurrencySymbol + strNumber;
             }
-            return myCurrency.DefinitionFormat.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KABQACkA"), strNumber);
+            return myCurrency.DefinitionFormat.Replace("{Number}", strNumber);
         }
 
         private int GetCurrencyID()
         {
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")] != null)
+            if (Session["ChosenCurrency"] != null)
             {
-                return ((DSStructon.clsMain.stCurrency)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAHUAcgByAGUAbgBjAHkASQBuAGYA")]).CurrencyID;
+                return ((DSStructon.clsMain.stCurrency)Session["ChosenCurrency"]).CurrencyID;
             }
             return mConfigInf.CurrencyInf.CurrencyID;
         }

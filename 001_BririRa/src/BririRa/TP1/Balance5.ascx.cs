@@ -21,15 +21,15 @@ namespace BririRa.TP1
             {
                 return 0f;
             }
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] == null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 param.intType = 0;
                 wholesales = this.dej.getAllWholesaleInf(param);
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")] = wholesales;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = wholesales;
             }
             else
             {
-                wholesales = (DSStructon.clsMain.stWholesale[])this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAVwBoAG8AbABlAHMAYQBsAGUASQBuAGYA")];
+                wholesales = (DSStructon.clsMain.stWholesale[])this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             if (wholesales == null)
             {

@@ -126,20 +126,20 @@ namespace BririRa.TP1
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			myMainDeal.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();	//設置數據庫連接串
+			myMainDeal.Connection=Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTQ29ubmVjdGlvblN0cmluZw==")].ToString();	//設置數據庫連接串
 
 			//****获取参数配置信息*****
-			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]==null)
+			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTQ29uZmlnSW5mb3JtYXRpb24=")]==null)
 			{
 				mConfigInf=myMainDeal.getConfigInf();
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]=mConfigInf;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTQ29uZmlnSW5mb3JtYXRpb24=")]=mConfigInf;
 			}
 			else
 			{
-				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+				mConfigInf=(DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTQ29uZmlnSW5mb3JtYXRpb24=")];
 			}
 			
-			if ((mConfigInf.SessionTimeOut>0) && (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")]==null)&&(HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAFUAcwBlAHIA")]!=null))
+			if ((mConfigInf.SessionTimeOut>0) && (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")]==null)&&(HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAFUAcwBlAHIA")]!=null))
 			{
 				//如果使用cookie自動登錄，則先執行登錄程式，獲取 mUserInf 相關信息
 				string strUserName=HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAFUAcwBlAHIA")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBOAGEAbQBlAA==")];
@@ -166,13 +166,13 @@ namespace BririRa.TP1
 					}
 
                     Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAG0AcABCAHUAeQBJAG4AZgA=")] = null;
-					Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")]=mUserInf;
+					Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")]=mUserInf;
 				}
 			}
 			
-			if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")]!=null)
+			if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")]!=null)
 			{
-				mUserInf=(DSStructon.clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+				mUserInf=(DSStructon.clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")];
 			}
 			else
 			{
@@ -181,9 +181,9 @@ namespace BririRa.TP1
 
 			try
 			{
-				if(Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")]!=null)
+				if(Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")]!=null)
 				{
-					mUserInf=(DSStructon.clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+					mUserInf=(DSStructon.clsMain.stUserInf)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")];
 					PanLeft1.Visible=true;
 					mintUserGradeID=mUserInf.intGradeID;
 				}
@@ -200,7 +200,7 @@ namespace BririRa.TP1
 			{
 			}
 
-			if(Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")]!=null)
+			if(Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VXNlckluZm8=")]!=null)
 			{
 				if(mUserInf.IsRecommender==1)
 				{
@@ -213,22 +213,22 @@ namespace BririRa.TP1
 			}
 
 			//*****获取所有广告信息****
-			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAYQBkAEkAbgBmAA==")]==null)
+			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTYWxsQWRJbmZvcg==")]==null)
 			{
 				DSStructon.clsMain.stInParamter ST_In;
 				ST_In=new DSStructon.clsMain.stInParamter();
 
 				ST_In.intType=4;
 				mAdInfArr=myMainDeal.getAlladInf(ST_In);
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAYQBkAEkAbgBmAA==")]=mAdInfArr;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTYWxsQWRJbmZvcg==")]=mAdInfArr;
 			}
 			else
 			{
-				mAdInfArr=(DSStructon.clsMain.stadInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAYQBkAEkAbgBmAA==")];
+				mAdInfArr=(DSStructon.clsMain.stadInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTYWxsQWRJbmZvcg==")];
 			}
 
 			//****跳轉****
-			string strModule=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bQBvAGQAdQBsAGUA")];
+			string strModule=this.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bW9kdWxl")];
 			this.showControl(strModule);
 
 			strCoupletMsg=getstrCoupletInfo();
@@ -272,14 +272,14 @@ namespace BririRa.TP1
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YwBvAGwAbABlAGMAdABpAG8AbgA="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAGUAbgB0AGUAcgBDAG8AbABsAGUAYwB0AGkAbwBuAA=="));
-                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAG8AbABsAGUAYwB0AGkAbwBuAC4AYQBzAGMAeAA=")));
+                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZQBkAGkAdABpAG4AZgA="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAGUAbgB0AGUAcgBCAGEAcwBlAEkAbgBmAA=="));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBFAGQAaQB0AEkAbgBmAC4AYQBzAGMAeAA=")));
             }
-            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZQB4AGMAaABhAG4AZwBlAHAAbwBpAG4AdAA="))
+            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZQB4AGMAaABhAG4AZwBlAHAAbwBpAG4AdA=="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAGUAbgB0AGUAcgBFAHgAYwBoAGEAbgBnAGUAUABvAGkAbgB0AA=="));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQB4AGMAaABhAG4AZwBlAFAAcgBlAHMAZQBuAHQAUABvAGkAbgB0AC4AYQBzAGMAeAA=")));
@@ -296,10 +296,10 @@ namespace BririRa.TP1
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAGMAZQBwAHQAaQBuAGYA"))
             {
-                lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBDAGUAbgB0AGUAcgBJAG4AYwBlAHAAdABJAG4AZgA="));
+                lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AYwBlAHAAdABJAG4AZgAuAGEAcwBjAHgA")));
             }
-            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBtAHAAcgBlAHMAdAA="))
+            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAHAAcgBlAHMAdABUAGUAeAB0AEYAdQBuAGQAUgBlAGMAbwByAGQA"));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG0AcAByAGUAcwBlAHQASQBuAGYALgBhAHMAYwB4AA==")));
@@ -312,14 +312,14 @@ namespace BririRa.TP1
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAGMAbwBtAG0AZQBuAGQAZQByAHIAZQBnAA=="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAGMAbwBtAG0AZQBuAGQAZQByAFQAZQB4AHQAUgBlAGcAVQBzAGUAcgBMAGkAcwB0AA=="));
-                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAYwBvAG0AbQBlAG4AZABlAHIAUgBlAGcALgBhAHMAYwB4AA==")));
+                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAGMAbwBtAG0AZQBuAGQAZQByAG8AcgBkAGUAcgA="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UgBlAGMAbwBtAG0AZQBuAGQAZQByAFQAZQB4AHQAUgBlAHQAdQByAG4ATABpAHMAdAA="));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAYwBvAG0AbQBlAG4AZABlAHIATwByAGQAZQByAC4AYQBzAGMAeAA=")));
             }
-            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAHQAZQByAG4AYQBsAGwAZQB0AHQAZQByAGIAbwB4AA=="))
+            else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAHQAZQByAG4AYQBsAGwAZQB0AHQAZQByAGIAbwB4"))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBuAHQAZQByAG4AYQBsAEwAZQB0AHQAZQByAE0AeQBMAGUAdAB0AGUAcgBiAG8AeAA="));
                 PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBMAGUAdAB0AGUAcgBCAG8AeAAuAGEAcwBjAHgA")));
@@ -342,17 +342,17 @@ namespace BririRa.TP1
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZgBpAG4AYQBuAGMAZQA="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBGAGkAbgBhAG4AYwBlAFQAZQB4AHQAVABpAHQAbABlAA=="));
-                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBGAGkAbgBhAG4AYwBlAC4AYQBzAGMAeAA=")));
+                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAHMAaABpAHAAYQBwAHAAbAB5AA=="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAcwBoAGkAcABUAGUAeAB0AFQAaQB0AGwAZQA="));
-                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAUwBoAGkAcABBAHAAcABsAHkALgBhAHMAYwB4AA==")));
+                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAHMAaABpAHAAbABpAHMAdAA="))
             {
                 lbUserCenterTop.Text = myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAcwBoAGkAcABMAGkAcwB0AFQAZQB4AHQAVABpAHQAbABlAA=="));
-                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBSAGUAUwBoAGkAcABBAHAAcABsAHkATABpAHMAdAAuAGEAcwBjAHgA")));
+                PHUserCenter.Controls.Add(LoadControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             }
             else if (e == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ZQBkAGkAdABvAHIAZABlAHIA"))
             {
@@ -467,14 +467,14 @@ namespace BririRa.TP1
 
                 if (stadInfr.Par4 == XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MQA="))
                 {
-					strShow=strShow+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aABlAGkAZwBoAHQAPQAnAA==") + System.Convert.ToString(System.Convert.ToInt32(stadInfr.Par2)+18) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAA==");
+					strShow=strShow+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + System.Convert.ToString(System.Convert.ToInt32(stadInfr.Par2)+18) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAA==");
 				}
 				else
 				{
-					strShow=strShow+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aABlAGkAZwBoAHQAPQAnAA==") + stadInfr.Par2 + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAA==");
+					strShow=strShow+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + stadInfr.Par2 + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAA==");
 				}		
 		
-				strShow+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PgA=");
+				strShow+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
 
 				strShow+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAEkARgBSAEEATQBFAD4A");
 			}
@@ -592,7 +592,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stMessageString[] MsgArr;
 			string strFilePath;
 
-			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")]==null)
+			if(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTTWVzc2FnZUluZm8=")]==null)
 			{
 				strFilePath=Request.PhysicalApplicationPath;
 
@@ -601,13 +601,13 @@ namespace BririRa.TP1
 					strFilePath+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XAA=");
 				}
 
-				strFilePath+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABhAG4AZwB1AGEAZwBlAHMAXAA=")+mConfigInf.CharSet+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
+				strFilePath+=XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")+mConfigInf.CharSet+XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
                 MsgArr = myMainDeal.getAllMessageString(strFilePath);		
-				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")]=MsgArr;
+				Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTTWVzc2FnZUluZm8=")]=MsgArr;
 			}
 			else
 			{
-				MsgArr = (DSStructon.clsMain.stMessageString[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+				MsgArr = (DSStructon.clsMain.stMessageString[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("R0VTTWVzc2FnZUluZm8=")];
 			}
 
             string strMsg = myMainDeal.getMessageKey(MsgArr, Key);
@@ -667,14 +667,14 @@ namespace BririRa.TP1
 				switch(StructKFConfig.KFType)
 				{
                     case 1:		//QQ客服
-						StructKFConfig.strUrl=System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UQBRAGsAZgBVAHIAbAA=")];
+						StructKFConfig.strUrl=System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 						break;
                     case 2:		//淘宝旺旺
 						StructKFConfig.strUrl=System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABRAGsAZgBVAHIAbAA=")];
 						break;
 
 					case 3:		//智能客服
-						StructKFConfig.strUrl=System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAHIAUwB1AHAAbgBlAHcAVwBzAFUAcgBsAA==")];
+						StructKFConfig.strUrl=System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
 						break;
 				}
 

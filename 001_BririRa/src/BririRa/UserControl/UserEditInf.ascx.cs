@@ -53,12 +53,12 @@ namespace BririRa.UserControl
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            clsUseMain.Connection = Application[StringPlus.frm.ASPStr("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            myConfigInf = (DSStructon.clsMain.stConfigInf)Application[StringPlus.frm.ASPStr("QwBvAG4AZgBpAGcASQBuAGYA")];
-            if (Session[StringPlus.frm.ASPStr("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+            clsUseMain.Connection = Application[StringPlus.frm.ASPStr("dfXbJgVaQ")].ToString();
+            myConfigInf = (DSStructon.clsMain.stConfigInf)Application[StringPlus.frm.ASPStr("dfXbJgVaQ")];
+            if (Session[StringPlus.frm.ASPStr("dfXbJgVaQ")] != null)
             {
                 PanUserEditInf.Visible = true;
-                myUserInf = (DSStructon.clsMain.stUserInf)Session[StringPlus.frm.ASPStr("VQBzAGUAcgBJAG4AZgBvAA==")];
+                myUserInf = (DSStructon.clsMain.stUserInf)Session[StringPlus.frm.ASPStr("dfXbJgVaQ")];
             }
             else
             {
@@ -94,8 +94,8 @@ namespace BririRa.UserControl
                 BindIMType();
                 ShowUserInf(myUserInf.intUserID);
             }
-            RegularExpressionValidator1.ErrorMessage = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("VABlAHgAdABFAG0AYQBpAGwARQByAHIAbwByAE0AcwBnAA=="));
-            btSubmit.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("VABlAHgAdABTAHUAYgBtAGkAdAA="));
+            RegularExpressionValidator1.ErrorMessage = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ"));
+            btSubmit.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ"));
             SetLanguageText();
             try
             {
@@ -264,15 +264,15 @@ namespace BririRa.UserControl
             int i;
             DSStructon.clsMain.stSendMode[] sendModes;
             DSStructon.clsMain.stInParamter inParam = new DSStructon.clsMain.stInParamter();
-            if (Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] == null)
             {
                 inParam.intType = 1;
                 sendModes = clsUseMain.getSendModeInf(inParam);
-                Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = sendModes;
+                Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] = sendModes;
             }
             else
             {
-                sendModes = (DSStructon.clsMain.stSendMode[])Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                sendModes = (DSStructon.clsMain.stSendMode[])Application[StringPlus.frm.ASPStr("dfXbJgVaQ")];
             }
             dsSendMode.Columns.Add(StringPlus.frm.ASPStr("RABhAHQAYQBWAGEAbAB1AGUA"), typeof(int));
             dsSendMode.Columns.Add(StringPlus.frm.ASPStr("RABhAHQAYQBUAGUAeAB0AA=="), typeof(string));
@@ -300,15 +300,15 @@ namespace BririRa.UserControl
             int i;
             DSStructon.clsMain.stPayMode[] payModes;
             DSStructon.clsMain.stInParamter inParam = new DSStructon.clsMain.stInParamter();
-            if (Application[StringPlus.frm.ASPStr("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] == null)
             {
                 inParam.intType = 1;
                 payModes = clsUseMain.getPayModeInf(inParam);
-                Application[StringPlus.frm.ASPStr("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = payModes;
+                Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] = payModes;
             }
             else
             {
-                payModes = (DSStructon.clsMain.stPayMode[])Application[StringPlus.frm.ASPStr("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                payModes = (DSStructon.clsMain.stPayMode[])Application[StringPlus.frm.ASPStr("dfXbJgVaQ")];
             }
             dsPayMode.Columns.Add(StringPlus.frm.ASPStr("RABhAHQAYQBWAGEAbAB1AGUA"), typeof(int));
             dsPayMode.Columns.Add(StringPlus.frm.ASPStr("RABhAHQAYQBUAGUAeAB0AA=="), typeof(string));
@@ -342,7 +342,7 @@ namespace BririRa.UserControl
             string payMode = drlPayMode.SelectedValue;
             if (!clsUseMain.StringCheck(email))
             {
-                lbErrMessage.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("TQBzAGcARQBtAGEAaQBsAEMAaABhAHIATABhAHcAbABlAHMAcwBBAGcAYQBpAG4ASQBuAHAAdQB0AA=="));
+                lbErrMessage.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ"));
                 return;
             }
             if (!clsUseMain.StringCheck(trueName))
@@ -495,7 +495,7 @@ namespace BririRa.UserControl
                 }
                 else
                 {
-                    lbErrMessage.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("VABlAHgAdABVAHAAZABhAHQAZQBFAHIAcgBvAHIATQBzAGcA"));
+                    lbErrMessage.Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ"));
                 }
             }
             catch
@@ -507,32 +507,32 @@ namespace BririRa.UserControl
             int i;
             for (i = 0; i < rblSex.Items.Count; i++)
             {
-                rblSex.Items[i].Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("VABlAHgAdABTAGUAeAA=") + i.ToString());
+                rblSex.Items[i].Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ") + i.ToString());
             }
             for (i = 0; i < rblUserType.Items.Count; i++)
             {
-                rblUserType.Items[i].Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("VABlAHgAdABVAHMAZQByAFQAeQBwAGUA") + i.ToString());
+                rblUserType.Items[i].Text = myLanguagesDeal.GetMyString(StringPlus.frm.ASPStr("dfXbJgVaQ") + i.ToString());
             }
         }
         protected string GetMessageString(string Key)
         {
             DSStructon.clsMain.stMessageString[] messageStrings;
             string filePath;
-            if (Application[StringPlus.frm.ASPStr("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] == null)
+            if (Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] == null)
             {
                 filePath = Request.PhysicalApplicationPath;
                 if (!filePath.EndsWith(StringPlus.frm.ASPStr("XAA=")))
                 {
                     filePath = filePath + StringPlus.frm.ASPStr("XAA=");
                 }
-                filePath = filePath + StringPlus.frm.ASPStr("TABhAG4AZwB1AGEAZwBlAHMAXAA=") + myConfigInf.CharSet + StringPlus.frm.ASPStr("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
+                filePath = filePath + StringPlus.frm.ASPStr("dfXbJgVaQ") + myConfigInf.CharSet + StringPlus.frm.ASPStr("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
                 messageStrings = clsUseMain.getAllMessageString(filePath);
-                Application[StringPlus.frm.ASPStr("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] = messageStrings;
+                Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] = messageStrings;
 
             }
             else
             {
-                messageStrings = (DSStructon.clsMain.stMessageString[])Application[StringPlus.frm.ASPStr("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+                messageStrings = (DSStructon.clsMain.stMessageString[])Application[StringPlus.frm.ASPStr("dfXbJgVaQ")];
             }
             string message = clsUseMain.getMessageKey(messageStrings, Key);
             return message;
@@ -668,7 +668,7 @@ namespace BririRa.UserControl
             inParam.strPar1 = myUserInf.strUserName;
             myUserInf = clsUseMain.GetUserInf(inParam);
             myUserInf.BuyInfArr = buyInfArr;
-            Session[StringPlus.frm.ASPStr("VQBzAGUAcgBJAG4AZgBvAA==")] = myUserInf;
+            Session[StringPlus.frm.ASPStr("dfXbJgVaQ")] = myUserInf;
         }
         private void BindSendArea()
         {
@@ -873,15 +873,15 @@ namespace BririRa.UserControl
             //[20060626]按送货方式判断
             DSStructon.clsMain.stInParamter inParam = new DSStructon.clsMain.stInParamter();
             DSStructon.clsMain.stSendMode[] sendModes = null;
-            if (Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] == null)
             {
                 inParam.intType = 1;
                 sendModes = clsUseMain.getSendModeInf(inParam);
-                Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = sendModes;
+                Application[StringPlus.frm.ASPStr("dfXbJgVaQ")] = sendModes;
             }
             else
             {
-                sendModes = (DSStructon.clsMain.stSendMode[])Application[StringPlus.frm.ASPStr("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                sendModes = (DSStructon.clsMain.stSendMode[])Application[StringPlus.frm.ASPStr("dfXbJgVaQ")];
             }
             for (int i = 0; i < sendModes.Length; i++)
             {

@@ -23,13 +23,13 @@ namespace BririRa.UserControl
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            clsOnPub.Connection = Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            config = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+            clsOnPub.Connection = Application[ALa2hyuA.fzt("")].ToString();
+            config = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("")];
 
-            if (Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+            if (Session[ALa2hyuA.fzt("")] != null)
             {
                 Pan1.Visible = true;
-                myUserInf = (DSStructon.clsMain.stUserInf)Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+                myUserInf = (DSStructon.clsMain.stUserInf)Session[ALa2hyuA.fzt("")];
             }
             else
             {
@@ -54,14 +54,14 @@ namespace BririRa.UserControl
 
             RequiredFieldValidator1.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TQBlAG0AYgBlAHIASQBuAHAAdQB0AFQAcgB1AGUATgBhAG0AZQBNAHMAZwA="));
             RequiredFieldValidator2.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TQBlAG0AYgBlAHIASQBuAHAAdQB0AFIAZQBjAGUAaQBwAHQAQQBkAGQAcgBlAHMAcwBsAE0AcwBnAA=="));
-            RegularExpressionValidator1.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABFAG0AYQBpAGwARQByAHIAbwByAE0AcwBnAA=="));
+            RegularExpressionValidator1.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
             RequiredFieldValidator3.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TQBlAG0AYgBlAHIASQBuAHAAdQB0AFAAbwBzAHQAQwBvAGQAZQBNAHMAZwA="));
-            RequiredFieldValidator4.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TQBlAG0AYgBlAHIASQBuAHAAdQB0AFQAZQBsAE0AcwBnAA=="));
+            RequiredFieldValidator4.ErrorMessage = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
 
-            btSubmit.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABBAGQAZAA="));
-            btSave.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABTAGEAdgBlAA=="));
-            lbtAddNew.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQAVABlAHgAdABBAGQAZABOAGUAdwA="));
-            btFirst.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABGAGkAcgBzAHQA"));
+            btSubmit.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
+            btSave.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
+            lbtAddNew.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
+            btFirst.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt(""));
             btPre.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABQAHIAZQBQAGEAZwBlAA=="));
             btNext.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABOAGUAeAB0AFAAYQBnAGUA"));
             btLast.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABMAGEAcwB0AFAAYQBnAGUA"));
@@ -74,7 +74,7 @@ namespace BririRa.UserControl
             int i;
             for (i = 0; i < rblSex.Items.Count; i++)
             {
-                rblSex.Items[i].Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABTAGUAeAA=") + i.ToString());
+                rblSex.Items[i].Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("") + i.ToString());
             }
         }
 
@@ -88,7 +88,7 @@ namespace BririRa.UserControl
         {
             if ((e.Item.ItemType != ListItemType.Footer)&& (e.Item.ItemType != ListItemType.Header) ) //点击项不是底栏,也不是表头
             {
-                ((System.Web.UI.WebControls.Button)e.Item.FindControl(ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(ALa2hyuA.fzt("bwBuAGMAbABpAGMAawA="), ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQATQBzAGcARABlAGwAZQB0AGUAQQBsAGEAcgBtAA==")) + ALa2hyuA.fzt("JwApADsA"));
+                ((System.Web.UI.WebControls.Button)e.Item.FindControl(ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(ALa2hyuA.fzt(""), ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQATQBzAGcARABlAGwAZQB0AGUAQQBsAGEAcgBtAA==")) + ALa2hyuA.fzt(""));
                 ((System.Web.UI.WebControls.Button)e.Item.FindControl(ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABEAGUAbABlAHQAZQA="));
                 ((System.Web.UI.WebControls.Button)e.Item.FindControl(ALa2hyuA.fzt("YgB0AEUAZABpAHQA"))).Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABFAGQAaQB0ADEA"));
             }
@@ -178,7 +178,7 @@ namespace BririRa.UserControl
                 intSB = clsOnPub.SaveUserInceptInf(struct11, struct17);
                 if (intSB == 1)
                 {
-                    ShowInfo(myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQATQBzAGcAUwBhAHYAZQBFAHIAcgBvAHIATQBzAGcA")));
+                    ShowInfo(myLanguagesDeal.GetMyString(ALa2hyuA.fzt("")));
                     Pan1.Visible = false;
                     Pan2.Visible = true;
                 }
@@ -272,7 +272,7 @@ namespace BririRa.UserControl
         /// </summary>
         private void InitPageInf()
         {
-            lbPage.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABQAGEAZwBlAA==")) + (dgList.CurrentPageIndex + 1).ToString() + ALa2hyuA.fzt("LwA=") + dgList.PageCount.ToString() + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABUAG8AdABhAGwA")) + Infs.Length.ToString() + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQATgB1AG0AQQBkAGQAcgBlAHMAcwBJAG4AZgA="));
+            lbPage.Text = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("")) + (dgList.CurrentPageIndex + 1).ToString() + ALa2hyuA.fzt("LwA=") + dgList.PageCount.ToString() + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("")) + Infs.Length.ToString() + myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQATgB1AG0AQQBkAGQAcgBlAHMAcwBJAG4AZgA="));
             btFirst.Enabled = true;
             btPre.Enabled = true;
             btLast.Enabled = true;
@@ -361,11 +361,11 @@ namespace BririRa.UserControl
             dtA = new DataTable();
             dtA.Columns.Add(ALa2hyuA.fzt("SQBuAGMAZQBwAHQASQBEAA=="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBJAG4AdAAzADIA")));
             dtA.Columns.Add(ALa2hyuA.fzt("QQBkAGQAcgBlAHMAcwA="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
-            dtA.Columns.Add(ALa2hyuA.fzt("RQBtAGEAaQBsAA=="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
+            dtA.Columns.Add(ALa2hyuA.fzt(""), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
             dtA.Columns.Add(ALa2hyuA.fzt("UABvAHMAdABDAG8AZABlAA=="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
             dtA.Columns.Add(ALa2hyuA.fzt("VAByAHUAZQBOAGEAbQBlAA=="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
-            dtA.Columns.Add(ALa2hyuA.fzt("VABlAGwA"), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
-            dtA.Columns.Add(ALa2hyuA.fzt("UwBlAHgA"), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
+            dtA.Columns.Add(ALa2hyuA.fzt(""), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
+            dtA.Columns.Add(ALa2hyuA.fzt(""), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
             dtA.Columns.Add(ALa2hyuA.fzt("SQBzAEQAZQBmAGEAdQBsAHQA"), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
             dtA.Columns.Add(ALa2hyuA.fzt("VAByAHUAZQBOAGEAbQBlADIA"), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
             dtA.Columns.Add(ALa2hyuA.fzt("QwBpAHQAeQA="), Type.GetType(ALa2hyuA.fzt("UwB5AHMAdABlAG0ALgBTAHQAcgBpAG4AZwA=")));
@@ -380,7 +380,7 @@ namespace BririRa.UserControl
                 drA[3] = Infs[i].strPostCode;
                 drA[4] = Infs[i].strTrueName;
                 drA[5] = Infs[i].strTel;
-                drA[6] = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABTAGUAeAA=") + Infs[i].intSex.ToString());
+                drA[6] = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("") + Infs[i].intSex.ToString());
                 if (Infs[i].IsDefault == 1)
                 {
                     drA[7] = myLanguagesDeal.GetMyString(ALa2hyuA.fzt("SQBuAGMAZQBwAHQARABlAGYAYQB1AGwAdAA="));
@@ -457,7 +457,7 @@ namespace BririRa.UserControl
                 }
                 if (clsOnPub.UpdateUserInceptInf(struct11, struct17) > 0)
                 {
-                    ShowInfo(myLanguagesDeal.GetMyString(ALa2hyuA.fzt("VABlAHgAdABVAHAAZABhAHQAZQBFAHIAcgBvAHIATQBzAGcA")));
+                    ShowInfo(myLanguagesDeal.GetMyString(ALa2hyuA.fzt("")));
                 }
                 else
                 {
@@ -578,20 +578,20 @@ namespace BririRa.UserControl
         {
             clsMain.stMessageString[] struct12;
             string pStr;
-            if (Application[ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] == null)
+            if (Application[ALa2hyuA.fzt("")] == null)
             {
                 pStr = Request.PhysicalApplicationPath;
                 if (!(pStr.EndsWith(ALa2hyuA.fzt("XAA="))))
                 {
                     pStr = pStr + ALa2hyuA.fzt("XAA=");
                 }
-                pStr = pStr + ALa2hyuA.fzt("TABhAG4AZwB1AGEAZwBlAHMAXAA=") + config.CharSet + ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
+                pStr = pStr + ALa2hyuA.fzt("") + config.CharSet + ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
                 struct12 = clsOnPub.getAllMessageString(pStr);
-                Application[ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] = struct12;
+                Application[ALa2hyuA.fzt("")] = struct12;
             }
             else
             {
-                struct12 = (DSStructon.clsMain.stMessageString[])Application[ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+                struct12 = (DSStructon.clsMain.stMessageString[])Application[ALa2hyuA.fzt("")];
             }
             string str = clsOnPub.getMessageKey(struct12, Key);
             return str;
@@ -609,7 +609,7 @@ namespace BririRa.UserControl
             struct11.strPar1 = myUserInf.strUserName;
             myUserInf = clsOnPub.GetUserInf(struct11);
             myUserInf.BuyInfArr = BuyArr;
-            Session[ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = myUserInf;
+            Session[ALa2hyuA.fzt("")] = myUserInf;
         }
         #endregion
         #region 初始化地区选项1

@@ -83,15 +83,15 @@ namespace BririRa.UserControl
             DSStructon.clsMain.stPayMode[] infArray = new DSStructon.clsMain.stPayMode[1];
             DSStructon.clsMain.stPayMode outerPayMode = new DSStructon.clsMain.stPayMode();
             DSStructon.clsMain.stInParamter inParamter = new DSStructon.clsMain.stInParamter();
-            if (this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (this.Application[ALa2hyuA.fzt("")] == null)
             {
                 inParamter.intType = 1;
                 infArray = this.mainLib.getPayModeInf(inParamter);
-                this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = infArray;
+                this.Application[ALa2hyuA.fzt("")] = infArray;
             }
             else
             {
-                infArray = (DSStructon.clsMain.stPayMode[]) this.Application[ALa2hyuA.fzt("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                infArray = (DSStructon.clsMain.stPayMode[]) this.Application[ALa2hyuA.fzt("")];
             }
             outerPayMode = this.mainLib.GetPayModeByID(infArray, this.orderForm.OFPayModeID);
             info.Address1 = this.orderForm.InAddress;
@@ -158,19 +158,19 @@ namespace BririRa.UserControl
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mainLib.Connection = this.Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            this.mainLib.Connection = this.Application[ALa2hyuA.fzt("")].ToString();
             if (this.Session[ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0A")] == null)
             {
                 this.Page.Response.Redirect(ALa2hyuA.fzt("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
             }
-            if (this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            if (this.Application[ALa2hyuA.fzt("")] == null)
             {
                 this.configInf = this.mainLib.getConfigInf();
-                this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.configInf;
+                this.Application[ALa2hyuA.fzt("")] = this.configInf;
             }
             else
             {
-                this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("")];
             }
             this.orderForm = (DSStructon.clsMain.stOrderForm) this.Session[ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0A")];
             if (!this.Page.IsPostBack)
@@ -196,7 +196,7 @@ namespace BririRa.UserControl
         {
             DSStructon.clsMain.stEmail stEmail = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail selSysEMail = new DSStructon.clsMain.stSysEmail();
-            DSStructon.clsMain.stMessageString[] Application = (DSStructon.clsMain.stMessageString[]) this.Application[ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+            DSStructon.clsMain.stMessageString[] Application = (DSStructon.clsMain.stMessageString[]) this.Application[ALa2hyuA.fzt("")];
             selSysEMail = this.mainLib.getSelSysEMail(this.configInf.SysEmail, 5);
             string orderShoppingInf = "";
             if (selSysEMail.IsAuto == 0)

@@ -21,18 +21,18 @@ namespace BririRa
         protected void Page_Load(object sender, EventArgs e)
         {
             clsMain.Connection = Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")].ToString();
             if (Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] == null)
             {
                 mConfigInf = clsMain.getConfigInf();
                 Application[
-                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] = mConfigInf;
             }
             else
             {
                 mConfigInf = (DSStructon.clsMain.stConfigInf)
-                    Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                    Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")];
             }
 
             //读取标示符
@@ -61,7 +61,7 @@ namespace BririRa
             //Footer
             //链接
             infs = clsMain.getAllFriendLinkInf(mInParamter);
-            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGEAYgBsAGUAIABiAG8AcgBkAGUAcgA9ACcAMAAnACAAZQBsAGwAPQAiAHAAYQBkAGQAaQBuAGcAOgAwAHAAeAAgADEAMABwAHgAIAAwAHAAeAAgADAAcAB4ACIAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAPgAgAA0ACgAgACAAIAA8AHQAcgA+AA0ACgAgACAAIAAgADwAdABkACAAYwBsAGEAcwBzAD0AJwB3AGUAbABjAG8AbQBlACcAPgAgAA==");
+            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PHRhYmxlIGJvcmRlcj0nMCcgZWxsPSJwYWRkaW5nOjBweCAxMHB4IDBweCAwcHgiIGFsaWduPSdjZW50ZXInPiANCiAgIDx0cj4NCiAgICA8dGQgY2xhc3M9J3dlbGNvbWUnPiA= ");
             if (infs != null)
             {
                 for (int j = 0; j < infs.Length; j++)
@@ -77,25 +77,25 @@ namespace BririRa
                 }
             }
             str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHQAZAA+ADwAdABkACAAaABlAGkAZwBoAHQAPQAnADMANQAnACAAdwBpAGQAdABoAD0AJwAxADAAJQAnACAAYQBsAGkAZwBuAD0AJwBjAGUAbgB0AGUAcgAnACAAYgBnAGMAbwBsAG8AcgA9ACcAIwBjAGMAYwBjAGMAYwAnAD4APABhACAAaAByAGUAZgA9ACcAIwB0AG8AcAAnAD4APABpAG0AZwAgAHMAcgBjAD0AJwBpAG0AYQBnAGUAcwAvAGIAZwBfAHQAbwBwAC4AZwBpAGYAJwAgAGIAbwByAGQAZQByAD0AJwAwACcAPgA8AC8AYQA+ADwALwB0AGQAPgA8AC8AdAByAD4APAAvAHQAYQBiAGwAZQA+AA==");
-            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGEAYgBsAGUAIAB3AGkAZAB0AGgAPQAnADcAOAAwACcAIABjAGwAYQBzAHMAPQAnAGIAbwByAGQAZQByAC0AbAAtAHIAIABjAGUAbABsAFMAcABhAGMAaQBuAGcAPQAwACAAYwBlAGwAbABQAGEAZABkAGkAbgBnAD0AMAAgAGEAbABpAGcAbgA9ACcAYwBlAG4AdABlAHIAJwAgAGIAbwByAGQAZQByAD0AJwAwACcAPgAgADwAdAByAD4AIAA=");
-            str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABoAGUAaQBnAGgAdAA9ACcAMgA2ACcAIAB3AGkAZAB0AGgAPQAnADgAMAAnACAAYQBsAGkAZwBuAD0AJwBjAGUAbgB0AGUAcgAnACAAYgBnAGMAbwBsAG8AcgA9ACcAIwBmAGYAYgA2ADAAMAAnAD4APABpAG0AZwAgAHMAcgBjAD0AJwBpAG0AYQBnAGUAcwAvAFoAUAA3ADEALwA1ADUALgBnAGkAZgAnACAAdwBpAGQAdABoAD0AJwA4ADAAJwA+ADwALwB0AGQAPgAgAA==") + mConfigInf.strLogoUrl + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
+            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PHRhYmxlIHdpZHRoPSc3ODAnIGNsYXNzPSdib3JkZXItbC1yIGNlbGxTcGFjaW5nPTAgY2VsbFBhZGRpbmc9MCBhbGlnbj0nY2VudGVyJyBib3JkZXI9JzAnPiA8dHI+IA==");
+            str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PHRkIGhlaWdodD0nMjYnIHdpZHRoPSc4MCcgYWxpZ249J2NlbnRlcicgYmdjb2xvcj0nI2ZmYjYwMCc+PGltZyBzcmM9J2ltYWdlcy9aUDcxLzU1LmdpZicgd2lkdGg9JzgwJz48L3RkPiA= ") + mConfigInf.strLogoUrl + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
             DSStructon.clsMain.stTextInf[] mfi = clsMain.getAllHelpInf(2);
             if (mfi != null)
             {
                 for (int j = 0; j < mfi.Length; j++)
                 {
-                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAGMAbABhAHMAcwA9ACcAYQAzAGUAJwA+AA==") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
+                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PHRkIGFsaWduPSdjZW50ZXInIGJnY29sb3I9JyNmZjk3MDAnIHdpZHRoPScxMDUnPjxhIHRhcmdldD0nX2JsYW5rJyBocmVmPScuLi9jdXN0b21lci9oZWxwZG9jLmFzcHg/aWQ9 ") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PicgY2xhc3M9J2EzZSc+") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
                 }
             }
-            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHQAcgA+ADwAdAByACAAYQBsAGkAZwBuAD0AJwBjAGUAbgB0AGUAcgAnAD4APAB0AGQAPgA8AGEAIABoAHIAZQBmAD0AJwBoAHQAdABwADoALwAvAHcAdwB3AC4AZAByAGUAYQBtAGUAcgBzAGgAbwBwAC4AYwBvAG0AJwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4AIAA=");
+            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PC90cj48dHIgYWxpZ249J2NlbnRlcic+ PHRkPjxhIGhyZWY9J2h0dHA6Ly93d3cuZHJlYW1lcnNob3AuY29tJyB0YXJnZXQ9J19ibGFuayc+ IA== ");
             if (mConfigInf.strICP != null)
             {
                 str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + mConfigInf.strICP.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgAAMA==");
             }
-            str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bFH4UzBXQFca/w==") + mConfigInf.strAddress + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + mConfigInf.strPostCode + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgAAMKJbDWeukLF7Gv88AGEAIABoAHIAZQBmAD0AbQBhAGkAbAB0AG8AOgA=") + mConfigInf.strEmail + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PgA=");
-            str = str + mConfigInf.strEmail + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgA8AGIAcgA+AAAwNXXdixr/") + mConfigInf.strTel + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ADA8AGIAcgA+AAAwSHJDZ0BiCWca/yYAYwBvAHAAeQA7ACAA") + mConfigInf.strCopyright;
+            str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bFH4UzBXQFca/w==") + mConfigInf.strAddress + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IA==") + mConfigInf.strPostCode + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgAAMKJbDWeukLF7Gv88AGEAIABoAHIAZQBmAD0AbQBhAGkAbAB0AG8AOgA=") + mConfigInf.strEmail + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PgA=");
+            str = str + mConfigInf.strEmail + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PC9hPjxicj4w") + mConfigInf.strTel + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ADA8AGIAcgA+AAAwSHJDZ0BiCWca/yYAYwBvAHAAeQA7ACAA") + mConfigInf.strCopyright;
             str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABiAHIAPgAgACYAbgBiAHMAcAA7ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnAGgAdAB0AHAAOgAvAC8AdwB3AHcALgBkAHIAZQBhAG0AZQByAHMAaABvAHAALgBjAG8AbQAnACAAdABhAHIAZwBlAHQAPQAnAF8AYgBsAGEAbgBrACcAPgBQAG8AdwBlAHIAZQBkACAAQgB5ABr/RAByAGUAYQBtAGUAcgBTAGgAbwBwACAAVgBlAHIAcwBpAG8AbgAgADEALgAwAC4AMAAgADwALwBhAD4A");
-            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgADwALwB0AGQAPgAgADwALwB0AHIAPgAgADwALwB0AGEAYgBsAGUAPgAgAA==");
+            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PC9hPiA8L3RkPiA8L3RyPiA8L3RhYmxlPiA=");
 
             TableRow oRow1 = new TableRow();
             TableCell oCell1 = new TableCell();
@@ -127,10 +127,10 @@ namespace BririRa
             {
                 for (int j = 0; j < mfi.Length; j++)
                 {
-                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAB0AGQAIABhAGwAaQBnAG4APQAnAGMAZQBuAHQAZQByACcAIABiAGcAYwBvAGwAbwByAD0AJwAjAGYAZgA5ADcAMAAwACcAIAB3AGkAZAB0AGgAPQAnADEAMAA1ACcAPgA8AGEAIAB0AGEAcgBnAGUAdAA9ACcAXwBiAGwAYQBuAGsAJwAgAGgAcgBlAGYAPQAnAC4ALgAvAGMAdQBzAHQAbwBtAGUAcgAvAGgAZQBsAHAAZABvAGMALgBhAHMAcAB4AD8AaQBkAD0A") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwAgAGMAbABhAHMAcwA9ACcAYQAzAGUAJwA+AA==") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
+                    str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PHRkIGFsaWduPSdjZW50ZXInIGJnY29sb3I9JyNmZjk3MDAnIHdpZHRoPScxMDUnPjxhIHRhcmdldD0nX2JsYW5rJyBocmVmPScuLi9jdXN0b21lci9oZWxwZG9jLmFzcHg/aWQ9 ") + mfi[j].InfID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PicgY2xhc3M9J2EzZSc+") + mfi[j].Title + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGEAPgAgAA==");
                 }
             }
-            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAHQAcgAgAGEAbABpAGcAbgA9AGMAZQBuAHQAZQByACAAYwBsAGEAcwBzAD0AdABkAGIAYQBjAGsAIABoAGUAaQBnAGgAdAA9ADIAMQAgAHMAdAB5AGwAZQA9ACIAYgBvAHIAZABlAHIALQBiAG8AdAB0AG8AbQA6ACMAQwBDAEMAQwBDAEMAIAAxAHAAeAAgAHMAbwBsAGkAZAA7ACAAYgBvAHIAZABlAHIALQB0AG8AcAA6ACMAQwBDAEMAQwBDAEMAIAAxAHAAeAAgAHMAbwBsAGkAZAA7AGIAbwByAGQAZQByAC0AcgBpAGcAaAB0ADoAIAAjAEMAQwBDAEMAQwBDACAAMQBwAHgAIABzAG8AbABpAGQAOwAiAD4APAAvAHQAcgA+AA==");
+            str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PC90ciBhbGlnbj1jZW50ZXIgY2xhc3M9dGRiYWNrIGhlaWdodD0yMSBzdHlsZT0iYm9yZGVyLWJvdHRvbTojQ0NDQ0NDIDFweCBzb2xpZDsgYm9yZGVyLXRvcDojQ0NDQ0NDIDFweCBzb2xpZDtib3JkZXItcmlnaHQ6ICNDQ0NDQ0MgMXB4IHNvbGlkOyI+PC90cj4= ");
             str = str + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABUAFIAPgA8AFQARAAgAGMAbABhAHMAcwA9AHAAOQB2ACAAYQBsAGkAZwBuAD0AbQBpAGQAZABsAGUAIABoAGUAaQBnAGgAdAA9ADMANQA+ADwAUAA+AA==") + mConfigInf.strBottomInf + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAFAAPgA8AEIAUgA+ADwALwBUAEQAPgA8AC8AVABSAD4A");
             //下部
             str += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");

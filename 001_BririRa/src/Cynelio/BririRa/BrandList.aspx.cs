@@ -26,25 +26,25 @@ namespace BririRa
         protected void Page_Load(object sender, EventArgs e)
         {
             clsMain.Connection = Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")].ToString();
 
             if (Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] == null)
             {
                 mConfigInf = clsMain.getConfigInf();
                 Application[
-                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] = mConfigInf;
             }
             else
             {
                 mConfigInf = (DSStructon.clsMain.stConfigInf)
-                    Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                    Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")];
                 //判断新页面参数是否正确,可能没有生成新模版HTML文件
                 if ((mConfigInf.strTemplateUrl == null) || (mConfigInf.strTemplateUrl.Length == 0))
                 {
                     mConfigInf = clsMain.getConfigInf();
                     Application[
-                        XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] =
+                        XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] =
                         mConfigInf;
                 }
             }

@@ -28,19 +28,19 @@ namespace BririRa
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            clsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            clsMain.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBjAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")].ToString();
             DSStructon.clsMain.stPayMode mPayMode = clsMain.GetPayModeByType(7);
             string PayKey = mPayMode.strRemark2;
 
-            v_oid = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAG8AaQBkAA==")];
+            v_oid = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwB2AF8AbwBpAGQAJwA=")];
             v_pstatus = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAHAAcwB0AGEAdAB1AHMA")];
-            v_pstring = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAHAAcwB0AHIAaQBuAGcA")];
-            v_pmode = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAHAAbQBvAGQAZQA=")];
+            v_pstring = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwB2AF8AcABzAHQAcgBpAG4AZwAnA")];
+            v_pmode = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwB2AF8AcABtAG8AZABlACcA")];
             v_md5str = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAG0AZAA1AHMAdAByAA==")];
-            v_amount = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAGEAbQBvAHUAbgB0AA==")];
-            v_moneytype = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dgBfAG0AbwBuAGUAeQB0AHkAcABlAA==")];
-            remark1 = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAG0AYQByAGsAMQA=")];
-            remark2 = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cgBlAG0AYQByAGsAMgA=")];
+            v_amount = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwB2AF8AYQBtAG8AdQBuAHQAJwA=")];
+            v_moneytype = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwB2AF8AbQBvAG4AZQB5AHQAeQBwAGUAJwA=")];
+            remark1 = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwByAGUAbQBhAHIAawAxACcA")];
+            remark2 = Request[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwByAGUAbQBhAHIAawAyACcA")];
 
             string md5VStr = v_oid + v_pstatus + v_amount + v_moneytype + PayKey;
             
@@ -48,7 +48,7 @@ namespace BririRa
 
             if (md5VStr == v_md5str)
             {
-                Response.Write(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBrAA=="));
+                Response.Write(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBvAGsAJwA=	"));
                 if (v_pstatus.Equals(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MgAwAA==")))
                 {
                     DSStructon.clsMain.stOrderForm oOrderForm;

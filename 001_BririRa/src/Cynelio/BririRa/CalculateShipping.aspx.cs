@@ -24,18 +24,18 @@ namespace BririRa
         protected void Page_Load(object sender, EventArgs e)
         {
             clsMain.Connection = Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")].ToString();
             if (Application[
-                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+                XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] == null)
             {
                 mConfigInf = clsMain.getConfigInf();
                 Application[
-                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")] = mConfigInf;
             }
             else
             {
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application[
-                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                    XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwBDAG8AbgBuAGUAYwB0AGkAbwBuAFMAdAByAGkAbgBnACcA")];
             }
             string mPageUrl = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABQADEA");
 
@@ -44,7 +44,7 @@ namespace BririRa
             this.PlaceHolder1.Controls.Add(this.LoadControl(mPageUrl +
                                                             XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBXAGUAYgBUAG8AcAAuAGEAcwBjAHgA")));
             this.PlaceHolder2.Controls.Add(
-                this.LoadControl(mPageUrl + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBDAGEAbABjAHUAbABhAHQAZQBTAGgAaQBwAHAAaQBuAGcATQBhAGkAbgAuAGEAcwBjAHgA")));
+                this.LoadControl(mPageUrl + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")));
             this.PlaceHolder3.Controls.Add(this.LoadControl(mPageUrl +
                                                             XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBXAGUAYgBCAG8AdAB0AG8AbQAuAGEAcwBjAHgA")));
         }

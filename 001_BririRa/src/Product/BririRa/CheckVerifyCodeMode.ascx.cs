@@ -25,20 +25,20 @@ namespace BririRa.TP1
 
     protected void Page_Load(object sender, EventArgs e)
     {
-      this.mainDeal.Connection = this.Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-      if (this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+      this.mainDeal.Connection = this.Application[ALa2hyuA.fzt("AAkEEQQOAgEdGQYrFxYPPhI3DTMLKwwpBSgQ")].ToString();
+      if (this.Application[ALa2hyuA.fzt("AAkEEQQOAgEdGQYrFxYPPhI3DTMLKwwpBSgQ")] == null)
       {
         this.configInf = this.mainDeal.getConfigInf();
-        this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = (object) this.configInf;
+        this.Application[ALa2hyuA.fzt("AAkEEQQOAgEdGQYrFxYPPhI3DTMLKwwpBSgQ")] = (object) this.configInf;
       }
       else
-        this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+        this.configInf = (DSStructon.clsMain.stConfigInf) this.Application[ALa2hyuA.fzt("AAkEEQQOAgEdGQYrFxYPPhI3DTMLKwwpBSgQ")];
       this.S_Languages_show();
     }
 
     private void S_Languages_show()
     {
-      this.btSubmint.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("QwBoAGUAYwBrAFYAZQByAGkAZgB5AEMAbwBkAFQAZQB4AHQAUwB1AGIAbQBpAHQA"));
+      this.btSubmint.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("CwIXCgQCFgMHCwYnHh4="));
       this.rfvVerifyCode.ErrorMessage = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TABvAGcAaQBuAFQAZQB4AHQAQwBvAGQAZQBSAGUAcQB1AGUAcwB0AA=="));
     }
 
@@ -46,7 +46,7 @@ namespace BririRa.TP1
     {
       var stInParamter = new DSStructon.clsMain.stInParamter();
       var strB = this.txtVerifyCode.Text.Trim();
-      if (this.Session[ALa2hyuA.fzt("QwBoAGUAYwBrAEMAbwBkAGUA")].ToString() != strB)
+      if (this.Session[ALa2hyuA.fzt("BwMXCA8SHBcYBz8XCiERHA4sFT8bGgYEEg==")].ToString() != strB)
       {
         this.lbMessage.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
       }

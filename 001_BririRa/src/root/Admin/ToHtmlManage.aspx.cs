@@ -49,7 +49,7 @@ namespace BririRa.Admin
                     break;
 
                 case 4:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwBwAGUAYwBpAGEAbABwAHIAbwBkAHUAYwB0AA==");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
                     break;
 
                 case 5:
@@ -57,15 +57,15 @@ namespace BririRa.Admin
                     break;
 
                 case 6:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAByAGkAYwBlAA==");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
                     break;
 
                 case 7:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBlAHcAcwA=");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
                     break;
 
                 case 8:
-                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bABpAHMAdAA=");
+                    strClassID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
                     break;
 
                 default:

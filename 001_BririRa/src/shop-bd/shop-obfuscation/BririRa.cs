@@ -127,77 +127,77 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AVQBzAGUAcgBHAHIAYQBkAGUA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RgBvAHIAUAByAGkAYwBlAA==")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AVQBzAGUAcgBHAHIAYQBkAGUA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AVQBzAGUAcgBHAHIAYQBkAGUAIAAgAEEARABEACAARgBvAHIAUAByAGkAYwBlACAAaQBuAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADEA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAMQAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADIA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAMgAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADMA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAMwAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUANAAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADUA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUANQAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADYA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUANgAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADcA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUANwAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADgA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAOAAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADkA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAOQAgAGYAbABvAGEAdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAGkAYwBlADEAMAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABQAHIAaQBjAGUAMQAwACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -234,28 +234,28 @@ namespace BririRa
                 }
                 if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATQBlAHMAcwBhAGcAZQA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
-                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBNAGUAcwBzAGEAZwBlACAAKAAgAE0AcwBnAEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwATQBzAGcAVABpAHQAbABlACAAbQBlAG0AbwAgAE4ATwBUACAATgBVAEwATAAgACwATQBzAGcATABpAG4AawAgAHYAYQByAGMAaABhAHIAIAAoADIAMAAwACkAIAAgAE4AVQBMAEwAIAAsAFQAaQB0AGwAZQBDAG8AbABvAHIAIAB2AGEAcgBjAGgAYQByACAAKAAyADAAKQAgACAATgBVAEwATAAgACwASQBzAEIAbwBsAGQAIABpAG4AdAAgAE4AVQBMAEwALAAgAE0AcwBnAE8AcgBkAGUAcgAgAGkAbgB0ACAATgBVAEwATAAsACAAUwB0AGEAcgB0AFQAaQBtAGUAIABkAGEAdABlAHQAaQBtAGUAIABOAFUATABMACwAIABFAG4AZABUAGkAbQBlACAAZABhAHQAZQB0AGkAbQBlACAATgBVAEwATAAgACAAKQAgAA==");
+                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBNAGUAcwBzAGEAZwBlACAAKAAgAE0AcwBnAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABNAHMAZwBUAGkAdABsAGUAIABtAGUAbQBvACAATgBPAFQAIABOAFUATABMACAALABNAHMAZwBMAGkAbgBrACAAdgBhAHIAYwBoAGEAcgAgACgAMgAwADAAKQAgACAATgBVAEwATAAgACwAVABpAHQAbABlAEMAbwBsAG8AcgAgAHYAYQByAGMAaABhAHIAIAAoADIAMAApACAAIABOAFUATABMACAALABJAHMAQgBvAGwAZAAgAGkAbgB0ACAATgBVAEwATAAsACAATQBzAGcATwByAGQAZQByACAAaQBuAHQAIABOAFUATABMACwAIABTAHQAYQByAHQAVABpAG0AZQAgAGQAYQB0AGUAdABpAG0AZQAgAE4AVQBMAEwALAAgAEUAbgBkAFQAaQBtAGUAIABkAGEAdABlAHQAaQBtAGUAIABOAFUATABMACAAIAApACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
                 if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUwBoAG8AcABXAGkAbgBkAG8AdwA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
-                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBTAGgAbwBwAFcAaQBuAGQAbwB3ACAAKAAgAFMAVwBJAEQAIAAgAEkATgBUAEUARwBFAFIAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAFAAcgBvAGQAdQBjAHQASQBEACAAaQBuAHQAIABOAFUATABMACwAIABTAFcATwByAGQAZQByACAAaQBuAHQAIABOAFUATABMACwAIABBAGQAZABUAGkAbQBlACAAZABhAHQAZQB0AGkAbQBlACAATgBVAEwATAAsACAARQBuAGQAVABpAG0AZQAgAGQAYQB0AGUAdABpAG0AZQAgAE4AVQBMAEwALAAgAEkAbQBhAGcAZQBIACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAEkAbQBhAGcAZQBXACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAFMAaABvAHcAUwBpAHQAZQAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACwAIABDAGwAYQBzAHMASQBEACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
+                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBTAGgAbwBwAFcAaQBuAGQAbwB3ACAAKAAgAFMAVwBJAEQAIAAgAEMATwBVAE4AVABFAFIAIAAoADEALAAgADEAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAUAByAG8AZAB1AGMAdABJAEQAIABpAG4AdAAgAE4AVQBMAEwALAAgAFMAVwBPAHIAZABlAHIAIABpAG4AdAAgAE4AVQBMAEwALAAgAEEAZABkAFQAaQBtAGUAIABkAGEAdABlAHQAaQBtAGUAIABOAFUATABMACwAIABFAG4AZABUAGkAbQBlACAAZABhAHQAZQB0AGkAbQBlACAATgBVAEwATAAsACAASQBtAGEAZwBlAEgAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAsACAASQBtAGEAZwBlAFcAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAsACAAUwBoAG8AdwBTAGkAdABlACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAEMAbABhAHMAcwBJAEQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
                 if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQgByAGEAbgBkAFMAbwByAHQA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
-                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBCAHIAYQBuAGQAUwBvAHIAdAAgACgAIABTAG8AcgB0AEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAUwBvAHIAdABUAGkAdABsAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBPAFQAIABOAFUATABMACAALABUAGkAdABsAGUAQwBvAGwAbwByACAAdgBhAHIAYwBoAGEAcgAgACgAMgAwACkAIAAgAE4AVQBMAEwAIAAsAEkAcwBTAGgAbwB3ACAAaQBuAHQAIABOAFUATABMACwAIABJAHMAQgBvAGwAZAAgAGkAbgB0ACAATgBVAEwATAAsACAAUwBvAHIAdABPAHIAZABlAHIAIABpAG4AdAAgAE4AVQBMAEwALAAgAEwAbwBnAG8AVQByAGwAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAAIABOAFUATABMACAALABMAG8AZwBvAEgAIABpAG4AdAAgAE4AVQBMAEwAIAAsAEwAbwBnAG8AVwAgAGkAbgB0ACAATgBVAEwATAAgACwAQgByAGEAbgBkAEkARAAgAG0AZQBtAG8AIABOAFUATABMACAAIAApACAA");
+                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBCAHIAYQBuAGQAUwBvAHIAdAAgACgAIABTAG8AcgB0AEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABTAG8AcgB0AFQAaQB0AGwAZQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwAIAAsAFQAaQB0AGwAZQBDAG8AbABvAHIAIAB2AGEAcgBjAGgAYQByACAAKAAyADAAKQAgACAATgBVAEwATAAgACwASQBzAFMAaABvAHcAIABpAG4AdAAgAE4AVQBMAEwALAAgAEkAcwBCAG8AbABkACAAaQBuAHQAIABOAFUATABMACwAIABTAG8AcgB0AE8AcgBkAGUAcgAgAGkAbgB0ACAATgBVAEwATAAsACAATABvAGcAbwBVAHIAbAAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIAAgAE4AVQBMAEwAIAAsAEwAbwBnAG8ASAAgAGkAbgB0ACAATgBVAEwATAAgACwATABvAGcAbwBXACAAaQBuAHQAIABOAFUATABMACAALABCAHIAYQBuAGQASQBEACAAbQBlAG0AbwAgAE4AVQBMAEwAIAAgACkAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AVABhAHgAUgB1AGwAZQA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
-                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBUAGEAeABSAHUAbABlACAAKAAgAFIAdQBsAGUASQBEACAAIABJAE4AVABFAEcARQBSACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABSAHUAbABlAFQAeQBwAGUAIABpAG4AdAAgAE4AVQBMAEwALAAgAFQAYQB4AFQAeQBwAGUAIABpAG4AdAAgAE4AVQBMAEwALAAgAFIAQwBvAHUAbgB0AHIAeQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwAIAAsAFIAUwB0AGEAdABlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgACAATgBVAEwATAAgACwAUABvAHMAdABDAG8AZABlACAAdgBhAHIAYwBoAGEAcgAgACgAMgAwACkAIAAgAE4AVQBMAEwAIAAsAFMAaABpAHAAcABpAG4AZwBQAGUAcgAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACwAIABBAG0AbwB1AG4AdABQAGUAcgAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACwAIABGAGkAeABUAGEAeAAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
+                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBUAGEAeABSAHUAbABlACAAKAAgAFIAdQBsAGUASQBEACAAIABDAE8AVQBOAFQARQBSACAAKAAxACwAIAAxACkAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAFIAdQBsAGUAVAB5AHAAZQAgAGkAbgB0ACAATgBVAEwATAAsACAAVABhAHgAVAB5AHAAZQAgAGkAbgB0ACAATgBVAEwATAAsACAAUgBDAG8AdQBuAHQAcgB5ACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4ATwBUACAATgBVAEwATAAgACwAUgBTAHQAYQB0AGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAAIABOAFUATABMACAALABQAG8AcwB0AEMAbwBkAGUAIAB2AGEAcgBjAGgAYQByACAAKAAyADAAKQAgACAATgBVAEwATAAgACwAUwBoAGkAcABwAGkAbgBnAFAAZQByACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAEEAbQBvAHUAbgB0AFAAZQByACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAEYAaQB4AFQAYQB4ACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
@@ -267,21 +267,21 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAE4AYQBtAGUAMgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQgByAGEAbgBkAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEIAcgBhAG4AZABOAGEAbQBlADIAIABOAFYAQQBSAEMASABBAFIAIAAoADEAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBvAG4AZgBpAGcASQBuAGYA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEEAdQB0AG8AUAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEEAdQB0AG8AUAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBvAG4AZgBpAGcASQBuAGYAIAAgAEEARABEACAASQBzAEEAdQB0AG8AUAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBvAG4AZgBpAGcASQBuAGYA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgBTAHQAYQByAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgBTAHQAYQByAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBvAG4AZgBpAGcASQBuAGYAIAAgAEEARABEACAAUAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgBTAHQAYQByAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -302,28 +302,28 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATgBlAHcAcwA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEIAbwBsAGQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEIAbwBsAGQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABJAHMAQgBvAGwAZAAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATgBlAHcAcwA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAEMAbwBsAG8AcgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAEMAbwBsAG8AcgA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABUAGkAdABsAGUAQwBvAGwAbwByACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAKQAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEIAbwBsAGQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAEIAbwBsAGQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAcwBCAG8AbABkACAAaQBuAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAEMAbwBsAG8AcgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAEMAbwBsAG8AcgA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAFQAaQB0AGwAZQBDAG8AbABvAHIAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -351,7 +351,7 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SwBlAHkAdwBvAHIAZABzAA==")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABLAGUAeQB3AG8AcgBkAHMAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -365,14 +365,14 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAAyACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMwA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUAByAG8AZAB1AGMAdABJAG4AZgAgACAAQQBEAEQAIABJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAAzACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -393,35 +393,35 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMQA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMQA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADEAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADIAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMwA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADMAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADQAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANQA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANQA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADUAIABOAFYAQQBSAEMASABBAFIAIAAoADUAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -449,182 +449,182 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AYQBkAEkAdABlAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAHQAUABhAHIAMgA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AYQBkAEkAdABlAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AYQBkAEkAdABlAG0AIAAgAEEARABEACAAaQBuAHQAUABhAHIAMgAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAxAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAxAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAAMQBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAyAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAyAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAAMgBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAzAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAAzAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAAMwBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA0AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA0AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAANABfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA1AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA1AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAANQBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA2AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA2AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAANgBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA3AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA3AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAANwBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA4AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA4AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAAOABfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA5AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMAA5AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADAAOQBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAwAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAwAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEAMABfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAxAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAxAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEAMQBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAyAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAyAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEAMgBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAzAF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQAzAF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEAMwBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQA0AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQA0AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEANABfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQA1AF8ARABlAGYAYQB1AGwAdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQB0AHQAcgBpAGIAdQB0AGUAMQA1AF8ARABlAGYAYQB1AGwAdAA=")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEEAdAB0AHIAaQBiAHUAdABlADEANQBfAEQAZQBmAGEAdQBsAHQAIABOAFYAQQBSAEMASABBAFIAIAAoADIAMAAwACkAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMQBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMQBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAE0AdQBsAHQAaQBBAHQAdAByAGkAYgB1AHQAZQAwADEAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMgBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMgBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAE0AdQBsAHQAaQBBAHQAdAByAGkAYgB1AHQAZQAwADIAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMwBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAAMwBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAE0AdQBsAHQAaQBBAHQAdAByAGkAYgB1AHQAZQAwADMAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAANABfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAANABfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAE0AdQBsAHQAaQBBAHQAdAByAGkAYgB1AHQAZQAwADQAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAANQBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQB1AGwAdABpAEEAdAB0AHIAaQBiAHUAdABlADAANQBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAE0AdQBsAHQAaQBBAHQAdAByAGkAYgB1AHQAZQAwADUAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMQBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMQBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADEAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMgBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMgBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADIAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMwBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAAMwBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADMAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANABfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANABfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADQAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANQBfAEQAZQBmAGEAdQBsAHQA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGEAZwBlAEEAdAB0AHIAaQBiAHUAdABlADAANQBfAEQAZQBmAGEAdQBsAHQA")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbQBhAGcAZQBBAHQAdAByAGkAYgB1AHQAZQAwADUAXwBEAGUAZgBhAHUAbAB0ACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADAAMAApACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -640,7 +640,7 @@ namespace BririRa
                 }
                 if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AUwBlAG4AZABBAHIAZQBhAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("KgA=")))
                 {
-                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBTAGUAbgBkAEEAcgBlAGEAIAAoACAAQQByAGUAYQBJAEQAIAAgAEkATgBUAEUARwBFAFIAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAEEAcgBlAGEATgBhAG0AZQAgAHYAYQByAGMAaABhAHIAIAAoADIAMAAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEEAcgBlAGEATwByAGQAZQByACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAEkAcwBEAGUAZgBhAHUAbAB0ACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwALAAgAFMAZQBuAGQATQBvAGQAZQAgAHYAYQByAGMAaABhAHIAIAAoADEAMAAwACkAIABOAFUATABMACAALABQAGEAeQBNAG8AZABlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4AVQBMAEwAIAAsAEkAcwBTAGgAbwB3ACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
+                    sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBTAGUAbgBkAEEAcgBlAGEAIAAoACAAQQByAGUAYQBJAEQAIAAgAEMATwBVAE4AVABFAFIAIAAoADEALAAgADEAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAQQByAGUAYQBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMgAwADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAAQQByAGUAYQBPAHIAZABlAHIAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAsACAASQBzAEQAZQBmAGEAdQBsAHQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAsACAAUwBlAG4AZABNAG8AZABlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4AVQBMAEwAIAAsAFAAYQB5AE0AbwBkAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBVAEwATAAgACwASQBzAFMAaABvAHcAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
@@ -652,21 +652,21 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAFMAUABhAHkAbQBlAG4AdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATwBGAFMAUABhAHkAbQBlAG4AdAAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAFMARwBhAHQAaABlAHIAaQBuAGcA")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATwBGAFMARwBhAHQAaABlAHIAaQBuAGcAIABpAG4AdAAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwBGAFMAQwBvAG4AcwBpAGcAbQBlAG4AdAA=")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATwBGAFMAQwBvAG4AcwBpAGcAbQBlAG4AdAAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -680,7 +680,7 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAF8AQwBvAG4AZgBpAGcASQBuAGYA"), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBNAHkAUAByAGkAYwBlAA==")))
+                if (!TableExists(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBNAHkAUAByAGkAYwBlAA==")))
                 {
                     sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBvAG4AZgBpAGcASQBuAGYAIAAgAEEARABEACAAUwBoAG8AdwBNAHkAUAByAGkAYwBlACAAYgBpAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
@@ -772,7 +772,7 @@ namespace BririRa
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMAA3AC0AMAAxAC0AMQA2ACcAIAA=");
+                sql = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMAA3AC0AMAAxAC0AMQA2ACMAIAA=");
                 command.CommandText = sql;
                 command.Connection = connection;
                 command.ExecuteNonQuery();

@@ -30,7 +30,7 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBOAGEAbQBlAH0A"), mConfigInf.strWebName);
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBVAHIAbAB9AA=="), mConfigInf.strWebURL);
             html = html.Replace(EncodedText.Decode("ewBOAHUAbQBiAGUAcgB9AA=="), order.OFID);
-            html = html.Replace(EncodedText.Decode("ewBPAEYAVABpAG0AZQB9AA=="), fia.FormatDateTime(order.OFTime, 1));
+            html = html.Replace(EncodedText.Decode(""), fia.FormatDateTime(order.OFTime, 1));
             html = html.Replace(EncodedText.Decode("ewBQAGEAeQBNAG8AZABlAH0A"), order.OFPayMode);
             html = html.Replace(EncodedText.Decode("ewBTAGUAbgBkAE0AbwBkAGUAfQA="), order.OFSendMode);
             if (order.OFSGathering == 1)
@@ -41,7 +41,7 @@ namespace BririRa.UserControl
             {
                 html = html.Replace(EncodedText.Decode("ewBQAGEAeQBTAHQAYQB0AGUAfQA="), myLanguagesDeal.GetMyString(EncodedText.Decode("TwByAGQAZQByAEYAbwByAG0AVABlAHgAdABVAHMAZQByAFUAbgBwAGEAaQBkAA==")));
             }
-            html = html.Replace(EncodedText.Decode("ewBNAG8AbgBlAHkAUwB1AG0AfQA="), order.OFMoneySum.ToString(EncodedText.Decode("MAAuADAAMAA=")));
+            html = html.Replace(EncodedText.Decode(""), order.OFMoneySum.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGEAZwBlAH0A"), order.OFSendMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBVAHMAZQByAEkARAB9AA=="), order.UserID.ToString());
             html = html.Replace(EncodedText.Decode("ewBVAHMAZQByAE4AYQBtAGUAfQA="), order.PayUserName);
@@ -69,11 +69,11 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0ADIAfQA="), order.InHandset);
             html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzAH0A"), order.InAddress);
             html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAMQB9AA=="), order.PayEmail);
-            html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAfQA="), order.InEmail);
+            html = html.Replace(EncodedText.Decode(""), order.InEmail);
             html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzADEAfQA="), order.PayAddress);
             html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAMQB9AA=="), order.PayPostCode);
             html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAMQB9AA=="), order.OtherRemark1);
-            html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAfQA="), order.OtherRemark2);
+            html = html.Replace(EncodedText.Decode(""), order.OtherRemark2);
             tax = order.flOFTax;
             html = html.Replace(EncodedText.Decode("ewBUAGEAeAB9AA=="), tax.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBTAHUAYgB0AG8AdABhAGwAfQA="), order.OFGoodsMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
@@ -91,10 +91,10 @@ namespace BririRa.UserControl
                     html = html.Replace(EncodedText.Decode("ewBFAHgAcAByAGUAcwBzAEMAbwByAHAAfQA="), corp.CorpName);
                     html = html.Replace(EncodedText.Decode("ewBFAHgAcAByAGUAcwBzAEkAbgBxAHUAaQByAGUAVQByAGwAfQA="), corp.InquireUrl);
                     html = html.Replace(EncodedText.Decode("ewBFAHgAcAByAGUAcwBzAE4AdQBtAH0A"), consign.ExpressNum);
-                    html = html.Replace(EncodedText.Decode("ewBDAG8AbgBzAGkAZwBuAE4AdQBtAH0A"), consign.ConsignNum);
+                    html = html.Replace(EncodedText.Decode(""), consign.ConsignNum);
                     html = html.Replace(EncodedText.Decode("ewBDAG8AbgBzAGkAZwBuAE0AbwBuAGUAeQB9AA=="), consign.ConsignMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
-                    html = html.Replace(EncodedText.Decode("ewBDAG8AbgBzAGkAZwBuAFQAaQBtAGUAfQA="), fia.FormatDateTime(consign.ConsignTime, 1));
-                    html = html.Replace(EncodedText.Decode("ewBSAGUAbQBhAHIAawB9AA=="), consign.Remark);
+                    html = html.Replace(EncodedText.Decode(""), fia.FormatDateTime(consign.ConsignTime, 1));
+                    html = html.Replace(EncodedText.Decode(""), consign.Remark);
                 }
             }
 
@@ -177,11 +177,10 @@ namespace BririRa.UserControl
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBzAHQAcgBJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAA0AH0A"), product.strImageAttribute04);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBzAHQAcgBJAG0AYQBnAGUAQQB0AHQAcgBpAGIAdQB0AGUAMAA1AH0A"), product.strImageAttribute05);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBTAG0AYQBsAGwAUABpAGMAfQA="), product.SmallPic);
-                    itemHtml = itemHtml.Replace(EncodedText.Decode("ewBMAGEAcgBnAGUAUABpAGMAfQA="), product.BigPic);
+                    itemHtml = itemHtml.Replace(EncodedText.Decode(""), product.BigPic);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAE0AYQByAGsAZQB0AFAAcgBpAGMAZQB9AA=="), product.flMarketPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAE0AZQBtAGIAZQByAFAAcgBpAGMAZQB9AA=="), product.flPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAFYASQBQAFAAcgBpAGMAZQB9AA=="), product.flVIPPrice.ToString(EncodedText.Decode("MAAuADAAMAA=")));
-                    itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAEMAbwBkAGUATgB1AG0AYgBlAHIAfQA="), product.CodeNumber);
                     itemsHtml += itemHtml;
                 }
             }
@@ -199,16 +198,16 @@ namespace BririRa.UserControl
         {
             int i;
             DSStructon.clsMain.stInParamter param = new DSStructon.clsMain.stInParamter();
-            fia.Connection = Application[EncodedText.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[EncodedText.Decode("QgByAGEAbgBkAEkAbgBmAA==")] != null)
+            fia.Connection = Application[EncodedText.Decode("")].ToString();
+            if (Application[EncodedText.Decode("")] != null)
             {
-                fie = (DSStructon.clsMain.stBrandInf[])Application[EncodedText.Decode("QgByAGEAbgBkAEkAbgBmAA==")];
+                fie = (DSStructon.clsMain.stBrandInf[])Application[EncodedText.Decode("")];
             }
             else
             {
                 param.intType = 0;
                 fie = fia.getAllBrandInf(param);
-                Application[EncodedText.Decode("QgByAGEAbgBkAEkAbgBmAA==")] = fie;
+                Application[EncodedText.Decode("")] = fie;
             }
             for (i = 0; i < fie.Length; i++)
             {
@@ -322,15 +321,15 @@ namespace BririRa.UserControl
             DSStructon.clsMain.stInParamter param = new DSStructon.clsMain.stInParamter();
             int i;
             DSStructon.clsMain.stSendMode[] sendModes;
-            if (Application[EncodedText.Decode("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[EncodedText.Decode("")] == null)
             {
                 param.intType = 1;
                 sendModes = fia.getSendModeInf(param);
-                Application[EncodedText.Decode("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = sendModes;
+                Application[EncodedText.Decode("")] = sendModes;
             }
             else
             {
-                sendModes = (DSStructon.clsMain.stSendMode[])Application[EncodedText.Decode("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                sendModes = (DSStructon.clsMain.stSendMode[])Application[EncodedText.Decode("")];
             }
             for (i = 0; i < sendModes.Length; i++)
             {

@@ -20,24 +20,24 @@ namespace BririRa
         clsMain mClsMain = new clsMain();
         protected void Page_Load(object sender, EventArgs e)
         {
-            mClsMain.Connection = Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            mClsMain.Connection = Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")].ToString();
+            if (Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] == null)
             {
                 mConfigInf = mClsMain.getConfigInf();
-                Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")];
             }
             try
             {
                 string transactionId, Userkey;
                  
                 ResponseHandler resHandler = new ResponseHandler(null);
-                string return_code = resHandler.GetParameter(ALa2hyuA.fzt("cgBlAHQAdQByAG4AXwBjAG8AZABlAA=="));
-                string return_msg = resHandler.GetParameter(ALa2hyuA.fzt("cgBlAHQAdQByAG4AXwBtAHMAZwA="));
-                string out_trade_no = resHandler.GetParameter(ALa2hyuA.fzt("bwB1AHQAXwB0AHIAYQBkAGUAXwBuAG8A"));
+                string return_code = resHandler.GetParameter(ALa2hyuA.fzt(""));
+                string return_msg = resHandler.GetParameter(ALa2hyuA.fzt(""));
+                string out_trade_no = resHandler.GetParameter(ALa2hyuA.fzt(""));
                  
                 transactionId = resHandler.GetParameter(ALa2hyuA.fzt("dAByAGEAbgBzAGEAYwB0AGkAbwBuAF8AaQBkAA=="));
                 Userkey = out_trade_no.Substring(0, 17);

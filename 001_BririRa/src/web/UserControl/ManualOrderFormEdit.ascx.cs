@@ -97,32 +97,32 @@ namespace BririRa.TP1
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mMain.Connection = this.Application[StringDecoder.Decode("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-                if (this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.mMain.Connection = this.Application[StringDecoder.Decode("ag8AbaJqbehy")].ToString();
+                if (this.Application[StringDecoder.Decode("ag8AbaJqbehy")] == null)
                 {
                     this.mConfigInf = this.mMain.getConfigInf();
-                    this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                    this.Application[StringDecoder.Decode("ag8AbaJqbehy")] = this.mConfigInf;
                 }
                 else
                 {
-                    this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+                    this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("ag8AbaJqbehy")];
                     if ((this.mConfigInf.strTemplateUrl == null) || (this.mConfigInf.strTemplateUrl.Length == 0))
                     {
                         this.mConfigInf = this.mMain.getConfigInf();
-                        this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                        this.Application[StringDecoder.Decode("ag8AbaJqbehy")] = this.mConfigInf;
                     }
                     else
                     {
-                        this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("QwBvAG4AZgBpAGcASQBuAGYA")];
+                        this.mConfigInf = (DSStructon.clsMain.stConfigInf)this.Application[StringDecoder.Decode("ag8AbaJqbehy")];
                     }
                 }
-            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
+            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] == null)
             {
                 this.Page.Response.Redirect(StringDecoder.Decode("TABvAGcAaQBuAC4AYQBzAHAAeAA/AEcAbwBVAHIAbAA9AA==") + this.GetCurrentUrl());
             }
-            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] != null)
             {
-                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")];
+                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")];
             }
             if (this.Session[StringDecoder.Decode("TwByAGQAZQByAEYAbwByAG0AXwBFAGQAaQB0AA==")] != null)
             {
@@ -150,9 +150,9 @@ namespace BririRa.TP1
             }
             try
             {
-                if (this.Page.Request.Form[StringDecoder.Decode("cgBiAFAAYQBjAGsASQBEAA==")].ToString() != "")
+                if (this.Page.Request.Form[StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AGQAbwBQAG8AcwB0AEIAYQBjAGsAKABcACcAcgBiAFAAYQBjAGsASQBEAFwAJwAsAFwAJwAAehV")].ToString() != "")
                 {
-                    this.lbPackIDHide.Text = this.Page.Request.Form[StringDecoder.Decode("cgBiAFAAYQBjAGsASQBEAA==")].ToString();
+                    this.lbPackIDHide.Text = this.Page.Request.Form[StringDecoder.Decode("agBhAHYAYQBzAGMAcgBpAHAAdAA6AGQAbwBQAG8AcwB0AEIAYQBjAGsAKABcACcAcgBiAFAAYQBjAGsASQBEAFwAJwAsAFwAJwAAehV")].ToString();
                 }
             }
             catch
@@ -336,9 +336,9 @@ namespace BririRa.TP1
             catch
             {
             }
-            if (this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+            if (this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")] != null)
             {
-                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")];
+                this.mUserInf = (DSStructon.clsMain.stUserInf)this.Session[StringDecoder.Decode("gEIt0gRs5Jvxk")];
             }
             else
             {
@@ -381,7 +381,7 @@ namespace BririRa.TP1
             table1.Columns.Add(StringDecoder.Decode("UwBwAGUAYwBpAGEAbABpAHQAeQA="), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("UABSAG8ARAA="), typeof(int));
             table1.Columns.Add(StringDecoder.Decode("YgBBAHAAcAByAGkAYQBsAFQAeQBwAGUA"), typeof(string));
-            table1.Columns.Add(StringDecoder.Decode("TwB0AGgAZQByAFIAZQBtAGEAcgBrADIA"), typeof(string));
+            table1.Columns.Add(StringDecoder.Decode("cgBCAAUAbgBhAG0AZQA="), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("RgBMAE8AQQBUAGkAZAA="), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("UAByAG8AZAB1AGMAdABOAGEAbQBlADEA"), typeof(string));
             table1.Columns.Add(StringDecoder.Decode("SQB0AGUAbQBJAEQA"), typeof(int));
@@ -504,12 +504,12 @@ namespace BririRa.TP1
                     label1 = (Label) this.dgSendMode.Items[index].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                     if (this.mUserInf.intInSendMode == oSendArr[index].intSendID)
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                         flag1 = true;
                     }
                     else
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[index].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                     }
                     index = checked(index+1);
                 }
@@ -517,7 +517,7 @@ namespace BririRa.TP1
                 if (!flag1)
                 {
                     label1 = (Label) this.dgSendMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[0].intSendID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + oSendArr[0].intSendID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                 }
             }
         }
@@ -617,19 +617,19 @@ namespace BririRa.TP1
                 label1 = (Label) this.dgSendMode.Items[index].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
                 if (this.mUserInf.intInSendMode == Convert.ToInt32(table1.Rows[index][0]))
                 {
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                     flag1 = true;
                 }
                 else
                 {
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[index][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                 }
                 index = checked(index+1);
             }
             if ((table1.Rows.Count > 0) && !flag1)
             {
                 label1 = (Label) this.dgSendMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[0][0].ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + table1.Rows[0][0].ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
             }
         }
 
@@ -675,12 +675,12 @@ namespace BririRa.TP1
                     label1 = (Label) this.dgPayMode.Items[index2].FindControl(StringDecoder.Decode("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
                     if (this.mUserInf.intInPayMode == oPayArr[index2].intPayID)
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                         flag1 = true;
                     }
                     else
                     {
-                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("JwA+ADwALwBsAGEAYgBlAGwAPgA=");
+                        label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[index2].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                     }
                     index2 = checked(index2+1);
                 }
@@ -688,7 +688,7 @@ namespace BririRa.TP1
                 if (!flag1)
                 {
                     label1 = (Label) this.dgPayMode.Items[0].FindControl(StringDecoder.Decode("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
-                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[0].intPayID.ToString() + StringDecoder.Decode("JwAgAGMAaABlAGMAawBlAGQAPgA8AC8AbABhAGIAZQBsAD4A");
+                    label1.Text = StringDecoder.Decode("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFAAYQB5AE0AbwBkAGUAJwAgAHYAYQBsAHUAZQA9ACcA") + oPayArr[0].intPayID.ToString() + StringDecoder.Decode("Jwa8AC8AbABhAGIAZQBsAD4A");
                 }
             }
         }
@@ -1503,8 +1503,6 @@ namespace BririRa.TP1
                 of.OFAmount = num3;
                 of.InEmail = this.txtEmail.Text;
                 of.OFGoodsMoney = this.GetGoodsMoney(this.mOrderForm.ItemArr);
-                this.Session[StringDecoder.Decode("ZgBsAFMAZQBuAGQAVABvAHQAYQBsAA==")] = this.GetSendTotal(Convert.ToInt32(this.lbSendModeHide.Text));
-                this.Session[StringDecoder.Decode("VABhAHgA")] = of.OFGoodsMoney;//计税金额
                 of.OFMoneySum = Convert.ToSingle(this.Session[StringDecoder.Decode("ZgBsAFMAZQBuAGQAVABvAHQAYQBsAA==")]) + of.OFGoodsMoney;
                 of.InHandset = this.txtHandset.Text;
                 if ((this.mConfigInf.intPointType == 2) && (this.mConfigInf.flPointMoneyUnit > 0f))
@@ -1622,7 +1620,7 @@ namespace BririRa.TP1
                 {
                     this.mOrderForm.ItemArr = null;
                     this.mUserInf.intPointSum -= Convert.ToInt32(num7);
-                    this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")]= this.mUserInf;
+                    this.Session[StringDecoder.Decode("")]= this.mUserInf;
                     str3 = StringDecoder.Decode("PAB0AGEAYgBsAGUAIABiAG8AcgBkAGUAcgA9ACcAMAAnACAAdwBpAGQAdABoAD0AJwA2ADAAMAAnAD4A");
                     str3 += StringDecoder.Decode("PAB0AHIAPgA8AHQAZAA+ADwAYgByAD4APAAvAHQAZAA+ADwALwB0AHIAPgA=");
                     str3 = str3 + StringDecoder.Decode("PAB0AHIAPgA8AHQAZAA+AA==") + this.myLanguagesDeal.GetMyString(StringDecoder.Decode("TwByAGQAZQByAEYAbwByAG0AbABiAE8ARgBJAEQA")) + of.OFID + StringDecoder.Decode("");
@@ -1641,7 +1639,7 @@ namespace BririRa.TP1
                                 break;
                             }
                             this.mUserInf.flFund -= of.OFMoneySum;
-                            this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
+                            this.Session[StringDecoder.Decode("")] = this.mUserInf;
                             DSStructon.clsMain.stInParamter oStatePar;
                             oStatePar = new DSStructon.clsMain.stInParamter();
                             oStatePar.intType = 0;
@@ -1706,7 +1704,7 @@ namespace BririRa.TP1
                 }
                 oPar.intType = 2;
                 this.mMain.UpdateUserInf(oPar, this.mUserInf);
-                this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
+                this.Session[StringDecoder.Decode("")] = this.mUserInf;
                 if (((this.lbGotoUrl.Text != "")))
                 {
                 	this.Page.Response.Redirect(this.lbGotoUrl.Text);
@@ -1719,7 +1717,7 @@ namespace BririRa.TP1
                 {
                     if (num5 == 1)
                     {
-                        this.Page.Response.Redirect(StringDecoder.Decode("QwByAGUAZABpAHQAQwBhAHIAZABQAGEAeQBwAGEAbAAuAGEAcwBwAHgA"));
+                        this.Page.Response.Redirect(StringDecoder.Decode(""));
                     }
                     if (num5 == 2)
                     {
@@ -1831,7 +1829,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stEmail email;
             email = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail email2;
-            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBzAGcAUwB0AHIA")];
             email2 = this.mMain.getSelSysEMail(this.mConfigInf.SysEmail, 5);
             string str = "";
             if (email2.IsAuto != 0)
@@ -1877,7 +1875,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stEmail email;
             email = new DSStructon.clsMain.stEmail();
             DSStructon.clsMain.stSysEmail email2;
-            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+            var myStrArr = (DSStructon.clsMain.stMessageString[])this.Application[StringDecoder.Decode("TQBzAGcAUwB0AHIA")];
             email2 = this.mMain.getSelSysEMail(this.mConfigInf.SysEmail, 54);
             string str = "";
             if (email2.IsAuto != 0)
@@ -1945,7 +1943,7 @@ namespace BririRa.TP1
                 }
                 this.mUserInf.intInSendMode = Convert.ToInt32(this.lbSendModeHide.Text);
                 this.mUserInf.intInPayMode = Convert.ToInt32(this.lbPayModeHide.Text);
-                this.Session[StringDecoder.Decode("VQBzAGUAcgBJAG4AZgBvAA==")] = this.mUserInf;
+                this.Session[StringDecoder.Decode("")] = this.mUserInf;
             }
             catch
             {

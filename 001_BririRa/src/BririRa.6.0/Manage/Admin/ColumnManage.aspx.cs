@@ -56,15 +56,15 @@ namespace BririRa.Admin
 		
 		protected void Page_Load(object sender, System.EventArgs e)
 		{	
-            ljhl.Connection = Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            ljhl.Connection = Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")].ToString();
+            if (Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")] == null)
             {
                 mConfigInf = ljhl.getConfigInf();
-                Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmip3TU@G")];
             }
 
             DSStructon.clsMain.stInParamter msiInput = new DSStructon.clsMain.stInParamter();
@@ -73,10 +73,10 @@ namespace BririRa.Admin
             {
                 if (Session[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
                 {
-                    if (HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null)
+                    if (HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")] != null)
                     {
-                        string userName = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                        string userPass = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+                        string userName = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                        string userPass = HttpContext.Current.Request.Cookies[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBkAG0AaQBuAEMAbwBvAGsAaQBlAA==")][DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                         if (ljhl.CheckAdmin(userName, userPass))
                         {
                             msiInput.intType = 0;
@@ -103,15 +103,15 @@ namespace BririRa.Admin
                 }
             }
 
-			if(Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA")]!= null)
+			if(Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA")]!= null)
 			{
-				mListColumnInf = (DSStructon.clsMain.stColumnInf[])Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA")];
+				mListColumnInf = (DSStructon.clsMain.stColumnInf[])Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA")];
 			}
 			else
 			{
                 msiInput.intType = 0;
 				mListColumnInf = ljhl.getAllColumnInf(msiInput);
-				Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA")] = mListColumnInf;
+				Application[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA")] = mListColumnInf;
 			}
 
 			if(!this.Page.IsPostBack)
@@ -234,7 +234,7 @@ namespace BririRa.Admin
 
             ljhl.UpdateColumnInf(msiColumnData, msiInput);
 
-			Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA"));
+			Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA"));
 
 			this.Page.Response.Redirect(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAG4AYQBnAGUAQwBvAGwAdQBtAG4ALgBhAHMAcAB4AA=="));
 		}
@@ -247,7 +247,7 @@ namespace BririRa.Admin
             msiInput.strPar1 = columnID.ToString();
             ljhl.DeleteColumnInf(msiInput);
 
-			Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA"));
+			Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA"));
             if (mConfigInf.LanguageInf.Length != 0)
             {
                 string strLanguage;
@@ -259,7 +259,7 @@ namespace BririRa.Admin
                     msiInput.strPar2 = strLanguage;
                     ljhl.DeleteColumnInf(msiInput);
 
-                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADEAQQA=") + strLanguage);
+                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi4OT@2@xUH6QZlGy1ZFfacC3TQ;p8pikOXd") + strLanguage);
                 }
             }
             this.Page.Response.Redirect(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAG4AYQBnAGUAQwBvAGwAdQBtAG4ALgBhAHMAcAB4AA=="));
@@ -484,11 +484,11 @@ namespace BririRa.Admin
 
                 if (ljhl.SaveColumnInf(msiColumnData, msiInput) > 0)
                 {
-                    ShowInfo(this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("VABlAHgAdABPAHAAZQByAGEAdABEAGEAdABhAEYAYQBpAGwAZQBkAA==")));
+                    ShowInfo(this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("VABlAHgAdABPAHAAZQByAGEAdABEAGEAdABhAFMAdQBjAGMAZQBzAHMA")));
                 }
                 else
                 {
-                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA"));
+                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA"));
                     this.Page.Response.Redirect(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAG4AYQBnAGUAQwBvAGwAdQBtAG4ALgBhAHMAcAB4AA=="));
                 }
 			}
@@ -571,11 +571,11 @@ namespace BririRa.Admin
 
                 if (ljhl.UpdateColumnInf(msiColumnData, msiInput) > 0)
                 {
-                    ShowInfo(this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("VABlAHgAdABPAHAAZQByAGEAdABEAGEAdABhAEYAYQBpAGwAZQBkAA==")));
+                    ShowInfo(this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("VABlAHgAdABPAHAAZQByAGEAdABEAGEAdABhAFMAdQBjAGMAZQBzAHMA")));
                 }
                 else
                 {
-                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("dgBiAEQAUwBDAG8AbAB1AG0AbgBJAG4AZgBUAHkAcABlADAA"));
+                    Application.Remove(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("U7rUZUGaJmi7N5fDO9X@0eKqsxP;Q1W1J8qSA"));
                     this.Page.Response.Redirect(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAG4AYQBnAGUAQwBvAGwAdQBtAG4ALgBhAHMAcAB4AA=="));
                 }
 			}
@@ -603,7 +603,7 @@ namespace BririRa.Admin
 		{
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
-                ((Button)e.Item.FindControl(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("bwBuAGMAbABpAGMAawA="), DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("SQBzAEQAZQBsAGUAdABlAEMAbwBsAHUAbQBuAEEAbABlAHIAdABNAHMAZwA=")) + DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("JwApAA=="));
+                ((Button)e.Item.FindControl(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("bwBuAGMAbABpAGMAaw=="), DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("SQBzAHQaZ0b2sxP;Q1W1J8SDlaZgCceKc7AijgbTg")) + DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("JwApAA=="));
                 e.Item.Attributes.Add(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("IwBFAEUARQBFAEUARQA=") + e.Item.Style[DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("IgA="));
                 e.Item.Attributes.Add(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("IwBDADQAQwA0AEMANAA="));
                 ((CompareValidator)e.Item.FindControl(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("QwBvAG0AcABhAHIAZQBWAGEAbABpAGQAYQB0AG8AcgAxAA=="))).ErrorMessage = this.myLanguagesDeal.GetMyString(DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
@@ -680,7 +680,7 @@ namespace BririRa.Admin
         protected void drlSelectInput_SelectedIndexChanged(object sender, EventArgs e)
         {
             string selectLanguage = drlSelectInput.SelectedValue;
-            string gURL = DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAG4AYQBnAGUAQwBvAGwAdQBtAG4ATABhAG4AZwB1AGEAZwBlAC4AYQBzAHAAeAA/AEMAbwBsAHUAbQBuAEkARAA9AA==") + lbEditID.Text + DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("JgBsAGEAbgBnAD0A") + selectLanguage;
+            string gURL = DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("TQBhAN7PVIPoSEZCRmEiARdPuRCfQD8DCwVtXYYEoIE8EJ5YGYIjZEEXeGT3GZGRnQGqKIYAYKZpBTBUMRAgFELBqEI3XLeMVCT4RU==") + lbEditID.Text + DSLoginAuthorize.clsLoginAuthorize.ALa2hyuA.fzt("JgBsAGEAbgBnACUAMwBkAA==") + selectLanguage;
             if (selectLanguage != "")
             {
                 this.Page.Response.Redirect(gURL);

@@ -27,15 +27,15 @@ namespace BririRa.TP1
        
         protected void Page_Load(object sender, EventArgs e)
         {
-            mDSPublicConn.Connection = Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            mDSPublicConn.Connection = Application[ALa2hyuA.fzt("WABIAF8AQQBkAG0AaQBuAEMAbwBuAG4ARQB4AA==")].ToString();
+            if (Application[ALa2hyuA.fzt("WABIAF8AQQBkAG0AaQBuAEMAbwBuAG4ARQB4AA==")] == null)
             {
                 mConfigInf = mDSPublicConn.getConfigInf();
-                Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[ALa2hyuA.fzt("WABIAF8AQQBkAG0AaQBuAEMAbwBuAG4ARQB4AA==")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (clsMain.stConfigInf)Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (clsMain.stConfigInf)Application[ALa2hyuA.fzt("WABIAF8AQQBkAG0AaQBuAEMAbwBuAG4ARQB4AA==")];
             }
         }
         protected override void OnInit(EventArgs e)

@@ -19,13 +19,13 @@ namespace BririRa.Admin
         protected System.Web.UI.WebControls.DataGrid dgList;
         private DSLibrary.clsMain mainLib = new DSLibrary.clsMain();
         protected void Page_Load(object sender, System.EventArgs e) {
-            mainLib.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if ((Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)) {
+            mainLib.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if ((Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)) {
                 mConfigInf = mainLib.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = mConfigInf;
             }
             else {
-                mConfigInf = ((DSStructon.clsMain.stConfigInf)(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")]));
+                mConfigInf = ((DSStructon.clsMain.stConfigInf)(Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")]));
             }
             if ((Page.IsPostBack == false)) {
                 txtStartDate.Text = mainLib.FormatDateTime(System.DateTime.Now.AddDays(-30), 3);
@@ -35,7 +35,7 @@ namespace BririRa.Admin
         }
         private void BindAreaList(DSStructon.clsMain.stOFAnalysis[] items) {
             System.Data.DataTable table = new System.Data.DataTable();
-            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATgBvAA=="), typeof(int));
+            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AVQBzAGUAcgA="), typeof(string));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATgB1AG0A"), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ATQBvAG4AZQB5AA=="), typeof(string));

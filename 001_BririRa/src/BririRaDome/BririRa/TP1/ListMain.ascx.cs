@@ -29,9 +29,9 @@ namespace BririRa.TP1
                     if (!dvb.CheckIsDefaultLanguage(mConfigInf.LanguageInf, SessionLanguage))
                     {
                         DSStructon.clsMain.stClassInf[] LanguageClassInf;
-                        if (Application[DreamerOs.XDecoderString("QQBsAGwAQwBsAGEAcwBzAEkAbgBmAA==") + SessionLanguage] != null)
+                        if (Application[DreamerOs.XDecoderString("") + SessionLanguage] != null)
                         {
-                            LanguageClassInf = (DSStructon.clsMain.stClassInf[])Application[DreamerOs.XDecoderString("QQBsAGwAQwBsAGEAcwBzAEkAbgBmAA==") + SessionLanguage];
+                            LanguageClassInf = (DSStructon.clsMain.stClassInf[])Application[DreamerOs.XDecoderString("") + SessionLanguage];
                         }
                         else
                         {
@@ -39,7 +39,7 @@ namespace BririRa.TP1
                             objInParamter.intType = 8;
                             objInParamter.strPar1 = SessionLanguage;
                             LanguageClassInf = dvb.getAllClassInf(objInParamter);
-                            Application[DreamerOs.XDecoderString("QQBsAGwAQwBsAGEAcwBzAEkAbgBmAA==") + SessionLanguage] = LanguageClassInf;
+                            Application[DreamerOs.XDecoderString("") + SessionLanguage] = LanguageClassInf;
                         }
                         if (LanguageClassInf != null)
                         {
@@ -100,16 +100,16 @@ namespace BririRa.TP1
                     if (!dvb.CheckIsDefaultLanguage(mConfigInf.LanguageInf, SessionLanguage))
                     {
                         DSStructon.clsMain.stBrandInf[] LanguageBrandInf;
-                        if (Application[DreamerOs.XDecoderString("QQBsAGwAQgByAGEAbgBkAEkAbgBmAA==") + SessionLanguage] != null)
+                        if (Application[DreamerOs.XDecoderString("") + SessionLanguage] != null)
                         {
-                            LanguageBrandInf = (DSStructon.clsMain.stBrandInf[])Application[DreamerOs.XDecoderString("QQBsAGwAQgByAGEAbgBkAEkAbgBmAA==") + SessionLanguage];
+                            LanguageBrandInf = (DSStructon.clsMain.stBrandInf[])Application[DreamerOs.XDecoderString("") + SessionLanguage];
                         }
                         else
                         {
                             objInParamter.intType = 3;
                             objInParamter.strPar1 = SessionLanguage;
                             LanguageBrandInf = dvb.getAllBrandInf(objInParamter);
-                            Application[DreamerOs.XDecoderString("QQBsAGwAQgByAGEAbgBkAEkAbgBmAA==") + SessionLanguage] = LanguageBrandInf;
+                            Application[DreamerOs.XDecoderString("") + SessionLanguage] = LanguageBrandInf;
                         }
                         if (LanguageBrandInf != null)
                         {
@@ -145,16 +145,16 @@ namespace BririRa.TP1
                 string strRes;
                 objClassInf = getProductClassInf(intClassID);
                 //将Web.config中的设置中的参数替换为实际数据的形式
-                strRes = strConfigSetting.Replace(DreamerOs.XDecoderString("KABjAGwAYQBzAHMAbgBhAG0AZQApAA=="), objClassInf.ClassName);
+                strRes = strConfigSetting.Replace(DreamerOs.XDecoderString(""), objClassInf.ClassName);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABiAHIAYQBuAGQAKQA="), strBrand);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADUAKQA="), objClassInf.strAttribute25);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADYAKQA="), objClassInf.strAttribute26);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADcAKQA="), objClassInf.strAttribute27);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADgAKQA="), objClassInf.strAttribute28);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADkAKQA="), objClassInf.strAttribute29);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute27);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute28);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute29);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAzADAAKQA="), objClassInf.strAttribute30);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABpAGQAKQA="), intID.ToString());
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABuAGEAbQBlACkA"), strname);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), strname);
                 strUrl = dvb.ReUrlReplace(strRes) + DreamerOs.XDecoderString("LgBoAHQAbQA=");
             }
             return strUrl;
@@ -175,12 +175,12 @@ namespace BririRa.TP1
                 string strRes;
                 //替换为实际相关信息
                 strRes = strConfigSetting.Replace(DreamerOs.XDecoderString("KABpAGQAKQA="), intID.ToString());
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABjAGwAYQBzAHMAbgBhAG0AZQApAA=="), objClassInf.ClassName);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.ClassName);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADUAKQA="), objClassInf.strAttribute25);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADYAKQA="), objClassInf.strAttribute26);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADcAKQA="), objClassInf.strAttribute27);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADgAKQA="), objClassInf.strAttribute28);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADkAKQA="), objClassInf.strAttribute29);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute27);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute28);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute29);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAzADAAKQA="), objClassInf.strAttribute30);
                 strUrl = dvb.ReUrlReplace(strRes) + DreamerOs.XDecoderString("LgBoAHQAbQA=");
             }
@@ -203,16 +203,16 @@ namespace BririRa.TP1
                 string strRes;
                 objClassInf = getProductClassInf(intClassID);
                 //将Web.config中的设置中的参数替换为实际数据的形式
-                strRes = strConfigSetting.Replace(DreamerOs.XDecoderString("KABjAGwAYQBzAHMAbgBhAG0AZQApAA=="), objClassInf.ClassName);
+                strRes = strConfigSetting.Replace(DreamerOs.XDecoderString(""), objClassInf.ClassName);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABiAHIAYQBuAGQAKQA="), strBrand);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADUAKQA="), objClassInf.strAttribute25);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADYAKQA="), objClassInf.strAttribute26);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADcAKQA="), objClassInf.strAttribute27);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADgAKQA="), objClassInf.strAttribute28);
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAyADkAKQA="), objClassInf.strAttribute29);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute27);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute28);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), objClassInf.strAttribute29);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABhAHQAdAByAGkAYgB1AHQAZQAzADAAKQA="), objClassInf.strAttribute30);
                 strRes = strRes.Replace(DreamerOs.XDecoderString("KABpAGQAKQA="), intID.ToString());
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABuAGEAbQBlACkA"), strname);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), strname);
                 strUrl = dvb.ReUrlReplace(strRes) + DreamerOs.XDecoderString("LQBWAGkAZQB3AEQAZQB0AGEAaQBsAHMA") + intID.ToString() + DreamerOs.XDecoderString("LgBhAHMAcAB4AA==");
             }
             return strUrl;
@@ -232,7 +232,7 @@ namespace BririRa.TP1
             {
                 //将Web.config中的设置中的参数替换为实际数据的形式
                 string strRes = strConfigSetting.Replace(DreamerOs.XDecoderString("KABpAGQAKQA="), intID.ToString());
-                strRes = strRes.Replace(DreamerOs.XDecoderString("KABuAGEAbQBlACkA"), strShowName);
+                strRes = strRes.Replace(DreamerOs.XDecoderString(""), strShowName);
                 strUrl = dvb.ReUrlReplace(strRes) + DreamerOs.XDecoderString("LQBDAGwAYQBzAHMAUwBoAG8AdwA=") + intID.ToString() + DreamerOs.XDecoderString("LgBhAHMAcAB4AA==");
             }
             return strUrl;
@@ -269,15 +269,15 @@ namespace BririRa.TP1
             DSStructon.clsMain.stTagProduct objRes = new DSStructon.clsMain.stTagProduct();
             DSStructon.clsMain.stTagProduct[] arrTagInf;
             DSStructon.clsMain.stInParamter objInParamter = new DSStructon.clsMain.stInParamter();
-            if (Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")] == null)
+            if (Application[DreamerOs.XDecoderString("")] == null)
             {
                 objInParamter.intType = 0;
                 arrTagInf = dvb.getAllTagProductInf(objInParamter);
-                Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")] = arrTagInf;
+                Application[DreamerOs.XDecoderString("")] = arrTagInf;
             }
             else
             {
-                arrTagInf = (DSStructon.clsMain.stTagProduct[])Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")];
+                arrTagInf = (DSStructon.clsMain.stTagProduct[])Application[DreamerOs.XDecoderString("")];
             }
             for (intInx = 0; intInx < arrTagInf.Length; intInx++)
             {
@@ -309,7 +309,7 @@ namespace BririRa.TP1
                             if (arrTagInf[intInx].TagID == intTagID)
                             {
                                 arrTagInf[intInx].ProductArr = tempProductListInf;
-                                Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")] = arrTagInf;
+                                Application[DreamerOs.XDecoderString("")] = arrTagInf;
                                 break;
                             }
                         }
@@ -335,15 +335,15 @@ namespace BririRa.TP1
             int intInx;
             DSStructon.clsMain.stInParamter objInParamter = new DSStructon.clsMain.stInParamter();
             DSStructon.clsMain.stTagProduct[] arrTagInf;
-            if (Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")] == null)
+            if (Application[DreamerOs.XDecoderString("")] == null)
             {
                 objInParamter.intType = 0;
                 arrTagInf = dvb.getAllTagProductInf(objInParamter);
-                Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")] = arrTagInf;
+                Application[DreamerOs.XDecoderString("")] = arrTagInf;
             }
             else
             {
-                arrTagInf = (DSStructon.clsMain.stTagProduct[])Application[DreamerOs.XDecoderString("QQBsAGwAVABhAGcAUAByAG8AZAB1AGMAdABJAG4AZgA=")];
+                arrTagInf = (DSStructon.clsMain.stTagProduct[])Application[DreamerOs.XDecoderString("")];
             }
             for (intInx = 0; intInx < arrTagInf.Length; intInx++)
             {
@@ -366,25 +366,25 @@ namespace BririRa.TP1
             if (strLine != "")
             {
                 //说明有其他网址参数
-                if (strLine.LastIndexOf(DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAD0A")) > 0)
+                if (strLine.LastIndexOf(DreamerOs.XDecoderString("")) > 0)
                 {
                     if (intMode == 1)
                     {
-                        strRes = strPath + strLine.Replace(DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAD0AMgA="), DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAD0AMQA="));
+                        strRes = strPath + strLine.Replace(DreamerOs.XDecoderString(""), DreamerOs.XDecoderString(""));
                     }
                     if (intMode == 2)
                     {
-                        strRes = strPath + strLine.Replace(DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAD0AMQA="), DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAD0AMgA="));
+                        strRes = strPath + strLine.Replace(DreamerOs.XDecoderString(""), DreamerOs.XDecoderString(""));
                     }
                 }
                 else
                 {
-                    strRes = strPath + strLine + DreamerOs.XDecoderString("JgBzAGgAbwB3AG0AbwBkAGUAPQA=") + intMode.ToString();
+                    strRes = strPath + strLine + DreamerOs.XDecoderString("") + intMode.ToString();
                 }
             }
             else
             {
-                strRes = strPath + DreamerOs.XDecoderString("PwBzAGgAbwB3AG0AbwBkAGUAPQA=") + intMode.ToString();
+                strRes = strPath + DreamerOs.XDecoderString("") + intMode.ToString();
             }
             return strRes;
         }
@@ -427,7 +427,7 @@ namespace BririRa.TP1
             {
                 try
                 {
-                    RouteMode = this.Page.Request.QueryString[DreamerOs.XDecoderString("cwBoAG8AdwBtAG8AZABlAA==")].Trim();
+                    RouteMode = this.Page.Request.QueryString[DreamerOs.XDecoderString("")].Trim();
                 }
                 catch { }
             }
@@ -467,14 +467,14 @@ namespace BririRa.TP1
             }
             if (RouteCount != null && RouteCount != "")
             {
-                Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")] = RouteCount;
+                Session[DreamerOs.XDecoderString("")] = RouteCount;
                 lbdlListPPageSize.Text = RouteCount;
                 dgList.PageSize = System.Convert.ToInt32(RouteCount);
             }
-            else if (Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")] != null && Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")].ToString() != "")
+            else if (Session[DreamerOs.XDecoderString("")] != null && Session[DreamerOs.XDecoderString("")].ToString() != "")
             {
-                lbdlListPPageSize.Text = Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")].ToString();
-                dgList.PageSize = System.Convert.ToInt32(Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")]);
+                lbdlListPPageSize.Text = Session[DreamerOs.XDecoderString("")].ToString();
+                dgList.PageSize = System.Convert.ToInt32(Session[DreamerOs.XDecoderString("")]);
             }
         }
         /// <summary>
@@ -487,10 +487,10 @@ namespace BririRa.TP1
             {
                 lbSelShowType.Text = Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBNAG8AZABlAA==")].ToString();
             }
-            if (Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")] != null && Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")].ToString() != "")
+            if (Session[DreamerOs.XDecoderString("")] != null && Session[DreamerOs.XDecoderString("")].ToString() != "")
             {
-                lbdlListPPageSize.Text = Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")].ToString();
-                dgList.PageSize = System.Convert.ToInt32(Session[DreamerOs.XDecoderString("TABpAHMAdABEAGUAdABhAGkAbABzAF8AUwBoAG8AdwBDAG8AdQBuAHQA")]);
+                lbdlListPPageSize.Text = Session[DreamerOs.XDecoderString("")].ToString();
+                dgList.PageSize = System.Convert.ToInt32(Session[DreamerOs.XDecoderString("")]);
                 return;
             }
             this.funCreateConvType();
@@ -507,14 +507,14 @@ namespace BririRa.TP1
             string strRes = "";
             DSStructon.clsMain.stInParamter objInParamter = new DSStructon.clsMain.stInParamter();
             DSStructon.clsMain.stBrandInf[] arrBrand;
-            if (Application[DreamerOs.XDecoderString("QQBsAGwAUwBlAHIAaQBlAHMASQBuAGYA")] != null)
+            if (Application[DreamerOs.XDecoderString("")] != null)
             {
-                arrBrand = (DSStructon.clsMain.stBrandInf[])Application[DreamerOs.XDecoderString("QQBsAGwAUwBlAHIAaQBlAHMASQBuAGYA")];
+                arrBrand = (DSStructon.clsMain.stBrandInf[])Application[DreamerOs.XDecoderString("")];
             }
             else
             {
                 arrBrand = dvb.getAllSeriesInf(objInParamter);
-                Application[DreamerOs.XDecoderString("QQBsAGwAUwBlAHIAaQBlAHMASQBuAGYA")] = arrBrand;
+                Application[DreamerOs.XDecoderString("")] = arrBrand;
             }
             for (intInx = 0; intInx < arrBrand.Length; intInx++)
             {
@@ -527,7 +527,7 @@ namespace BririRa.TP1
         }
         private void funWriteLastPageNum(int intLastPageNum)
         {
-            Response.Write(DreamerOs.XDecoderString("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBkAGkAcwBwAGwAYQB5ADoAbgBvAG4AZQAiACAAaQBkAD0AIgBIAGkAZABMAGEAcwB0AFAAYQBnAGUAcwBOAHUAbQAiAD4A") + intLastPageNum.ToString() + DreamerOs.XDecoderString("PAAvAHMAcABhAG4APgA="));
+            Response.Write(DreamerOs.XDecoderString("PABzAHAAYQBuACAAcwB0AHkAbABlAD0AIgBkAGkAcwBwAGwAYQB5ADoAbgBvAG4AZQAiACAAaQBkAD0AIgBIAGkAZABMAGEAcwB0AFAAYQBnAGUAcwBOAHUAbQAiAD4A") + intLastPageNum.ToString() + DreamerOs.XDecoderString(""));
         }
     }
 }

@@ -36,13 +36,13 @@ namespace BririRa.TP1
         protected void Page_Load(object sender, System.EventArgs e)
         {
             //初始化数据连接
-            myClsMain.Connection = Application[EncryptDecrypt.Decrypt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            myClsMain.Connection = Application[EncryptDecrypt.Decrypt("eS79MA==")].ToString();
 
             //根据Application是否为空，判断是否需要到后台中取相关的变量值
-            if (Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            if (Application[EncryptDecrypt.Decrypt("eS79MA==")] == null)
             {//到后台调用相关的函数来取变量值
                 mConfigInf = myClsMain.getConfigInf();//到后台获取网站的基本配置信息
-                Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[EncryptDecrypt.Decrypt("eS79MA==")] = mConfigInf;
             }
             else
             {
@@ -52,7 +52,7 @@ namespace BririRa.TP1
                 if ((mConfigInf.strTemplateUrl == null) || (mConfigInf.strTemplateUrl.Length == 0))
                 {//到后台调用相关的函数来取变量值
                     mConfigInf = myClsMain.getConfigInf();//到后台获取网站的基本配置信息
-                    Application[EncryptDecrypt.Decrypt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                    Application[EncryptDecrypt.Decrypt("eS79MA==")] = mConfigInf;
                 }
                 else
                 {
@@ -63,9 +63,9 @@ namespace BririRa.TP1
             }
 
             //判断SESSION中是否有用户变量，如果有说明用户已经登陆
-            if (Session[EncryptDecrypt.Decrypt("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+            if (Session[EncryptDecrypt.Decrypt("eS/37ebq9A==")] != null)
             {
-                mUserInf = (DSStructon.clsMain.stUserInf)Session[EncryptDecrypt.Decrypt("VQBzAGUAcgBJAG4AZgBvAA==")];
+                mUserInf = (DSStructon.clsMain.stUserInf)Session[EncryptDecrypt.Decrypt("eS/37ebq9A==")];
             }
 
 
@@ -91,7 +91,7 @@ namespace BririRa.TP1
 
         private void SaveCookied()
         {
-            string CookName = EncryptDecrypt.Decrypt("VABhAG8AQgBhAG8AUgBlAHQAdQByAG4A");
+            string CookName = EncryptDecrypt.Decrypt("");
             HttpContext.Current.Response.Cookies[CookName][EncryptDecrypt.Decrypt("UgBlAHQAdQByAG4AUABhAGcAZQA=")] = this.Page.Request.Url.AbsoluteUri.ToString();
         }
 
@@ -117,7 +117,7 @@ namespace BririRa.TP1
             string returnPage = this.Page.Request.Url.AbsoluteUri.Substring(0, indexOfDuan) +
                                 EncryptDecrypt.Decrypt
                                     ("LwBUAGEAbwBCAGEAbwBSAGUAdAB1AHIAbgAuAGEAcwBwAHgA");
-            remoteUrl4 = topUrl + EncryptDecrypt.Decrypt("PwBhAHAAcABrAGUAeQA9AA==") + mTaobaoConfigInf.appkey + EncryptDecrypt.Decrypt("JgByAGUAZABpAHIAZQBjAHQAXwB1AHIAaQA9AA==") + returnPage;
+            remoteUrl4 = topUrl + EncryptDecrypt.Decrypt("") + mTaobaoConfigInf.appkey + EncryptDecrypt.Decrypt("") + returnPage;
             this.Page.Response.Redirect(remoteUrl4);
         }
 
@@ -141,7 +141,7 @@ namespace BririRa.TP1
             myDT.Columns.Add(EncryptDecrypt.Decrypt("VAByAHUAZQBOAGEAbQBlAA=="), typeof (string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAG8AZAB1AGMAdABOAGEAbQBlAA=="),
                              typeof (string));
-            myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAGkAYwBlAA=="), typeof(string));
+            myDT.Columns.Add(EncryptDecrypt.Decrypt(""), typeof(string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("QQBtAG8AdQBuAHQA"), typeof (string));
             myDT.Columns.Add(EncryptDecrypt.Decrypt("UAByAG8AZAB1AGMAdABOAHUAbQBiAGUAcgA="), typeof (string));
 
@@ -176,7 +176,7 @@ namespace BririRa.TP1
                     ("cwBlAGwAbABlAHIAXwBuAGkAYwBrACwAYgB1AHkAZQByAF8AbgBpAGMAawAsAHQAaQB0AGwAZQAsAHQAeQBwAGUALABjAHIAZQBhAHQAZQBkACwAcwBpAGQALAB0AGkAZAAsAHMAZQBsAGwAZQByAF8AcgBhAHQAZQAsAGIAdQB5AGUAcgBfAHIAYQB0AGUALABzAHQAYQB0AHUAcwAsAHAAYQB5AG0AZQBuAHQALABkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAGEAZABqAHUAcwB0AF8AZgBlAGUALABwAG8AcwB0AF8AZgBlAGUALAB0AG8AdABhAGwAXwBmAGUAZQAsAHAAYQB5AF8AdABpAG0AZQAsAGUAbgBkAF8AdABpAG0AZQAsAG0AbwBkAGkAZgBpAGUAZAAsAGMAbwBuAHMAaQBnAG4AXwB0AGkAbQBlACwAYgB1AHkAZQByAF8AbwBiAHQAYQBpAG4AXwBwAG8AaQBuAHQAXwBmAGUAZQAsAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGEAbABfAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGMAZQBpAHYAZQBkAF8AcABhAHkAbQBlAG4AdAAsAGMAbwBtAG0AaQBzAHMAaQBvAG4AXwBmAGUAZQAsAHAAaQBjAF8AcABhAHQAaAAsAG4AdQBtAF8AaQBpAGQALABuAHUAbQBfAGkAaQBkACwAbgB1AG0ALABwAHIAaQBjAGUALABjAG8AZABfAGYAZQBlACwAYwBvAGQAXwBzAHQAYQB0AHUAcwAsAHMAaABpAHAAcABpAG4AZwBfAHQAeQBwAGUALAByAGUAYwBlAGkAdgBlAHIAXwBuAGEAbQBlACwAcgBlAGMAZQBpAHYAZQByAF8AcwB0AGEAdABlACwAcgBlAGMAZQBpAHYAZQByAF8AYwBpAHQAeQAsAHIAZQBjAGUAaQB2AGUAcgBfAGQAaQBzAHQAcgBpAGMAdAAsAHIAZQBjAGUAaQB2AGUAcgBfAGEAZABkAHIAZQBzAHMALAByAGUAYwBlAGkAdgBlAHIAXwB6AGkAcAAsAHIAZQBjAGUAaQB2AGUAcgBfAG0AbwBiAGkAbABlACwAcgBlAGMAZQBpAHYAZQByAF8AcABoAG8AbgBlACwAbwByAGQAZQByAHMALgB0AGkAdABsAGUALABvAHIAZABlAHIAcwAuAHAAaQBjAF8AcABhAHQAaAAsAG8AcgBkAGUAcgBzAC4AcAByAGkAYwBlACwAbwByAGQAZQByAHMALgBuAHUAbQAsAG8AcgBkAGUAcgBzAC4AaQBpAGQALABvAHIAZABlAHIAcwAuAG4AdQBtAF8AaQBpAGQALABvAHIAZABlAHIAcwAuAHMAawB1AF8AaQBkACwAbwByAGQAZQByAHMALgByAGUAZgB1AG4AZABfAHMAdABhAHQAdQBzACwAbwByAGQAZQByAHMALgBzAHQAYQB0AHUAcwAsAG8AcgBkAGUAcgBzAC4AbwBpAGQALABvAHIAZABlAHIAcwAuAHQAbwB0AGEAbABfAGYAZQBlACwAbwByAGQAZQByAHMALgBwAGEAeQBtAGUAbgB0ACwAbwByAGQAZQByAHMALgBkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AYQBkAGoAdQBzAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AcwBrAHUAXwBwAHIAbwBwAGUAcgB0AGkAZQBzAF8AbgBhAG0AZQAsAG8AcgBkAGUAcgBzAC4AaQB0AGUAbQBfAG0AZQBhAGwAXwBuAGEAbQBlACwAbwByAGQAZQByAHMALgBiAHUAeQBlAHIAXwByAGEAdABlACwAbwByAGQAZQByAHMALgBzAGUAbABsAGUAcgBfAHIAYQB0AGUALABvAHIAZABlAHIAcwAuAG8AdQB0AGUAcgBfAGkAaQBkACwAbwByAGQAZQByAHMALgBvAHUAdABlAHIAXwBzAGsAdQBfAGkAZAAsAG8AcgBkAGUAcgBzAC4AcgBlAGYAdQBuAGQAXwBpAGQALABvAHIAZABlAHIAcwAuAHMAZQBsAGwAZQByAF8AdAB5AHAAZQA=");
             Top.Api.Response.TradesSoldGetResponse rsp =
                 client.Execute(myTradesSoldGetRequest, sessionKey);
-            Session[EncryptDecrypt.Decrypt("VABhAG8AYgBhAG8AUwBvAGwAZABUAHIAYQBkAGUAcwA=")] = rsp.Trades;//导入时用列出的交易
+            Session["TaobaoTradesListed"] = rsp.Trades;//导入时用列出的交易
             for (int i = 0; i < rsp.Trades.Count; i++)
             {
                 for (int j = 0; j < rsp.Trades[i].Orders.Count; j++)
@@ -246,7 +246,7 @@ namespace BririRa.TP1
         {
             //将列出的淘宝交易按导入格式(外部订单号、商品编号、属性1、属性2、数量、配送方式、付款方式、收货人、手机、电话、
             //Email、邮编、省、市、区、地址、备注)逐个商品排列,配送与付款方式用会员默认的
-            System.Collections.Generic.List<Top.Api.Domain.Trade> myTrades = (System.Collections.Generic.List<Top.Api.Domain.Trade>)Session[EncryptDecrypt.Decrypt("VABhAG8AYgBhAG8AUwBvAGwAZABUAHIAYQBkAGUAcwA=")];
+            System.Collections.Generic.List<Top.Api.Domain.Trade> myTrades = (System.Collections.Generic.List<Top.Api.Domain.Trade>)Session["TaobaoTradesListed"];
             if (myTrades == null)
             {
                 return;
@@ -296,7 +296,7 @@ namespace BririRa.TP1
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAFAAYQB5AE0AbwBkAGUA"), typeof(string));
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAFMAZQBuAGQATQBvAGQAZQA="), typeof(string));
             myViewDT.Columns.Add(EncryptDecrypt.Decrypt("TwBGAE0AbwBuAGUAeQBTAHUAbQA="), typeof(string));
-            myViewDT.Columns.Add(EncryptDecrypt.Decrypt("SQBtAHAAbwByAHQAUgBlAHMAdQBsAHQA"), typeof(string));
+            myViewDT.Columns.Add(EncryptDecrypt.Decrypt(""), typeof(string));
 
             int count = mydt.Rows.Count;
             string strID = "";
@@ -675,22 +675,22 @@ namespace BririRa.TP1
             DSStructon.clsMain.stSendMode myNewSendMode;		//新的配送方式的结构
             DSStructon.clsMain.stSendMode[] mAllSendModeArr;
 
-            if (Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (Application[EncryptDecrypt.Decrypt("")] == null)
             {
                 mInParamter.intType = 1;
                 mAllPayModeArr = myClsMain.getPayModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mAllPayModeArr;
+                Application[EncryptDecrypt.Decrypt("")] = mAllPayModeArr;
             }
             else
                 mAllPayModeArr =
                     (DSStructon.clsMain.stPayMode[])Application[EncryptDecrypt.Decrypt
                                                                     ("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
 
-            if (Application[EncryptDecrypt.Decrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] == null)
+            if (Application[EncryptDecrypt.Decrypt("")] == null)
             {
                 mInParamter.intType = 1;
                 mAllSendModeArr = myClsMain.getSendModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")] = mAllSendModeArr;
+                Application[EncryptDecrypt.Decrypt("")] = mAllSendModeArr;
             }
             else
                 mAllSendModeArr =
@@ -1050,11 +1050,11 @@ namespace BririRa.TP1
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             float flResult = 0;
             DSStructon.clsMain.stPayMode[] mAllPayModeArr;
-            if (Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] == null)
+            if (Application[EncryptDecrypt.Decrypt("")] == null)
             {
                 mInParamter.intType = 1;
                 mAllPayModeArr = myClsMain.getPayModeInf(mInParamter);
-                Application[EncryptDecrypt.Decrypt("UABhAHkATQBvAGQAZQBJAG4AZgA=")] = mAllPayModeArr;
+                Application[EncryptDecrypt.Decrypt("")] = mAllPayModeArr;
             }
             else
                 mAllPayModeArr =

@@ -150,7 +150,7 @@ namespace BririRa.TP1
         {
             string strPar = this.txtFGUserName.Text.Trim();
             string text = this.txtFGVerifyCode.Text.Trim();
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBoAGUAYwBrAEMAbwBkAGUA")].ToString() != text)
+            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString() != text)
             {
                 this.lbFGMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
                 return;
@@ -206,7 +206,7 @@ namespace BririRa.TP1
                     this.lbFGMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFMAdQBjAGMAZQBzAHMA"));
                     return;
                 }
-                this.lbFGMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFMAdQBjAGMAZQBzAHMAQgB1AHQARQBtAGEAaQBsAEgAYQBzAE4AbwBDAG8AbgBmAGkAZwA="));
+                this.lbFGMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFMAdQBjAGMAZQBzAHMAQgB1AHQARQBtAGEAaQBsAEgBYQBzAE4AbwBDAG8AbgBmAGkAZwA="));
             }
         }
 
@@ -241,7 +241,7 @@ namespace BririRa.TP1
             {
                 if (i >= num)
                 {
-                    array2[i] = byte.Parse(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("MAA="), System.Globalization.NumberStyles.HexNumber);
+                    array2[i] = byte.Parse(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA="), System.Globalization.NumberStyles.HexNumber);
                 }
                 else
                 {
@@ -256,7 +256,7 @@ namespace BririRa.TP1
             string queryString;
             try
             {
-                queryString = base.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RwBvAFUAcgBsAA==")];
+                queryString = base.Page.Request.QueryString[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("b__Uiy1ILoXjuVPtjIM")];
             }
             catch
             {
@@ -267,7 +267,7 @@ namespace BririRa.TP1
             if (this.configInfo.IsLoginVerify != 1)
             {
                 string text2 = this.txtVerifyCode.Text.Trim();
-                if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBoAGUAYwBrAEMAbwBkAGUA")].ToString() != text2)
+                if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString() != text2)
                 {
                     this.lbLoginMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
                     return;
@@ -301,7 +301,7 @@ namespace BririRa.TP1
                     this.userInfo.BuyInfArr = this.LoadCartFromUser(this.userInfo);
                 }
                 Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAG0AcABCAHUAeQBJAG4AZgA=")] = null;
-                Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = this.userInfo;
+                Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.userInfo;
                 stInParamter.intType = 0;
                 stInParamter.strPar1 = strPar;
                 stInParamter.strPar2 = this.mainService.getUserRealIp();
@@ -322,10 +322,10 @@ namespace BririRa.TP1
                 httpCookie.Expires = System.DateTime.Now.AddHours(1.0);
                 httpCookie.Domain = this.cookieDomain;
                 System.Web.HttpContext.Current.Response.Cookies.Add(httpCookie);
-                System.Web.HttpCookie httpCookie2 = new System.Web.HttpCookie(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABTAFUAcwBlAHIA"));
+                System.Web.HttpCookie httpCookie2 = new System.Web.HttpCookie(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dQBJAGQA")] = this.userInfo.intUserID.ToString();
-                httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBOAGEAbQBlAA==")] = strPar;
-                httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBQAGEAcwBzAA==")] = Md5Hash(this.txtLoginPass.Text.Trim(), false).ToLower();
+                httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = strPar;
+                httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = Md5Hash(this.txtLoginPass.Text.Trim(), false).ToLower();
                 httpCookie2.Expires = System.DateTime.Now.AddMinutes(20.0);
                 base.Response.Cookies.Add(httpCookie2);
                 if (queryString != null && queryString != "")
@@ -418,14 +418,6 @@ namespace BririRa.TP1
 				'|'
 			});
             num3 = array.Length;
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")] == null)
-            {
-                DSStructon.clsMain.stInParamter stInParamter = default(DSStructon.clsMain.stInParamter);
-                stInParamter.intType = 14;
-                stInParamter.strPar1 = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LQAxAA==");
-                stInParamter.intNum1 = -1;
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")] = this.mainService.getAllProductInf(stInParamter);
-            }
             DSStructon.clsMain.stProductInf[] array2 = (DSStructon.clsMain.stProductInf[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgA=")];
             DSStructon.clsMain.stProductInf[] allExChangeProductInf = this.GetExchangeProducts();
             DSStructon.clsMain.stProductInf[] allSpecialPriceInf = this.GetSpecialPriceProducts();
@@ -596,15 +588,15 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.mainService.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.mainService.Connection = Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.configInfo = this.mainService.getConfigInf();
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.configInfo;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.configInfo;
             }
             else
             {
-                this.configInfo = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.configInfo = (DSStructon.clsMain.stConfigInf)Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             DSStructon.clsMain.stSysEmail selSysEMail = this.mainService.getSelSysEMail(this.configInfo.SysEmail, 3);
             if (selSysEMail.IsAuto == 0)
@@ -617,7 +609,7 @@ namespace BririRa.TP1
             }
             if (!this.Page.IsPostBack)
             {
-                if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] == null)
+                if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
                 {
                     this.ShowPanel(1);
                 }
@@ -639,7 +631,7 @@ namespace BririRa.TP1
 
         protected void lbLogOut_Click(object sender, System.EventArgs e)
         {
-            Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] = null;
+            Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = null;
             this.ShowPanel(1);
             base.Page.Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBuAGQAZQB4AC4AYQBzAHAAeAA="));
         }
@@ -653,20 +645,20 @@ namespace BririRa.TP1
         {
             DSStructon.clsMain.stMessageString[] allMessageString;
 
-            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] == null)
+            if (Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 string text = base.Request.PhysicalApplicationPath;
                 if (!text.EndsWith(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XAA=")))
                 {
                     text += XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XAA=");
                 }
-                text = text + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABhAG4AZwB1AGEAZwBlAHMAXAA=") + this.configInfo.CharSet + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
+                text = text + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + this.configInfo.CharSet + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
                 allMessageString = this.mainService.getAllMessageString(text);
-                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] = allMessageString;
+                Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = allMessageString;
             }
             else
             {
-                allMessageString = (DSStructon.clsMain.stMessageString[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")];
+                allMessageString = (DSStructon.clsMain.stMessageString[])Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             string messageKey = this.mainService.getMessageKey(allMessageString, Key);
             return messageKey;

@@ -28,37 +28,37 @@ namespace BririRa.Admin
         {
             DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 
-            myModules.Connection = Application[Encrypt.stc64("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
+            myModules.Connection = Application[Encrypt.stc64(constConfig.strConfigInf)].ToString();
 
-            if (Application[Encrypt.stc64("QwBvAG4AZgBpAGcASQBuAGYA")] == null)//if have not config in application
+            if (Application[Encrypt.stc64(constConfig.strConfigInf)] == null)//if have not config in application
             {
                 mConfigInf = myModules.getConfigInf();
-                Application[Encrypt.stc64("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[Encrypt.stc64(constConfig.strConfigInf)] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[Encrypt.stc64("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[Encrypt.stc64(constConfig.strConfigInf)];
             }
-            if (mConfigInf.SessionTimeOut > 0 && Session[Encrypt.stc64("QQBkAG0AaQBuAEkAbgBmAA==")] == null && System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64("QQBkAG0AaQBuAA==")] != null)
+            if (mConfigInf.SessionTimeOut > 0 && Session[Encrypt.stc64("QQLfWR8KqYMjGTwOdoCdAO==")] == null && System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64(constConfig.stradminconfigstrInitpassWord)] != null)
             {
-                string strAdminName = System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64("QQBkAG0AaQBuAA==")][Encrypt.stc64("QQBOAGEAbQBlAA==")];
-                string strAdminPass = System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64("QQBkAG0AaQBuAA==")][Encrypt.stc64("QQBQAGEAcwBzAA==")];
+                string strAdminName = System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64(constConfig.stradminconfigstrInitpassWord)][Encrypt.stc64("QQBOAGEAbQBlAA==")];
+                string strAdminPass = System.Web.HttpContext.Current.Request.Cookies[Encrypt.stc64(constConfig.stradminconfigstrInitpassWord)][Encrypt.stc64("QQBQAGEAcwBzAA==")];
                 if (myModules.CheckAdmin(strAdminName, strAdminPass))
                 {
                     myInParamter.intType = 0;
                     myInParamter.strPar1 = strAdminName;
                     DSStructon.clsMain.stAdminInf mAdmin = myModules.GetAdminInf(myInParamter);
-                    Session[Encrypt.stc64("QQBkAG0AaQBuAEkAbgBmAA==")] = mAdmin;
+                    Session[Encrypt.stc64("QQLfWR8KqYMjGTwOdoCdAO==")] = mAdmin;
                 }
             }
 
-            if (Session[Encrypt.stc64("QQBkAG0AaQBuAEkAbgBmAA==")] == null)
+            if (Session[Encrypt.stc64("QQLfWR8KqYMjGTwOdoCdAO==")] == null)
             {
                 Response.Redirect(Encrypt.stc64("SQBuAGQAZQB4AC4AYQBzAHAAeAA="));
             }
 
             DSStructon.clsMain.stAdminInf AdminInf = new DSStructon.clsMain.stAdminInf();
-            AdminInf = (DSStructon.clsMain.stAdminInf)Session[Encrypt.stc64("QQBkAG0AaQBuAEkAbgBmAA==")];
+            AdminInf = (DSStructon.clsMain.stAdminInf)Session[Encrypt.stc64("QQLfWR8KqYMjGTwOdoCdAO==")];
 
             System.Int32 intProductID = 0;
             if (Request.QueryString[Encrypt.stc64("UAByAG8AZAB1AGMAdABJAEQA")] == null)

@@ -17,15 +17,15 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.Config = this.myMain.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.Config;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.Config;
             }
             else
             {
-                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             if (this.Config.intDatSizeType != 1)
             {
@@ -54,7 +54,7 @@ namespace BririRa.TP1
             mstIn.intType = 0;
             mstIn.strPar1 = this.mStrProductID;
             spi = this.myMain.getPicInf(mstIn);
-            string pageProvider = this.GetMessageString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VwBlAGIAUAByAG8AZAB1AGMAdABEAGUAdABhAGkAbABzAFUAcgBsAFAAcgBlAGYAaQB4AA=="));
+            string pageProvider = this.GetMessageString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             if (spi.PicUrl != "")
             {
                 mstIn.strPar1 = spi.DependID.ToString();
@@ -81,24 +81,24 @@ namespace BririRa.TP1
                 }
                 else
                 {
-                    this.strmDetailUrl = pageProvider + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LQBWAGkAZQB3AEQAZQB0AGEAaQBsAHMA") + this.mProductInf.ProductID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
+                    this.strmDetailUrl = pageProvider + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + this.mProductInf.ProductID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
                 }
             }
         }
 
         protected string GetMessageString(string Key)
         {
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] == null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 string InFilename = base.Request.PhysicalApplicationPath;
                 if (!InFilename.EndsWith(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XAA=")))
                 {
                     InFilename = InFilename + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XAA=");
                 }
-                InFilename = (InFilename + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABhAG4AZwB1AGEAZwBlAHMAXAA=") + this.Config.CharSet) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")] = this.myMain.getAllMessageString(InFilename);
+                InFilename = (InFilename + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + this.Config.CharSet) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XABSAGUAcwBvAHUAcgBjAGUAcwAuAHgAbQBsAA==");
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.myMain.getAllMessageString(InFilename);
             }
-            return this.myMain.getMessageKey((clsMain.stMessageString[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TQBlAHMAcwBhAGcAZQBTAHQAcgBpAG4AZwA=")], Key);
+            return this.myMain.getMessageKey((clsMain.stMessageString[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")], Key);
         }
 
         private clsMain.stProductInf[] DR_pInf(clsMain.stProductInf[] spInf)
@@ -116,15 +116,15 @@ namespace BririRa.TP1
         private string DR_GetBrandName(int brandID)
         {
             clsMain.stBrandInf[] @is;
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")] != null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null)
             {
-                @is = (clsMain.stBrandInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")];
+                @is = (clsMain.stBrandInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             else
             {
                 clsMain.stInParamter mstIn = new clsMain.stInParamter();
                 @is = this.myMain.getAllBrandInf(mstIn);
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")] = @is;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = @is;
             }
             for (int i = 0; i < @is.Length; i++)
             {

@@ -38,7 +38,7 @@ namespace BririRa.TP1
             clsMain.stEnrolInf msei = new clsMain.stEnrolInf();
             clsMain.stUserInf mstUser = new clsMain.stUserInf();
             clsMain.stEnrolNews mn = new clsMain.stEnrolNews();
-            mstUser = (clsMain.stUserInf) this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+            mstUser = (clsMain.stUserInf) this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             mstIn.intType = 0;
             msei.NewsID = System.Convert.ToInt32(this.lbEditID.Text);
             msei.UserID = mstUser.intUserID;
@@ -66,15 +66,15 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.Config = this.myMain.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.Config;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.Config;
             }
             else
             {
-                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             if (!this.Page.IsPostBack)
             {
@@ -86,7 +86,7 @@ namespace BririRa.TP1
         private void ShowEnrolNews()
         {
             string strValue = "";
-            string recordID = this.Page.RouteData.Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("aQBkAA==")] as string;
+            string recordID = this.Page.RouteData.Values[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] as string;
             if ((recordID != null) && (recordID != ""))
             {
                 strValue = recordID;
@@ -123,9 +123,9 @@ namespace BririRa.TP1
                     this.lbTitle.Text = this.mEnrolNewsInf.Title;
                     if ((this.mEnrolNewsInf.StartTime < DateTime.Now) && (this.mEnrolNewsInf.EndTime > DateTime.Now))
                     {
-                        if (this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")] != null)
+                        if (this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null)
                         {
-                            mstUser = (clsMain.stUserInf) this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VQBzAGUAcgBJAG4AZgBvAA==")];
+                            mstUser = (clsMain.stUserInf) this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
                             if (this.myMain.CheckSplitStringArray(this.mEnrolNewsInf.UserGrade, mstUser.intGradeID.ToString()))
                             {
                                 mstIn.intType = 0;

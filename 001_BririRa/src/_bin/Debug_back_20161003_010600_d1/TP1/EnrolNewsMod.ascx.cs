@@ -26,15 +26,15 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.myMain.Connection = this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.Config = this.myMain.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.Config;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.Config;
             }
             else
             {
-                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.Config = (clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             this.mstrTarget = this.Config.TargetMode;
             this.BindEnrolNewsList();
@@ -53,16 +53,16 @@ namespace BririRa.TP1
                 if (mstrts.Length != 0)
                 {
                     DataTable datatable = new DataTable();
-                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TgBlAHcAcwBJAEQA"), typeof(int));
-                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAA=="), typeof(string));
-                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA="), typeof(string));
-                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBUAGkAdABsAGUA"), typeof(string));
+                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(int));
+                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
+                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
+                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
                     datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TgB1AG0A"), typeof(int));
                     datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABlAHMAYwBOAHUAbQA="), typeof(int));
                     datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwB0AGEAcgB0AFQAaQBtAGUA"), typeof(string));
                     datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQBuAGQAVABpAG0AZQA="), typeof(string));
                     datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQBuAHIAbwBsAFMAdQBtAA=="), typeof(int));
-                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AdABlAG4AdAA="), typeof(string));
+                    datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
                     int mIntListNum = System.Convert.ToInt32(this.lbListNum.Text);
                     for (int i = 0; i < mstrts.Length; i++)
                     {
@@ -75,7 +75,7 @@ namespace BririRa.TP1
                             datarow_temp[3] = mstrts[i].Title;
                             if (mstrts[i].TitleColor != "")
                             {
-                                datarow_temp[3] = (XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABmAG8AbgB0ACAAYwBvAGwAbwByAD0AJwA=") + mstrts[i].TitleColor + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwA+AA==") + datarow_temp[3]?.ToString()) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGYAbwBuAHQAPgA=");
+                                datarow_temp[3] = (XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + mstrts[i].TitleColor + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + datarow_temp[3]?.ToString()) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PAAvAGYAbwBuAHQAPgA=");
                             }
                             if (mstrts[i].IsBold == 1)
                             {
@@ -115,10 +115,10 @@ namespace BririRa.TP1
             string mStrTitle;
             DataTable datatable = new DataTable();
             datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABpAHMAdABOAHUAbQA="), typeof(int));
-            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGcAVQByAGwA"), typeof(string));
-            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBtAGcASAB0AG0AbAA="), typeof(string));
-            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABpAHQAbABlAA=="), typeof(string));
-            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA="), typeof(string));
+            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
+            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
+            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
+            datatable.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(string));
             DataRow dr_temp;
             clsMain.stInParamter mstIn = new clsMain.stInParamter();
             mstIn.intType = 0;
@@ -147,7 +147,7 @@ namespace BririRa.TP1
             try
             {
                 string InString = msn.Content;
-                string mIntMode = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("PABpAG0AZwBbAF4APgBdACoAPwBzAHIAYwBcAHMAKgA9AFwAcwAqAFsAIgAnAF0APwAoAD8APABzAHIAYwA+AFsAXgAiACcAXABzAD4AXQArACkA");
+                string mIntMode = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("");
                 foreach (Match m1 in Regex.Matches(InString, mIntMode, RegexOptions.IgnoreCase | RegexOptions.Singleline))
                 {
                     if (++i > mIntShowImgNum)
@@ -158,7 +158,7 @@ namespace BririRa.TP1
                     dr_temp[0] = i;
                     dr_temp[1] = m1.Groups[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwByAGMA")];
                     dr_temp[3] = msn.Title;
-                    mStrTitle = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQBuAHIAbwBsAE4AZQB3AHMALgBhAHMAcAB4AD8ASQBEAD0A") + msn.NewsID.ToString();
+                    mStrTitle = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQBuAHIAbwBsAE4AZQB3AHMALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + msn.NewsID.ToString();
                     dr_temp[4] = mStrTitle;
                     datatable.Rows.Add(dr_temp);
                 }

@@ -39,15 +39,15 @@ namespace BririRa
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            mClsMain.Connection = Application[ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            mClsMain.Connection = Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")].ToString();
+            if (Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] == null)
             {
                 mConfigInf = mClsMain.getConfigInf();
-                Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = mConfigInf;
+                Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")] = mConfigInf;
             }
             else
             {
-                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                mConfigInf = (DSStructon.clsMain.stConfigInf)Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBCAGQAdg")];
             }
             try
             {
@@ -95,7 +95,7 @@ namespace BririRa
                  strAppId, strMchId, bady, outTradeNo, total_fee, Request.UserHostAddress, strNotify, TenPayV3Type.JSAPI, strOpenId, strKey, nonceStr
                  );
             UnifiedorderResult result = TenPayV3.Unifiedorder(dataInfo);
-            package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAHkAXwBpAGQAPQB7ADAAfQA="), result.prepay_id);
+            package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAF8AaQBkAD0A"), result.prepay_id);
              paySign = TenPayV3.GetJsPaySign(strAppId, timeStamp, nonceStr, package, strKey, ALa2hyuA.fzt("TQBEADUA"));
 
             }
@@ -120,7 +120,7 @@ namespace BririRa
                 mPayMode.strRemark3, mPayMode.strRemark1, bady, outTradeNo, total_fee, Request.UserHostAddress, strNotifyV3, TenPayV3Type.JSAPI, strOpenId, mPayMode.strRemark2, nonceStr
                 );
             UnifiedorderResult result = TenPayV3.Unifiedorder(dataInfo);
-             string package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAHkAXwBpAGQAPQB7ADAAfQA="), result.prepay_id);
+             string package = string.Format(ALa2hyuA.fzt("cAByAGUAcABhAF8AaQBkAD0A"), result.prepay_id);
 
             strappId = mPayMode.strRemark3;
             strtimeStamp = timeStamp;
@@ -231,18 +231,18 @@ namespace BririRa
         {
             string CurrencyFormatOut;
             DSStructon.clsMain.stCurrency mCurrency = new DSStructon.clsMain.stCurrency();
-            if (Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] == null)
+            if (Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] == null)
             {
                 DSStructon.clsMain.stInParamter pPar2 = new DSStructon.clsMain.stInParamter();
                 pPar2.intType = 0;
                 DSStructon.clsMain.stCurrency[] mCur = mClsMain.getAllCurrencyInf(pPar2);
-                Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] = mCur;
+                Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")] = mCur;
             }
             else
             {
-                DSStructon.clsMain.stCurrency[] mCur = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
+                DSStructon.clsMain.stCurrency[] mCur = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
             }
-            DSStructon.clsMain.stCurrency[] CurrencyCollection = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("UwB5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
+            DSStructon.clsMain.stCurrency[] CurrencyCollection = (DSStructon.clsMain.stCurrency[])Application[ALa2hyuA.fzt("Uwl5AHMAVAB5AGcAYQBDAHUAcgByAGUAbgBjAHkA")];
             if (CurrencyCollection == null)
             {
                 return myPrice.ToString(mConfigInf.PriceFormat);

@@ -133,14 +133,14 @@ namespace BririRa.Admin
         {
             int index;
             DSStructon.clsMain.stBrandInf[] brandInf;
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")] != null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null)
             {
-                brandInf = (DSStructon.clsMain.stBrandInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")];
+                brandInf = (DSStructon.clsMain.stBrandInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             else
             {
                 brandInf = this.mobjMain.getAllBrandInf(default(DSStructon.clsMain.stInParamter));
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAEkAbgBmAA==")] = brandInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = brandInf;
             }
             for (index = 0; index < brandInf.Length; index++)
             {
@@ -156,8 +156,8 @@ namespace BririRa.Admin
         {
             this.Pan1.Visible = false;
             this.Pan2.Visible = true;
-            this.lbMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQAQQBkAGQA"));
-            this.txtOrder.Text = System.Convert.ToString(this.mobjMain.GetMaxOrder(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAA==")) + 1);
+            this.lbMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.txtOrder.Text = System.Convert.ToString(this.mobjMain.GetMaxOrder(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + 1);
             this.btSave.Visible = false;
             this.btSubmit.Visible = true;
             this.lbRight.Items.Clear();
@@ -300,7 +300,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA=="));
+                    this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                     this.Page.Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
                 }
             }
@@ -374,7 +374,7 @@ namespace BririRa.Admin
                 }
                 else
                 {
-                    this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA=="));
+                    this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                     this.Page.Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
                 }
             }
@@ -395,12 +395,12 @@ namespace BririRa.Admin
             {
                 return;
             }
-            this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA==")] = this.mPageAreaInf;
+            this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mPageAreaInf;
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQByAGUAYQBJAEQA"), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQByAGUAYQBUAGkAdABsAGUA"), typeof(string));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQByAGUAYQBPAHIAZABlAHIA"), typeof(int));
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UwBoAG8AdwBTAGkAdABlAEkAbgBmAA=="), typeof(string));
-            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBzAFMAaABvAHcA"), typeof(bool));
+            table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), typeof(bool));
             for (int index = 0; index < this.mPageAreaInf.Length; index++)
             {
                 row = table.NewRow();
@@ -430,7 +430,7 @@ namespace BririRa.Admin
 
         private void ShowPageInfo()
         {
-            this.lbPage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGEAZwBlAA==")) + (this.dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + this.dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABUAG8AdABhAGwA")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.mPageAreaInf.Length.ToString();
+            this.lbPage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + (this.dgList.CurrentPageIndex + 1).ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA=") + this.dgList.PageCount.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + this.mPageAreaInf.Length.ToString();
             this.btFirst.Enabled = true;
             this.btPre.Enabled = true;
             this.btLast.Enabled = true;
@@ -451,11 +451,11 @@ namespace BririRa.Admin
         {
             if ((e.Item.ItemType != ListItemType.Footer) && (e.Item.ItemType != ListItemType.Header))
             {
-                ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAGMAbABpAGMAawA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQARABlAGwAZQB0AGUAQQBsAGUAcgB0AE0AcwBnAA==")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JwApAA=="));
+                ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AHIAZQB0AHUAcgBuACAAYwBvAG4AZgBpAHIAbQAoACcA") + this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQARABlAGwAZQB0AGUAQQBsAGUAcgB0AE0AcwBnAA==")) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 e.Item.Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHUAdAA="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("") + e.Item.Style[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBBAEMASwBHAFIATwBVAE4ARAAtAEMATwBMAE8AUgA=")] + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 e.Item.Attributes.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bwBuAG0AbwB1AHMAZQBvAHYAZQByAA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 ((CompareValidator) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG0AcABhAHIAZQBWAGEAbABpAGQAYQB0AG8AcgAxAA=="))).ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-                ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AFUAcABkAGEAdABlAA=="))).Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABVAHAAZABhAHQAZQA="));
+                ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""))).Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABVAHAAZABhAHQAZQA="));
                 ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEUAZABpAHQA"))).Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABFAGQAaQB0AA=="));
                 ((Button) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("YgB0AEQAZQBsAGUAdABlAA=="))).Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABEAGUAbABlAHQAZQA="));
             }
@@ -463,8 +463,8 @@ namespace BririRa.Admin
             {
                 e.Item.Cells[0].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQAVABpAHQAbABlAA=="));
                 e.Item.Cells[1].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQAUwBoAG8AdwBTAGkAdABlAA=="));
-                e.Item.Cells[2].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABUAGEAeABpAHMA"));
-                e.Item.Cells[3].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABTAHQAbwBwAA=="));
+                e.Item.Cells[2].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+                e.Item.Cells[3].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 e.Item.Cells[4].Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABPAHAAZQByAGEAdABpAG8AbgA="));
             }
         }
@@ -556,20 +556,20 @@ namespace BririRa.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.mobjMain.Connection = this.Context.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AbgBlAGMAdABpAG8AbgBTAHQAcgBpAG4AZwA=")].ToString();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] == null)
+            this.mobjMain.Connection = this.Context.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString();
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 this.mConfigInf = this.mobjMain.getConfigInf();
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")] = this.mConfigInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mConfigInf;
             }
             else
             {
-                this.mConfigInf = (DSStructon.clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA")];
+                this.mConfigInf = (DSStructon.clsMain.stConfigInf) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
-            if (((this.mConfigInf.SessionTimeOut > 0) && (this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)) && (HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")] != null))
+            if (((this.mConfigInf.SessionTimeOut > 0) && (this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAEkAbgBmAA==")] == null)) && (HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != null))
             {
-                string str = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
-                string str2 = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBkAG0AaQBuAA==")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
+                string str = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBOAGEAbQBlAA==")];
+                string str2 = HttpContext.Current.Request.Cookies[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")][XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBQAGEAcwBzAA==")];
                 if (this.mobjMain.CheckAdmin(str, str2))
                 {
                     DSStructon.clsMain.stInParamter stPar;
@@ -590,16 +590,16 @@ namespace BririRa.Admin
                 this.Response.End();
             }
             this.dgList.PageSize = this.mConfigInf.intListShowCount;
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBsAGEAcwBzAEkAbgBmAA==")] == null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 DSStructon.clsMain.stInParamter stPar = new DSStructon.clsMain.stInParamter();
                 stPar.intType = 6;
                 this.mAllClassInf = this.mobjMain.getAllClassInf(stPar);
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBsAGEAcwBzAEkAbgBmAA==")] = this.mAllClassInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = this.mAllClassInf;
             }
             else
             {
-                this.mAllClassInf = (DSStructon.clsMain.stClassInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBsAGEAcwBzAEkAbgBmAA==")];
+                this.mAllClassInf = (DSStructon.clsMain.stClassInf[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             if (!this.Page.IsPostBack)
             {
@@ -613,27 +613,27 @@ namespace BririRa.Admin
 
         private void LocalizeControls()
         {
-            this.CompareValidator2.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.btFirst.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABGAGkAcgBzAHQA"));
+            this.CompareValidator2.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.btFirst.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.btPre.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAHIAZQBQAGEAZwBlAA=="));
             this.btNext.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABOAGUAeAB0AFAAYQBnAGUA"));
             this.btLast.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABMAGEAcwB0AFAAYQBnAGUA"));
             this.rfvtitle.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgByAGEAbgBkAFMAbwByAHQAVABlAHgAdABJAG4AcAB1AHQAVABpAHQAbABlAEEAbABlAHIAdABNAHMAZwA="));
             this.rfvImageH.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASABlAGkAZwBoAHQAQQBsAGUAcgB0AG0AcwBnAA=="));
             this.cpvImageH.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.rfvImageW.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQAVwBpAGQAdABoAEEAbABlAHIAdABtAHMAZwA="));
+            this.rfvImageW.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.cpvImageW.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.rfvShowNumber.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQASQBuAHAAdQB0AFMAaABvAHcATgB1AG0AYgBlAHIATQBzAGcA"));
+            this.rfvShowNumber.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.rfvColumnsNumber.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAFQAZQB4AHQASQBuAHAAdQB0AEMAbwBsAHUAbQBuAHMATgB1AG0AYgBlAHIATQBzAGcA"));
             this.cpvShowNumber.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
             this.cpvColumnsNumber.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.ckIsBold.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAHMAQgBvAGwAZAA="));
-            this.btSubmit.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABBAGQAZAA="));
-            this.btSave.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABFAGQAaQB0ACAAUwBhAHYAZQA="));
+            this.ckIsBold.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.btSubmit.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.btSave.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.rfvOrder.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQAVABhAHgAaQBzAE4AdQBtAGIAZQByAE0AcwBnAA=="));
             this.cvdOrder.ErrorMessage = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABJAG4AcAB1AHQASQBuAHQAZQBnAGUAcgBOAHUAbQBiAGUAcgBNAHMAZwA="));
-            this.ckSelShow.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABTAHQAbwBwAA=="));
-            this.btFindExist.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABGAGkAbgBkAA=="));
+            this.ckSelShow.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
+            this.btFindExist.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.btJoinProduct.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA+AD4AIAA=");
             this.btDelProduct.Text = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA8ADwAIAA=");
             for (int i = 0; i < this.drlShowSite.Items.Count; i++)
@@ -656,7 +656,7 @@ namespace BririRa.Admin
             {
                 row = this.dtProductLeft.NewRow();
                 row[0] = 0;
-                row[1] = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGwAZQBhAHMAZQBTAGUAbABlAGMAdAA="));
+                row[1] = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
                 this.dtProductLeft.Rows.Add(row);
                 int index = 0;
                 while (index < mAllClassInf.Length)
@@ -692,7 +692,7 @@ namespace BririRa.Admin
             DSStructon.clsMain.stInParamter stPar = new DSStructon.clsMain.stInParamter();
             stPar.strPar1 = num.ToString();
             this.mobjMain.DeletePageArea(stPar);
-            this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA=="));
+            this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.Page.Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
         }
 
@@ -712,15 +712,15 @@ namespace BririRa.Admin
         {
             DSStructon.clsMain.stPageArea[] pageAreaInf;
             DSStructon.clsMain.stInParamter stPar = new DSStructon.clsMain.stInParamter();
-            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA==")] == null)
+            if (this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] == null)
             {
                 stPar.intType = 0;
                 pageAreaInf = this.mobjMain.getAllPageAreaInf(stPar);
-                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA==")] = pageAreaInf;
+                this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = pageAreaInf;
             }
             else
             {
-                pageAreaInf = (DSStructon.clsMain.stPageArea[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA==")];
+                pageAreaInf = (DSStructon.clsMain.stPageArea[]) this.Application[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
             }
             int index = 0;
             while (index < pageAreaInf.Length)
@@ -914,7 +914,7 @@ namespace BririRa.Admin
         {
             int num = (int) this.dgList.DataKeys[e.Item.ItemIndex];
             int num2 = System.Convert.ToInt32(((TextBox) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("dAB4AHQATgBPAHIAZABlAHIA"))).Text);
-            bool flag = ((CheckBox) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBoAGsAaQBzAFMAaABvAHcA"))).Checked;
+            bool flag = ((CheckBox) e.Item.FindControl(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""))).Checked;
             DSStructon.clsMain.stInParamter stPar = new DSStructon.clsMain.stInParamter();
             DSStructon.clsMain.stPageArea stPageAreaInf = new DSStructon.clsMain.stPageArea();
             stPar.intType = 0;
@@ -929,7 +929,7 @@ namespace BririRa.Admin
                 stPageAreaInf.IsShow = 1;
             }
             this.mobjMain.UpdatePageArea(stPageAreaInf, stPar);
-            this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QQBsAGwAUABhAGcAZQBBAHIAZQBhAEkAbgBmAA=="));
+            this.Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             this.Page.Response.Redirect(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("UABhAGcAZQBBAHIAZQBhAE0AYQBuAGEAZwBlAC4AYQBzAHAAeAA="));
         }
 
@@ -976,7 +976,7 @@ namespace BririRa.Admin
             table.Columns.Add(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBUAGUAeAB0AA=="), typeof(string));
             row = table.NewRow();
             row[0] = 0;
-            row[1] = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("VABlAHgAdABQAGwAZQBhAHMAZQBTAGUAbABlAGMAdAA="));
+            row[1] = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""));
             table.Rows.Add(row);
             if (mBrandInf != null)
             {

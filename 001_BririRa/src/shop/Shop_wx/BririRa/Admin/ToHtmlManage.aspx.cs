@@ -196,7 +196,7 @@ namespace BririRa.Admin
             myPar.intType = 9;
             if (axo.UpdateConfigInf(myPar, mConfigInf) == 0)
             {
-                Application.Remove(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QwBvAG4AZgBpAGcASQBuAGYA"));  //最新参数刷新到界面上去
+                Application.Remove("stConfigInf");  //最新参数刷新到界面上去
 
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "")
                 {
