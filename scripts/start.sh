@@ -33,8 +33,6 @@ cat >"$SITE_DIR/StandIns.config" <<CONF
 <!-- written by scripts/start.sh: the local stand-ins of the remote services -->
 <appSettings>
   <add key="StandInUrl" value="http://127.0.0.1:$STUB_PORT/" />
-  <add key="OpenTaobaoAuthorizeUrl" value="http://127.0.0.1:$STUB_PORT/taobao/container" />
-  <add key="OpenTaobaoUrl" value="http://127.0.0.1:$STUB_PORT/taobao/router/rest" />
 </appSettings>
 CONF
 

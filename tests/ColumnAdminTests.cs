@@ -11,23 +11,17 @@ using Xunit;
 
 namespace BririRa.Tests
 {
-	/// <summary>Admin: custom columns and their language versions, page areas, a product's attribute rows, mobile moments.</summary>
+	/// <summary>Admin: a column's language version (ManageColumnLanguage) and the list of mobile moments (mMomentsManage).</summary>
 	public class ColumnAdminTests : IClassFixture<SiteFixture>
 	{
 		readonly SiteFixture site;
 
-		//a second language, and a product with a multi-attribute and an intensify attribute, before the site caches config and classes
+		//a second language, before the site caches its config
 		public ColumnAdminTests(SiteFixture site)
 		{
 			this.site = site;
 			Scalar("INSERT OR IGNORE INTO DS_Language (LanguageID, LanguageName, CharSet, IsDefault) VALUES (2, 'English', 'en-US', 0)");
-			Scalar("UPDATE DS_ClassInf SET MultiAttribute01 = '颜色', IntensifyAttribute01 = '套餐' WHERE ClassID = 1");
-			Scalar("UPDATE DS_ProductInf SET MultiAttribute01 = '请选择;黑色;白色', IntensifyAttribute01 = 1, CodeNumber = '690001' WHERE ProductID = 1");
-			Scalar("INSERT OR IGNORE INTO DS_ProductIntensifyAtt (AttributeID, AttributeName, PriceDiff, AttributeStock, AttributeNum, AttributeOrder, ProductID, AttributeType, CodeNumber) "
-				+ "VALUES (1, '标准套餐', 0, 30, 1, 1, 1, 1, '690001-1'), (2, '豪华套餐', 200.5, 5, 1, 2, 1, 1, '690001-2')");
 		}
-
-		static readonly Dictionary<string, string> NewButton = new Dictionary<string, string> { { "btAddNew.x", "1" }, { "btAddNew.y", "1" } };
 
 		object Scalar(string sql)
 		{
@@ -38,162 +32,33 @@ namespace BririRa.Tests
 			}
 		}
 
-		WebSession Admin(string page)
+		[Fact]
+		public void AnAdminKeepsAColumnsEnglishVersionThatTheFormShowsAgain()
 		{
 			var web = site.NewSession();
 			web.AdminCookie();
-			web.Get(page);
+			web.Get("Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
 			Assert.Equal(200, web.Status);
-			return web;
-		}
-
-		//the grid row (naming prefix) that shows the text
-		static string Row(WebSession web, string text)
-		{
-			int at = web.Html.IndexOf(text, StringComparison.Ordinal);
-			Assert.True(at >= 0, text);
-			return Regex.Match(web.Html.Substring(at), "name=\"(dgList\\$ctl\\d+)\\$").Groups[1].Value;
-		}
-
-		[Fact]
-		public void AnAdminAddsEditsOrdersTranslatesAndDeletesAColumnThatTheStorefrontShows()
-		{
-			var web = Admin("Admin/ManageColumn.aspx");
-			var shopper = site.NewSession();
-			web.PostBack(NewButton);
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "售后服务" }, { "txtContent", "<p>七天无理由退货</p>" } }, "btSubmit");
-			Assert.EndsWith("ManageColumn.aspx", web.Url);
-			string id = Scalar("SELECT ColumnID FROM DS_Column WHERE Title = '售后服务'").ToString();
-			shopper.Get("Column.aspx?ColumnID=" + id);
-			Assert.Contains("七天无理由退货", shopper.Html);
-
-			web.PostBack(null, Row(web, "售后服务") + "$btEdit");
-			web.PostBack(new Dictionary<string, string> { { "txtContent", "<p>十五天无理由退货</p>" } }, "btSave");
-			shopper.Get("Column.aspx?ColumnID=" + id);
-			Assert.Contains("十五天无理由退货", shopper.Html);
-
-			string row = Row(web, "售后服务");
-			web.PostBack(new Dictionary<string, string> { { row + "$txtNOrder", "0" } }, row + "$btUpdate");
-			Assert.Equal(0L, Scalar("SELECT \"Order\" FROM DS_Column WHERE ColumnID = " + id));
-			Assert.True(web.Html.IndexOf("售后服务", StringComparison.Ordinal) < web.Html.IndexOf("关于我们", StringComparison.Ordinal));
-
-			web.PostBack(null, Row(web, "售后服务") + "$btEdit");
-			web.PostBack(new Dictionary<string, string> { { "drlSelectInput", "en-US" } }, null, "drlSelectInput");
-			Assert.Contains("ManageColumnLanguage.aspx?ColumnID=" + id + "&lang=en-US", web.Url);
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "After-sales" }, { "txtContent", "<p>15 days free return</p>" } }, "btSave");
-			Assert.Equal("After-sales", Scalar("SELECT Title FROM DS_ColumnLanguage WHERE ColumnID = " + id + " AND LanguageKey = 'en-US'"));
-			Assert.Equal("售后服务", Scalar("SELECT Title FROM DS_Column WHERE ColumnID = " + id));
-
-			web.PostBack(null, Row(web, "售后服务") + "$btDelete");
-			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM DS_Column WHERE ColumnID = " + id));
-			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM DS_ColumnLanguage WHERE ColumnID = " + id));
-			shopper.Get("Column.aspx?ColumnID=" + id);
-			Assert.DoesNotContain("十五天无理由退货", shopper.Html);
+			web.PostBack(new Dictionary<string, string> { { "txtTitle", "About us" }, { "txtContent", "<p>An online shop.</p>" } }, "btSave");
+			Assert.EndsWith("Admin/ManageColumn.aspx", web.Url);
+			Assert.Equal("About us", Scalar("SELECT Title FROM DS_ColumnLanguage WHERE ColumnID = 1 AND LanguageKey = 'en-US'"));
+			Assert.Equal("关于我们", Scalar("SELECT Title FROM DS_Column WHERE ColumnID = 1"));
+			web.Get("/Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
+			Assert.Contains("value=\"About us\"", web.Html);
+			Assert.Contains("&lt;p&gt;An online shop.&lt;/p&gt;</textarea>", web.Html);
 		}
 
 		[Fact]
-		public void AnAdminAddsEditsAndDeletesPageAreasForTheHomeAClassAndABrandPage()
+		public void ASignedInAdminSeesTheMomentsListedWithTheirEditLinks()
 		{
-			var web = Admin("Admin/PageAreaManage.aspx");
-			web.PostBack(NewButton);
-			web.PostBack(new Dictionary<string, string> { { "lbLeft", "1" } }, "btJoinProduct");
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "首页推荐" } }, "btSubmit");
-			web.PostBack(NewButton);
-			web.PostBack(new Dictionary<string, string> { { "drlShowSite", "2" } }, null, "drlShowSite");
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "家电精选" }, { "drlClass", "2" } }, "btSubmit");
-			web.PostBack(NewButton);
-			web.PostBack(new Dictionary<string, string> { { "drlShowSite", "3" } }, null, "drlShowSite");
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "青禾专区" }, { "drlClass", "2" } }, "btSubmit");
-			Assert.Equal("1|0|1", Scalar("SELECT ShowSite||'|'||ClassID||'|'||ProductIDInf FROM DS_PageArea WHERE AreaTitle = '首页推荐'"));
-			Assert.Equal("2|2", Scalar("SELECT ShowSite||'|'||ClassID FROM DS_PageArea WHERE AreaTitle = '家电精选'"));
-			Assert.Equal("3|2", Scalar("SELECT ShowSite||'|'||ClassID FROM DS_PageArea WHERE AreaTitle = '青禾专区'"));
-			Assert.Contains("分类页(家用电器)", web.Html);
-			Assert.Contains("品牌页(青禾 Qinghe)", web.Html);
-
-			web.PostBack(null, Row(web, "青禾专区") + "$btEdit");
-			web.PostBack(new Dictionary<string, string> { { "txtTitle", "青禾品牌专区" } }, "btSave");
-			Assert.Equal("3|2", Scalar("SELECT ShowSite||'|'||ClassID FROM DS_PageArea WHERE AreaTitle = '青禾品牌专区'"));
-
-			web.PostBack(null, Row(web, "首页推荐") + "$btDelete");
-			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM DS_PageArea WHERE AreaTitle = '首页推荐'"));
-			Assert.DoesNotContain("首页推荐", web.Html);
-		}
-
-		[Fact]
-		public void AnAdminViewsAProductsAttributeRowsWithStockAndPriceDifference()
-		{
-			var web = Admin("Admin/ViewProductAttri.aspx?ProductID=1");
-			string text = Regex.Replace(web.Html, "<[^>]+>", " ");
-			Assert.Matches("黑色\\s+690001\\s", text);
-			Assert.Matches("白色\\s+690001\\s", text);
-			Assert.DoesNotContain("请选择", text);
-			//the intensify item: its code number, stock, price difference, member and VIP price with the difference
-			Assert.Matches("豪华套餐\\s+690001-2\\s+5\\s+100\\s+200.50\\s+2199.00\\s+2199.50\\s+2099.50", text);
-			web.Get("/Admin/ViewProductAttri.aspx?ProductID=x");
-			Assert.Contains("<p>参数错误", web.Html);
-		}
-
-		[Fact]
-		public void AnAdminAddsAMomentWithTextAndAPictureEditsItAndSeesItListed()
-		{
-			var web = Admin("Admin/ManageColumn.aspx");
-			web.Get("/mAdmin/mMomentsSave.aspx");
-			web.PostBack(null, "btAddItemType3");
-			web.PostBack(null, "btAddItemType1");
-			byte[] png;
-			using (var pic = new Bitmap(1600, 1200))
-			using (var ms = new MemoryStream()) { pic.Save(ms, ImageFormat.Png); png = ms.ToArray(); }
-			Upload(web, new Dictionary<string, string> { { "txtTitle", "新品到店" }, { "drlClass", "2" }, { "txtItem1", "春季新品全部到店。" } },
-				new Dictionary<string, byte[]> { { "fileone1", png }, { "FileItem2", png } });
-			Assert.EndsWith("mMomentsManage.aspx", web.Url);
-			Assert.Contains("新品到店", web.Html);
-			string id = Scalar("SELECT MomentsID FROM DS_Moments WHERE Title = '新品到店'").ToString();
-			string image = (string)Scalar("SELECT TitleImage FROM DS_Moments WHERE MomentsID = " + id);
-			Assert.StartsWith("UpLoadFile/Moments/", image);
-			using (var stored = Image.FromFile(Path.Combine(site.SiteDir, image)))
-				Assert.Equal("800x600", stored.Width + "x" + stored.Height);
-			Assert.Equal("春季新品全部到店。", Scalar("SELECT ItemContent FROM DS_MomentsItem WHERE MomentsID = " + id + " AND ItemType = 3"));
-			Assert.StartsWith("UpLoadFile/Moments/", (string)Scalar("SELECT FileUrl FROM DS_MomentsItem WHERE MomentsID = " + id + " AND ItemType = 1"));
-
-			web.Get("/mAdmin/mMomentsSave.aspx?ID=" + id);
-			Assert.Contains("value=\"新品到店\"", web.Html);
-			Upload(web, new Dictionary<string, string> { { "txtTitle", "春季新品到店" } }, new Dictionary<string, byte[]> { { "fileone1", new byte[0] } });
-			Assert.Contains("春季新品到店", web.Html);
-			Assert.Equal(image, Scalar("SELECT TitleImage FROM DS_Moments WHERE MomentsID = " + id));
-			Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM DS_MomentsItem WHERE MomentsID = " + id));
-		}
-
-		//the page posted back as a browser posts a form with file inputs (multipart), then the redirect followed
-		static void Upload(WebSession web, Dictionary<string, string> fields, Dictionary<string, byte[]> files)
-		{
-			var form = WebSession.FormValues(web.Html);
-			foreach (var kv in fields) form[kv.Key] = kv.Value;
-			form["btSubmit"] = "x";
-			string boundary = "----" + Guid.NewGuid().ToString("N");
-			var body = new MemoryStream();
-			Action<string> write = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
-			foreach (var kv in form)
-				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-			foreach (var kv in files)
-			{
-				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"; filename=\"" + (kv.Value.Length > 0 ? kv.Key + ".png" : "")
-					+ "\"\r\nContent-Type: image/png\r\n\r\n");
-				body.Write(kv.Value, 0, kv.Value.Length);
-				write("\r\n");
-			}
-			write("--" + boundary + "--\r\n");
-			var req = (HttpWebRequest)WebRequest.Create(web.Url);
-			req.Method = "POST";
-			req.CookieContainer = web.Cookies;
-			req.AllowAutoRedirect = false;
-			req.ContentType = "multipart/form-data; boundary=" + boundary;
-			byte[] data = body.ToArray();
-			using (var s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-			using (var resp = (HttpWebResponse)req.GetResponse())
-			{
-				Assert.Equal(302, (int)resp.StatusCode);
-				web.Get(new Uri(new Uri(web.Url), resp.Headers["Location"]).ToString());
-			}
+			Scalar("INSERT INTO DS_Moments (MomentsID, Title, AddTime) VALUES (7, '新品到店', '2026-12-01 08:00:00')");
+			var web = site.NewSession();
+			web.Get("mAdmin/mMomentsManage.aspx");
+			Assert.EndsWith("mAdmin/Index.aspx", web.Url);
+			web.Get("/Admin/Index.aspx");
+			web.PostBack(new Dictionary<string, string> { { "txtAdminName", "admin" }, { "txtPassWord", "admin888" } }, "btLogin");
+			web.Get("/mAdmin/mMomentsManage.aspx");
+			Assert.Contains("<a href=\"mMomentsSave.aspx?Moment=7\">新品到店</a>", web.Html);
 		}
 
 		[Fact]

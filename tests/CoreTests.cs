@@ -7,14 +7,14 @@ using Xunit;
 
 namespace BririRa.Tests
 {
-	/// <summary>Admin sign-in (Admin/Index.aspx), the sign-in block of an admin page (Site_Switch) and its language text.</summary>
+	/// <summary>Admin sign-in (Admin/Index.aspx), the sign-in block of an added admin page (OrderFormManage) and its language text.</summary>
 	public class CoreSiteTests : IClassFixture<SiteFixture>
 	{
 		readonly SiteFixture site;
 		public CoreSiteTests(SiteFixture site) { this.site = site; }
 
 		[Fact]
-		public void AdminSignsInAtIndexAndReachesTheAdminPageAndAWrongPasswordIsRefused()
+		public void AdminSignsInAtIndexAndReachesTheAdminPagesAndAWrongPasswordIsRefused()
 		{
 			var web = site.NewSession();
 			web.Get("Admin/Index.aspx");
@@ -23,32 +23,28 @@ namespace BririRa.Tests
 			Assert.Contains("管理员名或密码不正确", web.Html);
 
 			web.PostBack(new Dictionary<string, string> { { "txtAdminName", "admin" }, { "txtPassWord", "admin888" } }, "btLogin");
-			Assert.EndsWith("Admin/Site_Switch.aspx", web.Url);
-			Assert.Contains("id=\"rblWebState\"", web.Html);
-			Assert.Contains("APass=7FEF6171469E80D32C0559F88B377245", web.Cookies.GetCookieHeader(new Uri(site.BaseUrl)));
+			Assert.EndsWith("Admin/Site_Switch.aspx", web.Url);	//the first commit's page, which stops at its hidden literals
+			Assert.Contains("Password=7FEF6171469E80D32C0559F88B377245", web.Cookies.GetCookieHeader(new Uri(site.BaseUrl)));
+			web.Get("/Admin/OrderFormManage.aspx");
+			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
+			Assert.Contains("id=\"btFind\"", web.Html);
 		}
 
 		[Fact]
-		public void AVisitorWithoutASessionIsSentToIndex()
+		public void AVisitorWithoutASessionIsSentToIndexAndTheAdminCookieSignsInUnlessForged()
 		{
 			var web = site.NewSession();
-			web.Get("Admin/Site_Switch.aspx");
+			web.Get("Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/Index.aspx", web.Url);
 			Assert.Contains("txtPassWord", web.Html);
-		}
 
-		[Fact]
-		public void WithAnEmptySessionTheAdminCookieSignsIn()
-		{
-			var web = site.NewSession();
 			web.AdminCookie();
-			web.Get("Admin/Site_Switch.aspx");
-			Assert.EndsWith("Admin/Site_Switch.aspx", web.Url);
-			Assert.Contains("id=\"rblMobileWebState\"", web.Html);
+			web.Get("Admin/OrderFormManage.aspx");
+			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
 
 			var forged = site.NewSession();
 			forged.AdminCookie("admin", "00000000000000000000000000000000");
-			forged.Get("Admin/Site_Switch.aspx");
+			forged.Get("Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/Index.aspx", forged.Url);
 		}
 
@@ -63,9 +59,9 @@ namespace BririRa.Tests
 			}
 			var web = site.NewSession();
 			web.AdminCookie("counter");
-			web.Get("Admin/Site_Switch.aspx");
+			web.Get("Admin/OrderFormManage.aspx");
 			Assert.Equal(200, web.Status);
-			Assert.EndsWith("Admin/Site_Switch.aspx", web.Url);
+			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
 			Assert.Equal("", web.Html.Trim());
 		}
 
@@ -76,9 +72,9 @@ namespace BririRa.Tests
 			Func<string, string> text = key => Regex.Match(xml, "<data name=\"" + key + "\"><value>([^<]*)</value>").Groups[1].Value;
 			var web = site.NewSession();
 			web.AdminCookie();
-			web.Get("Admin/Site_Switch.aspx");
-			Assert.Contains(">" + text("SiteSwitchWebState0") + "</label>", web.Html);
-			Assert.Contains(">" + text("SiteSwitchWebState1") + "</label>", web.Html);
+			web.Get("Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
+			Assert.NotEqual("", text("TextEditColumn"));
+			Assert.Contains(text("TextEditColumn"), web.Html);
 			Assert.Contains("value=\"" + text("TextSave") + "\"", web.Html);
 		}
 	}

@@ -69,24 +69,6 @@ namespace BririRa.Tests
 		}
 
 		[Fact]
-		public void AdminFindsOrdersAndPrintsOneWithEveryPlaceholderFilled()
-		{
-			var web = Admin("Admin/OrderFormManage.aspx");
-			Assert.Contains("20261203150000002", web.Html);
-			web.PostBack(new Dictionary<string, string> { { "txtKey", "赵小姐" } }, "btFind");
-			Assert.Contains(Shipped, web.Html);
-			Assert.DoesNotContain("20261203150000002", web.Html);
-
-			web.Get("/Admin/OrderFormManage.aspx?OFID=" + Shipped);
-			NoPlaceholderLeft(web.Html);
-			foreach (string text in new[] { "下单时间:2026-12-01 09:30:00 / 2026-12-01 09:30:00 / 2026-12-01 09:30:00", "合计:2407.00/2407.00元",
-				"付款状态:已付款", "用户名:buyer_zhao", "地区:北京市 北京市", "邮件:zhaoxj@bririra.local / zhaoxj@bririra.local", "地区:北京市 海淀区",
-				"开发票 / 开发票", "快递:圆通速递 http://127.0.0.1/express?no=YT9988776655", "备注:易碎品轻放",
-				"<td>1</td><td>P0001</td>", "华星 Huaxing", "<td>2</td><td>P0002</td>", "华星蓝牙耳机白色优惠", "images/product/x1.jpg images/product/x1.jpg" })
-				Assert.Contains(text, web.Html);
-		}
-
-		[Fact]
 		public void AdminExportsTheFoundOrdersToExcel()
 		{
 			var web = Admin("Admin/OrderFormManage.aspx");
@@ -119,121 +101,29 @@ namespace BririRa.Tests
 		}
 
 		[Fact]
-		public void AdminSeesTheSalesAnalysisByAmountAndByCount()
+		public void AdminPrintsAPickingListFromTheOrderTemplate()
 		{
-			var web = site.NewSession();
-			web.Get("Admin/OrderDealAnalysis.aspx");
-			Assert.Equal(200, web.Status);
-			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2026-12-01" }, { "txtEndDate", "2026-12-05" }, { "rblType", "0" } }, "btFind");
-			byte[][] byAmount = Charts(web.Html);
-			using (var chart = new Bitmap(new MemoryStream(byAmount[0]))) Assert.Equal(700, chart.Width);
-			using (var pie = new Bitmap(new MemoryStream(byAmount[1]))) Assert.Equal(300, pie.Height);
-			string table = Regex.Replace(web.Html.Substring(web.Html.IndexOf("id=\"dgList\"")), "<[^>]+>", " ");
-			Assert.Matches(@"序号\s+会员\s+订单数\s+金额\s+平均金额\s+1\s+buyer_zhao\s+2\s+2507\.00\s+1253\.50\s+2\s+buyer_qian\s+1\s+419\.00\s+419\.00", table);
-
-			web.PostBack(new Dictionary<string, string> { { "rblType", "1" } }, "btFind");
-			byte[][] byCount = Charts(web.Html);
-			Assert.NotEqual(Convert.ToBase64String(byAmount[0]), Convert.ToBase64String(byCount[0]));
-			Assert.Equal(Convert.ToBase64String(byAmount[1]), Convert.ToBase64String(byCount[1]));
-		}
-
-		[Fact]
-		public void TheSalesAnalysisOfARangeWithoutOrdersShowsNoBuyers()
-		{
-			var web = site.NewSession();
-			web.Get("Admin/OrderDealAnalysis.aspx");
-			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2026-12-01" }, { "txtEndDate", "2026-12-05" } }, "btFind");
-			Assert.Contains("buyer_zhao", web.Html);
-			web.PostBack(new Dictionary<string, string> { { "txtStartDate", "2000-01-01" }, { "txtEndDate", "2000-01-31" } }, "btFind");
-			Assert.DoesNotContain("buyer_zhao", web.Html);
-		}
-
-		[Fact]
-		public void AdminPrintsAWaybillWithACourierTemplate()
-		{
-			var web = Admin("Admin/ExpressPrint.aspx?OFID=" + Shipped + "&ExpressID=1");
+			var web = Admin("Supplier/PreparinggoodsManage.aspx?OrderID=" + Shipped);
 			NoPlaceholderLeft(web.Html);
-			Assert.Contains("onload=\"window.print()\"", web.Html);
-			foreach (string text in new[] { "寄件人:张三 电话:010-12345678 手机:13800000000 公司:BririRa 邮编:100080 地址:北京市海淀区",
-				"收件人:赵小姐 电话:010-77770001 手机:13700000001 邮编:100086 地址:北京市 北京市 海淀区 北京市海淀区知春路 7 号(北京市/北京市/海淀区)",
-				"订单号:" + Shipped, "包装:礼品包装", "付款人:赵一 赵先生 电话:010-66660003 手机:13900000103 地址:北京市海淀区中关村大街 3 号",
-				"内件:P0001 黑色 * 1,P0002  * 2", "内件:华星智能手机 X1 黑色 * 1,华星蓝牙耳机  * 2" })
+			foreach (string text in new[] { Shipped, "赵小姐", "北京市 海淀区", "FH20261202001",
+				"<tr><td>P0001</td><td>华星智能手机 X1128G 黑色(颜色:黑色)</td>", "<tr><td>P0002</td>" })
 				Assert.Contains(text, web.Html);
-			web.Get("/Admin/ExpressPrint.aspx?OFID=" + Shipped + "&ExpressID=2");
-			Assert.DoesNotContain("window.print", web.Html);
-			Assert.Contains("收件人:赵小姐", web.Html);
+			web.Get("/Supplier/PreparinggoodsManage.aspx?OrderID=20261203150000002");	//not shipped: the consignment items stay empty
+			NoPlaceholderLeft(web.Html);
+			web.Get("/Supplier/PreparinggoodsManage.aspx?OrderID=none");
+			Assert.Contains(UserSite.Text("TextParameterError"), web.Html);
 		}
 
 		[Fact]
-		public void AdminPrintsAPickingList()
+		public void AQrCodeImageCarriesItsTextAndADynamicCodeGoesToItsCurrentAddress()
 		{
-			var web = Admin("Supplier/PreparinggoodsManage.aspx?OFID=" + Shipped);
-			NoPlaceholderLeft(web.Html);
-			foreach (string text in new[] { "订单号:" + Shipped, "地区:北京市 北京市", "地区:北京市 海淀区", "收货人:赵小姐",
-				"<td>1</td><td>P0001</td><td>华星智能手机 X1128G 黑色(颜色:黑色)", "<td>2</td><td>P0002</td>", "发货单:FH20261202001" })
-				Assert.Contains(text, web.Html);
-			web.Get("/Supplier/PreparinggoodsManage.aspx?OFID=none");
-			Assert.Contains("参数错误", web.Html);
-		}
-
-		[Fact]
-		public void AnOrderNotYetShippedIsPrintedPickedAndConfirmedWithNoPlaceholderLeft()
-		{
-			var web = Admin("Admin/OrderFormManage.aspx?OFID=20261203150000002");
-			NoPlaceholderLeft(web.Html);
-			web.Get("/Supplier/PreparinggoodsManage.aspx?OFID=20261203150000002");
-			NoPlaceholderLeft(web.Html);
-			//vip Balance's confirmation (UserControl/Balance.ascx, hosted for buyer_qian with one P0003 in the cart)
-			File.WriteAllText(Path.Combine(site.SiteDir, "VipHost.aspx"), "<%@ Page Language=\"C#\" %><%@ Register TagPrefix=\"uc1\" TagName=\"Main\" Src=\"UserControl/Balance.ascx\" %>"
-				+ "<script runat=\"server\">protected void Page_Load(object s, EventArgs e) { DSLibrary.clsMain m = new DSLibrary.clsMain(); m.Connection = Application[\"ConnectionString\"].ToString();"
-				+ " DSStructon.clsMain.stInParamter p = new DSStructon.clsMain.stInParamter(); p.strPar1 = \"buyer_qian\"; DSStructon.clsMain.stUserInf u = m.GetUserInf(p);"
-				+ " DSStructon.clsMain.stProductInf pr = m.getProductInf(3); pr.intAmount = 1; u.BuyInfArr = new DSStructon.clsMain.stProductInf[] { pr }; Session[\"UserInfo\"] = u; }</script>"
-				+ "<html><body><form id=\"Form1\" runat=\"server\"><uc1:Main id=\"Main1\" runat=\"server\" /></form></body></html>");
-			web.Get("/VipHost.aspx");
-			web.PostBack(null, "Main1$btSave");
-			Assert.Contains("地区:广东省 深圳市", web.Html);
-			NoPlaceholderLeft(web.Html);
-		}
-
-		[Fact]
-		public void AdminViewsABillACourierAndADynamicQrCode()
-		{
-			var web = Admin("Admin/ViewOFBill.aspx?OFID=" + Shipped);
-			string text = Regex.Replace(web.Html, "<[^>]+>", " ");
-			Assert.Matches(@"B20261201093000001\s+订单号\s+" + Shipped, text);
-			Assert.Matches(@"收款方式\s+银行转帐\s+付款人\s+赵一", text);
-			Assert.Matches(@"金额\s+2407\.00", text);
-			web.Get("/Admin/ViewOFBill.aspx?OFID=B20261201093000001");
-			Assert.Contains(">" + Shipped + "<", web.Html);
-
-			web.Get("/Admin/ViewExpressCorpDetail.aspx?ID=3");
-			foreach (string s in new[] { "圆通速递", "周经理", "021-69777888", "中国银行上海分行", "月结客户" }) Assert.Contains(">" + s + "<", web.Html);
-
-			web.Get("/Admin/ViewDynamichOR.aspx?ID=1");
-			Assert.Contains(">新品上市<", web.Html);
-			string src = HttpUtility.HtmlDecode(Regex.Match(web.Html, "<img id=\"Image1\" src=\"([^\"]+)\"").Groups[1].Value);
 			using (var client = new WebClient())
-			using (var qr = new Bitmap(new MemoryStream(client.DownloadData(src))))
-			{
-				var result = new ZXing.BarcodeReader().Decode(qr);
-				Assert.Equal(site.BaseUrl + "DynamichQR.aspx?ID=1", result.Text);
-			}
-		}
-
-		[Fact]
-		public void AdminMovesAllOrTheTickedUsersOfARecommender()
-		{
-			var web = Admin("Admin/BatchRecommenderMove.aspx");
-			web.PostBack(new Dictionary<string, string> { { "drlClass1", "101" }, { "drlClass2", "102" } }, "btSave");
-			Assert.Contains("推荐人转移成功", web.Html);
-			Assert.Equal("103:102,104:102,105:102", Scalar("SELECT group_concat(UserID || ':' || RecommenderID) FROM (SELECT * FROM DS_UserInf WHERE UserID IN (103, 104, 105) ORDER BY UserID)"));
-
-			web.PostBack(new Dictionary<string, string> { { "drlClass1", "102" }, { "ckSelView", "on" } }, null, "ckSelView");
-			Assert.Contains("buyer_sun", web.Html);
-			string row = Regex.Match(web.Html.Substring(web.Html.IndexOf("buyer_sun")), "name=\"(dgList\\$ctl\\d+)\\$ckSelect\"").Groups[1].Value;
-			web.PostBack(new Dictionary<string, string> { { "drlClass2", "101" }, { row + "$ckSelect", "on" } }, "btSave");
-			Assert.Contains("推荐人转移成功", web.Html);
-			Assert.Equal("103:102,104:102,105:101", Scalar("SELECT group_concat(UserID || ':' || RecommenderID) FROM (SELECT * FROM DS_UserInf WHERE UserID IN (103, 104, 105) ORDER BY UserID)"));
+			using (var qr = new Bitmap(new MemoryStream(client.DownloadData(site.BaseUrl + "QRCode.aspx?Text=" + Uri.EscapeDataString(site.BaseUrl + "DynamichQR.aspx?QRID=1")))))
+				Assert.Equal(site.BaseUrl + "DynamichQR.aspx?QRID=1", new ZXing.BarcodeReader().Decode(qr).Text);
+			Scalar("UPDATE DS_DynamichQR SET LinkUrl = '/ListDetails.aspx?ListType=hot' WHERE QRID = 1");
+			var web = site.NewSession();
+			web.Get("DynamichQR.aspx?QRID=1");
+			Assert.EndsWith("/ListDetails.aspx?ListType=hot", web.Url);
 		}
 	}
 

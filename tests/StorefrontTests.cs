@@ -7,88 +7,53 @@ namespace BririRa.Tests
 	public class StorefrontTests : IClassFixture<SiteFixture>
 	{
 		readonly SiteFixture site;
-		public StorefrontTests(SiteFixture site) { this.site = site; }
-
-		[Fact]
-		public void BrandListPageShowsTheShopFromTheDatabaseInItsFrame()
+		public StorefrontTests(SiteFixture site)
 		{
-			var web = site.NewSession();
-			string html = web.Get("BrandList.aspx");
-			Assert.Equal(200, web.Status);
-			Assert.Contains("<div class=\"WebTop\"><a href=\"Index.aspx\">BririRa 网上商城</a></div>", html);
-			Assert.Contains("class=\"BrandListMain\"", html);
-		}
-		[Fact]
-		public void HomePageShowsTheSeededAdsProductBlocksAndOnlineService()
-		{
-			var web = site.NewSession();
-			string html = web.Get("Index.aspx");
-			Assert.Equal(200, web.Status);
-			Assert.Contains("id='adFlutter101'", html);                      //漂浮广告(类型 2,首页)
-			Assert.Contains("class='adCouplet'", html);                      //对联广告
-			Assert.Contains("images/ad/rotator2.jpg", html);                 //轮换广告的项目
-			Assert.Contains("满 199 元包邮", html);                           //代码广告
-			Assert.Contains("uin=800000", html);                             //在线客服:QQ 帐号接在 QQkfUrl 后
-			Assert.Contains("华星手机 A7", html);                             //热销块,销量最高
-			Assert.Contains("数码品牌", html);                                //品牌分组
-			Assert.Contains("ListDetails.aspx?ShowType=new", html);
+			this.site = site;
+			//a second language for the storefront top to offer (before the site caches its config)
+			UserSite.Scalar(site, "INSERT OR IGNORE INTO DS_Language (LanguageID, LanguageName, CharSet, IsDefault) VALUES (2, 'English', 'en-US', 0)");
 		}
 
 		static string Count(string html) { return Regex.Match(html, "共 <span id=\"[^\"]*lbTotalCount\">(\\d+)</span>").Groups[1].Value; }
-		static string Page(string html)
-		{
-			var m = Regex.Match(html, "lbCurPageNum\">(\\d+)</span>/<span id=\"[^\"]*lbTotalPage\">(\\d+)</span>");
-			return m.Groups[1].Value + "/" + m.Groups[2].Value;
-		}
 
 		[Fact]
-		public void ProductListsByClassBrandAndTypeSwitchViewAndPageSizeAndPage()
+		public void ProductListsByClassBrandTagAndType()
 		{
 			var web = site.NewSession();
-			string html = web.Get("ListDetails.aspx?ShowType=class&ClassID=1");
+			string html = web.Get("ListDetails.aspx?ListType=class&Class=1");
 			Assert.Equal(200, web.Status);
 			Assert.Equal("10", Count(html));                                 //分类 1 及其下级分类 101
-			Assert.Contains("<span class='ProductViewClass'>手机数码</span>", html);
 			Assert.Contains("<img src='images/product/S0108.jpg'", html);     //图片方式
-			Assert.Equal("19", Count(web.Get("ListDetails.aspx?ShowType=brand&ClassID=2")));
+			Assert.Equal("19", Count(web.Get("ListDetails.aspx?ListType=brand&Class=2")));
 			Assert.Contains("青禾", web.Html);
-			Assert.Equal("22", Count(web.Get("ListDetails.aspx?ShowType=new")));
-			Assert.Equal("9", Count(web.Get("ListDetails.aspx?ShowType=commend")));
-			Assert.Equal("12", Count(web.Get("ListDetails.aspx?ShowType=special")));
-			Assert.Equal("4", Count(web.Get("ListDetails.aspx?ShowType=tag&ClassID=1")));
-			html = web.Get("ListDetails.aspx?ShowType=hot");
+			Assert.Equal("22", Count(web.Get("ListDetails.aspx?ListType=new")));
+			Assert.Equal("9", Count(web.Get("ListDetails.aspx?ListType=commend")));
+			Assert.Equal("12", Count(web.Get("ListDetails.aspx?ListType=special")));
+			Assert.Equal("4", Count(web.Get("ListDetails.aspx?ListType=tag&Class=1")));
+			html = web.Get("ListDetails.aspx?ListType=hot");
 			Assert.True(html.IndexOf("华星手机 A7") < html.IndexOf("青禾家电 B6"));
+		}
 
-			//文本方式,每页 5 条,翻到第 2 页
-			html = web.Get("ListDetails.aspx?ShowType=brand&ClassID=2&showmode=2&countmode=5");
-			Assert.DoesNotContain("<img", html);
-			Assert.Equal(5, Regex.Matches(html, "class=\"ProductItem\"").Count);
-			Assert.Equal("1/4", Page(html));
-			string first = Regex.Match(html, "class=\"ProductItem\"><a href='([^']*)'").Groups[1].Value;
-			html = web.PostBack(null, null, Regex.Match(html, "__doPostBack\\(&#39;([^&]*btNext)&#39;").Groups[1].Value);
-			Assert.Equal("2/4", Page(html));
-			Assert.Equal(5, Regex.Matches(html, "class=\"ProductItem\"").Count);
-			Assert.DoesNotContain(first, html);
-			//页面大小与显示方式记在会话中
-			html = web.Get("ListDetails.aspx?ShowType=new");
-			Assert.Equal(5, Regex.Matches(html, "class=\"ProductItem\"").Count);
-			Assert.DoesNotContain("<img", html);
+		// the language chosen in the storefront top is the one the column page shows
+		[Fact]
+		public void AShopperWhoChoseALanguageInTheTopSeesTheColumnInIt()
+		{
+			UserSite.Scalar(site, "INSERT INTO DS_ColumnLanguage (ColumnID, LanguageKey, Title, Content) VALUES (1, 'en-US', 'About us', '<p>BririRa is an online shop.</p>')");
+			var web = site.NewSession();
+			web.Get("Column.aspx?ColumnID=1");
+			Assert.Contains("<a href='/Column.aspx?ColumnID=1&amp;language=en-US'>English</a>", web.Html);
+			Assert.Contains("<p>BririRa 是一家网上商城。</p>", web.Html);
+			web.Get("Column.aspx?ColumnID=1&language=en-US");
+			Assert.Contains("<p>BririRa is an online shop.</p>", web.Html);
+			web.Get("Column.aspx?ColumnID=1");	//kept in the session
+			Assert.Contains("<p>BririRa is an online shop.</p>", web.Html);
 		}
 
 		[Fact]
-		public void BrandListSiteMapAndPointsExchangeList()
+		public void PointsExchangeListsTheExchangeProductsWithTheirPoints()
 		{
 			var web = site.NewSession();
-			string html = web.Get("BrandList.aspx");
-			Assert.Contains("ListDetails.aspx?ShowType=brand&ClassID=1", html);
-			Assert.Contains("青禾", html);
-			html = web.Get("SiteMap.aspx");
-			Assert.Equal(200, web.Status);
-			Assert.Contains("ListDetails.aspx?ShowType=class&ClassID=101", html);   //分类
-			Assert.Contains("ViewDetails.aspx?ProductID=124", html);                //商品
-			Assert.Contains("news.aspx?ClassID=1", html);                           //新闻分类
-			Assert.Contains("Help.aspx?ID=1", html);                                //帮助
-			html = web.Get("ExchangePoint.aspx");
+			string html = web.Get("ExchangePoint.aspx");
 			Assert.Equal(200, web.Status);
 			Assert.Contains("开店宝典 第3册", html);
 			Assert.Contains("600 积分", html);

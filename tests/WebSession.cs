@@ -24,10 +24,10 @@ namespace BririRa.Tests
 
 		public string Get(string path) { return Send("GET", path, null); }
 
-		/// <summary>The admin cookie (Admin: AName, APass = MD5) that every admin page signs in from when the session is empty.</summary>
+		/// <summary>The admin cookie (AdminSignIn: Name, Password = MD5) that the added admin pages sign in from when the session is empty.</summary>
 		public void AdminCookie(string name = "admin", string md5Password = "7FEF6171469E80D32C0559F88B377245")
 		{
-			var cookie = new Cookie("Admin", "AName=" + name + "&APass=" + md5Password, "/", "127.0.0.1");
+			var cookie = new Cookie("AdminSignIn", "Name=" + name + "&Password=" + md5Password, "/", "127.0.0.1");
 			Cookies.Add(cookie);
 		}
 

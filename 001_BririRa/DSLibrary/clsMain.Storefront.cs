@@ -166,13 +166,13 @@ namespace DSLibrary
 		#endregion
 
 		#region 列表地址(本站无网址重写模块,各重写方式同为页面地址)
-		public string getNewProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=new"; }
-		public string getHotProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=hot"; }
-		public string getCommendProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=commend"; }
-		public string getSpecialProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=special"; }
-		public string getFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=find"; }
-		public string getAdvFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=find&Adv=1"; }
-		public string getAttrFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ShowType=find&Attr=1"; }
+		public string getNewProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=new"; }
+		public string getHotProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=hot"; }
+		public string getCommendProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=commend"; }
+		public string getSpecialProductUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=special"; }
+		public string getFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=find"; }
+		public string getAdvFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=find&Adv=1"; }
+		public string getAttrFindUrl(int intUrlRewrite) { return "ListDetails.aspx?ListType=find&Attr=1"; }
 		#endregion
 
 		#region 广告

@@ -7,7 +7,7 @@ namespace DSStructon
 	/// </summary>
 	public partial class clsMain
 	{
-		//快递单打印模板(DS_ExpressConfig):PrintFormat 中的 {寄件人} 等占位符由 ExpressPrint 填写
+		//快递单打印模板(DS_ExpressConfig):PrintFormat 由 ExpressPrint 填写
 		public struct stExpressConfig
 		{
 			public int ExpressID;

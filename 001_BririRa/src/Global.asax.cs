@@ -11,7 +11,7 @@ namespace BririRa
 	{
 		protected void Application_Start(object sender, EventArgs e)
 		{
-			string strDataFile = HttpRuntime.AppDomainAppPath.TrimEnd('/', '\\') + "/" + WebConfigurationManager.AppSettings["dbl"];
+			string strDataFile = HttpRuntime.AppDomainAppPath.TrimEnd('/', '\\') + "/" + WebConfigurationManager.AppSettings["DatabaseFile"];
 			Application["ConnectionString"] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDataFile;
 		}
 

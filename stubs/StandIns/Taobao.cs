@@ -1,6 +1,5 @@
 // STAND-IN for Taobao's open platform (TOP): the authorisation container and the REST router's
-// taobao.trades.sold.get. The shop reaches it through appSettings OpenTaobaoAuthorizeUrl (…/taobao/container) and
-// OpenTaobaoUrl (…/taobao/router/rest). A seller's sold trades are what a test (or a try) has put here with
+// taobao.trades.sold.get, at appSetting StandInUrl + taobao/container and + taobao/router/rest. A seller's sold trades are what a test (or a try) has put here with
 // POST /taobao/trades?appkey=… (a <trades> XML element, each <trade> with a <created> time); none are made up.
 using System;
 using System.Collections.Concurrent;

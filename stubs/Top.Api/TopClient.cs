@@ -1,7 +1,7 @@
 // STAND-IN for the Taobao TOP .NET SDK (TopSdk.dll, not to be had here): only the members the shop calls
 // (UserTaobaoOFImport), written from their callers. DefaultTopClient posts the signed request as the SDK does
 // (method, v, app_key, format=xml, timestamp, session, sign = upper-case MD5 of secret + sorted name/value pairs +
-// secret) to its server URL; the shop's OpenTaobaoUrl points at the local Taobao stand-in (stubs/StandIns/Taobao.cs).
+// secret) to its server URL; the local Taobao stand-in (stubs/StandIns/Taobao.cs) answers it.
 // A server URL without a scheme is taken relative to appSetting StandInUrl.
 using System;
 using System.Collections.Generic;

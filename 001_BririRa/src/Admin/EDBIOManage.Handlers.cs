@@ -25,22 +25,22 @@ namespace BririRa.Admin
 			{
 				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
-			if (mConfigInf.SessionTimeOut > 0 && Session["AdminInf"] == null && Request.Cookies["Admin"] != null)
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
-				string mAdmin = Request.Cookies["Admin"]["AName"];
-				if (myClass.CheckAdmin(mAdmin, Request.Cookies["Admin"]["APass"]))
+				string mAdmin = Request.Cookies["AdminSignIn"]["Name"];
+				if (myClass.CheckAdmin(mAdmin, Request.Cookies["AdminSignIn"]["Password"]))
 				{
 					DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = mAdmin;
-					Session["AdminInf"] = myClass.GetAdminInf(myInParamter);
+					Session["SignedInAdmin"] = myClass.GetAdminInf(myInParamter);
 				}
 			}
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (myAdmin.intGrade != -1 && !myClass.CheckPurview(myAdmin.Purview, "233"))
 			{
 				Response.End();
@@ -121,10 +121,10 @@ namespace BririRa.Admin
 			}
 		}
 
-		//数据库文件(appSettings "dbl")所在的文件夹
+		//数据库文件(appSettings "DatabaseFile")所在的文件夹
 		private string GetSaveFolder()
 		{
-			string strDbl = System.Web.Configuration.WebConfigurationManager.AppSettings["dbl"];
+			string strDbl = System.Web.Configuration.WebConfigurationManager.AppSettings["DatabaseFile"];
 			return Path.GetDirectoryName(Server.MapPath("~/" + DSLibrary.clsMain.LocalPath(strDbl)));
 		}
 	}

@@ -5,7 +5,7 @@ using System.Web.UI;
 namespace BririRa.Admin
 {
 	/// <summary>
-	/// 后台登录页:管理员名与密码 → CheckAdmin → GetAdminInf → Session["AdminInf"] 与 "Admin" cookie(AName, APass=MD5),
+	/// 后台登录页:管理员名与密码 → CheckAdmin → GetAdminInf → Session["SignedInAdmin"] 与 "AdminSignIn" cookie(Name, Password=MD5),
 	/// 然后进入后台页面。各后台页面在没有登录时转到本页。
 	/// </summary>
 	public class Index : System.Web.UI.Page
@@ -34,10 +34,10 @@ namespace BririRa.Admin
 			DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();
 			MyInParamter.intType = 0;
 			MyInParamter.strPar1 = strAdminName;
-			Session["AdminInf"] = Main_Info.GetAdminInf(MyInParamter);
-			HttpCookie myCookie = new HttpCookie("Admin");
-			myCookie["AName"] = strAdminName;
-			myCookie["APass"] = strPassWord;
+			Session["SignedInAdmin"] = Main_Info.GetAdminInf(MyInParamter);
+			HttpCookie myCookie = new HttpCookie("AdminSignIn");
+			myCookie["Name"] = strAdminName;
+			myCookie["Password"] = strPassWord;
 			Response.Cookies.Add(myCookie);
 			Response.Redirect("Site_Switch.aspx");
 		}

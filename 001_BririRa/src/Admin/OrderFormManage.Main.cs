@@ -8,7 +8,7 @@ using NPOI.SS.UserModel;
 
 namespace BririRa.Admin
 {
-	//订单管理:查找订单、按订单模板打印(OrderFormManage.aspx?OFID=订单号)、导出 Excel。两个部分共用的字段与互相调用的方法在这里
+	//订单管理:查找订单、按订单模板打印(OrderFormManage.aspx?OrderID=订单号)、导出 Excel。两个部分共用的字段与互相调用的方法在这里
 	public partial class OrderFormManage
 	{
 		protected DSStructon.clsMain.stConfigInf mConfigInf;
@@ -48,42 +48,42 @@ namespace BririRa.Admin
 				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 			DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
-			if (mConfigInf.SessionTimeOut > 0 && Session["AdminInf"] == null && Request.Cookies["Admin"] != null)
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
-				string strName = Request.Cookies["Admin"]["AName"];
-				if (abr.CheckAdmin(strName, Request.Cookies["Admin"]["APass"]))
+				string strName = Request.Cookies["AdminSignIn"]["Name"];
+				if (abr.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
 				{
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = strName;
-					Session["AdminInf"] = abr.GetAdminInf(myInParamter);
+					Session["SignedInAdmin"] = abr.GetAdminInf(myInParamter);
 				}
 			}
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (myAdmin.intGrade != -1 && !abr.CheckPurview(myAdmin.Purview, "205"))
 			{
 				Response.End();
 			}
-			if (Request.QueryString["OFID"] != null)
+			if (Request.QueryString["OrderID"] != null)
 			{
 				myInParamter.intType = -1;
 				abo = abr.getAllProductInf(myInParamter);
-				Response.Write(Supplier.NavMenu.ClearConsignPlaceholders(BuildOrderPrintHtml(Request.QueryString["OFID"])));
+				Response.Write(Supplier.NavMenu.ClearConsignPlaceholders(BuildOrderPrintHtml(Request.QueryString["OrderID"])));
 				Response.End();
 			}
 			if (!IsPostBack)
 			{
-				Session["OrderFormHandFind"] = null;
+				Session["OrderSearchDone"] = null;
 				BindOrderList();
 			}
 		}
 
 		protected void btFind_Click(object sender, EventArgs e)
 		{
-			Session["OrderFormHandFind"] = "Find";
+			Session["OrderSearchDone"] = "Find";
 			BindOrderList();
 		}
 
@@ -93,7 +93,7 @@ namespace BririRa.Admin
 			DSStructon.clsMain.stOFSearchParamter mySearch = new DSStructon.clsMain.stOFSearchParamter();
 			mySearch.OFState = -2;
 			mySearch.intDepotID = -1;
-			if (Convert.ToString(Session["OrderFormHandFind"]) == "Find")
+			if (Convert.ToString(Session["OrderSearchDone"]) == "Find")
 			{
 				mySearch.SearchKey = txtKey.Text.Trim();
 				mySearch.strStartDate = abr.CheckIsDateType(txtStartDate.Text.Trim()) ? txtStartDate.Text.Trim() : "";

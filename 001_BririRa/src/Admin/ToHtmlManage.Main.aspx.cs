@@ -87,7 +87,7 @@ namespace BririRa.Admin
 		//全部商品、新品、推荐、特价、热销、价格、新闻列表(CreateStaticHtml 的 1-7,每页返回 2 时接着生成下一页)与品牌列表
 		protected void btListToHtml_Click(object sender, EventArgs e)
 		{
-			string[] arrUrl = { "", "/ListDetails.aspx", "/ListDetails.aspx?ShowType=new", "/ListDetails.aspx?ShowType=commend", "/ListDetails.aspx?ShowType=special", "/ListDetails.aspx?ShowType=hot", "/price.aspx", "/news.aspx" };
+			string[] arrUrl = { "", "/ListDetails.aspx", "/ListDetails.aspx?ListType=new", "/ListDetails.aspx?ListType=commend", "/ListDetails.aspx?ListType=special", "/ListDetails.aspx?ListType=hot", "/price.aspx", "/news.aspx" };
 			string[] arrName = { "", "pro", "newproduct", "commendproduct", "specialproduct", "hotproduct", "price", "news" };
 			DateTime dtStart = DateTime.Now;
 			int intResult = 0;
@@ -117,16 +117,16 @@ namespace BririRa.Admin
 			int intResult = 0;
 			foreach (DSStructon.clsMain.stClassInf myClass in axo.getAllClassInf(myPar) ?? new DSStructon.clsMain.stClassInf[0])
 			{
-				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=class&ClassID=", GetClassPageName(myClass.ClassID), 1, myClass.ClassID);
-				intResult |= MakePagedHtml("/price.aspx?ClassID=", "s" + myClass.ClassID.ToString(), 3, myClass.ClassID);
+				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=class&Class=", GetClassPageName(myClass.ClassID), 1, myClass.ClassID);
+				intResult |= MakePagedHtml("/price.aspx?Class=", "s" + myClass.ClassID.ToString(), 3, myClass.ClassID);
 			}
 			foreach (DSStructon.clsMain.stBrandInf myBrand in axo.getAllBrandInf(myPar) ?? new DSStructon.clsMain.stBrandInf[0])
 			{
-				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=brand&ClassID=", "brand" + myBrand.BrandID.ToString(), 2, myBrand.BrandID);
+				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=brand&Class=", "brand" + myBrand.BrandID.ToString(), 2, myBrand.BrandID);
 			}
 			foreach (DSStructon.clsMain.stTagProduct myTag in axo.getAllTagProductInf(myPar) ?? new DSStructon.clsMain.stTagProduct[0])
 			{
-				intResult |= MakePagedHtml("/ListDetails.aspx?ShowType=tag&ClassID=", "tagproduct" + myTag.TagID.ToString(), 6, myTag.TagID);
+				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=tag&Class=", "tagproduct" + myTag.TagID.ToString(), 6, myTag.TagID);
 			}
 			//前台的新闻分类链接用分类的 ClassType(Main1.getNewsClassLink)
 			string strDone = ",";
@@ -134,7 +134,7 @@ namespace BririRa.Admin
 			{
 				if (strDone.IndexOf("," + myNewsClass.ClassType.ToString() + ",") >= 0) continue;
 				strDone += myNewsClass.ClassType.ToString() + ",";
-				intResult |= MakePagedHtml("/news.aspx?ClassID=", "newsclass" + myNewsClass.ClassType.ToString(), 4, myNewsClass.ClassType);
+				intResult |= MakePagedHtml("/news.aspx?Class=", "newsclass" + myNewsClass.ClassType.ToString(), 4, myNewsClass.ClassType);
 			}
 			ShowMakeResult(intResult, dtStart);
 		}
@@ -205,13 +205,13 @@ namespace BririRa.Admin
 		{
 			html = Regex.Replace(html, "href=\"Index.aspx", "href=\"index.htm", RegexOptions.IgnoreCase);
 			html = Regex.Replace(html, "href=\"class.aspx", "href=\"class.htm", RegexOptions.IgnoreCase);
-			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=class&(amp;)?ClassID=(\\d+)(?=['\"])", "class$2.htm", RegexOptions.IgnoreCase);
-			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=brand&(amp;)?ClassID=(\\d+)(?=['\"])", "brand$2.htm", RegexOptions.IgnoreCase);
-			html = Regex.Replace(html, "ListDetails\\.aspx\\?ShowType=tag&(amp;)?ClassID=(\\d+)(?=['\"])", "tagproduct$2.htm", RegexOptions.IgnoreCase);
-			html = html.Replace("ListDetails.aspx?ShowType=new", "newproduct.htm");
-			html = html.Replace("ListDetails.aspx?ShowType=commend", "commendproduct.htm");
-			html = html.Replace("ListDetails.aspx?ShowType=special", "specialproduct.htm");
-			html = html.Replace("ListDetails.aspx?ShowType=hot", "hotproduct.htm");
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ListType=class&(amp;)?Class=(\\d+)(?=['\"])", "class$2.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ListType=brand&(amp;)?Class=(\\d+)(?=['\"])", "brand$2.htm", RegexOptions.IgnoreCase);
+			html = Regex.Replace(html, "ListDetails\\.aspx\\?ListType=tag&(amp;)?Class=(\\d+)(?=['\"])", "tagproduct$2.htm", RegexOptions.IgnoreCase);
+			html = html.Replace("ListDetails.aspx?ListType=new", "newproduct.htm");
+			html = html.Replace("ListDetails.aspx?ListType=commend", "commendproduct.htm");
+			html = html.Replace("ListDetails.aspx?ListType=special", "specialproduct.htm");
+			html = html.Replace("ListDetails.aspx?ListType=hot", "hotproduct.htm");
 			return html;
 		}
 

@@ -13,7 +13,7 @@ namespace BririRa
 	public class SiteMessagePage : TemplatePage { protected override string MainControl { get { return "/SiteMessage.ascx"; } } }
 	//报名活动列表:EnrolNewsList.aspx
 	public class EnrolNewsListPage : TemplatePage { protected override string MainControl { get { return "/EnrolNewsMod.ascx"; } } }
-	//报名活动:EnrolNews.aspx?ID=
+	//报名活动:EnrolNews.aspx
 	public class EnrolNewsPage : TemplatePage { protected override string MainControl { get { return "/EnrolNewsMain.ascx"; } } }
 	//图片新闻:ViewPicNews.aspx?InfID=
 	public class ViewPicNewsPage : TemplatePage { protected override string MainControl { get { return "/ViewPicNews.ascx"; } } }

@@ -7,6 +7,6 @@ namespace BririRa
 	{
 		public const string strAppConnection = "ConnectionString";
 		public const string strCacheConfig = "ConfigInf";
-		public const string strCacheBottomHelp = "AllBottomHelpInf";
+		public const string strCacheBottomHelp = "BottomMenus";
 	}
 }

@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 namespace BririRa.TP1
 {
 	/// <summary>
-	/// 在线支付返回页(NetPayReceive.aspx)的主体:显示网关返回的订单(v_oid 或 OFID)的付款结果。
+	/// 在线支付返回页(NetPayReceive.aspx)的主体:显示网关返回的订单(OrderID)的付款结果。
 	/// 付款状态由网关的服务器通知(CBAutoReceive、mTenPayNotifyUrl)写入,本页只读取订单。
 	/// </summary>
 	public class NetPayReceiveMain : System.Web.UI.UserControl
@@ -19,7 +19,7 @@ namespace BririRa.TP1
 		protected void Page_Load(object sender, EventArgs e)
 		{
 			mMain.Connection = Application["ConnectionString"].ToString();
-			string strOFID = Request["v_oid"] ?? Request["OFID"] ?? "";
+			string strOFID = Request["OrderID"] ?? "";
 			DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
 			mInParamter.intType = 0;
 			mInParamter.strPar1 = mMain.CharacterReplace(strOFID.Trim());

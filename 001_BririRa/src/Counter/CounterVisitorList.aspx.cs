@@ -5,7 +5,7 @@ using System.Web;
 namespace BririRa.Admin
 {
 	/// <summary>
-	/// 访问明细(Site_Counter 转到此页):最近的来访在前,每页 intListShowCount 条,?PageIndex= 翻页;登录与权限(302)同 Site_Counter。
+	/// 访问明细(Site_Counter 转到此页):最近的来访在前,每页 intListShowCount 条,?Page= 翻页;登录与权限(302)同 Site_Counter。
 	/// </summary>
 	public class CounterVisitorList : System.Web.UI.Page
 	{
@@ -28,26 +28,26 @@ namespace BririRa.Admin
 			}
 
 			#region begin 无须修改
-			if (mConfigInf.SessionTimeOut > 0 && Session["AdminInf"] == null)
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null)
 			{
-				if (HttpContext.Current.Request.Cookies["Admin"] != null)
+				if (HttpContext.Current.Request.Cookies["AdminSignIn"] != null)
 				{
-					string strAdminName = HttpContext.Current.Request.Cookies["Admin"]["AName"];
-					string strAdminPassWord = HttpContext.Current.Request.Cookies["Admin"]["APass"];
+					string strAdminName = HttpContext.Current.Request.Cookies["AdminSignIn"]["Name"];
+					string strAdminPassWord = HttpContext.Current.Request.Cookies["AdminSignIn"]["Password"];
 					if (Main_Info.CheckAdmin(strAdminName, strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();
 						MyInParamter.intType = 0;
 						MyInParamter.strPar1 = strAdminName;
-						Session["AdminInf"] = Main_Info.GetAdminInf(MyInParamter);
+						Session["SignedInAdmin"] = Main_Info.GetAdminInf(MyInParamter);
 					}
 				}
 			}
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (MyAdminInf.intGrade != -1 && !Main_Info.CheckPurview(MyAdminInf.Purview, "302"))
 			{
 				Response.End();
@@ -63,7 +63,7 @@ namespace BririRa.Admin
 			DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 			myInParamter.PageSize = Math.Max(mConfigInf.intListShowCount, 1);
 			int intPageCount = (intCount + myInParamter.PageSize - 1) / myInParamter.PageSize;
-			int.TryParse(Request.QueryString["PageIndex"], out myInParamter.PageIndex);
+			int.TryParse(Request.QueryString["Page"], out myInParamter.PageIndex);
 			myInParamter.PageIndex = Math.Min(Math.Max(myInParamter.PageIndex, 1), intPageCount);
 
 			StringBuilder myRes = new StringBuilder("<table><tr><th>访问时间</th><th>访问者IP</th><th>来访网站</th><th>浏览器</th><th>操作系统</th></tr>");
@@ -75,8 +75,8 @@ namespace BririRa.Admin
 			}
 			mstrList = myRes.Append("</table>").ToString();
 			mstrPage = "第 " + myInParamter.PageIndex.ToString() + "/" + intPageCount.ToString() + " 页 共 " + intCount.ToString() + " 次"
-				+ (myInParamter.PageIndex > 1 ? " <a href='CounterVisitorList.aspx?PageIndex=" + (myInParamter.PageIndex - 1).ToString() + "'>上一页</a>" : "")
-				+ (myInParamter.PageIndex < intPageCount ? " <a href='CounterVisitorList.aspx?PageIndex=" + (myInParamter.PageIndex + 1).ToString() + "'>下一页</a>" : "");
+				+ (myInParamter.PageIndex > 1 ? " <a href='CounterVisitorList.aspx?Page=" + (myInParamter.PageIndex - 1).ToString() + "'>上一页</a>" : "")
+				+ (myInParamter.PageIndex < intPageCount ? " <a href='CounterVisitorList.aspx?Page=" + (myInParamter.PageIndex + 1).ToString() + "'>下一页</a>" : "");
 		}
 	}
 }

@@ -5,12 +5,12 @@ using System.IO;
 
 namespace BririRa
 {
-	//二维码图片:QRCode.aspx?url=内容,返回 PNG(ViewDynamichOR 的 Image1 显示它)
+	//二维码图片:QRCode.aspx?Text=内容,返回 PNG(ViewDynamichOR 的 Image1 显示它)
 	public class QRCode : System.Web.UI.Page
 	{
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			string strUrl = Request.QueryString["url"];
+			string strUrl = Request.QueryString["Text"];
 			if (string.IsNullOrEmpty(strUrl))
 			{
 				Response.StatusCode = 404;
@@ -31,7 +31,7 @@ namespace BririRa
 		}
 	}
 
-	//动态二维码指向的地址:DynamichQR.aspx?ID=编号,转到该二维码当前的 LinkUrl
+	//动态二维码指向的地址:DynamichQR.aspx?QRID=编号,转到该二维码当前的 LinkUrl
 	public class DynamichQR : System.Web.UI.Page
 	{
 		protected void Page_Load(object sender, EventArgs e)
@@ -39,7 +39,7 @@ namespace BririRa
 			DSLibrary.clsMain myMain = new DSLibrary.clsMain();
 			myMain.Connection = Application["ConnectionString"].ToString();
 			DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
-			myInParamter.strPar1 = Request.QueryString["ID"] ?? "";
+			myInParamter.strPar1 = Request.QueryString["QRID"] ?? "";
 			DSStructon.clsMain.stDynamichQRInf myQR = myMain.getDynamichQRInf(myInParamter);
 			if (string.IsNullOrEmpty(myQR.LinkUrl))
 			{

@@ -61,12 +61,12 @@ namespace BririRa.TP1
             {
                 this.mConfigInf = (clsMain.stConfigInf)this.Application["ConfigInf"];
             }
-            if (this.Session["SignedInShopper"] == null)
+            if (this.Session["UserInf"] == null)
             {
                 this.Response.Redirect("Login.aspx?ReturnUrl=" + this.Server.UrlEncode(this.Request.RawUrl));
                 return;
             }
-            this.dft = (clsMain.stUserInf)this.Session["SignedInShopper"];
+            this.dft = (clsMain.stUserInf)this.Session["UserInf"];
             if ((this.dft.BuyInfArr == null) || (this.dft.BuyInfArr.Length == 0))
             {
                 this.PanForm.Visible = false;
@@ -175,7 +175,7 @@ namespace BririRa.TP1
             this.dft.intInPayMode = of.OFPayModeID;
             par.intType = 2;
             this.dfs.UpdateUserInf(par, this.dft);
-            this.Session["SignedInShopper"] = this.dft;
+            this.Session["UserInf"] = this.dft;
             this.PanForm.Visible = false;
             this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
                 + of.OFPayMode + " " + this.TotalCurrencyFormatOut(of.OFMoneySum);

@@ -2,7 +2,7 @@ using System;
 
 namespace BririRa.Supplier
 {
-	//配货单:PreparinggoodsManage.aspx?OFID=订单号,按订单模板生成(管理员,订单管理权限 205)
+	//配货单:PreparinggoodsManage.aspx?OrderID=订单号,按订单模板生成(管理员,订单管理权限 205)
 	public partial class PreparinggoodsManage
 	{
 		protected DSStructon.clsMain.stConfigInf mConfigInf;
@@ -23,27 +23,27 @@ namespace BririRa.Supplier
 				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 			DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
-			if (mConfigInf.SessionTimeOut > 0 && Session["AdminInf"] == null && Request.Cookies["Admin"] != null)
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
-				string strName = Request.Cookies["Admin"]["AName"];
-				if (cxh.CheckAdmin(strName, Request.Cookies["Admin"]["APass"]))
+				string strName = Request.Cookies["AdminSignIn"]["Name"];
+				if (cxh.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
 				{
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = strName;
-					Session["AdminInf"] = cxh.GetAdminInf(myInParamter);
+					Session["SignedInAdmin"] = cxh.GetAdminInf(myInParamter);
 				}
 			}
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("../Admin/Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (myAdmin.intGrade != -1 && !cxh.CheckPurview(myAdmin.Purview, "205"))
 			{
 				Response.End();
 			}
 			myInParamter.intType = 0;
-			myInParamter.strPar1 = Request.QueryString["OFID"] ?? "";
+			myInParamter.strPar1 = Request.QueryString["OrderID"] ?? "";
 			DSStructon.clsMain.stOrderForm myOrder = cxh.getOrderForm(myInParamter);
 			if (myOrder.OFID == null)
 			{
@@ -51,7 +51,7 @@ namespace BririRa.Supplier
 				return;
 			}
 			//订单模板中配货单的填写方法不管的城市与地区
-			string strTemplate = NavMenu.FillCityAndAreas(NavMenu.UnifyPlaceholders(cxh.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat),
+			string strTemplate = NavMenu.FillCityAndAreas(cxh.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat,
 				myOrder, cxh.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
 			mstrContent = NavMenu.ClearConsignPlaceholders(CreatePreparingGoodsSheet(myOrder, strTemplate));
 		}

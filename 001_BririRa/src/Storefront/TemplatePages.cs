@@ -42,7 +42,7 @@ namespace BririRa
 
 	//首页
 	public class Index : TemplatePage { protected override string MainControl { get { return "/Main1.ascx"; } } }
-	//商品列表:ShowType=new|hot|commend|special|class|brand|tag,ClassID=编号
+	//商品列表:ListType=new|hot|commend|special|class|brand|tag,Class=编号
 	public class ListDetails : TemplatePage { protected override string MainControl { get { return "/ListMain.ascx"; } } }
 	//网站地图
 	public class SiteMapShow : TemplatePage { protected override string MainControl { get { return "/SiteMapMain.ascx"; } } }

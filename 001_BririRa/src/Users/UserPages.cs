@@ -55,14 +55,14 @@ namespace BririRa
 	}
 
 	/// <summary>
-	/// 验证码图片:4 位数字写入 Session["CheckCode"],输出 PNG。
+	/// 验证码图片:4 位数字写入 Session["VerifyCodeText"],输出 PNG。
 	/// </summary>
 	public class GetVerifyCode : System.Web.UI.Page
 	{
 		protected void Page_Load(object sender, EventArgs e)
 		{
 			string strCode = new Random().Next(0, 10000).ToString("0000");
-			Session["CheckCode"] = strCode;
+			Session["VerifyCodeText"] = strCode;
 			using (Bitmap myImage = new Bitmap(60, 22))
 			using (Graphics g = Graphics.FromImage(myImage))
 			using (Font myFont = new Font(FontFamily.GenericMonospace, 12, FontStyle.Bold))

@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 namespace BririRa.TP1
 {
 	/// <summary>
-	/// 申请退换货(会员中心 module=reshipapply):选择一张已发货的订单,填写说明后提交;申请见退换货列表。
+	/// 申请退换货(会员中心的退换货申请):选择一张已发货的订单,填写说明后提交;申请见退换货列表。
 	/// </summary>
 	public class UserReShipApply : System.Web.UI.UserControl
 	{
@@ -20,12 +20,12 @@ namespace BririRa.TP1
 		protected void Page_Load(object sender, EventArgs e)
 		{
 			myMain.Connection = Application["ConnectionString"].ToString();
-			if (Session["UserInfo"] == null)
+			if (Session["UserInf"] == null)
 			{
 				PanApply.Visible = false;
 				return;
 			}
-			mUserInf = (DSStructon.clsMain.stUserInf)Session["UserInfo"];
+			mUserInf = (DSStructon.clsMain.stUserInf)Session["UserInf"];
 			btSubmit.Text = myLanguagesDeal.GetMyString("UserReshipTextButton");
 			if (!Page.IsPostBack)
 			{
@@ -71,7 +71,7 @@ namespace BririRa.TP1
 			if (myMain.SaveOFReShipInf(myReShip) == 0)
 			{
 				PanApply.Visible = false;
-				lbInfo.Text = myLanguagesDeal.GetMyString("UserReshipTextApplySuccessMsg") + " <a href='UserCenter.aspx?module=reshiplist'>" + myLanguagesDeal.GetMyString("UserReshipListTextTitle") + "</a>";
+				lbInfo.Text = myLanguagesDeal.GetMyString("UserReshipTextApplySuccessMsg") + " <a href='UserCenter.aspx?Part=reshiplist'>" + myLanguagesDeal.GetMyString("UserReshipListTextTitle") + "</a>";
 			}
 			else
 			{

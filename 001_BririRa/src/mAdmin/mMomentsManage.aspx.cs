@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 namespace BririRa.mAdmin
 {
 	/// <summary>
-	/// 动态列表:mMomentsSave 保存后回到这里;每条动态链接到 mMomentsSave.aspx?ID=.. 编辑。
+	/// 动态列表:mMomentsSave 保存后回到这里;每条动态链接到 mMomentsSave.aspx?Moment=.. 编辑。
 	/// </summary>
 	public class mMomentsManage : System.Web.UI.Page
 	{
@@ -16,11 +16,11 @@ namespace BririRa.mAdmin
 		protected void Page_Load(object sender, EventArgs e)
 		{
 			bsx.Connection = Application["ConnectionString"].ToString();
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (stAI.intGrade != -1 && !bsx.CheckPurview(stAI.Purview, "347"))
 			{
 				Response.End();

@@ -135,7 +135,7 @@ namespace BririRa.TP1
             }
             if (mArrSendMode == null || mArrSendMode.Length == 0)
             {
-                this.Page.Response.Write("<p>" + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("QgBhAGwAYQBuAGMAZQBUAGUAeAB0AFMAZQB0AFMAZQBuAGQAbQBvAGQAZQBBAGwAZQByAHQATQBzAGcA")) + DESEncrypt.DES.aesDecrypt("PAAvAHAAPgA="));
+                this.Page.Response.Write("<script type=\"text/javascript\">" + myLanguagesDeal.GetMyString(DESEncrypt.DES.aesDecrypt("QgBhAGwAYQBuAGMAZQBUAGUAeAB0AFMAZQB0AFMAZQBuAGQAbQBvAGQAZQBBAGwAZQByAHQATQBzAGcA")) + DESEncrypt.DES.aesDecrypt("PAAvAHAAPgA="));
                 this.Page.Response.End();
             }
             if (mArrSendMode == null)

@@ -21,10 +21,10 @@
 <asp:BoundColumn DataField="InUserName" HeaderText="OrderFormTextInUserName" />
 <asp:BoundColumn DataField="OFMoneySum" HeaderText="OrderFormTextMoneySum" DataFormatString="{0:0.00}" />
 <asp:TemplateColumn HeaderText="TextOperate"><ItemTemplate>
-<a target="_blank" href='OrderFormManage.aspx?OFID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>打印</a>
-<a target="_blank" href='ExpressPrint.aspx?ExpressID=1&amp;OFID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>快递单</a>
-<a target="_blank" href='../Supplier/PreparinggoodsManage.aspx?OFID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>配货单</a>
-<a target="_blank" href='ViewOFBill.aspx?OFID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>收款单</a>
+<a target="_blank" href='OrderFormManage.aspx?OrderID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>打印</a>
+<a target="_blank" href='ExpressPrint.aspx?Courier=1&amp;OrderID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>快递单</a>
+<a target="_blank" href='../Supplier/PreparinggoodsManage.aspx?OrderID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>配货单</a>
+<a target="_blank" href='ViewOFBill.aspx?OrderID=<%# DataBinder.Eval(Container.DataItem, "OFID") %>'>收款单</a>
 </ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>

@@ -5,8 +5,8 @@ INSERT INTO DS_News (NewsID, Title, Content, AddTime, ClassID, IsBold, TitleColo
 INSERT INTO DS_HelpInf (HelpID, Title, Content, ClassID, "Order", HelpType) VALUES
   (1, '购物流程', '<p>选购商品，加入购物车，提交订单。</p>', 0, 1, 2), (2, '配送说明', '<p>全国配送。</p>', 0, 2, 2);
 INSERT INTO DS_BottomHelp (HelpID, FatherID, MenuType, HelpTitle, LinkUrl, TargetMode, HelpOrder) VALUES
-  (1, 0, 4, '新手上路', '', 0, 1), (2, 1, 4, '购物流程', 'Help.aspx?ID=1', 0, 1), (3, 1, 4, '会员注册', 'UserReg.aspx', 0, 2),
-  (4, 0, 4, '配送方式', '', 0, 2), (5, 4, 4, '配送说明', 'Help.aspx?ID=2', 1, 1);
+  (1, 0, 4, '新手上路', '', 0, 1), (2, 1, 4, '购物流程', 'Help.aspx?Article=1', 0, 1), (3, 1, 4, '会员注册', 'UserReg.aspx', 0, 2),
+  (4, 0, 4, '配送方式', '', 0, 2), (5, 4, 4, '配送说明', 'Help.aspx?Article=2', 1, 1);
 INSERT INTO DS_FriendLink (LinkID, CorpName, LogoURL, LinkURL, "Order") VALUES
   (1, '青禾电器', '', 'http://qinghe.example/', 1), (2, '华星科技', 'images/link/huaxing.gif', 'http://huaxing.example/', 2);
 INSERT INTO DS_Message (MsgID, MsgTitle, MsgLink, TitleColor, IsBold, MsgOrder, StartTime, EndTime, IsPcShow, IsMobileShow, IsMiniShow) VALUES

@@ -30,11 +30,11 @@ INSERT INTO DS_SeriesInf (SeriesID, SeriesName, BrandID, "Order") VALUES (1, '�
 INSERT INTO DS_BrandSort (SortID, SortTitle, IsShow, SortOrder, BrandID) VALUES (1, '数码品牌', 1, 1, '1'), (2, '家居品牌', 1, 2, '2');
 INSERT INTO DS_TagProduct (TagID, TagName, ProductIDInf) VALUES (1, '店长推荐', '1,2,101,102');
 INSERT INTO DS_adInf (adID, adName, adType, PageCode, Explain, Content, Par2, Par3, Par4) VALUES
-  (101, '首页漂浮', 2, '1', '首页漂浮广告', '<a href="ListDetails.aspx?ShowType=new"><img src="images/ad/float.gif" alt="新品上市" /></a>', '80', '80', '0'),
-  (102, '首页对联', 5, '1', '首页对联广告', '<a href="ListDetails.aspx?ShowType=special"><img src="images/ad/couplet.gif" alt="特价商品" /></a>', '300', '100', '0'),
+  (101, '首页漂浮', 2, '1', '首页漂浮广告', '<a href="ListDetails.aspx?ListType=new"><img src="images/ad/float.gif" alt="新品上市" /></a>', '80', '80', '0'),
+  (102, '首页对联', 5, '1', '首页对联广告', '<a href="ListDetails.aspx?ListType=special"><img src="images/ad/couplet.gif" alt="特价商品" /></a>', '300', '100', '0'),
   (103, '首页轮换', 3, '1', '首页轮换广告', '', '200', '600', '0'),
   (104, '首页代码', 8, '1', '首页代码广告', '<div class="adHtmlCode">满 199 元包邮</div>', '', '', '0');
 INSERT INTO DS_adItem (ItemID, adID, ItemName, ItemUrl, ImageUrl, "Order") VALUES
-  (101, 103, '春季新品', 'ListDetails.aspx?ShowType=new', 'images/ad/rotator1.jpg', 1),
-  (102, 103, '热销排行', 'ListDetails.aspx?ShowType=hot', 'images/ad/rotator2.jpg', 2);
+  (101, 103, '春季新品', 'ListDetails.aspx?ListType=new', 'images/ad/rotator1.jpg', 1),
+  (102, 103, '热销排行', 'ListDetails.aspx?ListType=hot', 'images/ad/rotator2.jpg', 2);
 INSERT INTO DS_PicNewsClass (ClassID, ClassTitle, ClassType, ClassOrder) VALUES (1, '图片新闻', 1, 1);

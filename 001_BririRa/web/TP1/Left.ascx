@@ -4,11 +4,11 @@
 <div class="Left">
 	<ul>
 		<li><a href="UserCenter.aspx"><%= myLanguagesDeal.GetMyString("UserCenterIndex") %></a></li>
-		<li><a href="UserCenter.aspx?module=orderform"><%= myLanguagesDeal.GetMyString("UserCenterOrderForm") %></a></li>
-		<li><a href="UserCenter.aspx?module=editinf"><%= myLanguagesDeal.GetMyString("UserCenterBaseInf") %></a></li>
-		<li><a href="UserCenter.aspx?module=inceptinf"><%= myLanguagesDeal.GetMyString("UserCenterInceptInf") %></a></li>
-		<li><a href="UserCenter.aspx?module=changepass"><%= myLanguagesDeal.GetMyString("UserCenterChagePass") %></a></li>
-		<li><a href="UserCenter.aspx?module=reshipapply"><%= myLanguagesDeal.GetMyString("UserReshipTextTitle") %></a></li>
-		<li><a href="UserCenter.aspx?module=reshiplist"><%= myLanguagesDeal.GetMyString("UserReshipListTextTitle") %></a></li>
+		<li><a href="UserCenter.aspx?Part=orderform"><%= myLanguagesDeal.GetMyString("UserCenterOrderForm") %></a></li>
+		<li><a href="UserCenter.aspx?Part=editinf"><%= myLanguagesDeal.GetMyString("UserCenterBaseInf") %></a></li>
+		<li><a href="UserCenter.aspx?Part=inceptinf"><%= myLanguagesDeal.GetMyString("UserCenterInceptInf") %></a></li>
+		<li><a href="UserCenter.aspx?Part=changepass"><%= myLanguagesDeal.GetMyString("UserCenterChagePass") %></a></li>
+		<li><a href="UserCenter.aspx?Part=reshipapply"><%= myLanguagesDeal.GetMyString("UserReshipTextTitle") %></a></li>
+		<li><a href="UserCenter.aspx?Part=reshiplist"><%= myLanguagesDeal.GetMyString("UserReshipListTextTitle") %></a></li>
 	</ul>
 </div>

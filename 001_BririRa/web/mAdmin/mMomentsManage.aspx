@@ -9,7 +9,7 @@
 <h3><%= myLanguagesDeal.GetMyString("MomentsTextList") %> <a href="mMomentsSave.aspx"><%= myLanguagesDeal.GetMyString("MomentsTextAddNew") %></a></h3>
 <asp:DataGrid id="dgList" runat="server" AutoGenerateColumns="false">
 <Columns>
-<asp:HyperLinkColumn DataTextField="Title" DataNavigateUrlField="MomentsID" DataNavigateUrlFormatString="mMomentsSave.aspx?ID={0}" />
+<asp:HyperLinkColumn DataTextField="Title" DataNavigateUrlField="MomentsID" DataNavigateUrlFormatString="mMomentsSave.aspx?Moment={0}" />
 <asp:TemplateColumn><ItemTemplate><img src='../<%# DataBinder.Eval(Container.DataItem, "TitleImage") %>' alt="" height="40" /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="AddTime" />
 </Columns>

@@ -24,21 +24,21 @@ namespace BririRa.Admin
 
                 string sqlstr;
 
-                if (!ColumnExists(DecodeString("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAxAA==")))
+                if (!ColumnExists(DecodeString("fA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAxAA==")))
                 {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbgB0AGUAbgBzAGkAZgB5AEEAdAB0AHIAaQBiAHUAdABlADAAMQAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMQAwADAAKQAgAE4AVQBMAEwAIAA=");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
                     mycomm.ExecuteNonQuery();
                 }
-                if (!ColumnExists(DecodeString("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAyAA==")))
+                if (!ColumnExists(DecodeString("fA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAyAA==")))
                 {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbgB0AGUAbgBzAGkAZgB5AEEAdAB0AHIAaQBiAHUAdABlADAAMgAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMQAwADAAKQAgAE4AVQBMAEwAIAA=");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
                     mycomm.ExecuteNonQuery();
                 }
-                if (!ColumnExists(DecodeString("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAzAA==")))
+                if (!ColumnExists(DecodeString("fA=="), DecodeString("SQBuAHQAZQBuAHMAaQBmAHkAQQB0AHQAcgBpAGIAdQB0AGUAMAAzAA==")))
                 {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEkAbgB0AGUAbgBzAGkAZgB5AEEAdAB0AHIAaQBiAHUAdABlADAAMwAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMQAwADAAKQAgAE4AVQBMAEwAIAA=");
                     mycomm.CommandText = sqlstr;
@@ -115,7 +115,7 @@ namespace BririRa.Admin
                     mycomm.ExecuteNonQuery();
                 }
 
-                if (!ColumnExists(DecodeString("RABTAF8ATwByAGQAZQByAEMAbwBuAGYAaQBnAA=="), DecodeString("RABvAHcAbgBUAG8ARQB4AGMAZQBsAEYAaQBlAGwAZAA="))) {
+                if (!ColumnExists(DecodeString("RABTAF8ATwByAGQAZQByAEMAbwBuAGYAaQBnAA=="), DecodeString(""))) {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEMAbwBuAGYAaQBnACAAIABBAEQARAAgAEQAbwB3AG4AVABvAEUAeABjAGUAbABGAGkAZQBsAGQAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
@@ -156,13 +156,13 @@ namespace BririRa.Admin
                 }
 
                 if (!ColumnExists(DecodeString("RABTAF8AUAByAG8AZAB1AGMAdABJAG4AdABlAG4AcwBpAGYAeQBBAHQAdAA="), DecodeString("KgA="))) {
-                    sqlstr = DecodeString("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBQAHIAbwBkAHUAYwB0AEkAbgB0AGUAbgBzAGkAZgB5AEEAdAB0ACAAKAAgAEEAdAB0AHIAaQBiAHUAdABlAEkARAAgACAASQBOAFQARQBHAEUAUgAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwAQQB0AHQAcgBpAGIAdQB0AGUATgBhAG0AZQAgAHYAYQByAGMAaABhAHIAIAAoADIANAAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAFAAcgBpAGMAZQBEAGkAZgBmACAAZgBsAG8AYQB0ACAATgBPAFQAIABOAFUATABMACAALABBAHQAdAByAGkAYgB1AHQAZQBTAHQAbwBjAGsAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwAQQB0AHQAcgBpAGIAdQB0AGUATgB1AG0AIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwAQQB0AHQAcgBpAGIAdQB0AGUATwByAGQAZQByACAAaQBuAHQAIABOAE8AVAAgAE4AVQBMAEwAIAAsAFAAcgBvAGQAdQBjAHQASQBEACAAaQBuAHQAIAAgAE4ATwBUACAATgBVAEwATAAgACAAKQAgAA==");
+                    sqlstr = DecodeString("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBQAHIAbwBkAHUAYwB0AEkAbgB0AGUAbgBzAGkAZgB5AEEAdAB0ACAAKAAgAEEAdAB0AHIAaQBiAHUAdABlAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABBAHQAdAByAGkAYgB1AHQAZQBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMgA0ADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAAUAByAGkAYwBlAEQAaQBmAGYAIABmAGwAbwBhAHQAIABOAE8AVAAgAE4AVQBMAEwAIAAsAEEAdAB0AHIAaQBiAHUAdABlAFMAdABvAGMAawAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACAALABBAHQAdAByAGkAYgB1AHQAZQBOAHUAbQAgAGkAbgB0ACAATgBPAFQAIABOAFUATABMACAALABBAHQAdAByAGkAYgB1AHQAZQBPAHIAZABlAHIAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwAUAByAG8AZAB1AGMAdABJAEQAIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
                     mycomm.ExecuteNonQuery();
                 }
                 
-                if (!ColumnExists(DecodeString("RABTAF8AQwBvAG4AZgBpAGcASQBuAGYA"), DecodeString("SQBzAEwAbwBnAGkAbgBWAGUAcgBpAGYAeQA="))) {
+                if (!ColumnExists(DecodeString("fA=="), DecodeString("SQBzAEwAbwBnAGkAbgBWAGUAcgBpAGYAeQA="))) {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBvAG4AZgBpAGcASQBuAGYAIAAgAEEARABEACAASQBzAEwAbwBnAGkAbgBWAGUAcgBpAGYAeQAgAGkAbgB0ACAAIABOAFUATABMACAA");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
@@ -180,7 +180,7 @@ namespace BririRa.Admin
                     mycomm.ExecuteNonQuery();
                 }
 
-                if (!ColumnExists(DecodeString("RABTAF8AQwBsAGEAcwBzAEkAbgBmAA=="), DecodeString("TABpAG4AawBVAHIAbAA="))) {
+                if (!ColumnExists(DecodeString("fA=="), DecodeString("TABpAG4AawBVAHIAbAA="))) {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQwBsAGEAcwBzAEkAbgBmACAAIABBAEQARAAgAEwAaQBuAGsAVQByAGwAIABOAFYAQQBSAEMASABBAFIAIAAoADIANAAwACkAIABOAFUATABMACAA");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
@@ -214,14 +214,14 @@ namespace BririRa.Admin
                 }
 
 
-                if (!ColumnExists(DecodeString("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), DecodeString("VABvAFUAcwBlAHIAUgBlAG0AYQByAGsA"))) {
+                if (!ColumnExists(DecodeString("RABTAF8ATwByAGQAZQByAEYAbwByAG0A"), DecodeString("IAA="))) {
                     sqlstr = DecodeString("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAAVABvAFUAcwBlAHIAUgBlAG0AYQByAGsAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
                     mycomm.CommandText = sqlstr;
                     mycomm.Connection = myconn;
                     mycomm.ExecuteNonQuery();
                 }
                 
-                sqlstr = DecodeString("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAJwAyADAAMAA5AC0AMAA0AC0AMgAyACcAIAA=");
+                sqlstr = DecodeString("VQBQAEQAQQBUAEUAIABEAFMAXwBDAG8AbgBmAGkAZwBJAG4AZgAgAFMARQBUACAAUwB5AHMAVQBwAGQAYQB0AGUAIAA9ACAAIwAyADAAMAA5AC0AMAA0AC0AMgAyACMAIAA=");
                 mycomm.CommandText = sqlstr;
                 mycomm.Connection = myconn;
                 mycomm.ExecuteNonQuery();

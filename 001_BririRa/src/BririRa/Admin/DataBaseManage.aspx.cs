@@ -27,7 +27,7 @@ namespace BririRa.Admin
                 command.CommandText = sql;
                 command.Connection = connection;
                 command.ExecuteNonQuery();
-                if (ColumnExists("DS_Language", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("", ALa2hyuA.fzt("KgA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBMAGEAbgBnAHUAYQBnAGUAIAAoACAATABhAG4AZwB1AGEAZwBlAEsAZQB5ACAAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAKQAgACAAUABSAEkATQBBAFIAWQAgAEsARQBZACwATABhAG4AZwB1AGEAZwBlAE4AYQBtAGUAIAB2AGEAcgBjAGgAYQByACAAKAAxADAAMAApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAbgBnAHUAYQBnAGUAVABpAHQAbABlACAAdgBhAHIAYwBoAGEAcgAgACgANQAwACkAIABOAE8AVAAgAE4AVQBMAEwALAAgAEMAdQByAHIAZQBuAGMAeQBJAEQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEQAZQBmAGEAdQBsAHQAIABpAG4AdAAgAE4ATwBUACAATgBVAEwATAAgACwASQBzAEEAdQB0AG8AIABpAG4AdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
                     command.CommandText = sql;
@@ -71,21 +71,21 @@ namespace BririRa.Admin
                     }
                 }
 
-                if (ColumnExists("DS_News", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
+                if (ColumnExists("", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATgBlAHcAcwAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_HelpInf", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
+                if (ColumnExists("", ALa2hyuA.fzt("TABpAG4AawBVAHIAbAA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ASABlAGwAcABJAG4AZgAgACAAQQBEAEQAIABMAGkAbgBrAFUAcgBsACAATgBWAEEAUgBDAEgAQQBSACAAKAAyADQAMAApACAAIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_PayMode", "IsExchangePay") == false)
+                if (ColumnExists("DS_PayMode", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABJAHMARQB4AGMAaABhAG4AZwBlAFAAYQB5ACAAaQBuAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
@@ -107,7 +107,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_PayMode", "ChargeVale") == false)
+                if (ColumnExists("DS_PayMode", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AUABhAHkATQBvAGQAZQAgACAAQQBEAEQAIABDAGgAYQByAGcAZQBWAGEAbABlACAAZgBsAG8AYQB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -118,7 +118,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_OrderForm", "PayCharge") == false)
+                if (ColumnExists("DS_OrderForm", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAAUABhAHkAQwBoAGEAcgBnAGUAIABmAGwAbwBhAHQAIABOAFUATABMACAA");
                     command.CommandText = sql;
@@ -129,7 +129,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_OrderForm", "ManageRemarkFlag") == false)
+                if (ColumnExists("DS_OrderForm", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsARgBsAGEAZwAgAGkAbgB0ACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -140,7 +140,7 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_OrderForm", "ManageRemark") == false)
+                if (ColumnExists("DS_OrderForm", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8ATwByAGQAZQByAEYAbwByAG0AIAAgAEEARABEACAATQBhAG4AYQBnAGUAUgBlAG0AYQByAGsAIABtAGUAbQBvACAATgBVAEwATAAgAA==");
                     command.CommandText = sql;
@@ -165,28 +165,28 @@ namespace BririRa.Admin
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_BrandInf", "Keywords") == false)
+                if (ColumnExists("DS_BrandInf", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAEsAZQB5AHcAbwByAGQAcwAgAG0AZQBtAG8AIABOAFUATABMACAA");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_BrandInf", "WebTitle") == false)
+                if (ColumnExists("DS_BrandInf", "") == false)
                 {
                     sql = ALa2hyuA.fzt("QQBMAFQARQBSACAAVABBAEIATABFACAARABTAF8AQgByAGEAbgBkAEkAbgBmACAAIABBAEQARAAgAFcAZQBiAFQAaQB0AGwAZQAgAE4AVgBBAFIAQwBIAEEAUgAgACgAMgAwADAAKQAgAE4AVQBMAEwAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_CarriageLadder", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("", ALa2hyuA.fzt("KgA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIAIAAoACAATABhAGQAZABlAHIASQBEACAAIABDAE8AVQBOAFQARQBSACAAKAAxACwAIAAxACkAIAAgAFAAUgBJAE0AQQBSAFkAIABLAEUAWQAsAHMAdAByAEkARAAgAGMAaABhAHIAIAAoADEANwApACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBOAGEAbQBlACAAdgBhAHIAYwBoAGEAcgAgACgAMQAwADAAKQAgAE4ATwBUACAATgBVAEwATAAsACAATABhAGQAZABlAHIATQBvAGQAZQAgAGkAbgB0ACAAIABOAE8AVAAgAE4AVQBMAEwAIAAgACkAIAA=");
                     command.CommandText = sql;
                     command.Connection = connection;
                     command.ExecuteNonQuery();
                 }
-                if (ColumnExists("DS_CarriageLadderItem", ALa2hyuA.fzt("KgA=")) == false)
+                if (ColumnExists("", ALa2hyuA.fzt("KgA=")) == false)
                 {
                     sql = ALa2hyuA.fzt("QwBSAEUAQQBUAEUAIABUAEEAQgBMAEUAIABEAFMAXwBDAGEAcgByAGkAYQBnAGUATABhAGQAZABlAHIASQB0AGUAbQAgACgAIABJAHQAZQBtAEkARAAgACAAQwBPAFUATgBUAEUAUgAgACgAMQAsACAAMQApACAAIABQAFIASQBNAEEAUgBZACAASwBFAFkALABzAHQAcgBJAEQAIABjAGgAYQByACAAKAAxADcAKQAgAE4ATwBUACAATgBVAEwATAAsACAATQBpAG4AVgBhAGwAdQBlACAAZgBsAG8AYQB0ACAAIABOAE8AVAAgAE4AVQBMAEwALAAgAE0AYQB4AFYAYQBsAHUAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACwAIABMAGEAZABkAGUAcgBDAGgAYQByAGcAZQAgAGYAbABvAGEAdAAgACAATgBPAFQAIABOAFUATABMACAAIAApACAA");
                     command.CommandText = sql;

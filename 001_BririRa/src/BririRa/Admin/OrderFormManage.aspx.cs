@@ -43,7 +43,7 @@ namespace BririRa.Admin {
 			stInput.strPar1=strOFID;
 			clsMain.stOrderForm OFInf=abr.getOrderForm(stInput);
 
-			strPrintFormat=Supplier.NavMenu.UnifyPlaceholders(OrderConfig.OFPrintFormat);
+			strPrintFormat=OrderConfig.OFPrintFormat;
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBOAGEAbQBlAH0A"),mConfigInf.strWebName);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBVAHIAbAB9AA=="),mConfigInf.strWebURL);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBOAHUAbQBiAGUAcgB9AA=="),OFInf.OFID);

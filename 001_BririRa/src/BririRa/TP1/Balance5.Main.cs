@@ -5,7 +5,7 @@ namespace BririRa.TP1
 
     /// <summary>
     /// 结算(Balance5)的主体:字段、Page_Load、下单,以及 TP1/Balance5 与 system/ProductPay 两部分调用的辅助方法。
-    /// 购物车为会员 Session["UserInfo"] 的 BuyInfArr。
+    /// 购物车为会员 Session["UserInf"] 的 BuyInfArr。
     /// </summary>
     public partial class Balance5 : System.Web.UI.UserControl
     {
@@ -71,12 +71,12 @@ namespace BririRa.TP1
             }
             //无论哪个页面载入本控件,先做网站状态与授权检查
             Countpower();
-            if (Session["SignedInShopper"] == null)
+            if (Session["UserInf"] == null)
             {
                 Response.Redirect("Login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
                 return;
             }
-            dek = (DSStructon.clsMain.stUserInf)Session["SignedInShopper"];
+            dek = (DSStructon.clsMain.stUserInf)Session["UserInf"];
             if (dek.BuyInfArr == null || dek.BuyInfArr.Length == 0)
             {
                 //购物车为空,不能结算
@@ -220,7 +220,7 @@ namespace BririRa.TP1
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             mInParamter.intType = 2;
             dej.UpdateUserInf(mInParamter, dek);
-            Session["SignedInShopper"] = dek;
+            Session["UserInf"] = dek;
             PanForm.Visible = false;
             lbResult.Text = myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
                 + myPayMode.strPayMode + " " + TotalFormat(of.OFMoneySum) + "<br />" + myPayMode.Explain;
@@ -567,6 +567,7 @@ namespace BririRa.TP1
         //批发规则是否适用于该商品:规则的商品ID列表或分类ID列表含该商品,两者都为空时适用于全部商品
         private bool BDpNNAeDDLjgdcLaMZm(DSStructon.clsMain.stProductInf myProduct, int intWholesaleID)
         {
+            if (this.Application["CheckoutWholesales"] == null) this.Application["CheckoutWholesales"] = dej.getAllWholesaleInf(new DSStructon.clsMain.stInParamter());
             DSStructon.clsMain.stWholesale[] wholesales = (DSStructon.clsMain.stWholesale[])this.Application["CheckoutWholesales"];
             for (int i = 0; wholesales != null && i < wholesales.Length; i++)
             {

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 namespace BririRa.TP1
 {
 	/// <summary>
-	/// 品牌列表(BrandListMain 的主体):显示的品牌,每页 lbPageSize 个,上一页、下一页翻页;静态页用 ?PageIndex=。
+	/// 品牌列表(BrandListMain 的主体):显示的品牌,每页 lbPageSize 个,上一页、下一页翻页;静态页用 ?Page=。
 	/// </summary>
 	public class BrandListMode : StoreControl
 	{
@@ -26,7 +26,7 @@ namespace BririRa.TP1
 			if (!IsPostBack)
 			{
 				int intPage;
-				int.TryParse(Request.QueryString["PageIndex"], out intPage);
+				int.TryParse(Request.QueryString["Page"], out intPage);
 				lbCurPageNum.Text = Math.Max(intPage, 1).ToString();
 				funShowList();
 			}

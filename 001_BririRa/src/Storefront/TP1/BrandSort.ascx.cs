@@ -15,14 +15,14 @@ namespace BririRa.TP1
 		{
 			LoadConfig();
 			DSStructon.clsMain.stBrandSort[] arrSort;
-			if (Application["AllBrandSortInf"] == null)
+			if (Application["StoreBrandGroups"] == null)
 			{
 				arrSort = mMain.getAllBrandSortInf(new DSStructon.clsMain.stInParamter());
-				Application["AllBrandSortInf"] = arrSort;
+				Application["StoreBrandGroups"] = arrSort;
 			}
 			else
 			{
-				arrSort = (DSStructon.clsMain.stBrandSort[])Application["AllBrandSortInf"];
+				arrSort = (DSStructon.clsMain.stBrandSort[])Application["StoreBrandGroups"];
 			}
 			DSStructon.clsMain.stBrandInf[] arrBrand = mMain.getAllBrandInf(new DSStructon.clsMain.stInParamter());
 			StringBuilder myRes = new StringBuilder();

@@ -15,18 +15,18 @@ namespace BririRa.TP1
 		{
 			LoadConfig();
 			DSStructon.clsMain.stProductInf[] arrProduct;
-			if (Application["AllExchangePointProduct"] == null)
+			if (Application["StoreExchangeProducts"] == null)
 			{
 				DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 				myInParamter.intType = 8;
 				myInParamter.strPar1 = "-1";
 				myInParamter.intNum1 = -1;
 				arrProduct = mMain.getAllProductInf(myInParamter);
-				Application["AllExchangePointProduct"] = arrProduct;
+				Application["StoreExchangeProducts"] = arrProduct;
 			}
 			else
 			{
-				arrProduct = (DSStructon.clsMain.stProductInf[])Application["AllExchangePointProduct"];
+				arrProduct = (DSStructon.clsMain.stProductInf[])Application["StoreExchangeProducts"];
 			}
 			DSImage.clsMain myImage = new DSImage.clsMain();
 			StringBuilder myRes = new StringBuilder();

@@ -65,12 +65,12 @@ namespace BririRa.TP1
 			for (int i = 0; arrClass != null && i < arrClass.Length; i++)
 			{
 				if (arrClass[i].IsShow != 1) continue;
-				myRes.Append("<li><a href='news.aspx?ClassID=" + arrClass[i].ClassID + "'>" + HttpUtility.HtmlEncode(arrClass[i].ClassTitle) + "</a><ul>");
+				myRes.Append("<li><a href='news.aspx?Class=" + arrClass[i].ClassID + "'>" + HttpUtility.HtmlEncode(arrClass[i].ClassTitle) + "</a><ul>");
 				myInParamter.intType = 4;
 				myInParamter.strPar1 = arrClass[i].ClassID.ToString();
 				foreach (DSStructon.clsMain.stTextInf myNews in mMain.getAllNewsInf(arrNews, myInParamter) ?? new DSStructon.clsMain.stTextInf[0])
 				{
-					myRes.Append("<li><a href='news.aspx?ID=" + myNews.InfID + "'>" + HttpUtility.HtmlEncode(myNews.Title) + "</a></li>");
+					myRes.Append("<li><a href='news.aspx?Article=" + myNews.InfID + "'>" + HttpUtility.HtmlEncode(myNews.Title) + "</a></li>");
 				}
 				myRes.Append("</ul></li>");
 			}
@@ -91,7 +91,7 @@ namespace BririRa.TP1
 			StringBuilder myRes = new StringBuilder();
 			foreach (DSStructon.clsMain.stTextInf myHelp in mMain.getAllHelpInf(2) ?? new DSStructon.clsMain.stTextInf[0])
 			{
-				myRes.Append("<li><a href='Help.aspx?ID=" + myHelp.InfID + "'>" + HttpUtility.HtmlEncode(myHelp.Title) + "</a></li>");
+				myRes.Append("<li><a href='Help.aspx?Article=" + myHelp.InfID + "'>" + HttpUtility.HtmlEncode(myHelp.Title) + "</a></li>");
 			}
 			mstrMap = myRes.ToString();
 		}

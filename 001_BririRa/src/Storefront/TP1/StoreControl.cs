@@ -31,11 +31,11 @@ namespace BririRa.TP1
 		//全部分类(缓存同 ListMain)
 		protected DSStructon.clsMain.stClassInf[] getAllClass()
 		{
-			if (Application["AllClassInf"] == null)
+			if (Application["StoreClasses"] == null)
 			{
-				Application["AllClassInf"] = mMain.getAllClassInf(new DSStructon.clsMain.stInParamter());
+				Application["StoreClasses"] = mMain.getAllClassInf(new DSStructon.clsMain.stInParamter());
 			}
-			return (DSStructon.clsMain.stClassInf[])Application["AllClassInf"] ?? new DSStructon.clsMain.stClassInf[0];
+			return (DSStructon.clsMain.stClassInf[])Application["StoreClasses"] ?? new DSStructon.clsMain.stClassInf[0];
 		}
 
 		//分类树:intFatherID 的下级分类,逐级缩进
@@ -53,8 +53,8 @@ namespace BririRa.TP1
 			return myRes.ToString();
 		}
 
-		protected static string getClassUrl(int intClassID) { return "ListDetails.aspx?ShowType=class&ClassID=" + intClassID.ToString(); }
-		protected static string getBrandUrl(int intBrandID) { return "ListDetails.aspx?ShowType=brand&ClassID=" + intBrandID.ToString(); }
-		protected static string getProductUrl(int intProductID) { return "ViewDetails.aspx?ProductID=" + intProductID.ToString(); }
+		protected static string getClassUrl(int intClassID) { return "ListDetails.aspx?ListType=class&Class=" + intClassID.ToString(); }
+		protected static string getBrandUrl(int intBrandID) { return "ListDetails.aspx?ListType=brand&Class=" + intBrandID.ToString(); }
+		protected static string getProductUrl(int intProductID) { return "ViewDetails.aspx?Product=" + intProductID.ToString(); }
 	}
 }

@@ -34,10 +34,9 @@ namespace BririRa.UserControl
         protected DSStructon.clsMain.stConfigInf mConfigInf;
 
         //订单设置没有打印格式时用的订单模板
-        private const string DefaultOrderTemplate = "<div class='OrderTemplate'><h3>{WebName}</h3><p>订单号:{Number} 时间:{Date}</p>"
-            + "<p>收货人:{TrueName2} {Address} {Postcode} {TEL2} {Email2}</p><p>配送方式:{SendMode} 付款方式:{PayMode} {PayState}</p>"
-            + "<table><!--Item Start--><tr><td>{Num}</td><td>{ItemNumber}</td><td>{ItemName}</td><td>{ItemPrice}</td><td>{ItemAmount}</td><td>{ItemSum}</td></tr><!--Item End--></table>"
-            + "<p>商品:{Subtotal} 运费:{Postage} 合计:{MoneySum}</p></div>";
+        private const string DefaultOrderTemplate = "<div class='OrderTemplate'><h3>" + Supplier.NavMenu.mStrWebNameReplace + "</h3><p>订单号:" + Supplier.NavMenu.mStrNumberReplace + "</p>"
+            + "<table>" + Supplier.NavMenu.mStrStart + "<tr><td>" + Supplier.NavMenu.mStrItemNameReplace + "</td><td>" + Supplier.NavMenu.mStrItemAmountReplace + "</td></tr>" + Supplier.NavMenu.mStrEnd + "</table>"
+            + "<p>合计:" + Supplier.NavMenu.mStrMoneyTotalReplace + "</p></div>";
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -51,12 +50,12 @@ namespace BririRa.UserControl
             {
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             }
-            if (Session["UserInfo"] == null)
+            if (Session["UserInf"] == null)
             {
-                Response.Redirect("Login.aspx?GoUrl=" + Server.UrlEncode(Request.RawUrl));
+                Response.Redirect("Login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
                 return;
             }
-            mUserInf = (DSStructon.clsMain.stUserInf)Session["UserInfo"];
+            mUserInf = (DSStructon.clsMain.stUserInf)Session["UserInf"];
             if (mUserInf.BuyInfArr == null || mUserInf.BuyInfArr.Length == 0)
             {
                 PanForm.Visible = false;
@@ -176,14 +175,14 @@ namespace BririRa.UserControl
             mUserInf.intInPayMode = order.OFPayModeID;
             param.intType = 2;
             fia.UpdateUserInf(param, mUserInf);
-            Session["UserInfo"] = mUserInf;
+            Session["UserInf"] = mUserInf;
             PanForm.Visible = false;
             param.intType = 0;
             param.strPar1 = order.OFID;
             string template = fia.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat;
-            //模板的各种写法先统一(订单打印的写法),填上城市与地区,没有发货单时发货项留空
+            //填上城市与地区,没有发货单时发货项留空
             DSStructon.clsMain.stOrderForm saved = fia.getOrderForm(param);
-            template = Supplier.NavMenu.UnifyPlaceholders(string.IsNullOrEmpty(template) ? DefaultOrderTemplate : template);
+            template = string.IsNullOrEmpty(template) ? DefaultOrderTemplate : template;
             template = Supplier.NavMenu.FillCityAndAreas(template, saved, fia.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
             lbResult.Text = Supplier.NavMenu.ClearConsignPlaceholders(FillOrderTemplate(saved, template));
         }

@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 namespace BririRa.Admin
 {
 	/// <summary>
-	/// 专栏的其他语言版本:ColumnManage 的语言下拉框转到 ManageColumnLanguage.aspx?ColumnID=..&amp;lang=..,
+	/// 专栏的其他语言版本:ColumnManage 的语言下拉框转到 ManageColumnLanguage.aspx?ColumnID=..&amp;language=..,
 	/// 在此编辑该语言的标题与内容(没有译文时显示原文)。
 	/// </summary>
 	public class ManageColumnLanguage : System.Web.UI.Page
@@ -37,24 +37,24 @@ namespace BririRa.Admin
 				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 			DSStructon.clsMain.stInParamter msiInput = new DSStructon.clsMain.stInParamter();
-			if (Session["AdminInf"] == null && Request.Cookies["Admin"] != null && ljhl.CheckAdmin(Request.Cookies["Admin"]["AName"], Request.Cookies["Admin"]["APass"]))
+			if (Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null && ljhl.CheckAdmin(Request.Cookies["AdminSignIn"]["Name"], Request.Cookies["AdminSignIn"]["Password"]))
 			{
 				msiInput.intType = 0;
-				msiInput.strPar1 = Request.Cookies["Admin"]["AName"];
-				Session["AdminInf"] = ljhl.GetAdminInf(msiInput);
+				msiInput.strPar1 = Request.Cookies["AdminSignIn"]["Name"];
+				Session["SignedInAdmin"] = ljhl.GetAdminInf(msiInput);
 			}
-			if (Session["AdminInf"] == null)
+			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
-			DSStructon.clsMain.stAdminInf adminInfo = (DSStructon.clsMain.stAdminInf)Session["AdminInf"];
+			DSStructon.clsMain.stAdminInf adminInfo = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
 			if (adminInfo.intGrade != -1 && !ljhl.CheckPurview(adminInfo.Purview, "344"))
 			{
 				Response.End();
 			}
 
 			int.TryParse(Request.QueryString["ColumnID"], out mintColumnID);
-			mstrLanguage = Request.QueryString["lang"] ?? "";
+			mstrLanguage = Request.QueryString["language"] ?? "";
 			lbLanguage.Text = HttpUtility.HtmlEncode(mstrLanguage);
 			btSave.Text = myLanguagesDeal.GetMyString("TextSave");
 			if (!IsPostBack)

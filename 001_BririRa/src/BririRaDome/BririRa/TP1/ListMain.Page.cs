@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 namespace BririRa.TP1
 {
-    //商品列表(ListDetails.aspx?ShowType=new|hot|commend|special|class|brand|tag&ClassID=编号):字段、载入、分页与绑定
+    //商品列表(ListDetails.aspx?ListType=new|hot|commend|special|class|brand|tag&Class=编号):字段、载入、分页与绑定
     public partial class ListMain
     {
         protected DSLibrary.clsMain dvb = new DSLibrary.clsMain();
@@ -41,23 +41,23 @@ namespace BririRa.TP1
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             }
             DSStructon.clsMain.stInParamter objInParamter = new DSStructon.clsMain.stInParamter();
-            if (Application["AllClassInf"] == null)
+            if (Application["StoreClasses"] == null)
             {
-                Application["AllClassInf"] = dvb.getAllClassInf(objInParamter);
+                Application["StoreClasses"] = dvb.getAllClassInf(objInParamter);
             }
-            dvg = (DSStructon.clsMain.stClassInf[])Application["AllClassInf"] ?? new DSStructon.clsMain.stClassInf[0];
-            if (Application["AllProductInf"] == null)
+            dvg = (DSStructon.clsMain.stClassInf[])Application["StoreClasses"] ?? new DSStructon.clsMain.stClassInf[0];
+            if (Application["StoreProducts"] == null)
             {
                 objInParamter.intType = 14;
                 objInParamter.strPar1 = "-1";
                 objInParamter.intNum1 = -1;
-                Application["AllProductInf"] = dvb.getAllProductInf(objInParamter);
+                Application["StoreProducts"] = dvb.getAllProductInf(objInParamter);
             }
-            dve = (DSStructon.clsMain.stProductInf[])Application["AllProductInf"];
+            dve = (DSStructon.clsMain.stProductInf[])Application["StoreProducts"];
             if (!IsPostBack)
             {
-                int intFirstPage;   //静态页生成(ToHtmlManage)以 ?PageIndex= 取第几页
-                lbCurPageNum.Text = int.TryParse(Request.QueryString["PageIndex"], out intFirstPage) && intFirstPage > 1 ? intFirstPage.ToString() : "1";
+                int intFirstPage;   //静态页生成(ToHtmlManage)以 ?Page= 取第几页
+                lbCurPageNum.Text = int.TryParse(Request.QueryString["Page"], out intFirstPage) && intFirstPage > 1 ? intFirstPage.ToString() : "1";
                 lbSelShowType.Text = "1";
                 lbdlListPPageSize.Text = (mConfigInf.intListShowCount > 0 ? mConfigInf.intListShowCount : 20).ToString();
                 dgList.PageSize = System.Convert.ToInt32(lbdlListPPageSize.Text);
@@ -116,8 +116,8 @@ namespace BririRa.TP1
         //取本页的商品,填写标题、总数与分页按钮,绑定列表
         private void funCreatePageList()
         {
-            string strShowType = (Request.QueryString["ShowType"] ?? "").Trim().ToLower();
-            string strID = (Request.QueryString["ClassID"] ?? "").Trim();
+            string strShowType = (Request.QueryString["ListType"] ?? "").Trim().ToLower();
+            string strID = (Request.QueryString["Class"] ?? "").Trim();
             int intID;
             int.TryParse(strID, out intID);
             int intPageSize = System.Convert.ToInt32(lbdlListPPageSize.Text);
@@ -153,7 +153,7 @@ namespace BririRa.TP1
                     objInParamter.strPar2 = intID.ToString();
                     break;
                 case "tag": lbListTitle.Text = getProductTagName(intID); break;
-                default:   //price.aspx?ClassID= 为该分类的价格表
+                default:   //price.aspx?Class= 为该分类的价格表
                     if (intID > 0) goto case "class";
                     lbListTitle.Text = "全部商品"; break;
             }
@@ -205,7 +205,7 @@ namespace BririRa.TP1
                 myRow[3] = arrList[i].flPrice.ToString("0.00");
                 myRow[4] = arrList[i].flMarketPrice.ToString("0.00");
                 myRow[5] = arrList[i].Brief;
-                myRow[6] = "ViewDetails.aspx?ProductID=" + arrList[i].ProductID.ToString();
+                myRow[6] = "ViewDetails.aspx?Product=" + arrList[i].ProductID.ToString();
                 myTable.Rows.Add(myRow);
             }
             dgList.PageSize = intPageSize;

@@ -48,7 +48,7 @@ namespace BririRa.TP1
             {
                 mConfigInf =
                     (DSStructon.clsMain.stConfigInf)Application[EncryptDecrypt.Decrypt
-                                                                    ("QwBvAG4AZgBpAGcASQBuAGYA")];
+                                                                    ("eS79MA==")];
                 if ((mConfigInf.strTemplateUrl == null) || (mConfigInf.strTemplateUrl.Length == 0))
                 {//到后台调用相关的函数来取变量值
                     mConfigInf = myClsMain.getConfigInf();//到后台获取网站的基本配置信息
@@ -58,7 +58,7 @@ namespace BririRa.TP1
                 {
                     mConfigInf =
                         (DSStructon.clsMain.stConfigInf)Application[EncryptDecrypt.Decrypt
-                                                                        ("QwBvAG4AZgBpAGcASQBuAGYA")];
+                                                                        ("eS79MA==")];
                 }
             }
 
@@ -684,7 +684,7 @@ namespace BririRa.TP1
             else
                 mAllPayModeArr =
                     (DSStructon.clsMain.stPayMode[])Application[EncryptDecrypt.Decrypt
-                                                                    ("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                                                                    ("")];
 
             if (Application[EncryptDecrypt.Decrypt("")] == null)
             {
@@ -695,7 +695,7 @@ namespace BririRa.TP1
             else
                 mAllSendModeArr =
                     (DSStructon.clsMain.stSendMode[])Application[EncryptDecrypt.Decrypt
-                                                                     ("TwBBAEwASQBTAGUAbgBkAE0AbwBkAGUASQBuAGYA")];
+                                                                     ("")];
 
             //依次求出该产品的总价格
             for (int i = 0; i < mUserOrderListArr.Length; i++)
@@ -1059,7 +1059,7 @@ namespace BririRa.TP1
             else
                 mAllPayModeArr =
                     (DSStructon.clsMain.stPayMode[])Application[EncryptDecrypt.Decrypt
-                                                                    ("UABhAHkATQBvAGQAZQBJAG4AZgA=")];
+                                                                    ("")];
 
             DSStructon.clsMain.stPayMode myPayMode = myClsMain.GetPayModeByID(mAllPayModeArr, intPayModeID);
             if (myPayMode.ChargeMode == 1)

@@ -62,11 +62,11 @@ namespace BririRa.Admin
                     break;
                 case 2: Pages = "brand" + AutoID.ToString();
                     break;
-                case 3: Pages = "s" + AutoID.ToString();
+                case 3: Pages = "p" + AutoID.ToString();
                     break;
-                case 4: Pages = "newsclass" + AutoID.ToString();
+                case 4: Pages = "p" + AutoID.ToString();
                     break;
-                case 5: Pages = "npi" + AutoID.ToString();
+                case 5: Pages = "p" + AutoID.ToString();
                     break;
                 case 6: Pages = "tagproduct" + AutoID.ToString();
                     break;

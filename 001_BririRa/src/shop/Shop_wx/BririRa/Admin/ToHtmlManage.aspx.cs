@@ -196,7 +196,7 @@ namespace BririRa.Admin
             myPar.intType = 9;
             if (axo.UpdateConfigInf(myPar, mConfigInf) == 0)
             {
-                Application.Remove("stConfigInf");  //最新参数刷新到界面上去
+                Application.Remove("ConfigInf");  //最新参数刷新到界面上去
 
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "")
                 {

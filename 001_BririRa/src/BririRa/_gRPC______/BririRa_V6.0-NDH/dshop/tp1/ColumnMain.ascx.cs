@@ -35,9 +35,9 @@ namespace BririRa.TP1
                 mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             }
  
-            if (Session["UserInfo"] != null)
+            if (Session["UserInf"] != null)
             {
-                stInf = (DSStructon.clsMain.stUserInf)Session["UserInfo"];
+                stInf = (DSStructon.clsMain.stUserInf)Session["UserInf"];
                 this.mblIsUserLogin = true;
                 this.mintUserGradeID = stInf.intGradeID;
                 this.mstrUserName = stInf.strUserName;
@@ -87,10 +87,10 @@ namespace BririRa.TP1
             }
 
             //Multi-Languages
-            if (mConfigInf.LanguageInf.Length > 0 && Session["UserSelectLanguages"] != null)
+            if (mConfigInf.LanguageInf.Length > 0 && Session["LanguageID"] != null)
             {
                 DSStructon.clsMain.stColumnInf[] mAllColumnInfArrayTemp;
-                String sLID = Session["UserSelectLanguages"].ToString();
+                String sLID = Session["LanguageID"].ToString();
                 if (!vbClass.CheckIsDefaultLanguage(mConfigInf.LanguageInf, sLID))
                 {
 
