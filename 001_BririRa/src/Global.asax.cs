@@ -5,7 +5,7 @@ using System.Web.Configuration;
 namespace BririRa
 {
 	/// <summary>
-	/// 应用程序启动时写入唯一的数据库连接键 Application["ConnectionString"];数据库文件的相对路径取自 appSettings "dbl"。
+	/// 应用程序启动时写入唯一的数据库连接键 Application["ConnectionString"];数据库文件的相对路径取自 appSettings "DatabaseFile"。
 	/// </summary>
 	public class Global : HttpApplication
 	{

@@ -141,7 +141,7 @@ namespace BririRa.Admin
 
 		private string GetAreaTwoName(int intAreaID)
 		{
-			return GetAreaName(intAreaID, "AllParamterAreaTwo", 2);
+			return GetAreaName(intAreaID, "OrderAdminAreasTwo", 2);
 		}
 
 		private string GetAreaName(int intAreaID, string strKey, int intType)

@@ -98,7 +98,7 @@ namespace BririRa.Admin
 				intResult = CreateStaticHtml(strUrl, GetHtmlFilePath(arrName[intType]), mEncoding, intType);
 				while (intResult == 2 && axp <= 2000)
 				{
-					intResult = CreateStaticHtml(strUrl + (strUrl.IndexOf('?') > 0 ? "&" : "?") + "PageIndex=" + axp.ToString(), ASddK3ZQDR(axp, arrName[intType]), mEncoding, intType);
+					intResult = CreateStaticHtml(strUrl + (strUrl.IndexOf('?') > 0 ? "&" : "?") + "Page=" + axp.ToString(), ASddK3ZQDR(axp, arrName[intType]), mEncoding, intType);
 				}
 			}
 			if (intResult != 1)

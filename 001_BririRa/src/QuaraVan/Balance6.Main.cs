@@ -351,7 +351,7 @@ namespace BririRa.TP1
             return this.FormatMoney(flPrice, this.mConfigInf.CurrencyInf.TotalDecimalpoint);
         }
 
-        //按会员所选货币(Session UserCurrencyInf)或网站货币显示金额
+        //按会员所选货币(Session ChosenCurrency)或网站货币显示金额
         private string FormatMoney(float flPrice, int intDecimal)
         {
             clsMain.stCurrency currency = this.mConfigInf.CurrencyInf;
