@@ -32,6 +32,7 @@ namespace BririRa.Tests
 			Assert.Equal("4", Count(web.Get("ListDetails.aspx?ListType=tag&Class=1")));
 			html = web.Get("ListDetails.aspx?ListType=hot");
 			Assert.True(html.IndexOf("华星手机 A7") < html.IndexOf("青禾家电 B6"));
+			Assert.Equal("9", Count(web.Get("price.aspx?Class=3")));             //分类的价格表
 		}
 
 		// the language chosen in the storefront top is the one the column page shows
@@ -47,6 +48,17 @@ namespace BririRa.Tests
 			Assert.Contains("<p>BririRa is an online shop.</p>", web.Html);
 			web.Get("Column.aspx?ColumnID=1");	//kept in the session
 			Assert.Contains("<p>BririRa is an online shop.</p>", web.Html);
+		}
+
+		//checkout runs the licence check on every host, and no code licenses the shop: no order form
+		[Fact]
+		public void CheckoutIsRefusedWithoutALicence()
+		{
+			var web = site.NewSession();
+			web.Get("Balance.aspx");
+			Assert.Equal(200, web.Status);
+			Assert.DoesNotContain("btSave", web.Html);
+			Assert.DoesNotContain("txtTrueName", web.Html);
 		}
 
 		[Fact]
