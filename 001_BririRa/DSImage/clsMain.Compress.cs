@@ -12,7 +12,8 @@ namespace DSImage
 		public void CompressImg2(string strFile, int intMaxWidth, int intMaxHeight, string strMode)
 		{
 			string strNewFile = Path.Combine(Path.GetDirectoryName(strFile), (strMode ?? "") + Path.GetFileName(strFile));
-			using (Image myPic = Image.FromFile(strFile))
+			using (MemoryStream msSrc = new MemoryStream(File.ReadAllBytes(strFile)))
+			using (Image myPic = Image.FromStream(msSrc))
 			{
 				double dbScale = 1;
 				if (intMaxWidth > 0 && myPic.Width > intMaxWidth) dbScale = (double)intMaxWidth / myPic.Width;
