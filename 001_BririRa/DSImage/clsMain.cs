@@ -25,7 +25,7 @@ namespace DSImage
 		public string getstrImage(string strUrl, int intHeight, int intWidth)
 		{
 			if (strUrl == null || strUrl == "") return "";
-			return "<img src='" + strUrl + "'" + getSizeAttr(intHeight, intWidth) + " border='0' />";
+			return "<img src='" + HttpUtility.HtmlAttributeEncode(strUrl) + "'" + getSizeAttr(intHeight, intWidth) + " border='0' />";
 		}
 
 		//图片,带说明文字
@@ -33,7 +33,7 @@ namespace DSImage
 		{
 			if (strUrl == null || strUrl == "") return "";
 			string strText = HttpUtility.HtmlAttributeEncode(strAlt ?? "");
-			return "<img src='" + strUrl + "'" + getSizeAttr(intHeight, intWidth) + " alt='" + strText + "' title='" + strText + "' border='0' />";
+			return "<img src='" + HttpUtility.HtmlAttributeEncode(strUrl) + "'" + getSizeAttr(intHeight, intWidth) + " alt='" + strText + "' title='" + strText + "' border='0' />";
 		}
 
 		//Flash 动画
@@ -41,9 +41,10 @@ namespace DSImage
 		{
 			if (strUrl == null || strUrl == "") return "";
 			string strSize = getSizeAttr(intHeight, intWidth);
-			return "<object classid='clsid:D27CDB6E-AE6D-11cf-96B8-444553540000'" + strSize + "><param name='movie' value='" + strUrl + "' />"
+			string strSrc = HttpUtility.HtmlAttributeEncode(strUrl);
+			return "<object classid='clsid:D27CDB6E-AE6D-11cf-96B8-444553540000'" + strSize + "><param name='movie' value='" + strSrc + "' />"
 				+ "<param name='quality' value='high' /><param name='wmode' value='transparent' />"
-				+ "<embed src='" + strUrl + "'" + strSize + " quality='high' wmode='transparent' type='application/x-shockwave-flash'></embed></object>";
+				+ "<embed src='" + strSrc + "'" + strSize + " quality='high' wmode='transparent' type='application/x-shockwave-flash'></embed></object>";
 		}
 	}
 }
