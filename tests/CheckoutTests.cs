@@ -67,6 +67,8 @@ namespace BririRa.Tests
 
 			of.ItemArr = new[] { new DSStructon.clsMain.stProductInf { ProductID = 1, ProductName = "x", flPrice = 10, intAmount = 3 } };
 			Assert.Equal(0, db.Main.SaveOrderForm(of));
+			Assert.Equal(1, db.Main.SaveOrderForm(of));      //同一订单号再存:失败,原订单与商品仍在
+			Assert.Equal(1L, db.Scalar("SELECT COUNT(*) FROM DS_OrderFormItem WHERE OFID = '" + of.OFID + "'"));
 			var paid = of; paid.OFID = db.Main.GetNewOFID(); paid.OFMoneySum = 7;
 			Assert.Equal(0, db.Main.SaveOrderForm(paid));
 			db.Scalar("UPDATE DS_OrderForm SET OFSGathering = 1 WHERE OFID = '" + paid.OFID + "'");

@@ -228,6 +228,7 @@ namespace DSLibrary
 		public int SaveOrderForm(stOrderForm of)
 		{
 			if (string.IsNullOrEmpty(of.OFID) || of.ItemArr == null || of.ItemArr.Length == 0) return 1;
+			bool blOFInserted = false;
 			try
 			{
 				ExecuteSql("INSERT INTO DS_OrderForm (OFID, OFTime, UserID, TrueName, OFState, OFAmount, OFGoodsMoney, OFSendMoney, OFMoneySum, OFTax, "
@@ -242,6 +243,7 @@ namespace DSLibrary
 					of.InHandset ?? "", of.InAddress ?? "", of.InEmail ?? "", of.InPostCode ?? "", of.InAreaOne ?? "", of.InAreaTwo ?? "",
 					of.InCity ?? "", of.InSelAreaID, of.Remark ?? "", of.VoucherID, of.VoucherMoney, of.VoucherNum ?? "", of.PackID, of.PackPrice,
 					of.OFSSure, of.RecommenderID, of.OtherRemark1 ?? "", of.OtherRemark2 ?? "", of.CurrencyID, of.UserTerminal, of.OutOFID ?? "");
+				blOFInserted = true;
 				foreach (stProductInf p in of.ItemArr)
 				{
 					ExecuteSql("INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, ProductSpec, Speciality, Price, Amount, BuyType, "
@@ -255,8 +257,11 @@ namespace DSLibrary
 			}
 			catch (Exception)
 			{
-				ExecuteSql("DELETE FROM DS_OrderFormItem WHERE OFID = @p0", of.OFID);
-				ExecuteSql("DELETE FROM DS_OrderForm WHERE OFID = @p0", of.OFID);
+				if (blOFInserted)
+				{
+					ExecuteSql("DELETE FROM DS_OrderFormItem WHERE OFID = @p0", of.OFID);
+					ExecuteSql("DELETE FROM DS_OrderForm WHERE OFID = @p0", of.OFID);
+				}
 				return 1;
 			}
 		}
