@@ -127,6 +127,7 @@ namespace BririRa.Tests
 				Assert.Equal(0, db.Main.getOneadInf(ads, Par(2, "2", "7")).adID);     //会员中心没有漂浮广告
 				Assert.Equal(104, db.Main.getOneadInf(ads, Par(8, "1", "0")).adID);
 				Assert.Empty(db.Main.getAlladInf(ads, Par(1, "4", "1")));
+				Assert.Contains("<style>a{color:red}</style>", db.Main.getstrCouplet(new DSStructon.clsMain.stadInf { Content = "<style>a{color:red}</style>" }));
 				Assert.Equal("", db.Main.getOnlineKFCodes(new DSStructon.clsMain.stInParamter { strPar1 = "", strPar2 = "x" }, new DSStructon.clsMain.stKFConfig()));
 			}
 		}

@@ -222,8 +222,9 @@ namespace DSLibrary
 		//对联广告:左右两侧固定的两块,Par2 高,Par3 宽
 		public string getstrCouplet(DSStructon.clsMain.stadInf myAd)
 		{
-			string strBlock = "<div class='adCouplet' style='position:fixed;z-index:99;top:120px;{0}:4px;width:" + myAd.Par3 + "px;height:" + myAd.Par2 + "px'>" + myAd.Content + "</div>";
-			return string.Format(strBlock, "left") + string.Format(strBlock, "right");
+			string strHead = "<div class='adCouplet' style='position:fixed;z-index:99;top:120px;";
+			string strBlock = ":4px;width:" + myAd.Par3 + "px;height:" + myAd.Par2 + "px'>" + myAd.Content + "</div>";
+			return strHead + "left" + strBlock + strHead + "right" + strBlock;
 		}
 
 		//暂停广告:页面中央显示,可关闭
