@@ -120,7 +120,11 @@ namespace BririRa.Tests
 				Assert.Equal(0, db.Main.SaveUserInceptInf(p, a));
 				Assert.Equal("二号", db.Scalar("SELECT Address FROM DS_UserInceptInf WHERE IsDefault = 1"));
 				p.strPar1 = "7";
-				Assert.Equal("二号", db.Main.getAllUserInceptInf(p)[0].strAddress);
+				var saved = db.Main.getAllUserInceptInf(p)[0];
+				Assert.Equal("二号", saved.strAddress);
+				saved.strHandset = "13900000000";
+				Assert.Equal(0, db.Main.UpdateUserInceptInf(p, saved));
+				Assert.Equal("13900000000", db.Scalar("SELECT Handset FROM DS_UserInceptInf WHERE InceptID = " + saved.InceptID));
 				a.InceptID = 99;
 				Assert.Equal(1, db.Main.UpdateUserInceptInf(p, a));
 			}

@@ -141,10 +141,10 @@ namespace DSLibrary
 			try
 			{
 				if (inf.IsDefault == 1) ExecuteSql("UPDATE DS_UserInceptInf SET IsDefault = 0 WHERE UserID = @p0", inf.UserID);
-				int n = ExecuteSql("UPDATE DS_UserInceptInf SET TrueName = @p0, TrueName2 = @p1, Sex = @p2, Tel = @p3, PostCode = @p4, Email = @p5, Address = @p6, "
+				int n = ExecuteSql("UPDATE DS_UserInceptInf SET TrueName = @p0, TrueName2 = @p1, Sex = @p2, Tel = @p3, Handset = @p13, PostCode = @p4, Email = @p5, Address = @p6, "
 					+ "City = @p7, AreaOneID = @p8, AreaTwoID = @p9, IsDefault = @p10 WHERE InceptID = @p11 AND UserID = @p12",
 					inf.strTrueName ?? "", inf.strTrueName2 ?? "", inf.intSex, inf.strTel ?? "", inf.strPostCode ?? "", inf.strEmail ?? "",
-					inf.strAddress ?? "", inf.strCity ?? "", inf.AreaOneID, inf.AreaTwoID, inf.IsDefault, inf.InceptID, inf.UserID);
+					inf.strAddress ?? "", inf.strCity ?? "", inf.AreaOneID, inf.AreaTwoID, inf.IsDefault, inf.InceptID, inf.UserID, inf.strHandset ?? "");
 				return n > 0 ? 0 : 1;
 			}
 			catch (Exception)
