@@ -126,6 +126,10 @@ namespace BririRa.TP1
         //提交订单
         protected void btSave_Click(object sender, EventArgs e)
         {
+            if (dek.BuyInfArr == null || dek.BuyInfArr.Length == 0)
+            {
+                return;
+            }
             DSStructon.clsMain.stOrderForm of = new DSStructon.clsMain.stOrderForm();
             DSStructon.clsMain.stSendMode mySendMode = GetSelSendMode();
             DSStructon.clsMain.stPayMode myPayMode = GetSelPayMode();
