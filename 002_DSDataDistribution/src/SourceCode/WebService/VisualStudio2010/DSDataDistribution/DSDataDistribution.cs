@@ -1403,7 +1403,7 @@ namespace DSDataDistribution
         #region 取多语言
         public string GetMyString(string Key)
         {
-            mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
+            if (Application["ConfigInf"] != null) mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
             DSStructon.clsMain.stMessageString[] myMessageStringArr;
 
             if (mConfigInf.IsSelCharSet == 1)
@@ -1548,8 +1548,10 @@ namespace DSDataDistribution
             {
                 try
                 {
-                    myStream = File.OpenRead(strPath);
-                    FileObject = ConvertStreamToByteBuffer(myStream);
+                    using (myStream = File.OpenRead(strPath))
+                    {
+                        FileObject = ConvertStreamToByteBuffer(myStream);
+                    }
                 }
                 catch (Exception)
                 {
