@@ -116,7 +116,7 @@ namespace BririRa.TP1
         //提交订单:商品金额(CalculateOrderTotal) + 运费 + 付款手续费
         protected void btSave_Click(object sender, EventArgs e)
         {
-            if (this.rblSendMode.SelectedItem == null || this.rblPayMode.SelectedItem == null)
+            if (this.rblSendMode.SelectedItem == null || this.rblPayMode.SelectedItem == null || this.dft.BuyInfArr == null || this.dft.BuyInfArr.Length == 0)
             {
                 return;
             }

@@ -111,7 +111,7 @@ namespace BririRa.UserControl
 
         protected void btSave_Click(object sender, EventArgs e)
         {
-            if (rblSendMode.SelectedItem == null || rblPayMode.SelectedItem == null)
+            if (rblSendMode.SelectedItem == null || rblPayMode.SelectedItem == null || mUserInf.BuyInfArr == null || mUserInf.BuyInfArr.Length == 0)
             {
                 return;
             }
