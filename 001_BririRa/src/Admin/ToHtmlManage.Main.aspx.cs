@@ -13,10 +13,10 @@ namespace BririRa.Admin
 	/// </summary>
 	public partial class ToHtmlManage : System.Web.UI.Page
 	{
-		int axp;	//正在生成的页码(第一页为 1)
+		int mPageIndex;	//正在生成的页码(第一页为 1)
 		Encoding mEncoding = new UTF8Encoding(false);	//读写页面的编码(前台页面为 utf-8)
 		protected DSStructon.clsMain.stConfigInf mConfigInf;
-		DSLibrary.clsMain axo = new DSLibrary.clsMain();
+		DSLibrary.clsMain myMain = new DSLibrary.clsMain();
 		protected LanguagesDeal myLanguagesDeal;
 		protected RadioButtonList rblIsOpen;
 		protected TextBox txtDir;
@@ -28,10 +28,10 @@ namespace BririRa.Admin
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			axo.Connection = Application["ConnectionString"].ToString();
+			myMain.Connection = Application["ConnectionString"].ToString();
 			if (Application["ConfigInf"] == null)
 			{
-				mConfigInf = axo.getConfigInf();
+				mConfigInf = myMain.getConfigInf();
 				Application["ConfigInf"] = mConfigInf;
 			}
 			else
@@ -46,12 +46,12 @@ namespace BririRa.Admin
 				{
 					string strAdminName = HttpContext.Current.Request.Cookies["AdminSignIn"]["Name"];
 					string strAdminPassWord = HttpContext.Current.Request.Cookies["AdminSignIn"]["Password"];
-					if (axo.CheckAdmin(strAdminName, strAdminPassWord))
+					if (myMain.CheckAdmin(strAdminName, strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();
 						MyInParamter.intType = 0;
 						MyInParamter.strPar1 = strAdminName;
-						Session["SignedInAdmin"] = axo.GetAdminInf(MyInParamter);
+						Session["SignedInAdmin"] = myMain.GetAdminInf(MyInParamter);
 					}
 				}
 			}
@@ -63,7 +63,7 @@ namespace BririRa.Admin
 				Response.Redirect("Index.aspx");
 			}
 			DSStructon.clsMain.stAdminInf MyAdminInf = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
-			if (MyAdminInf.intGrade != -1 && !axo.CheckPurview(MyAdminInf.Purview, "106"))
+			if (MyAdminInf.intGrade != -1 && !myMain.CheckPurview(MyAdminInf.Purview, "106"))
 			{
 				Response.End();
 			}
@@ -80,7 +80,7 @@ namespace BririRa.Admin
 		protected void btHomeToHtml_Click(object sender, EventArgs e)
 		{
 			DateTime dtStart = DateTime.Now;
-			axp = 1;
+			mPageIndex = 1;
 			ShowMakeResult(WritePageByRequest(GetRootUrl() + "/Index.aspx", GetHtmlFilePath("index"), mEncoding, 1), dtStart);
 		}
 
@@ -93,17 +93,17 @@ namespace BririRa.Admin
 			int intResult = 0;
 			for (int intType = 1; intType < arrUrl.Length && intResult != 1; intType++)
 			{
-				axp = 1;
+				mPageIndex = 1;
 				string strUrl = GetRootUrl() + arrUrl[intType];
 				intResult = CreateStaticHtml(strUrl, GetHtmlFilePath(arrName[intType]), mEncoding, intType);
-				while (intResult == 2 && axp <= 2000)
+				while (intResult == 2 && mPageIndex <= 2000)
 				{
-					intResult = CreateStaticHtml(strUrl + (strUrl.IndexOf('?') > 0 ? "&" : "?") + "Page=" + axp.ToString(), ASddK3ZQDR(axp, arrName[intType]), mEncoding, intType);
+					intResult = CreateStaticHtml(strUrl + (strUrl.IndexOf('?') > 0 ? "&" : "?") + "Page=" + mPageIndex.ToString(), GetPagedHtmlFilePath(mPageIndex, arrName[intType]), mEncoding, intType);
 				}
 			}
 			if (intResult != 1)
 			{
-				axp = 1;
+				mPageIndex = 1;
 				intResult = WriteBrandListPage(GetRootUrl() + "/BrandList.aspx", GetHtmlFilePath("list"), mEncoding, 8);
 			}
 			ShowMakeResult(intResult, dtStart);
@@ -115,22 +115,22 @@ namespace BririRa.Admin
 			DSStructon.clsMain.stInParamter myPar = new DSStructon.clsMain.stInParamter();
 			DateTime dtStart = DateTime.Now;
 			int intResult = 0;
-			foreach (DSStructon.clsMain.stClassInf myClass in axo.getAllClassInf(myPar) ?? new DSStructon.clsMain.stClassInf[0])
+			foreach (DSStructon.clsMain.stClassInf myClass in myMain.getAllClassInf(myPar) ?? new DSStructon.clsMain.stClassInf[0])
 			{
 				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=class&Class=", GetClassPageName(myClass.ClassID), 1, myClass.ClassID);
 				intResult |= MakePagedHtml("/price.aspx?Class=", "s" + myClass.ClassID.ToString(), 3, myClass.ClassID);
 			}
-			foreach (DSStructon.clsMain.stBrandInf myBrand in axo.getAllBrandInf(myPar) ?? new DSStructon.clsMain.stBrandInf[0])
+			foreach (DSStructon.clsMain.stBrandInf myBrand in myMain.getAllBrandInf(myPar) ?? new DSStructon.clsMain.stBrandInf[0])
 			{
 				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=brand&Class=", "brand" + myBrand.BrandID.ToString(), 2, myBrand.BrandID);
 			}
-			foreach (DSStructon.clsMain.stTagProduct myTag in axo.getAllTagProductInf(myPar) ?? new DSStructon.clsMain.stTagProduct[0])
+			foreach (DSStructon.clsMain.stTagProduct myTag in myMain.getAllTagProductInf(myPar) ?? new DSStructon.clsMain.stTagProduct[0])
 			{
 				intResult |= MakePagedHtml("/ListDetails.aspx?ListType=tag&Class=", "tagproduct" + myTag.TagID.ToString(), 6, myTag.TagID);
 			}
 			//前台的新闻分类链接用分类的 ClassType(Main1.getNewsClassLink)
 			string strDone = ",";
-			foreach (DSStructon.clsMain.stNewsClass myNewsClass in axo.getAllNewsClassInf(myPar))
+			foreach (DSStructon.clsMain.stNewsClass myNewsClass in myMain.getAllNewsClassInf(myPar))
 			{
 				if (strDone.IndexOf("," + myNewsClass.ClassType.ToString() + ",") >= 0) continue;
 				strDone += myNewsClass.ClassType.ToString() + ",";
@@ -141,7 +141,7 @@ namespace BririRa.Admin
 
 		private int MakePagedHtml(string strPage, string strName, int intHtmlType, int intID)
 		{
-			axp = 1;
+			mPageIndex = 1;
 			return BuildPagedHtml(GetRootUrl() + strPage + intID.ToString(), GetHtmlFilePath(strName), mEncoding, intHtmlType, intID);
 		}
 
@@ -173,19 +173,19 @@ namespace BririRa.Admin
 		}
 
 		//分页列表第 intPage 页的路径:name_页码.htm
-		private string ASddK3ZQDR(int intPage, string strName)
+		private string GetPagedHtmlFilePath(int intPage, string strName)
 		{
 			return GetHtmlFilePath(strName + "_" + intPage.ToString());
 		}
 
-		private string axy(int intClassID, int intPage)
+		private string GetClassPageFilePath(int intClassID, int intPage)
 		{
-			return ASddK3ZQDR(intPage, GetClassPageName(intClassID));
+			return GetPagedHtmlFilePath(intPage, GetClassPageName(intClassID));
 		}
 
-		private string A2xCQLmP8A(int intTagID, int intPage)
+		private string GetTagPageFilePath(int intTagID, int intPage)
 		{
-			return ASddK3ZQDR(intPage, "tagproduct" + intTagID.ToString());
+			return GetPagedHtmlFilePath(intPage, "tagproduct" + intTagID.ToString());
 		}
 
 		private string ReplaceText(string strText, string strOld, string strNew)
@@ -220,14 +220,14 @@ namespace BririRa.Admin
 			return ConvertToStaticLinks(html);
 		}
 
-		private string AQHsid5Mp(string html) { return ConvertFolderLinks(html); }
-		private string ARITBys(string html) { return ConvertRootLinks(html); }
-		private string AX675m5SNoiI30(string strText, string strOld, string strNew) { return ReplaceText(strText, strOld, strNew); }
-		private string A5MkO3Sa8xRtY6q(string html) { return GetLastPageNumber(html); }
-		private int AVIRj0fMTA(string url, string outfile, Encoding Coding, int Types, int AutoID) { return CreateHtmlFile(url, outfile, Coding, Types, AutoID); }
-		private string ANBbL4Ss5rRPetni1mQ() { return GetRootUrl(); }
+		private string RewriteFolderLinks(string html) { return ConvertFolderLinks(html); }
+		private string RewriteRootLinks(string html) { return ConvertRootLinks(html); }
+		private string ReplacePageText(string strText, string strOld, string strNew) { return ReplaceText(strText, strOld, strNew); }
+		private string ReadLastPageNumber(string html) { return GetLastPageNumber(html); }
+		private int WriteListPage(string url, string outfile, Encoding Coding, int Types, int AutoID) { return CreateHtmlFile(url, outfile, Coding, Types, AutoID); }
+		private string GetSiteUrl() { return GetRootUrl(); }
 		//专题页:HtmlHomePage 写出本页并自己接着生成下一页
-		private int AW1Q9GP1L(string strUrl, string strPath, Encoding myEncoding, int tjGiftType) { return HtmlHomePage(strUrl, strPath, myEncoding, tjGiftType); }
+		private int WriteSubjectPage(string strUrl, string strPath, Encoding myEncoding, int tjGiftType) { return HtmlHomePage(strUrl, strPath, myEncoding, tjGiftType); }
 		#endregion
 	}
 }

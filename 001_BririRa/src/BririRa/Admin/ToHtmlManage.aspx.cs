@@ -40,30 +40,30 @@ namespace BririRa.Admin
                 return 1;
             }
 
-            result = AVIRj0fMTA(strPageURL, strFilePathName, encode, intHtmlType, intID);
+            result = WriteListPage(strPageURL, strFilePathName, encode, intHtmlType, intID);
             try {
                 if (result == 2) {
-                    strFilePathName = ASddK3ZQDR(axp, strActionURL);
+                    strFilePathName = GetPagedHtmlFilePath(mPageIndex, strActionURL);
                     switch (intHtmlType) {
                     case 1:
-                        strFilePathName = axy(intID, axp);
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBsAGEAcwBzACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        strFilePathName = GetClassPageFilePath(intID, mPageIndex);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBsAGEAcwBzACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 2:
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYgByAGEAbgBkACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYgByAGEAbgBkACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 3:
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAEwAaQBzAHQALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAEwAaQBzAHQALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 4:
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 5:
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAFAAaQBjAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAFAAaQBjAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 6:
-                        strFilePathName = A2xCQLmP8A(intID, axp);
-                        nextResult = BuildPagedHtml(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBQAHIAbwBkAHUAYwB0AEkAdABlAG0ALgBhAHMAcAB4AD8AUAByAG8AZAB1AGMAdABJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + axp.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        strFilePathName = GetTagPageFilePath(intID, mPageIndex);
+                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBQAHIAbwBkAHUAYwB0AEkAdABlAG0ALgBhAHMAcAB4AD8AUAByAG8AZAB1AGMAdABJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     default:
                         return 1;
@@ -93,17 +93,17 @@ namespace BririRa.Admin
 
 
             try {
-                strContents = AX675m5SNoiI30(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
+                strContents = ReplacePageText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = AQHsid5Mp(strContents);
+                    strContents = RewriteFolderLinks(strContents);
                 } else {
-                    strContents = ARITBys(strContents);
+                    strContents = RewriteRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
             }
 
-            if (axp > 2000) {
+            if (mPageIndex > 2000) {
                 return 1;
             }
 
@@ -135,11 +135,11 @@ namespace BririRa.Admin
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);
                 strContents = reader.ReadToEnd();
-                strContents = AX675m5SNoiI30(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
+                strContents = ReplacePageText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = AQHsid5Mp(strContents);
+                    strContents = RewriteFolderLinks(strContents);
                 } else {
-                    strContents = ARITBys(strContents);
+                    strContents = RewriteRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
@@ -147,7 +147,7 @@ namespace BririRa.Admin
                 reader.Close();
                 reader = null;
             }
-            if (axp > 2000) {
+            if (mPageIndex > 2000) {
                 return 1;
             }
             try {
@@ -192,9 +192,9 @@ namespace BririRa.Admin
                     strContents = string.Concat(new string[] { strContents.Substring(0, formNamePos), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBuAGUAdwBzAC4AYQBzAHAAeAA/AE4AZQB3AHMASQBEAD0A"), intID.ToString(), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA="), strContents.Substring(formIdEnd, checked(strContents.Length - formIdEnd)) });
                 }
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = AQHsid5Mp(strContents);
+                    strContents = RewriteFolderLinks(strContents);
                 } else {
-                    strContents = ARITBys(strContents);
+                    strContents = RewriteRootLinks(strContents);
                 }
 
             } catch (Exception ex) {
@@ -202,7 +202,7 @@ namespace BririRa.Admin
             } finally {
                 reader.Close();
             }
-            if (axp > 2000) {
+            if (mPageIndex > 2000) {
                 return 1;
             }
             try {
@@ -236,9 +236,9 @@ namespace BririRa.Admin
                 reader = new StreamReader(response.GetResponseStream(), encode);
                 strContents = reader.ReadToEnd();
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = AQHsid5Mp(strContents);
+                    strContents = RewriteFolderLinks(strContents);
                 } else {
-                    strContents = ARITBys(strContents);
+                    strContents = RewriteRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
@@ -251,17 +251,17 @@ namespace BririRa.Admin
                 return 1;
             }
 
-            if (axp > 2000) {
+            if (mPageIndex > 2000) {
                 return 1;
             }
             try {
                 if (strContents.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA=")) > 0) {
-                    this.axp = checked(axp + 1);
+                    this.mPageIndex = checked(mPageIndex + 1);
                     hasNextPage = true;
                     strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABGAGkAcgBzAHQAJgAjADMAOQA7ACwAJgAjADMAOQA7ACYAIwAzADkAOwApAA=="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
-                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + axp.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
-                    if (axp > 3) {
-                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + System.Convert.ToString(checked(this.axp - 2)) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                    strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABOAGUAeAB0ACYAIwAzADkAOwAsACYAIwAzADkAOwAmACMAMwA5ADsAKQA="), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + mPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
+                    if (mPageIndex > 3) {
+                        strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + System.Convert.ToString(checked(this.mPageIndex - 2)) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                     } else {
                         strContents = strContents.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJgAjADMAOQA7AF8AYwB0AGwAMQAkAEIAcgBhAG4AZABMAGkAcwB0AE0AbwBkAGUAMQAkAGIAdABQAHIAZQAmACMAMwA5ADsALAAmACMAMwA5ADsAJgAjADMAOQA7ACkA"), strPrefix + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));
                     }
@@ -287,9 +287,9 @@ namespace BririRa.Admin
                 writer.Flush();
                 writer.Close();
                 if (hasNextPage) {
-                    strFilePathName = ASddK3ZQDR(this.axp, strPrefix);
+                    strFilePathName = GetPagedHtmlFilePath(this.mPageIndex, strPrefix);
                     if (intHtmlType == 8) {
-                        nextResult = WriteBrandListPage(ANBbL4Ss5rRPetni1mQ() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBCAHIAYQBuAGQATABpAHMAdAAuAGEAcwBwAHgAPwBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + this.axp.ToString(), strFilePathName, encode, intHtmlType);
+                        nextResult = WriteBrandListPage(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBCAHIAYQBuAGQATABpAHMAdAAuAGEAcwBwAHgAPwBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + this.mPageIndex.ToString(), strFilePathName, encode, intHtmlType);
                     } else {
                         return 1;
                     }

@@ -41,11 +41,11 @@ namespace BririRa.Admin
 
                 if ((mConfigInf.strHtmlFolder != null) & (mConfigInf.strHtmlFolder != ""))  //有文件目录
                 {
-                    strContent = AQHsid5Mp(strContent);
+                    strContent = RewriteFolderLinks(strContent);
                 }
                 else
                 {
-                    strContent = ARITBys(strContent);
+                    strContent = RewriteRootLinks(strContent);
                 }
 
 
@@ -59,7 +59,7 @@ namespace BririRa.Admin
                 objStreamReader.Close();
             }
             strSubID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwB1AGIAagBlAGMAdABwAHIAbwBkAHUAYwB0AA==") + tjGiftType.ToString();
-            if (axp > 2000)
+            if (mPageIndex > 2000)
             {
                 return 1;
             }
@@ -67,18 +67,18 @@ namespace BririRa.Admin
             {
                 if (strContent.IndexOf(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABOAGUAeAB0ADEAJwAsACcAJwApAA==")) > 0)  //专题分类
                 {
-                    axp = axp + 1;
+                    mPageIndex = mPageIndex + 1;
 
                     tagIndex = true;
                     //首页
                     strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABGAGkAcgBzAHQAMQAnACwAJwAnACkA"), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//普通专题
-                    strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABOAGUAeAB0ADEAJwAsACcAJwApAA=="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + axp.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页分页
+                    strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABOAGUAeAB0ADEAJwAsACcAJwApAA=="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + mPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页分页
                     strContent = strContent.Replace("data_doPostBack('_ctl1$SubjectProductModethisBefore', '')", strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页上一页
-                    strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABOAGUAeAB0ADIAJwAsACcAJwApAA=="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + axp.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页下一页
-                    if (axp > 3)
+                    strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABOAGUAeAB0ADIAJwAsACcAJwApAA=="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + mPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页下一页
+                    if (mPageIndex > 3)
                     {
-                        strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABQAHIAZQAxACcALAAnACcAKQA="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + Convert.ToString(axp - 2) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页上两页
-                        strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABQAHIAZQAyACcALAAnACcAKQA="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + Convert.ToString(axp - 2) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页下两页
+                        strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABQAHIAZQAxACcALAAnACcAKQA="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + Convert.ToString(mPageIndex - 2) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页上两页
+                        strContent = strContent.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("agBhAHYAYQBzAGMAcgBpAHAAdAA6AF8AXwBkAG8AUABvAHMAdABCAGEAYwBrACgAJwBfAGMAdABsADEAJABTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQATQBvAGQAMQAkAGIAdABQAHIAZQAyACcALAAnACcAKQA="), strSubID + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("XwA=") + Convert.ToString(mPageIndex - 2) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LgBoAHQAbQA="));//首页下两页
                     }
                     else
                     {
@@ -113,8 +113,8 @@ namespace BririRa.Admin
 
                 if (tagIndex)
                 {
-                    strPath = ASddK3ZQDR(axp, strSubID);  //格式化为新的文件夹地址
-                    point1 = HtmlIndex(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + "&pageIndex=" + axp.ToString(), strPath, myEncoding, tjGiftType);
+                    strPath = GetPagedHtmlFilePath(mPageIndex, strSubID);  //格式化为新的文件夹地址
+                    point1 = HtmlIndex(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + "&pageIndex=" + mPageIndex.ToString(), strPath, myEncoding, tjGiftType);
                 }
             }
             catch (Exception)
@@ -131,19 +131,19 @@ namespace BririRa.Admin
             string strSubID;
             int intindex;
             strSubID = XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cwB1AGIAagBlAGMAdABwAHIAbwBkAHUAYwB0AA==") + tjGiftType.ToString();
-            if (axp > 2000)
+            if (mPageIndex > 2000)
             {
                 return 1;
             }
-            int ret = AW1Q9GP1L(strUrl, strPath, myEncoding, tjGiftType);
+            int ret = WriteSubjectPage(strUrl, strPath, myEncoding, tjGiftType);
             try
             {
 
                 if (ret == 2) //有上一页或下一页            
                 {
 
-                    strPath = ASddK3ZQDR(axp, strSubID);  //格式化为新的文件夹地址
-                    intindex = HtmlIndex(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + "&pageIndex=" + axp.ToString(), strPath, myEncoding, tjGiftType);
+                    strPath = GetPagedHtmlFilePath(mPageIndex, strSubID);  //格式化为新的文件夹地址
+                    intindex = HtmlIndex(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBTAHUAYgBqAGUAYwB0AFAAcgBvAGQAdQBjAHQALgBhAHMAcAB4AD8AUwB1AGIAagBlAGMAdABJAEQAPQA=") + tjGiftType.ToString() + "&pageIndex=" + mPageIndex.ToString(), strPath, myEncoding, tjGiftType);
 
                     return 0;
                 }
@@ -187,14 +187,14 @@ namespace BririRa.Admin
             {
                 mConfigInf.IsHtml = 0;
             }
-            mConfigInf.strHtmlFolder = axo.CharacterReplace4(txtDir.Text.ToString());
+            mConfigInf.strHtmlFolder = myMain.CharacterReplace4(txtDir.Text.ToString());
             mConfigInf.strHtmlFolder = mConfigInf.strHtmlFolder.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwA="), "");
 
             string strPath;
             DSStructon.clsMain.stInParamter myPar = new DSStructon.clsMain.stInParamter();
 
             myPar.intType = 9;
-            if (axo.UpdateConfigInf(myPar, mConfigInf) == 0)
+            if (myMain.UpdateConfigInf(myPar, mConfigInf) == 0)
             {
                 Application.Remove("ConfigInf");  //最新参数刷新到界面上去
 
