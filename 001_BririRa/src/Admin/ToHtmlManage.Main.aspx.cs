@@ -220,14 +220,6 @@ namespace BririRa.Admin
 			return ConvertToStaticLinks(html);
 		}
 
-		private string RewriteFolderLinks(string html) { return ConvertFolderLinks(html); }
-		private string RewriteRootLinks(string html) { return ConvertRootLinks(html); }
-		private string ReplacePageText(string strText, string strOld, string strNew) { return ReplaceText(strText, strOld, strNew); }
-		private string ReadLastPageNumber(string html) { return GetLastPageNumber(html); }
-		private int WriteListPage(string url, string outfile, Encoding Coding, int Types, int AutoID) { return CreateHtmlFile(url, outfile, Coding, Types, AutoID); }
-		private string GetSiteUrl() { return GetRootUrl(); }
-		//专题页:HtmlHomePage 写出本页并自己接着生成下一页
-		private int WriteSubjectPage(string strUrl, string strPath, Encoding myEncoding, int tjGiftType) { return HtmlHomePage(strUrl, strPath, myEncoding, tjGiftType); }
 		#endregion
 	}
 }

@@ -40,30 +40,30 @@ namespace BririRa.Admin
                 return 1;
             }
 
-            result = WriteListPage(strPageURL, strFilePathName, encode, intHtmlType, intID);
+            result = CreateHtmlFile(strPageURL, strFilePathName, encode, intHtmlType, intID);
             try {
                 if (result == 2) {
                     strFilePathName = GetPagedHtmlFilePath(mPageIndex, strActionURL);
                     switch (intHtmlType) {
                     case 1:
                         strFilePathName = GetClassPageFilePath(intID, mPageIndex);
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBsAGEAcwBzACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYwBsAGEAcwBzACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 2:
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYgByAGEAbgBkACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBMAGkAcwB0AEQAZQB0AGEAaQBsAHMALgBhAHMAcAB4AD8AUwBoAG8AdwBUAHkAcABlAD0AYgByAGEAbgBkACYAQwBsAGEAcwBzAEkARAA9AA==") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 3:
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAEwAaQBzAHQALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAEwAaQBzAHQALgBhAHMAcAB4AD8ATgBlAHcAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 4:
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBuAGUAdwBzAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 5:
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAFAAaQBjAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBOAGUAdwBzAFAAaQBjAC4AYQBzAHAAeAA/AEMAbABhAHMAcwBJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     case 6:
                         strFilePathName = GetTagPageFilePath(intID, mPageIndex);
-                        nextResult = BuildPagedHtml(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBQAHIAbwBkAHUAYwB0AEkAdABlAG0ALgBhAHMAcAB4AD8AUAByAG8AZAB1AGMAdABJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
+                        nextResult = BuildPagedHtml(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBQAHIAbwBkAHUAYwB0AEkAdABlAG0ALgBhAHMAcAB4AD8AUAByAG8AZAB1AGMAdABJAEQAPQA=") + intID.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("JgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + mPageIndex.ToString(), strFilePathName, encode, intHtmlType, intID);
                         break;
                     default:
                         return 1;
@@ -93,11 +93,11 @@ namespace BririRa.Admin
 
 
             try {
-                strContents = ReplacePageText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
+                strContents = ReplaceText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = RewriteFolderLinks(strContents);
+                    strContents = ConvertFolderLinks(strContents);
                 } else {
-                    strContents = RewriteRootLinks(strContents);
+                    strContents = ConvertRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
@@ -135,11 +135,11 @@ namespace BririRa.Admin
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);
                 strContents = reader.ReadToEnd();
-                strContents = ReplacePageText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
+                strContents = ReplaceText(strContents, XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RABhAHQAYQBMAGkAcwB0AA=="), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + intPageIndex.ToString() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgA="));
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = RewriteFolderLinks(strContents);
+                    strContents = ConvertFolderLinks(strContents);
                 } else {
-                    strContents = RewriteRootLinks(strContents);
+                    strContents = ConvertRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
@@ -192,9 +192,9 @@ namespace BririRa.Admin
                     strContents = string.Concat(new string[] { strContents.Substring(0, formNamePos), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("bgBhAG0AZQA9ACIAYQBzAHAAbgBlAHQARgBvAHIAbQAiACAAbQBlAHQAaABvAGQAPQAiAHAAbwBzAHQAIgAgAGEAYwB0AGkAbwBuAD0AIgBuAGUAdwBzAC4AYQBzAHAAeAA/AE4AZQB3AHMASQBEAD0A"), intID.ToString(), XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IgAgAGwAYQBuAGcAdQBhAGcAZQA9ACIAagBhAHYAYQBzAGMAcgBpAHAAdAAiACAAbwBuAHMAdQBiAG0AaQB0AD0AIgBqAGEAdgBhAHMAYwByAGkAcAB0ADoAcgBlAHQAdQByAG4AIABXAGUAYgBGAG8AcgBtAF8ATwBuAFMAdQBiAG0AaQB0ACgAKQA7ACIAIABpAGQAPQAiAGEAcwBwAG4AZQB0AEYAbwByAG0AIgA="), strContents.Substring(formIdEnd, checked(strContents.Length - formIdEnd)) });
                 }
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = RewriteFolderLinks(strContents);
+                    strContents = ConvertFolderLinks(strContents);
                 } else {
-                    strContents = RewriteRootLinks(strContents);
+                    strContents = ConvertRootLinks(strContents);
                 }
 
             } catch (Exception ex) {
@@ -236,9 +236,9 @@ namespace BririRa.Admin
                 reader = new StreamReader(response.GetResponseStream(), encode);
                 strContents = reader.ReadToEnd();
                 if (mConfigInf.strHtmlFolder != null & mConfigInf.strHtmlFolder != "") {
-                    strContents = RewriteFolderLinks(strContents);
+                    strContents = ConvertFolderLinks(strContents);
                 } else {
-                    strContents = RewriteRootLinks(strContents);
+                    strContents = ConvertRootLinks(strContents);
                 }
             } catch (Exception ex) {
                 throw ex;
@@ -289,7 +289,7 @@ namespace BririRa.Admin
                 if (hasNextPage) {
                     strFilePathName = GetPagedHtmlFilePath(this.mPageIndex, strPrefix);
                     if (intHtmlType == 8) {
-                        nextResult = WriteBrandListPage(GetSiteUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBCAHIAYQBuAGQATABpAHMAdAAuAGEAcwBwAHgAPwBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + this.mPageIndex.ToString(), strFilePathName, encode, intHtmlType);
+                        nextResult = WriteBrandListPage(GetRootUrl() + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("LwBCAHIAYQBuAGQATABpAHMAdAAuAGEAcwBwAHgAPwBQAGEAZwBlAEkAbgBkAGUAeAA9AA==") + this.mPageIndex.ToString(), strFilePathName, encode, intHtmlType);
                     } else {
                         return 1;
                     }

@@ -41,11 +41,11 @@ namespace BririRa.Admin
 
                 if ((mConfigInf.strHtmlFolder != null) & (mConfigInf.strHtmlFolder != ""))  //有文件目录
                 {
-                    strContent = RewriteFolderLinks(strContent);
+                    strContent = ConvertFolderLinks(strContent);
                 }
                 else
                 {
-                    strContent = RewriteRootLinks(strContent);
+                    strContent = ConvertRootLinks(strContent);
                 }
 
 
@@ -135,7 +135,7 @@ namespace BririRa.Admin
             {
                 return 1;
             }
-            int ret = WriteSubjectPage(strUrl, strPath, myEncoding, tjGiftType);
+            int ret = HtmlHomePage(strUrl, strPath, myEncoding, tjGiftType);
             try
             {
 
