@@ -40,10 +40,10 @@ namespace BririRa.TP1
         protected Label lbInvoiceRemark;
         protected LanguagesManage myLanguagesDeal;
 
-        private DSLibrary.clsMain dfs = new DSLibrary.clsMain();
-        private DSImage.clsMain dfr = new DSImage.clsMain();
-        private clsMain.stUserInf dft;
-        private float dfv;
+        private DSLibrary.clsMain myMain = new DSLibrary.clsMain();
+        private DSImage.clsMain myImage = new DSImage.clsMain();
+        private clsMain.stUserInf mUserInf;
+        private float flmGoodsMoney;
         private float flmShoppingMySum;
         private float flmShoppingVIPSum;
         private float flmWholesalePreferential;
@@ -51,10 +51,10 @@ namespace BririRa.TP1
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.dfs.Connection = this.Application["ConnectionString"].ToString();
+            this.myMain.Connection = this.Application["ConnectionString"].ToString();
             if (this.Application["ConfigInf"] == null)
             {
-                this.mConfigInf = this.dfs.getConfigInf();
+                this.mConfigInf = this.myMain.getConfigInf();
                 this.Application["ConfigInf"] = this.mConfigInf;
             }
             else
@@ -66,8 +66,8 @@ namespace BririRa.TP1
                 this.Response.Redirect("Login.aspx?ReturnUrl=" + this.Server.UrlEncode(this.Request.RawUrl));
                 return;
             }
-            this.dft = (clsMain.stUserInf)this.Session["UserInf"];
-            if ((this.dft.BuyInfArr == null) || (this.dft.BuyInfArr.Length == 0))
+            this.mUserInf = (clsMain.stUserInf)this.Session["UserInf"];
+            if ((this.mUserInf.BuyInfArr == null) || (this.mUserInf.BuyInfArr.Length == 0))
             {
                 this.PanForm.Visible = false;
                 this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutCartEmpty");
@@ -77,12 +77,12 @@ namespace BririRa.TP1
             {
                 clsMain.stInParamter par = new clsMain.stInParamter();
                 par.intType = 1;
-                clsMain.stSendMode[] sendModeInfArr = this.dfs.getSendModeInf(par);
+                clsMain.stSendMode[] sendModeInfArr = this.myMain.getSendModeInf(par);
                 for (int i = 0; sendModeInfArr != null && i < sendModeInfArr.Length; i++)
                 {
                     this.rblSendMode.Items.Add(new ListItem(sendModeInfArr[i].strSendMode, sendModeInfArr[i].intSendID.ToString()));
                 }
-                clsMain.stPayMode[] payModeInfArr = this.dfs.getPayModeInf(par);
+                clsMain.stPayMode[] payModeInfArr = this.myMain.getPayModeInf(par);
                 for (int i = 0; payModeInfArr != null && i < payModeInfArr.Length; i++)
                 {
                     if (payModeInfArr[i].CurrencyID == 0 || payModeInfArr[i].CurrencyID == this.GetCurrencyID() || payModeInfArr[i].IsExchangePay == 1)
@@ -98,64 +98,64 @@ namespace BririRa.TP1
                 {
                     this.rblPayMode.SelectedIndex = 0;
                 }
-                this.txtTrueName.Text = this.dft.strInTrueName != "" ? this.dft.strInTrueName : this.dft.strTrueName;
-                this.txtAddress.Text = this.dft.strInAddress != "" ? this.dft.strInAddress : this.dft.strAddress;
-                this.txtPostCode.Text = this.dft.strInPostCode != "" ? this.dft.strInPostCode : this.dft.strPostCode;
-                this.txtEmail.Text = this.dft.strInEmail != "" ? this.dft.strInEmail : this.dft.strEmail;
-                this.txtTel.Text = this.dft.strInTel != "" ? this.dft.strInTel : this.dft.strTel;
+                this.txtTrueName.Text = this.mUserInf.strInTrueName != "" ? this.mUserInf.strInTrueName : this.mUserInf.strTrueName;
+                this.txtAddress.Text = this.mUserInf.strInAddress != "" ? this.mUserInf.strInAddress : this.mUserInf.strAddress;
+                this.txtPostCode.Text = this.mUserInf.strInPostCode != "" ? this.mUserInf.strInPostCode : this.mUserInf.strPostCode;
+                this.txtEmail.Text = this.mUserInf.strInEmail != "" ? this.mUserInf.strInEmail : this.mUserInf.strEmail;
+                this.txtTel.Text = this.mUserInf.strInTel != "" ? this.mUserInf.strInTel : this.mUserInf.strTel;
                 this.BindSendArea();
             }
             if (this.rblSendMode.SelectedItem != null)
             {
-                this.dft.intInSendMode = Convert.ToInt32(this.rblSendMode.SelectedValue);
+                this.mUserInf.intInSendMode = Convert.ToInt32(this.rblSendMode.SelectedValue);
             }
             this.BindShoppingGrid();
-            this.lbGoodsMoney.Text = this.TotalCurrencyFormatOut(this.dfv);
+            this.lbGoodsMoney.Text = this.TotalCurrencyFormatOut(this.flmGoodsMoney);
         }
 
         //提交订单:商品金额(CalculateOrderTotal) + 运费 + 付款手续费
         protected void btSave_Click(object sender, EventArgs e)
         {
-            if (this.rblSendMode.SelectedItem == null || this.rblPayMode.SelectedItem == null || this.dft.BuyInfArr == null || this.dft.BuyInfArr.Length == 0)
+            if (this.rblSendMode.SelectedItem == null || this.rblPayMode.SelectedItem == null || this.mUserInf.BuyInfArr == null || this.mUserInf.BuyInfArr.Length == 0)
             {
                 return;
             }
             clsMain.stInParamter par = new clsMain.stInParamter();
             par.intType = 1;
-            clsMain.stSendMode mySendMode = this.dfs.GetSendModeByID(this.dfs.getSendModeInf(par), Convert.ToInt32(this.rblSendMode.SelectedValue));
-            clsMain.stPayMode myPayMode = this.dfs.GetPayModeByID(this.dfs.getPayModeInf(par), Convert.ToInt32(this.rblPayMode.SelectedValue));
+            clsMain.stSendMode mySendMode = this.myMain.GetSendModeByID(this.myMain.getSendModeInf(par), Convert.ToInt32(this.rblSendMode.SelectedValue));
+            clsMain.stPayMode myPayMode = this.myMain.GetPayModeByID(this.myMain.getPayModeInf(par), Convert.ToInt32(this.rblPayMode.SelectedValue));
             clsMain.stOrderForm of = new clsMain.stOrderForm();
-            of.ItemArr = new clsMain.stProductInf[this.dft.BuyInfArr.Length];
+            of.ItemArr = new clsMain.stProductInf[this.mUserInf.BuyInfArr.Length];
             float flWeight = 0f;
-            for (int i = 0; i < this.dft.BuyInfArr.Length; i++)
+            for (int i = 0; i < this.mUserInf.BuyInfArr.Length; i++)
             {
-                of.ItemArr[i] = this.dft.BuyInfArr[i];
-                of.ItemArr[i].flPrice = this.GetItemPrice(this.dft.BuyInfArr[i]);
-                of.OFAmount += this.dft.BuyInfArr[i].intAmount;
-                flWeight += this.dft.BuyInfArr[i].flWeight * this.dft.BuyInfArr[i].intAmount;
+                of.ItemArr[i] = this.mUserInf.BuyInfArr[i];
+                of.ItemArr[i].flPrice = this.GetItemPrice(this.mUserInf.BuyInfArr[i]);
+                of.OFAmount += this.mUserInf.BuyInfArr[i].intAmount;
+                flWeight += this.mUserInf.BuyInfArr[i].flWeight * this.mUserInf.BuyInfArr[i].intAmount;
             }
             this.CalculateOrderTotal();
-            of.OFGoodsMoney = this.dfv;
+            of.OFGoodsMoney = this.flmGoodsMoney;
             string strAreaID = this.drlSendArea.SelectedValue;
-            of.OFSendMoney = this.dfs.GetSendModeCharge(mySendMode, strAreaID, flWeight, of.OFGoodsMoney, of.OFAmount);
+            of.OFSendMoney = this.myMain.GetSendModeCharge(mySendMode, strAreaID, flWeight, of.OFGoodsMoney, of.OFAmount);
             of.PayCharge = this.GetPayModeCharges(myPayMode.intPayID, of.OFGoodsMoney + of.OFSendMoney);
             of.OFMoneySum = of.OFGoodsMoney + of.OFSendMoney + of.PayCharge;
-            of.OFID = this.dfs.GetNewOFID();
+            of.OFID = this.myMain.GetNewOFID();
             of.OFTime = DateTime.Now;
-            of.UserID = this.dft.intUserID;
-            of.TrueName = this.dft.strTrueName;
-            of.PayUserName = this.dft.strUserName;
-            of.InUserName = this.dfs.CharacterReplace(this.txtTrueName.Text.Trim());
-            of.InAddress = this.dfs.CharacterReplace(this.txtAddress.Text.Trim());
-            of.InPostCode = this.dfs.CharacterReplace(this.txtPostCode.Text.Trim());
-            of.InEmail = this.dfs.CharacterReplace(this.txtEmail.Text.Trim());
-            of.InTel = this.dfs.CharacterReplace(this.txtTel.Text.Trim());
+            of.UserID = this.mUserInf.intUserID;
+            of.TrueName = this.mUserInf.strTrueName;
+            of.PayUserName = this.mUserInf.strUserName;
+            of.InUserName = this.myMain.CharacterReplace(this.txtTrueName.Text.Trim());
+            of.InAddress = this.myMain.CharacterReplace(this.txtAddress.Text.Trim());
+            of.InPostCode = this.myMain.CharacterReplace(this.txtPostCode.Text.Trim());
+            of.InEmail = this.myMain.CharacterReplace(this.txtEmail.Text.Trim());
+            of.InTel = this.myMain.CharacterReplace(this.txtTel.Text.Trim());
             if (this.drlSendArea.SelectedIndex > 0)
             {
                 of.InAreaOne = this.drlSendArea.SelectedItem.Text;
                 of.InSelAreaID = Convert.ToInt32(strAreaID);
             }
-            of.Remark = this.dfs.CharacterReplace(this.txtRemark.Text.Trim());
+            of.Remark = this.myMain.CharacterReplace(this.txtRemark.Text.Trim());
             of.OFSendMode = mySendMode.strSendMode;
             of.OFSendModeID = mySendMode.intSendID;
             of.OFPayMode = myPayMode.strPayMode;
@@ -163,19 +163,19 @@ namespace BririRa.TP1
             of.CurrencyID = this.GetCurrencyID();
             of.OFSSure = this.mConfigInf.OFVerifyType == 0 ? 1 : 0;
             of.OFState = this.mConfigInf.OFVerifyType == 0 ? 0 : -1;
-            if (this.dfs.SaveOrderForm(of) != 0)
+            if (this.myMain.SaveOrderForm(of) != 0)
             {
                 this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutOrderNotSaved");
                 return;
             }
             this.SaveInvoiceInf(of.OFID);
-            this.dft.BuyInfArr = null;
-            this.dft.strShoppingCar = "";
-            this.dft.intInSendMode = of.OFSendModeID;
-            this.dft.intInPayMode = of.OFPayModeID;
+            this.mUserInf.BuyInfArr = null;
+            this.mUserInf.strShoppingCar = "";
+            this.mUserInf.intInSendMode = of.OFSendModeID;
+            this.mUserInf.intInPayMode = of.OFPayModeID;
             par.intType = 2;
-            this.dfs.UpdateUserInf(par, this.dft);
-            this.Session["UserInf"] = this.dft;
+            this.myMain.UpdateUserInf(par, this.mUserInf);
+            this.Session["UserInf"] = this.mUserInf;
             this.PanForm.Visible = false;
             this.lbResult.Text = this.myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
                 + of.OFPayMode + " " + this.TotalCurrencyFormatOut(of.OFMoneySum);
@@ -184,18 +184,18 @@ namespace BririRa.TP1
         //单价按 CalculateOrderTotal 的价格规则(单个商品计算)
         private float GetItemPrice(clsMain.stProductInf myProduct)
         {
-            clsMain.stProductInf[] arrBuy = this.dft.BuyInfArr;
-            this.dft.BuyInfArr = new clsMain.stProductInf[] { myProduct };
+            clsMain.stProductInf[] arrBuy = this.mUserInf.BuyInfArr;
+            this.mUserInf.BuyInfArr = new clsMain.stProductInf[] { myProduct };
             this.CalculateOrderTotal();
-            this.dft.BuyInfArr = arrBuy;
-            return myProduct.intAmount > 0 ? this.dfv / myProduct.intAmount : 0f;
+            this.mUserInf.BuyInfArr = arrBuy;
+            return myProduct.intAmount > 0 ? this.flmGoodsMoney / myProduct.intAmount : 0f;
         }
 
         private clsMain.stWholesale[] GetAllWholesale()
         {
             if (this.Application["CheckoutWholesales"] == null)
             {
-                this.Application["CheckoutWholesales"] = this.dfs.getAllWholesaleInf(new clsMain.stInParamter());
+                this.Application["CheckoutWholesales"] = this.myMain.getAllWholesaleInf(new clsMain.stInParamter());
             }
             return (clsMain.stWholesale[])this.Application["CheckoutWholesales"];
         }
@@ -206,7 +206,7 @@ namespace BririRa.TP1
             {
                 return true;
             }
-            return this.dfs.FindStringByChar(myWholesale.ProductID, myProduct.ProductID.ToString()) || this.dfs.FindStringByChar(myWholesale.ClassID, myProduct.ClassID.ToString());
+            return this.myMain.FindStringByChar(myWholesale.ProductID, myProduct.ProductID.ToString()) || this.myMain.FindStringByChar(myWholesale.ClassID, myProduct.ClassID.ToString());
         }
 
         //批发数量:按购物车合计(WholesaleMode 0)时为规则内普通购买商品的数量之和,否则为该商品的数量
@@ -228,7 +228,7 @@ namespace BririRa.TP1
         }
 
         //购物车是否适用批发规则(返回第一条适用规则的方式与达到的批发价格参数)
-        private bool BCK3xCw(clsMain.stProductInf[] arrBuy, out int intMode, out float flRule)
+        private bool IsWholesaleApplicable(clsMain.stProductInf[] arrBuy, out int intMode, out float flRule)
         {
             intMode = 0;
             flRule = 0f;
@@ -257,7 +257,7 @@ namespace BririRa.TP1
         }
 
         //批发价:ChargeMode 0 折扣率,1 批发价,2 减价
-        private float dgx(clsMain.stProductInf[] arrBuy, clsMain.stProductInf myProduct)
+        private float GetWholesalePrice(clsMain.stProductInf[] arrBuy, clsMain.stProductInf myProduct)
         {
             clsMain.stWholesale[] arrWholesale = this.GetAllWholesale();
             for (int i = 0; arrWholesale != null && i < arrWholesale.Length; i++)
@@ -280,12 +280,12 @@ namespace BririRa.TP1
         }
 
         //会员等级价:等级的 ForPrice 指定商品的第几个等级价格(1-20),0 为不用等级价
-        private float ANBbL4Ss5rRPetni1mQ(int intGradeID, clsMain.stProductInf myProduct)
+        private float GetGradePrice(int intGradeID, clsMain.stProductInf myProduct)
         {
             clsMain.stUserGrade[] gradeArr;
             if (this.Application["CheckoutGrades"] == null)
             {
-                gradeArr = this.dfs.getAllGradeInf(new clsMain.stInParamter());
+                gradeArr = this.myMain.getAllGradeInf(new clsMain.stInParamter());
                 this.Application["CheckoutGrades"] = gradeArr;
             }
             else
@@ -307,12 +307,12 @@ namespace BririRa.TP1
         }
 
         //特价:特价时段内的特价,否则为原价
-        private float AVIRj0fMTA(clsMain.stProductInf myProduct)
+        private float GetSpecialPrice(clsMain.stProductInf myProduct)
         {
             clsMain.stProductInf[] oSpecialArr;
             if (this.Application["CheckoutSpecialPrices"] == null)
             {
-                oSpecialArr = this.dfs.getAllSpecialPriceInf(new clsMain.stInParamter());
+                oSpecialArr = this.myMain.getAllSpecialPriceInf(new clsMain.stInParamter());
                 this.Application["CheckoutSpecialPrices"] = oSpecialArr;
             }
             else
@@ -330,18 +330,18 @@ namespace BririRa.TP1
         }
 
         //限时抢购价:限时(特价)时段内的价格
-        private float dgg(clsMain.stProductInf myProduct)
+        private float GetLimitedTimePrice(clsMain.stProductInf myProduct)
         {
-            return this.AVIRj0fMTA(myProduct);
+            return this.GetSpecialPrice(myProduct);
         }
 
         //团购价:购物车商品带的团购价(flTempPrice),没有时为原价
-        private float A7qnvBnvKSAK(clsMain.stProductInf myProduct)
+        private float GetGroupBuyPrice(clsMain.stProductInf myProduct)
         {
             return myProduct.flTempPrice > 0f ? myProduct.flTempPrice : myProduct.flPrice;
         }
 
-        private string AQHsid5Mp(float flPrice)
+        private string PriceCurrencyFormatOut(float flPrice)
         {
             return this.FormatMoney(flPrice, this.mConfigInf.CurrencyInf.PriceDecimalpoint);
         }
@@ -367,7 +367,7 @@ namespace BririRa.TP1
             {
                 return flPrice.ToString(this.mConfigInf.PriceFormat);
             }
-            string strNumber = this.dfs.FormatNumberToString(flPrice, intDecimal, currency.ShowNumType);
+            string strNumber = this.myMain.FormatNumberToString(flPrice, intDecimal, currency.ShowNumType);
             if (string.IsNullOrEmpty(currency.DefinitionFormat))
             {
                 return currency.CurrencySymbol + strNumber;

@@ -33,7 +33,7 @@ namespace BririRa.TP1
             if (Application[(ALa2hyuA.fzt("VwBhBIG5RB9q+0SfbfdEMWuCcATrXRJ1AA==")) ] == null)
             {
                 cmStInParamter.intType = 1;
-                sendModeInfArr = this.dfs.getSendModeInf(cmStInParamter);
+                sendModeInfArr = this.myMain.getSendModeInf(cmStInParamter);
                 Application[(ALa2hyuA.fzt("VwBhBIG5RB9q+0SfbfdEMWuCcATrXRJ1AA==")) ] = sendModeInfArr;
             }
             else
@@ -42,7 +42,7 @@ namespace BririRa.TP1
             }
             clsMain.stSendMode mySendModeInf;
             string strUrlRewritePrefixDomain = WebConfigurationManager.AppSettings[(ALa2hyuA.fzt("UgBlAHcAcgBpAHQAZQBIAHQAbQBsAFAAcgBlAGYAaQB4AEQAbwBtAGEAaQBuAA==")) ];
-            mySendModeInf = this.dfs.GetSendModeByID(sendModeInfArr, this.dft.intInSendMode);
+            mySendModeInf = this.myMain.GetSendModeByID(sendModeInfArr, this.mUserInf.intInSendMode);
             cmStInParamter.strPar2 = mySendModeInf.intFloatType.ToString();
             
             string urlPrefix;
@@ -75,8 +75,8 @@ namespace BririRa.TP1
             objTable.Columns.Add(ALa2hyuA.fzt("TWFya1ByaWNl"), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("VmlwcmljZSU="), typeof(string));
             objTable.Columns.Add(ALa2hyuA.fzt("QwBvAGQAZQBOAHUAbQBiAGUAcgA="), typeof(string));
-            dfv = 0f;
-            if (dft.BuyInfArr == null)
+            flmGoodsMoney = 0f;
+            if (mUserInf.BuyInfArr == null)
             {
                 newrow = objTable.NewRow();
                 newrow[0] = ("");
@@ -85,82 +85,82 @@ namespace BririRa.TP1
             {
                 int intWholesaleMode;
                 float floWholesaleRule;
-                bool blWholesale = BCK3xCw(this.dft.BuyInfArr, out intWholesaleMode, out floWholesaleRule);
+                bool blWholesale = IsWholesaleApplicable(this.mUserInf.BuyInfArr, out intWholesaleMode, out floWholesaleRule);
                 flmWholesalePreferential = 0f;
-                for (i = 0; i < dft.BuyInfArr.Length; i++)
+                for (i = 0; i < mUserInf.BuyInfArr.Length; i++)
                 {
                     price_diff = 0f;
-                    if (dft.BuyInfArr[i].IntensifyAttribute01 > 0 && dft.BuyInfArr[i].IntensifyAttribute01Arr != null && dft.BuyInfArr[i].IntensifyAttribute01Arr.Length > 0)
+                    if (mUserInf.BuyInfArr[i].IntensifyAttribute01 > 0 && mUserInf.BuyInfArr[i].IntensifyAttribute01Arr != null && mUserInf.BuyInfArr[i].IntensifyAttribute01Arr.Length > 0)
                     {
-                        price_diff = dft.BuyInfArr[i].IntensifyAttribute01Arr[0].PriceDiff;
+                        price_diff = mUserInf.BuyInfArr[i].IntensifyAttribute01Arr[0].PriceDiff;
                     }
-                    if (dft.BuyInfArr[i].IntensifyAttribute02 > 0 && dft.BuyInfArr[i].IntensifyAttribute02Arr != null && dft.BuyInfArr[i].IntensifyAttribute02Arr.Length > 0)
+                    if (mUserInf.BuyInfArr[i].IntensifyAttribute02 > 0 && mUserInf.BuyInfArr[i].IntensifyAttribute02Arr != null && mUserInf.BuyInfArr[i].IntensifyAttribute02Arr.Length > 0)
                     {
-                        price_diff += dft.BuyInfArr[i].IntensifyAttribute02Arr[0].PriceDiff;
+                        price_diff += mUserInf.BuyInfArr[i].IntensifyAttribute02Arr[0].PriceDiff;
                     }
-                    if (dft.BuyInfArr[i].IntensifyAttribute03 > 0 && dft.BuyInfArr[i].IntensifyAttribute03Arr != null && dft.BuyInfArr[i].IntensifyAttribute03Arr.Length > 0)
+                    if (mUserInf.BuyInfArr[i].IntensifyAttribute03 > 0 && mUserInf.BuyInfArr[i].IntensifyAttribute03Arr != null && mUserInf.BuyInfArr[i].IntensifyAttribute03Arr.Length > 0)
                     {
-                        price_diff += dft.BuyInfArr[i].IntensifyAttribute03Arr[0].PriceDiff;
+                        price_diff += mUserInf.BuyInfArr[i].IntensifyAttribute03Arr[0].PriceDiff;
                     }
-                    myInf = GetLanguageProductInf(dft.BuyInfArr[i], dft.BuyInfArr[i].ProductID);
+                    myInf = GetLanguageProductInf(mUserInf.BuyInfArr[i], mUserInf.BuyInfArr[i].ProductID);
                     newrow = objTable.NewRow();
-                    switch (dft.BuyInfArr[i].intBuyType)
+                    switch (mUserInf.BuyInfArr[i].intBuyType)
                     {
                         case 0:
                             flGradePrice = 0f;
-                            flGradePrice = ANBbL4Ss5rRPetni1mQ(this.dft.intGradeID, this.dft.BuyInfArr[i]);
+                            flGradePrice = GetGradePrice(this.mUserInf.intGradeID, this.mUserInf.BuyInfArr[i]);
                             if (flGradePrice > 0f)
                             {
                                 flPrice = flGradePrice + price_diff;
                                 if (blWholesale)
                                 {
-                                    flOriginalPrice = this.dft.BuyInfArr[i].flPrice;
-                                    flPrice = this.dgx(this.dft.BuyInfArr, this.dft.BuyInfArr[i]);
+                                    flOriginalPrice = this.mUserInf.BuyInfArr[i].flPrice;
+                                    flPrice = this.GetWholesalePrice(this.mUserInf.BuyInfArr, this.mUserInf.BuyInfArr[i]);
                                     flmWholesalePreferential += flOriginalPrice - flPrice;
                                 }
-                                flTotal = flPrice * dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * mUserInf.BuyInfArr[i].intAmount;
                             }
-                            else if (this.dft.blIsVip)
+                            else if (this.mUserInf.blIsVip)
                             {
-                                if (this.dft.myGradeInf.Discount > 0f)
+                                if (this.mUserInf.myGradeInf.Discount > 0f)
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flVIPPrice * this.dft.myGradeInf.Discount;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flVIPPrice * this.mUserInf.myGradeInf.Discount;
                                 }
                                 else
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flVIPPrice;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flVIPPrice;
                                 }
                                 flPrice = flPrice + price_diff;
                                 if (blWholesale)
                                 {
-                                    flOriginalPrice = this.dft.BuyInfArr[i].flPrice;
-                                    flPrice = this.dgx(this.dft.BuyInfArr, this.dft.BuyInfArr[i]);
+                                    flOriginalPrice = this.mUserInf.BuyInfArr[i].flPrice;
+                                    flPrice = this.GetWholesalePrice(this.mUserInf.BuyInfArr, this.mUserInf.BuyInfArr[i]);
                                     flmWholesalePreferential += flOriginalPrice - flPrice;
                                 }
-                                flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             }
                             else
                             {
-                                if (this.dft.myGradeInf.Discount > 0f)
+                                if (this.mUserInf.myGradeInf.Discount > 0f)
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flPrice * this.dft.myGradeInf.Discount;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flPrice * this.mUserInf.myGradeInf.Discount;
                                 }
                                 else
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flPrice;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flPrice;
                                 }
                                 flPrice = flPrice + price_diff;
                                 if (blWholesale)
                                 {
-                                    flOriginalPrice = this.dft.BuyInfArr[i].flPrice;
-                                    flPrice = this.dgx(this.dft.BuyInfArr, this.dft.BuyInfArr[i]);
+                                    flOriginalPrice = this.mUserInf.BuyInfArr[i].flPrice;
+                                    flPrice = this.GetWholesalePrice(this.mUserInf.BuyInfArr, this.mUserInf.BuyInfArr[i]);
                                     flmWholesalePreferential += flOriginalPrice - flPrice;
-                                    if (this.dft.myGradeInf.Discount > 0f)
+                                    if (this.mUserInf.myGradeInf.Discount > 0f)
                                     {
-                                        flPrice = flPrice * this.dft.myGradeInf.Discount;
+                                        flPrice = flPrice * this.mUserInf.myGradeInf.Discount;
                                     }
                                 }
-                                flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             }
                             newrow[1] = myInf.ProductName;
                             break;
@@ -170,20 +170,20 @@ namespace BririRa.TP1
                             newrow[1] = myInf.ProductName + this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0ARQB4AGMAaABhAG4AZwBlAFAAbwBpAG4AdAA="));
                             break;
                         case 2:
-                            flPrice = this.dft.BuyInfArr[i].PreferentialPrice;
-                            flTotal = this.dft.BuyInfArr[i].PreferentialPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.mUserInf.BuyInfArr[i].PreferentialPrice;
+                            flTotal = this.mUserInf.BuyInfArr[i].PreferentialPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             newrow[1] = myInf.ProductName + this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AUAByAGUAZgBlAHIAZQBuAHQAaQBhAGwA"));
                             break;
                         case 3:
-                            flPrice = this.AVIRj0fMTA(this.dft.BuyInfArr[i]);
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.GetSpecialPrice(this.mUserInf.BuyInfArr[i]);
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             newrow[1] = myInf.ProductName + this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AUwBwAGUAYwBpAGEAbABQAHIAaQBjAGUA"));
                             break;
                         case 4:
-                            flPrice = this.dgg(this.dft.BuyInfArr[i]);
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.GetLimitedTimePrice(this.mUserInf.BuyInfArr[i]);
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
 
-                            if (flPrice != this.dft.BuyInfArr[i].flPrice)
+                            if (flPrice != this.mUserInf.BuyInfArr[i].flPrice)
                             {
                                 newrow[1] = (myInf.ProductName + this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("qUi71qKola/UItGH+hvnRA==")));
                             }
@@ -194,9 +194,9 @@ namespace BririRa.TP1
                             PanVoucher.Visible = false;
                             break;
                         case 5:
-                            flPrice = this.A7qnvBnvKSAK(this.dft.BuyInfArr[i]);
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
-                            if (flPrice != this.dft.BuyInfArr[i].flPrice)
+                            flPrice = this.GetGroupBuyPrice(this.mUserInf.BuyInfArr[i]);
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
+                            if (flPrice != this.mUserInf.BuyInfArr[i].flPrice)
                             {
                                 newrow[1] = (myInf.ProductName + this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TwByAGQAZQByAEYAbwByAG0AVABlAGEAbQBCAHUAeQBpAG4AZwA=")));
                             }
@@ -211,70 +211,70 @@ namespace BririRa.TP1
                             flTotal = 0f;
                             break;
                     }
-                    if (dft.BuyInfArr[i].strSpeciality != "")
+                    if (mUserInf.BuyInfArr[i].strSpeciality != "")
                     {
-                        newrow[1] = (newrow[1]?.ToString() + ALa2hyuA.fzt("KAA=") + dft.BuyInfArr[i].strSpeciality + ALa2hyuA.fzt("KQA="));
+                        newrow[1] = (newrow[1]?.ToString() + ALa2hyuA.fzt("KAA=") + mUserInf.BuyInfArr[i].strSpeciality + ALa2hyuA.fzt("KQA="));
                     }
 
                     if (this.mConfigInf.intUrlRewrite == 0)
                     {
                         if (urlPrefix == ALa2hyuA.fzt("LQAxAA=="))
                         {
-                            url = this.dfs.ReUrlReplace(this.dft.BuyInfArr[i].ProductName);
-                            strDomain = url + ALa2hyuA.fzt("LQBWAGkAZQB3AEQAZQB0AGEAaQBsAHMA") + this.dft.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
+                            url = this.myMain.ReUrlReplace(this.mUserInf.BuyInfArr[i].ProductName);
+                            strDomain = url + ALa2hyuA.fzt("LQBWAGkAZQB3AEQAZQB0AGEAaQBsAHMA") + this.mUserInf.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
                         }
                         else
                         {
-                            strDomain = urlPrefix + ALa2hyuA.fzt("4g269V12mNck/uHHa+BhrQ==") + this.dft.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
+                            strDomain = urlPrefix + ALa2hyuA.fzt("4g269V12mNck/uHHa+BhrQ==") + this.mUserInf.BuyInfArr[i].ProductID.ToString() + ALa2hyuA.fzt("LgBhAHMAcAB4AA==");
                         }
                     }
                     else
                     {
-                        strDomain = ALa2hyuA.fzt("VgBpAGUAdwBEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFAAcgBvAGQAdQBjAHQASQBEAD0A") + this.dft.BuyInfArr[i].ProductID.ToString();
+                        strDomain = ALa2hyuA.fzt("VgBpAGUAdwBEAGUAdABhAGkAbABzAC4AYQBzAHAAeAA/AFAAcgBvAGQAdQBjAHQASQBEAD0A") + this.mUserInf.BuyInfArr[i].ProductID.ToString();
                     }
                     strDomain = strUrlRewritePrefixDomain + strDomain;
                     newrow[21] = newrow[1];
                     newrow[1] = ALa2hyuA.fzt("") + strDomain + ALa2hyuA.fzt("JwAgAHQAYQByAGcAZQB0AD0AJwBfAGIAbABhAG4AawAnAD4A") + newrow[1]?.ToString() + ALa2hyuA.fzt("PAAvAGEAPgA=");
                     newrow[2] = (flPrice.ToString(this.mConfigInf.PriceFormat));
-                    newrow[3] = (dft.BuyInfArr[i].intAmount);
+                    newrow[3] = (mUserInf.BuyInfArr[i].intAmount);
                     newrow[4] = (flTotal.ToString(this.mConfigInf.PriceFormat));
-                    newrow[5] = (this.dft.BuyInfArr[i].ProductID);
-                    newrow[6] = (this.dft.BuyInfArr[i].intBuyType.ToString() + this.dft.BuyInfArr[i].ProductID.ToString());
-                    newrow[7] = (this.dft.BuyInfArr[i].ProductNumber);
-                    newrow[8] = (this.dft.BuyInfArr[i].strSpeciality);
-                    newrow[9] = (this.dft.BuyInfArr[i].flMarketPrice);
-                    newrow[10] = (this.dft.BuyInfArr[i].flVIPPrice);
+                    newrow[5] = (this.mUserInf.BuyInfArr[i].ProductID);
+                    newrow[6] = (this.mUserInf.BuyInfArr[i].intBuyType.ToString() + this.mUserInf.BuyInfArr[i].ProductID.ToString());
+                    newrow[7] = (this.mUserInf.BuyInfArr[i].ProductNumber);
+                    newrow[8] = (this.mUserInf.BuyInfArr[i].strSpeciality);
+                    newrow[9] = (this.mUserInf.BuyInfArr[i].flMarketPrice);
+                    newrow[10] = (this.mUserInf.BuyInfArr[i].flVIPPrice);
                     newrow[11] = (flPrice);
-                    if ((this.dft.BuyInfArr[i].SmallPic != null) && (this.dft.BuyInfArr[i].SmallPic.Length > 0))
+                    if ((this.mUserInf.BuyInfArr[i].SmallPic != null) && (this.mUserInf.BuyInfArr[i].SmallPic.Length > 0))
                     {
                         if ((this.mConfigInf.SmallPicH > 0) && (this.mConfigInf.SmallPicW > 0))
                         {
-                            dft.BuyInfArr[i] = this.myLanguagesDeal.getProductImgSize(this.dft.BuyInfArr[i]);
-                            newrow[12] = this.dfr.getstrImage2(this.dft.BuyInfArr[i].SmallPic, this.dft.BuyInfArr[i].SmallImgAttribute.intHeight / 2, this.dft.BuyInfArr[i].SmallImgAttribute.intWidth / 2, myInf.ProductName);
+                            mUserInf.BuyInfArr[i] = this.myLanguagesDeal.getProductImgSize(this.mUserInf.BuyInfArr[i]);
+                            newrow[12] = this.myImage.getstrImage2(this.mUserInf.BuyInfArr[i].SmallPic, this.mUserInf.BuyInfArr[i].SmallImgAttribute.intHeight / 2, this.mUserInf.BuyInfArr[i].SmallImgAttribute.intWidth / 2, myInf.ProductName);
                         }
                         else
                         {
-                            newrow[12] = this.dfr.getstrImage2(this.dft.BuyInfArr[i].SmallPic, this.mConfigInf.SmallPicH, this.mConfigInf.SmallPicW, myInf.ProductName);
+                            newrow[12] = this.myImage.getstrImage2(this.mUserInf.BuyInfArr[i].SmallPic, this.mConfigInf.SmallPicH, this.mConfigInf.SmallPicW, myInf.ProductName);
                         }
                     }
-                    if (this.dft.BuyInfArr[i].flMarketPrice > 0f)
+                    if (this.mUserInf.BuyInfArr[i].flMarketPrice > 0f)
                     {
-                        rateofdiscount = this.dft.BuyInfArr[i].flPrice / this.dft.BuyInfArr[i].flMarketPrice;
+                        rateofdiscount = this.mUserInf.BuyInfArr[i].flPrice / this.mUserInf.BuyInfArr[i].flMarketPrice;
                         newrow[13] = rateofdiscount.ToString(ALa2hyuA.fzt("MAAlAA=="));
-                        rateofdiscount = this.dft.BuyInfArr[i].flVIPPrice / this.dft.BuyInfArr[i].flMarketPrice;
+                        rateofdiscount = this.mUserInf.BuyInfArr[i].flVIPPrice / this.mUserInf.BuyInfArr[i].flMarketPrice;
                         newrow[14] = rateofdiscount.ToString(ALa2hyuA.fzt("MAAlAA=="));
-                        rateofdiscount = flPrice / this.dft.BuyInfArr[i].flMarketPrice;
+                        rateofdiscount = flPrice / this.mUserInf.BuyInfArr[i].flMarketPrice;
                         newrow[15] = rateofdiscount.ToString(ALa2hyuA.fzt("MAAlAA=="));
                     }
                     newrow[16] = (i + 1);
-                    newrow[17] = (this.dft.BuyInfArr[i].flVIPPrice * this.dft.BuyInfArr[i].intAmount);
-                    newrow[18] = (this.dft.BuyInfArr[i].ProductSpec);
+                    newrow[17] = (this.mUserInf.BuyInfArr[i].flVIPPrice * this.mUserInf.BuyInfArr[i].intAmount);
+                    newrow[18] = (this.mUserInf.BuyInfArr[i].ProductSpec);
                     newrow[20] = (strDomain);
-                    newrow[22] = (AQHsid5Mp(flPrice));
+                    newrow[22] = (PriceCurrencyFormatOut(flPrice));
                     newrow[23] = (TotalCurrencyFormatOut(flTotal));
-                    newrow[24] = (AQHsid5Mp(this.dft.BuyInfArr[i].flMarketPrice));
-                    newrow[25] = (AQHsid5Mp(this.dft.BuyInfArr[i].flVIPPrice));
-                    newrow[26] = (this.dft.BuyInfArr[i].CodeNumber);
+                    newrow[24] = (PriceCurrencyFormatOut(this.mUserInf.BuyInfArr[i].flMarketPrice));
+                    newrow[25] = (PriceCurrencyFormatOut(this.mUserInf.BuyInfArr[i].flVIPPrice));
+                    newrow[26] = (this.mUserInf.BuyInfArr[i].CodeNumber);
                     objTable.Rows.Add(newrow);
                     
                     flmShoppingMySum = flmShoppingMySum + flTotal;
@@ -285,7 +285,7 @@ namespace BririRa.TP1
             
             try
             {
-                dfv = Aggregate_Total;
+                flmGoodsMoney = Aggregate_Total;
                 this.dgShopping.DataSource = objTable;
                 this.dgShopping.DataBind();
             }
@@ -305,7 +305,7 @@ namespace BririRa.TP1
             if (this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ] == null)
             {
                 cmStInParamter.intType = 1;
-                payModeInfArr = this.dfs.getPayModeInf(cmStInParamter);
+                payModeInfArr = this.myMain.getPayModeInf(cmStInParamter);
                 this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ] = payModeInfArr;
             }
             else
@@ -313,7 +313,7 @@ namespace BririRa.TP1
                 payModeInfArr = (clsMain.stPayMode[]) this.Application[(ALa2hyuA.fzt("TwByAGQAZQByAFAAYQB5AE0AbwBkAGUASQBuAGYA")) ];
             }
             
-            myPayMode = this.dfs.GetPayModeByID(payModeInfArr, intPayMode);
+            myPayMode = this.myMain.GetPayModeByID(payModeInfArr, intPayMode);
             if (myPayMode.ChargeMode == 1)
             {
                 flmCharges = myPayMode.ChargeVale;
@@ -335,7 +335,7 @@ namespace BririRa.TP1
             if ((this.mConfigInf.LanguageInf.Length != 0) && (base.Session[(ALa2hyuA.fzt("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")) ] != null))
             {
                 string strLang = base.Session[(ALa2hyuA.fzt("VQBzAGUAcgBTAGUAbABlAGMAdABMAGEAbgBnAHUAYQBnAGUAcwA=")) ].ToString();
-                if (!this.dfs.CheckIsDefaultLanguage(this.mConfigInf.LanguageInf, strLang))
+                if (!this.myMain.CheckIsDefaultLanguage(this.mConfigInf.LanguageInf, strLang))
                 {
                     clsMain.stProductInf[] productInfArr;
                     if (this.Application[(ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgBfAA==")) + strLang] != null)
@@ -346,7 +346,7 @@ namespace BririRa.TP1
                     {
                         par.intType = 0;
                         par.strPar1 = strLang;
-                        productInfArr = this.dfs.getAllProductInf_Lg(par);
+                        productInfArr = this.myMain.getAllProductInf_Lg(par);
                         this.Application[(ALa2hyuA.fzt("QQBsAGwAUAByAG8AZAB1AGMAdABJAG4AZgBfAA==")) + strLang] = productInfArr;
                     }
                     if (productInfArr != null)
@@ -417,7 +417,7 @@ namespace BririRa.TP1
                 myInvoiceInf.LinkMan = this.lbInvoiceLinkMan.Text;
                 myInvoiceInf.LinkTel = this.lbInvoiceLinkTel.Text;
                 myInvoiceInf.Remark = this.lbInvoiceRemark.Text;
-                this.dfs.SaveOFInvoiceInf(myInvoiceInf, cmStInParamter);
+                this.myMain.SaveOFInvoiceInf(myInvoiceInf, cmStInParamter);
             }
         }
 
@@ -429,64 +429,64 @@ namespace BririRa.TP1
             float flPrice_Accumulate = 0f;
             this.flmShoppingMySum = 0f;
             this.flmShoppingVIPSum = 0f;
-            this.dfv = 0f;
-            if (this.dft.BuyInfArr != null)
+            this.flmGoodsMoney = 0f;
+            if (this.mUserInf.BuyInfArr != null)
             {
-                for (i = 0; i < this.dft.BuyInfArr.Length; i++)
+                for (i = 0; i < this.mUserInf.BuyInfArr.Length; i++)
                 {
                     float flDiff = 0f;
-                    if ((this.dft.BuyInfArr[i].IntensifyAttribute01 > 0) && ((this.dft.BuyInfArr[i].IntensifyAttribute01Arr != null) && (this.dft.BuyInfArr[i].IntensifyAttribute01Arr.Length > 0)))
+                    if ((this.mUserInf.BuyInfArr[i].IntensifyAttribute01 > 0) && ((this.mUserInf.BuyInfArr[i].IntensifyAttribute01Arr != null) && (this.mUserInf.BuyInfArr[i].IntensifyAttribute01Arr.Length > 0)))
                     {
-                        flDiff = this.dft.BuyInfArr[i].IntensifyAttribute01Arr[0].PriceDiff;
+                        flDiff = this.mUserInf.BuyInfArr[i].IntensifyAttribute01Arr[0].PriceDiff;
                     }
-                    if ((this.dft.BuyInfArr[i].IntensifyAttribute02 > 0) && ((this.dft.BuyInfArr[i].IntensifyAttribute02Arr != null) && (this.dft.BuyInfArr[i].IntensifyAttribute02Arr.Length > 0)))
+                    if ((this.mUserInf.BuyInfArr[i].IntensifyAttribute02 > 0) && ((this.mUserInf.BuyInfArr[i].IntensifyAttribute02Arr != null) && (this.mUserInf.BuyInfArr[i].IntensifyAttribute02Arr.Length > 0)))
                     {
-                        flDiff += this.dft.BuyInfArr[i].IntensifyAttribute02Arr[0].PriceDiff;
+                        flDiff += this.mUserInf.BuyInfArr[i].IntensifyAttribute02Arr[0].PriceDiff;
                     }
-                    if ((this.dft.BuyInfArr[i].IntensifyAttribute03 > 0) && ((this.dft.BuyInfArr[i].IntensifyAttribute03Arr != null) && (this.dft.BuyInfArr[i].IntensifyAttribute03Arr.Length > 0)))
+                    if ((this.mUserInf.BuyInfArr[i].IntensifyAttribute03 > 0) && ((this.mUserInf.BuyInfArr[i].IntensifyAttribute03Arr != null) && (this.mUserInf.BuyInfArr[i].IntensifyAttribute03Arr.Length > 0)))
                     {
-                        flDiff += this.dft.BuyInfArr[i].IntensifyAttribute03Arr[0].PriceDiff;
+                        flDiff += this.mUserInf.BuyInfArr[i].IntensifyAttribute03Arr[0].PriceDiff;
                     }
-                    switch (this.dft.BuyInfArr[i].intBuyType)
+                    switch (this.mUserInf.BuyInfArr[i].intBuyType)
                     {
                         case 0:
                             float flGrade = 0f;
-                            flGrade = this.ANBbL4Ss5rRPetni1mQ(this.dft.intGradeID, this.dft.BuyInfArr[i]);
+                            flGrade = this.GetGradePrice(this.mUserInf.intGradeID, this.mUserInf.BuyInfArr[i]);
                             if (flGrade > 0f)
                             {
                                 flPrice = flGrade + flDiff;
                                 
-                                flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }
-                            else if (this.dft.blIsVip)
+                            else if (this.mUserInf.blIsVip)
                             {
-                                if (this.dft.myGradeInf.Discount > 0f)
+                                if (this.mUserInf.myGradeInf.Discount > 0f)
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flVIPPrice * this.dft.myGradeInf.Discount;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flVIPPrice * this.mUserInf.myGradeInf.Discount;
                                 }
                                 else
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flVIPPrice;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flVIPPrice;
                                 }
                                 flPrice = flPrice + flDiff;
                                 
-                                flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }
                             else
                             {
-                                if (this.dft.myGradeInf.Discount > 0f)
+                                if (this.mUserInf.myGradeInf.Discount > 0f)
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flPrice * this.dft.myGradeInf.Discount;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flPrice * this.mUserInf.myGradeInf.Discount;
                                 }
                                 else
                                 {
-                                    flPrice = this.dft.BuyInfArr[i].flPrice;
+                                    flPrice = this.mUserInf.BuyInfArr[i].flPrice;
                                 }
                                 flPrice = flPrice + flDiff;
                                 
-                                flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                                flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }
                             
@@ -496,23 +496,23 @@ namespace BririRa.TP1
                             flTotal = 0f;
                             break;
                         case 2:
-                            flPrice = this.dft.BuyInfArr[i].PreferentialPrice;
-                            flTotal = this.dft.BuyInfArr[i].PreferentialPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.mUserInf.BuyInfArr[i].PreferentialPrice;
+                            flTotal = this.mUserInf.BuyInfArr[i].PreferentialPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             break;
                         case 3:
-                            flPrice = this.AVIRj0fMTA(this.dft.BuyInfArr[i]);
+                            flPrice = this.GetSpecialPrice(this.mUserInf.BuyInfArr[i]);
                             
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             
                             break;
                         case 4:
-                            flPrice = this.dgg(this.dft.BuyInfArr[i]);
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.GetLimitedTimePrice(this.mUserInf.BuyInfArr[i]);
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             this.PanVoucher.Visible = false;
                             break;
                         case 5:
-                            flPrice = this.A7qnvBnvKSAK(this.dft.BuyInfArr[i]);
-                            flTotal = flPrice * this.dft.BuyInfArr[i].intAmount;
+                            flPrice = this.GetGroupBuyPrice(this.mUserInf.BuyInfArr[i]);
+                            flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                             this.PanVoucher.Visible = false;
                             break;
                         default:
@@ -523,8 +523,8 @@ namespace BririRa.TP1
                     
                     
                     flPrice_Accumulate = flPrice_Accumulate + flTotal;
-                    this.dfv = flPrice_Accumulate;
-                    this.Session[(ALa2hyuA.fzt("TwByAGQAZQByAFQAbwB0AGEAbA==")) ] = this.dfv;
+                    this.flmGoodsMoney = flPrice_Accumulate;
+                    this.Session[(ALa2hyuA.fzt("TwByAGQAZQByAFQAbwB0AGEAbA==")) ] = this.flmGoodsMoney;
                 }
             }
         }
@@ -540,7 +540,7 @@ namespace BririRa.TP1
             if (this.Application[(ALa2hyuA.fzt("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")) ] == null)
             {
                 par.intType = 1;
-                areaInfArr = this.dfs.getAllParameter_AreaInf(par);
+                areaInfArr = this.myMain.getAllParameter_AreaInf(par);
                 this.Application[(ALa2hyuA.fzt("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")) ] = areaInfArr;
             }
             else
