@@ -101,7 +101,7 @@ namespace BririRa.TP1
             for (int i = 0; i < DataTableDeal.Rows.Count; i++)
             {
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                if (dek.intInSendMode == Convert.ToInt32(DataTableDeal.Rows[i][0]))
+                if (mUserInf.intInSendMode == Convert.ToInt32(DataTableDeal.Rows[i][0]))
                 {
                     lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + DataTableDeal.Rows[i][0].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     blCheck = true;
@@ -182,7 +182,7 @@ namespace BririRa.TP1
             for (int i = 0; i < mArrSendMode.Length; i++)
             {
                 lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                if (dek.intInSendMode == mArrSendMode[i].intSendID)
+                if (mUserInf.intInSendMode == mArrSendMode[i].intSendID)
                 {
                     lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0AJwA=") + mArrSendMode[i].intSendID.ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     blCheck = true;
@@ -294,28 +294,28 @@ namespace BririRa.TP1
         {
             try
             {
-                txtTrueName.Text = dek.strTrueName.ToString();
-                txtAddress.Text = dek.strAddress.ToString();
-                txtPostCode.Text = dek.strPostCode.ToString();
-                txtEmail.Text = dek.strEmail.ToString();
-                txtTel.Text = dek.strTel.ToString();
+                txtTrueName.Text = mUserInf.strTrueName.ToString();
+                txtAddress.Text = mUserInf.strAddress.ToString();
+                txtPostCode.Text = mUserInf.strPostCode.ToString();
+                txtEmail.Text = mUserInf.strEmail.ToString();
+                txtTel.Text = mUserInf.strTel.ToString();
                 try
                 {
-                    txtHandset.Text = dek.strHandset.ToString();
+                    txtHandset.Text = mUserInf.strHandset.ToString();
                 }
                 catch
                 {
                 }
                 try
                 {
-                    txtTrueName2.Text = dek.strTrueName2.ToString();
+                    txtTrueName2.Text = mUserInf.strTrueName2.ToString();
                 }
                 catch
                 {
                 }
                 try
                 {
-                    txtCity.Text = dek.strCity.ToString();
+                    txtCity.Text = mUserInf.strCity.ToString();
                 }
                 catch
                 {
@@ -323,7 +323,7 @@ namespace BririRa.TP1
                 for (int i = 0; i < dgSendMode.Items.Count; i++)
                 {
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                    if (dek.intSendMode == dgSendMode.DataKeyField[i])
+                    if (mUserInf.intSendMode == dgSendMode.DataKeyField[i])
                     {
                         lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgSendMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
@@ -331,7 +331,7 @@ namespace BririRa.TP1
                 for (int i = 0; i < dgPayMode.Items.Count; i++)
                 {
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgPayMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
-                    if (dek.intPayMode == dgSendMode.DataKeyField[i])
+                    if (mUserInf.intPayMode == dgSendMode.DataKeyField[i])
                     {
                         lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgPayMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
@@ -431,7 +431,7 @@ namespace BririRa.TP1
                 }
                 rowDeal[6] = mArrPackInf[i].SmallPicUrl;
                 rowDeal[7] = mArrPackInf[i].BigPicUrl;
-                rowDeal[8] = dei.getstrImage2(mArrPackInf[i].SmallPicUrl, mConfigInf.SmallPicH, mConfigInf.SmallPicW, mArrPackInf[i].PackTitle);
+                rowDeal[8] = myImage.getstrImage2(mArrPackInf[i].SmallPicUrl, mConfigInf.SmallPicH, mConfigInf.SmallPicW, mArrPackInf[i].PackTitle);
                 if (mArrPackInf[i].IsDefault == 1)
                 {
                     rowDeal[9] = DESEncrypt.DES.aesDecrypt("xkTqI8vZ1mFy+wJ4qDi9iFcEJFsGZ3K422Oo8Dac6IY=") + mArrPackInf[i].PackID.ToString() + DESEncrypt.DES.aesDecrypt("0Dw2Hj5l8220bclNbHuem4vcTcMddS8p");

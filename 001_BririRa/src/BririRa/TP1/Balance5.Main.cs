@@ -48,8 +48,8 @@ namespace BririRa.TP1
         protected LanguagesManage myLanguagesDeal;
 
         private DSLibrary.clsMain dej = new DSLibrary.clsMain();
-        private DSImage.clsMain dei = new DSImage.clsMain();
-        private DSStructon.clsMain.stUserInf dek;
+        private DSImage.clsMain myImage = new DSImage.clsMain();
+        private DSStructon.clsMain.stUserInf mUserInf;
         protected DSStructon.clsMain.stConfigInf mConfigInf;
         private float flmGoodsMoney;
         private float flmSendMoney;
@@ -76,8 +76,8 @@ namespace BririRa.TP1
                 Response.Redirect("Login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
                 return;
             }
-            dek = (DSStructon.clsMain.stUserInf)Session["UserInf"];
-            if (dek.BuyInfArr == null || dek.BuyInfArr.Length == 0)
+            mUserInf = (DSStructon.clsMain.stUserInf)Session["UserInf"];
+            if (mUserInf.BuyInfArr == null || mUserInf.BuyInfArr.Length == 0)
             {
                 //购物车为空,不能结算
                 PanForm.Visible = false;
@@ -89,8 +89,8 @@ namespace BririRa.TP1
             {
                 BindShopping();
                 BindSendArea();
-                dfg();
-                dfj();
+                BindSendArea2();
+                BindSendModeByArea();
                 GetPayMode();
                 GetPackInf();
                 GetSendModePayMode();
@@ -98,35 +98,35 @@ namespace BririRa.TP1
                 {
                     UpdateSelectedAreaLabel();
                 }
-                dfb();
-                AljsEdCY8uH32l8X();
-                Agom9vr();
+                UpdateInvoicePanel();
+                CalculateTax();
+                CalculateTotal();
             }
             else
             {
-                AljsEdCY8uH32l8X();
-                Agom9vr();
+                CalculateTax();
+                CalculateTotal();
             }
         }
 
         protected void drlSendArea_SelectedIndexChanged(object sender, EventArgs e)
         {
-            dfg();
+            BindSendArea2();
             UpdateSelectedAreaLabel();
-            dfj();
+            BindSendModeByArea();
         }
 
         //付款方式、配送方式、包装改选后重算合计(单选框由页面回发)
         protected void btCalculate_Click(object sender, EventArgs e)
         {
-            AljsEdCY8uH32l8X();
-            Agom9vr();
+            CalculateTax();
+            CalculateTotal();
         }
 
         //提交订单
         protected void btSave_Click(object sender, EventArgs e)
         {
-            if (dek.BuyInfArr == null || dek.BuyInfArr.Length == 0)
+            if (mUserInf.BuyInfArr == null || mUserInf.BuyInfArr.Length == 0)
             {
                 return;
             }
@@ -138,14 +138,14 @@ namespace BririRa.TP1
                 lbResult.Text = myLanguagesDeal.GetMyString("CheckoutNoSendMode");
                 return;
             }
-            AljsEdCY8uH32l8X();
-            Agom9vr();
+            CalculateTax();
+            CalculateTotal();
             DateTime now = DateTime.Now;
             of.OFID = dej.GetNewOFID();
             of.OFTime = now;
-            of.UserID = dek.intUserID;
-            of.TrueName = dek.strTrueName;
-            of.PayUserName = dek.strUserName;
+            of.UserID = mUserInf.intUserID;
+            of.TrueName = mUserInf.strTrueName;
+            of.PayUserName = mUserInf.strUserName;
             of.InUserName = dej.CharacterReplace(txtTrueName.Text.Trim());
             of.InUserName2 = dej.CharacterReplace(txtTrueName2.Text.Trim());
             of.InTel = dej.CharacterReplace(txtTel.Text.Trim());
@@ -164,12 +164,12 @@ namespace BririRa.TP1
                 of.InAreaTwo = drlSendArea2.SelectedItem.Text;
             }
             of.Remark = dej.CharacterReplace(txtRemark.Text.Trim());
-            of.ItemArr = new DSStructon.clsMain.stProductInf[dek.BuyInfArr.Length];
-            for (int i = 0; i < dek.BuyInfArr.Length; i++)
+            of.ItemArr = new DSStructon.clsMain.stProductInf[mUserInf.BuyInfArr.Length];
+            for (int i = 0; i < mUserInf.BuyInfArr.Length; i++)
             {
-                of.ItemArr[i] = dek.BuyInfArr[i];
-                of.ItemArr[i].flPrice = GetItemPrice(dek.BuyInfArr[i]);
-                of.OFAmount += dek.BuyInfArr[i].intAmount;
+                of.ItemArr[i] = mUserInf.BuyInfArr[i];
+                of.ItemArr[i].flPrice = GetItemPrice(mUserInf.BuyInfArr[i]);
+                of.OFAmount += mUserInf.BuyInfArr[i].intAmount;
             }
             of.OFGoodsMoney = flmGoodsMoney;
             of.OFSendMoney = flmSendMoney;
@@ -183,7 +183,7 @@ namespace BririRa.TP1
             of.OFSendMode = mySendMode.strSendMode;
             of.OFSendModeID = mySendMode.intSendID;
             of.CurrencyID = GetCurrencyID();
-            of.RecommenderID = dek.RecommenderID;
+            of.RecommenderID = mUserInf.RecommenderID;
             if (mConfigInf.OFVerifyType == 0)
             {
                 of.OFState = 0;
@@ -210,21 +210,21 @@ namespace BririRa.TP1
             }
             SendOrderEmail(of);
             //清空购物车,记下收货信息
-            dek.BuyInfArr = null;
-            dek.strShoppingCar = "";
-            dek.strInTrueName = of.InUserName;
-            dek.strInTrueName2 = of.InUserName2;
-            dek.strInTel = of.InTel;
-            dek.strInAddress = dej.CharacterReplace(txtAddress.Text.Trim());
-            dek.strInEmail = of.InEmail;
-            dek.strInPostCode = of.InPostCode;
-            dek.strInCity = of.InCity;
-            dek.intInSendMode = of.OFSendModeID;
-            dek.intInPayMode = of.OFPayModeID;
+            mUserInf.BuyInfArr = null;
+            mUserInf.strShoppingCar = "";
+            mUserInf.strInTrueName = of.InUserName;
+            mUserInf.strInTrueName2 = of.InUserName2;
+            mUserInf.strInTel = of.InTel;
+            mUserInf.strInAddress = dej.CharacterReplace(txtAddress.Text.Trim());
+            mUserInf.strInEmail = of.InEmail;
+            mUserInf.strInPostCode = of.InPostCode;
+            mUserInf.strInCity = of.InCity;
+            mUserInf.intInSendMode = of.OFSendModeID;
+            mUserInf.intInPayMode = of.OFPayModeID;
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             mInParamter.intType = 2;
-            dej.UpdateUserInf(mInParamter, dek);
-            Session["UserInf"] = dek;
+            dej.UpdateUserInf(mInParamter, mUserInf);
+            Session["UserInf"] = mUserInf;
             PanForm.Visible = false;
             lbResult.Text = myLanguagesDeal.GetMyString("CheckoutOrderSaved") + of.OFID + "<br />"
                 + myPayMode.strPayMode + " " + TotalFormat(of.OFMoneySum) + "<br />" + myPayMode.Explain;
@@ -273,11 +273,11 @@ namespace BririRa.TP1
         private void BindShopping()
         {
             string strHtml = "";
-            for (int i = 0; i < dek.BuyInfArr.Length; i++)
+            for (int i = 0; i < mUserInf.BuyInfArr.Length; i++)
             {
-                float flPrice = GetItemPrice(dek.BuyInfArr[i]);
-                strHtml += dek.BuyInfArr[i].ProductName + (string.IsNullOrEmpty(dek.BuyInfArr[i].strSpeciality) ? "" : "(" + dek.BuyInfArr[i].strSpeciality + ")")
-                    + " " + ChangeIncreaseRate(flPrice) + " x " + dek.BuyInfArr[i].intAmount.ToString() + " = " + ChangeIncreaseRate(flPrice * dek.BuyInfArr[i].intAmount) + "<br>";
+                float flPrice = GetItemPrice(mUserInf.BuyInfArr[i]);
+                strHtml += mUserInf.BuyInfArr[i].ProductName + (string.IsNullOrEmpty(mUserInf.BuyInfArr[i].strSpeciality) ? "" : "(" + mUserInf.BuyInfArr[i].strSpeciality + ")")
+                    + " " + ChangeIncreaseRate(flPrice) + " x " + mUserInf.BuyInfArr[i].intAmount.ToString() + " = " + ChangeIncreaseRate(flPrice * mUserInf.BuyInfArr[i].intAmount) + "<br>";
             }
             lbShopping.Text = strHtml;
         }
@@ -332,20 +332,20 @@ namespace BririRa.TP1
         }
 
         //二级地区(随一级地区)
-        private void dfg()
+        private void BindSendArea2()
         {
             BindChildArea(drlSendArea, drlSendArea2);
-            dfh();
+            BindSendArea3();
         }
 
         //三级地区(随二级地区)
-        private void dfh()
+        private void BindSendArea3()
         {
             BindChildArea(drlSendArea2, drlSendArea3);
         }
 
         //按所选地区绑定配送方式,重算合计
-        private void dfj()
+        private void BindSendModeByArea()
         {
             bool blArea = false;
             if (drlSendArea.Items.Count > 0)
@@ -367,8 +367,8 @@ namespace BririRa.TP1
             {
                 GetSendMode1();
             }
-            AljsEdCY8uH32l8X();
-            Agom9vr();
+            CalculateTax();
+            CalculateTotal();
         }
 
         private DSStructon.clsMain.stSendArea[] GetAllSendArea()
@@ -469,25 +469,25 @@ namespace BririRa.TP1
         {
             if (myProduct.intBuyType == 0)
             {
-                return GetWholesalePrice(dek.BuyInfArr, myProduct);
+                return GetWholesalePrice(mUserInf.BuyInfArr, myProduct);
             }
             return myProduct.flPrice;
         }
 
         //开发票时显示发票栏
-        private void dfb()
+        private void UpdateInvoicePanel()
         {
             PanInvoice.Visible = chkInvoice.Checked;
         }
 
         //税额:开发票且网站收税时,按税率规则,没有规则时按网站税率
-        private void AljsEdCY8uH32l8X()
+        private void CalculateTax()
         {
             flmTax = 0f;
             flmGoodsMoney = 0f;
-            for (int i = 0; dek.BuyInfArr != null && i < dek.BuyInfArr.Length; i++)
+            for (int i = 0; mUserInf.BuyInfArr != null && i < mUserInf.BuyInfArr.Length; i++)
             {
-                flmGoodsMoney += GetItemPrice(dek.BuyInfArr[i]) * dek.BuyInfArr[i].intAmount;
+                flmGoodsMoney += GetItemPrice(mUserInf.BuyInfArr[i]) * mUserInf.BuyInfArr[i].intAmount;
             }
             flmSendMoney = GetSendMoney();
             if (chkInvoice.Checked && mConfigInf.intTaxCess == 1)
@@ -518,7 +518,7 @@ namespace BririRa.TP1
         }
 
         //合计:商品 + 运费 + 税 + 包装 + 付款手续费
-        private void Agom9vr()
+        private void CalculateTotal()
         {
             flmPackMoney = 0f;
             int intPackID = GetSelPackID();
@@ -569,7 +569,7 @@ namespace BririRa.TP1
         }
 
         //批发规则是否适用于该商品:规则的商品ID列表或分类ID列表含该商品,两者都为空时适用于全部商品
-        private bool BDpNNAeDDLjgdcLaMZm(DSStructon.clsMain.stProductInf myProduct, int intWholesaleID)
+        private bool IsWholesaleApplicable(DSStructon.clsMain.stProductInf myProduct, int intWholesaleID)
         {
             if (this.Application["CheckoutWholesales"] == null) this.Application["CheckoutWholesales"] = dej.getAllWholesaleInf(new DSStructon.clsMain.stInParamter());
             DSStructon.clsMain.stWholesale[] wholesales = (DSStructon.clsMain.stWholesale[])this.Application["CheckoutWholesales"];
@@ -589,7 +589,7 @@ namespace BririRa.TP1
         }
 
         //批发价:ChargeMode 0 按折扣率,1 为批发价,2 为减价
-        private float BENbsG(int intChargeMode, float flCharge, float flPrice)
+        private float ApplyWholesaleCharge(int intChargeMode, float flCharge, float flPrice)
         {
             switch (intChargeMode)
             {
@@ -611,12 +611,12 @@ namespace BririRa.TP1
             DSStructon.clsMain.stSendMode mySendMode = dej.GetSendModeByID(GetAllSendMode(), intSendID);
             DSStructon.clsMain.stInParamter mInParamter = new DSStructon.clsMain.stInParamter();
             mInParamter.strPar2 = mySendMode.intFloatType.ToString();
-            for (int i = 0; dek.BuyInfArr != null && i < dek.BuyInfArr.Length; i++)
+            for (int i = 0; mUserInf.BuyInfArr != null && i < mUserInf.BuyInfArr.Length; i++)
             {
-                if (dek.BuyInfArr[i].FloatID > 0)
+                if (mUserInf.BuyInfArr[i].FloatID > 0)
                 {
-                    mInParamter.strPar1 = dek.BuyInfArr[i].FloatID.ToString();
-                    flSum += dej.GetFloatPrice(mInParamter) * dek.BuyInfArr[i].intAmount;
+                    mInParamter.strPar1 = mUserInf.BuyInfArr[i].FloatID.ToString();
+                    flSum += dej.GetFloatPrice(mInParamter) * mUserInf.BuyInfArr[i].intAmount;
                 }
             }
             return flSum;
@@ -627,10 +627,10 @@ namespace BririRa.TP1
         {
             float flMoney = 0f;
             int intAmount = 0;
-            for (int i = 0; dek.BuyInfArr != null && i < dek.BuyInfArr.Length; i++)
+            for (int i = 0; mUserInf.BuyInfArr != null && i < mUserInf.BuyInfArr.Length; i++)
             {
-                flMoney += GetItemPrice(dek.BuyInfArr[i]) * dek.BuyInfArr[i].intAmount;
-                intAmount += dek.BuyInfArr[i].intAmount;
+                flMoney += GetItemPrice(mUserInf.BuyInfArr[i]) * mUserInf.BuyInfArr[i].intAmount;
+                intAmount += mUserInf.BuyInfArr[i].intAmount;
             }
             string strAreaID = drlSendArea3.Visible && drlSendArea3.Items.Count > 0 ? drlSendArea3.SelectedValue
                 : (drlSendArea2.Visible && drlSendArea2.Items.Count > 0 ? drlSendArea2.SelectedValue : drlSendArea.SelectedValue);

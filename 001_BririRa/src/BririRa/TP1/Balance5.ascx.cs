@@ -43,7 +43,7 @@ namespace BririRa.TP1
                     j = 0;
                     while (j < products.Length)
                     {
-                        if ((products[j].intBuyType == 0) && this.BDpNNAeDDLjgdcLaMZm(products[j], wholesales[i].WholesaleID))
+                        if ((products[j].intBuyType == 0) && this.IsWholesaleApplicable(products[j], wholesales[i].WholesaleID))
                         {
                             totalAmount = checked(totalAmount + products[j].intAmount);
                         }
@@ -54,23 +54,23 @@ namespace BririRa.TP1
                         j = checked(unchecked(wholesales[i].ArrItem.Length) - 1);
                         while (j >= 0)
                         {
-                            if ((totalAmount >= wholesales[i].ArrItem[j].MinAmount) && this.BDpNNAeDDLjgdcLaMZm(product, wholesales[i].WholesaleID))
+                            if ((totalAmount >= wholesales[i].ArrItem[j].MinAmount) && this.IsWholesaleApplicable(product, wholesales[i].WholesaleID))
                             {
-                                price = this.BENbsG(wholesales[i].ChargeMode, wholesales[i].ArrItem[j].WholesaleCharge, product.flPrice);
+                                price = this.ApplyWholesaleCharge(wholesales[i].ChargeMode, wholesales[i].ArrItem[j].WholesaleCharge, product.flPrice);
                                 return price;
                             }
                             j = checked(j - 1);
                         }
                     }
                 }
-                else if ((wholesales[i].WholesaleMode == 1) && this.BDpNNAeDDLjgdcLaMZm(product, wholesales[i].WholesaleID))
+                else if ((wholesales[i].WholesaleMode == 1) && this.IsWholesaleApplicable(product, wholesales[i].WholesaleID))
                 {
                     j = checked(unchecked(wholesales[i].ArrItem.Length) - 1);
                     while (j >= 0)
                     {
                         if (product.intAmount >= wholesales[i].ArrItem[j].MinAmount)
                         {
-                            price = this.BENbsG(wholesales[i].ChargeMode, wholesales[i].ArrItem[j].WholesaleCharge, product.flPrice);
+                            price = this.ApplyWholesaleCharge(wholesales[i].ChargeMode, wholesales[i].ArrItem[j].WholesaleCharge, product.flPrice);
                             return price;
                         }
                         j = checked(j - 1);
@@ -83,14 +83,14 @@ namespace BririRa.TP1
         protected void drlSendArea2_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.UpdateSelectedAreaLabel();
-            this.dfh();
-            this.dfj();
+            this.BindSendArea3();
+            this.BindSendModeByArea();
         }
 
         protected void drlSendArea3_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.UpdateSelectedAreaLabel();
-            this.dfj();
+            this.BindSendModeByArea();
         }
 
         private void UpdateSelectedAreaLabel()
@@ -167,18 +167,18 @@ namespace BririRa.TP1
 
         protected void chkInvoice_CheckedChanged(object sender, EventArgs e)
         {
-            this.dfb();
-            this.AljsEdCY8uH32l8X();
-            this.Agom9vr();
+            this.UpdateInvoicePanel();
+            this.CalculateTax();
+            this.CalculateTotal();
         }
 
         protected float getShopCartWeight()
         {
             int i;
             float weight = 0f;
-            for (i = 0; i < this.dek.BuyInfArr.Length; i = checked(i + 1))
+            for (i = 0; i < this.mUserInf.BuyInfArr.Length; i = checked(i + 1))
             {
-                weight += this.dek.BuyInfArr[i].flWeight * this.dek.BuyInfArr[i].intAmount;
+                weight += this.mUserInf.BuyInfArr[i].flWeight * this.mUserInf.BuyInfArr[i].intAmount;
             }
             return weight;
         }
@@ -222,7 +222,7 @@ namespace BririRa.TP1
             {
                 return true;
             }
-            if (this.dej.CheckPurview(sendMode.UserGrade, this.dek.intGradeID.ToString()))
+            if (this.dej.CheckPurview(sendMode.UserGrade, this.mUserInf.intGradeID.ToString()))
             {
                 return true;
             }
@@ -235,7 +235,7 @@ namespace BririRa.TP1
             {
                 return true;
             }
-            if (this.dej.CheckPurview(payMode.UserGrade, this.dek.intGradeID.ToString()))
+            if (this.dej.CheckPurview(payMode.UserGrade, this.mUserInf.intGradeID.ToString()))
             {
                 return true;
             }
@@ -308,7 +308,7 @@ namespace BririRa.TP1
 		    }
 		    try
 		    {
-			    this.dfg();
+			    this.BindSendArea2();
 			    if (this.drlSendArea2.Visible)
 			    {
 				    this.drlSendArea2.ClearSelection();
@@ -322,7 +322,7 @@ namespace BririRa.TP1
 					    }
 					    i = checked(i + 1);
 				    }
-				    this.dfh();
+				    this.BindSendArea3();
 				    this.drlSendArea3.ClearSelection();
 				    i = 0;
 				    while (i < this.drlSendArea3.Items.Count)
@@ -343,7 +343,7 @@ namespace BririRa.TP1
 		    catch
 		    {
 		    }
-		    this.dfj();
+		    this.BindSendModeByArea();
 		    this.UpdateSelectedAreaLabel();
 	    }
 
@@ -357,13 +357,13 @@ namespace BririRa.TP1
             {
                 string keepRule = System.Web.Configuration.WebConfigurationManager.AppSettings[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("SQBTAE8AcgBkAGUAcgBCAGEAbABhAGMAZQBLAGUAYQBwAFIAdQBsAGUA")];
                 string[] ruleValues = keepRule.Split(new char[] { ',' });
-                dek.flFund = this.dej.getFundFormUserFinance(dek.intUserID);
-                if (dek.flFund <= System.Convert.ToSingle(ruleValues[0]))
+                mUserInf.flFund = this.dej.getFundFormUserFinance(mUserInf.intUserID);
+                if (mUserInf.flFund <= System.Convert.ToSingle(ruleValues[0]))
                 {
                     Response.Write(myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("QgBhAGwAYQBuAGMAZQBUAGUAeAB0AEsAZQBhAHAAUgB1AGwAZQBFAHgAcABsAGEAaQBuADEA")));
                     Response.End();
                 }
-                param.strPar1 = dek.intUserID.ToString();
+                param.strPar1 = mUserInf.intUserID.ToString();
                 param.intType = 1;
                 statistic = dej.getUserOrderStatistics(param);
                 if (statistic >= System.Convert.ToSingle(ruleValues[1]))
