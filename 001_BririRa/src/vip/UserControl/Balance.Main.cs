@@ -28,8 +28,8 @@ namespace BririRa.UserControl
         protected Label lbResult;
         protected LanguagesManage myLanguagesDeal;
 
-        private DSLibrary.clsMain fia = new DSLibrary.clsMain();
-        private DSStructon.clsMain.stBrandInf[] fie;
+        private DSLibrary.clsMain myMain = new DSLibrary.clsMain();
+        private DSStructon.clsMain.stBrandInf[] arrBrand;
         private DSStructon.clsMain.stUserInf mUserInf;
         protected DSStructon.clsMain.stConfigInf mConfigInf;
 
@@ -40,10 +40,10 @@ namespace BririRa.UserControl
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            fia.Connection = Application["ConnectionString"].ToString();
+            myMain.Connection = Application["ConnectionString"].ToString();
             if (Application["ConfigInf"] == null)
             {
-                mConfigInf = fia.getConfigInf();
+                mConfigInf = myMain.getConfigInf();
                 Application["ConfigInf"] = mConfigInf;
             }
             else
@@ -66,12 +66,12 @@ namespace BririRa.UserControl
             {
                 DSStructon.clsMain.stInParamter param = new DSStructon.clsMain.stInParamter();
                 param.intType = 1;
-                DSStructon.clsMain.stSendMode[] sendModes = fia.getSendModeInf(param);
+                DSStructon.clsMain.stSendMode[] sendModes = myMain.getSendModeInf(param);
                 for (int i = 0; sendModes != null && i < sendModes.Length; i++)
                 {
                     rblSendMode.Items.Add(new ListItem(sendModes[i].strSendMode, sendModes[i].intSendID.ToString()));
                 }
-                DSStructon.clsMain.stPayMode[] payModes = fia.getPayModeInf(param);
+                DSStructon.clsMain.stPayMode[] payModes = myMain.getPayModeInf(param);
                 for (int i = 0; payModes != null && i < payModes.Length; i++)
                 {
                     rblPayMode.Items.Add(new ListItem(payModes[i].strPayMode, payModes[i].intPayID.ToString()));
@@ -117,8 +117,8 @@ namespace BririRa.UserControl
             }
             DSStructon.clsMain.stInParamter param = new DSStructon.clsMain.stInParamter();
             param.intType = 1;
-            DSStructon.clsMain.stSendMode sendMode = fia.GetSendModeByID(fia.getSendModeInf(param), Convert.ToInt32(rblSendMode.SelectedValue));
-            DSStructon.clsMain.stPayMode payMode = fia.GetPayModeByID(fia.getPayModeInf(param), Convert.ToInt32(rblPayMode.SelectedValue));
+            DSStructon.clsMain.stSendMode sendMode = myMain.GetSendModeByID(myMain.getSendModeInf(param), Convert.ToInt32(rblSendMode.SelectedValue));
+            DSStructon.clsMain.stPayMode payMode = myMain.GetPayModeByID(myMain.getPayModeInf(param), Convert.ToInt32(rblPayMode.SelectedValue));
             DSStructon.clsMain.stOrderForm order = new DSStructon.clsMain.stOrderForm();
             order.ItemArr = new DSStructon.clsMain.stProductInf[mUserInf.BuyInfArr.Length];
             float weight = 0f;
@@ -131,7 +131,7 @@ namespace BririRa.UserControl
                 weight += order.ItemArr[i].flWeight * order.ItemArr[i].intAmount;
             }
             string areaId = PanSendArea.Visible && drlSendArea.Items.Count > 0 ? drlSendArea.SelectedValue : "";
-            order.OFSendMoney = fia.GetSendModeCharge(sendMode, areaId, weight, order.OFGoodsMoney, order.OFAmount);
+            order.OFSendMoney = myMain.GetSendModeCharge(sendMode, areaId, weight, order.OFGoodsMoney, order.OFAmount);
             if (payMode.ChargeMode == 1)
             {
                 order.PayCharge = payMode.ChargeVale;
@@ -141,22 +141,22 @@ namespace BririRa.UserControl
                 order.PayCharge = (order.OFGoodsMoney + order.OFSendMoney) * payMode.ChargeVale;
             }
             order.OFMoneySum = order.OFGoodsMoney + order.OFSendMoney + order.PayCharge;
-            order.OFID = fia.GetNewOFID();
+            order.OFID = myMain.GetNewOFID();
             order.OFTime = DateTime.Now;
             order.UserID = mUserInf.intUserID;
             order.TrueName = mUserInf.strTrueName;
-            order.InUserName = fia.CharacterReplace(txtTrueName.Text.Trim());
-            order.InAddress = fia.CharacterReplace(txtAddress.Text.Trim());
-            order.InPostCode = fia.CharacterReplace(txtPostCode.Text.Trim());
-            order.InEmail = fia.CharacterReplace(txtEmail.Text.Trim());
-            order.InTel = fia.CharacterReplace(txtTel.Text.Trim());
-            order.InHandset = fia.CharacterReplace(txtHandset.Text.Trim());
+            order.InUserName = myMain.CharacterReplace(txtTrueName.Text.Trim());
+            order.InAddress = myMain.CharacterReplace(txtAddress.Text.Trim());
+            order.InPostCode = myMain.CharacterReplace(txtPostCode.Text.Trim());
+            order.InEmail = myMain.CharacterReplace(txtEmail.Text.Trim());
+            order.InTel = myMain.CharacterReplace(txtTel.Text.Trim());
+            order.InHandset = myMain.CharacterReplace(txtHandset.Text.Trim());
             if (areaId != "")
             {
                 order.InAreaOne = drlSendArea.SelectedItem.Text;
                 order.InSelAreaID = Convert.ToInt32(areaId);
             }
-            order.Remark = fia.CharacterReplace(txtRemark.Text.Trim());
+            order.Remark = myMain.CharacterReplace(txtRemark.Text.Trim());
             order.OFSendMode = sendMode.strSendMode;
             order.OFSendModeID = sendMode.intSendID;
             order.OFPayMode = payMode.strPayMode;
@@ -164,7 +164,7 @@ namespace BririRa.UserControl
             order.CurrencyID = mConfigInf.CurrencyInf.CurrencyID;
             order.OFSSure = mConfigInf.OFVerifyType == 0 ? 1 : 0;
             order.OFState = mConfigInf.OFVerifyType == 0 ? 0 : -1;
-            if (fia.SaveOrderForm(order) != 0)
+            if (myMain.SaveOrderForm(order) != 0)
             {
                 lbResult.Text = myLanguagesDeal.GetMyString("ShoppingSaveOrderFormFailMsg");
                 return;
@@ -174,16 +174,16 @@ namespace BririRa.UserControl
             mUserInf.intInSendMode = order.OFSendModeID;
             mUserInf.intInPayMode = order.OFPayModeID;
             param.intType = 2;
-            fia.UpdateUserInf(param, mUserInf);
+            myMain.UpdateUserInf(param, mUserInf);
             Session["UserInf"] = mUserInf;
             PanForm.Visible = false;
             param.intType = 0;
             param.strPar1 = order.OFID;
-            string template = fia.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat;
+            string template = myMain.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat;
             //填上城市与地区,没有发货单时发货项留空
-            DSStructon.clsMain.stOrderForm saved = fia.getOrderForm(param);
+            DSStructon.clsMain.stOrderForm saved = myMain.getOrderForm(param);
             template = string.IsNullOrEmpty(template) ? DefaultOrderTemplate : template;
-            template = Supplier.NavMenu.FillCityAndAreas(template, saved, fia.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
+            template = Supplier.NavMenu.FillCityAndAreas(template, saved, myMain.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
             lbResult.Text = Supplier.NavMenu.ClearConsignPlaceholders(FillOrderTemplate(saved, template));
         }
     }

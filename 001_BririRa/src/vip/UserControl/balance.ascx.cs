@@ -30,7 +30,7 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBOAGEAbQBlAH0A"), mConfigInf.strWebName);
             html = html.Replace(EncodedText.Decode("ewBXAGUAYgBVAHIAbAB9AA=="), mConfigInf.strWebURL);
             html = html.Replace(EncodedText.Decode("ewBOAHUAbQBiAGUAcgB9AA=="), order.OFID);
-            html = html.Replace(EncodedText.Decode(""), fia.FormatDateTime(order.OFTime, 1));
+            html = html.Replace(EncodedText.Decode(""), myMain.FormatDateTime(order.OFTime, 1));
             html = html.Replace(EncodedText.Decode("ewBQAGEAeQBNAG8AZABlAH0A"), order.OFPayMode);
             html = html.Replace(EncodedText.Decode("ewBTAGUAbgBkAE0AbwBkAGUAfQA="), order.OFSendMode);
             if (order.OFSGathering == 1)
@@ -84,7 +84,7 @@ namespace BririRa.UserControl
             {
                 param.intType = 2;
                 param.strPar1 = order.OFID;
-                DSStructon.clsMain.stOFConsignInf consign = fia.getOFConsignInf(param);
+                DSStructon.clsMain.stOFConsignInf consign = myMain.getOFConsignInf(param);
                 if (consign.OFID != null)
                 {
                     DSStructon.clsMain.stExpressCorp corp = GetExpressCorp(consign.ExpressCorpID);
@@ -93,7 +93,7 @@ namespace BririRa.UserControl
                     html = html.Replace(EncodedText.Decode("ewBFAHgAcAByAGUAcwBzAE4AdQBtAH0A"), consign.ExpressNum);
                     html = html.Replace(EncodedText.Decode(""), consign.ConsignNum);
                     html = html.Replace(EncodedText.Decode("ewBDAG8AbgBzAGkAZwBuAE0AbwBuAGUAeQB9AA=="), consign.ConsignMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
-                    html = html.Replace(EncodedText.Decode(""), fia.FormatDateTime(consign.ConsignTime, 1));
+                    html = html.Replace(EncodedText.Decode(""), myMain.FormatDateTime(consign.ConsignTime, 1));
                     html = html.Replace(EncodedText.Decode(""), consign.Remark);
                 }
             }
@@ -137,7 +137,7 @@ namespace BririRa.UserControl
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAFMAdQBtAH0A"), itemSum.ToString(EncodedText.Decode("MAAuADAAMAA=")));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAE4AYQBtAGUAMgB9AA=="), order.ItemArr[i].ProductName);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBOAHUAbQB9AA=="), itemNo.ToString());
-                    product = fia.getProductInf(order.ItemArr[i].ProductID);
+                    product = myMain.getProductInf(order.ItemArr[i].ProductID);
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADEAfQA="), GetBrandName(product.BrandID, 1));
                     itemHtml = itemHtml.Replace(EncodedText.Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADIAfQA="), GetBrandName(product.BrandID, 2));
                     if (product.ProductSpec != "" && product.ProductSpec != null)
@@ -198,43 +198,43 @@ namespace BririRa.UserControl
         {
             int i;
             DSStructon.clsMain.stInParamter param = new DSStructon.clsMain.stInParamter();
-            fia.Connection = Application[EncodedText.Decode("")].ToString();
+            myMain.Connection = Application[EncodedText.Decode("")].ToString();
             if (Application[EncodedText.Decode("")] != null)
             {
-                fie = (DSStructon.clsMain.stBrandInf[])Application[EncodedText.Decode("")];
+                arrBrand = (DSStructon.clsMain.stBrandInf[])Application[EncodedText.Decode("")];
             }
             else
             {
                 param.intType = 0;
-                fie = fia.getAllBrandInf(param);
-                Application[EncodedText.Decode("")] = fie;
+                arrBrand = myMain.getAllBrandInf(param);
+                Application[EncodedText.Decode("")] = arrBrand;
             }
-            for (i = 0; i < fie.Length; i++)
+            for (i = 0; i < arrBrand.Length; i++)
             {
-                if (fie[i].BrandID == brandId)
+                if (arrBrand[i].BrandID == brandId)
                 {
                     switch (nameType)
                     {
                         case 0:
-                            return fie[i].BrandName + EncodedText.Decode("IAA=") + fie[i].BrandName2;
+                            return arrBrand[i].BrandName + EncodedText.Decode("IAA=") + arrBrand[i].BrandName2;
                         case 1:
-                            return fie[i].BrandName;
+                            return arrBrand[i].BrandName;
                         case 2:
-                            return fie[i].BrandName2;
+                            return arrBrand[i].BrandName2;
                         case 3:
-                            if (fie[i].BrandName != "")
+                            if (arrBrand[i].BrandName != "")
                             {
-                                return fie[i].BrandName;
+                                return arrBrand[i].BrandName;
                             }
-                            return fie[i].BrandName2;
+                            return arrBrand[i].BrandName2;
                         case 4:
-                            if (fie[i].BrandName2 != "")
+                            if (arrBrand[i].BrandName2 != "")
                             {
-                                return fie[i].BrandName2;
+                                return arrBrand[i].BrandName2;
                             }
-                            return fie[i].BrandName;
+                            return arrBrand[i].BrandName;
                         default:
-                            return fie[i].BrandName + EncodedText.Decode("IAA=") + fie[i].BrandName2;
+                            return arrBrand[i].BrandName + EncodedText.Decode("IAA=") + arrBrand[i].BrandName2;
                     }
                 }
             }
@@ -256,7 +256,7 @@ namespace BririRa.UserControl
             }
             else
             {
-                corps = fia.getAllExpressCorpInf(param);
+                corps = myMain.getAllExpressCorpInf(param);
                 Application[EncodedText.Decode("QQBsAGwARQB4AHAAcgBlAHMAcwBDAG8AcgBwAA==")] = corps;
             }
             for (i = 0; i < corps.Length; i++)
@@ -282,7 +282,7 @@ namespace BririRa.UserControl
             if (Application[EncodedText.Decode("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")] == null)
             {
                 param.intType = 1;
-                areas = fia.getAllParameter_AreaInf(param);
+                areas = myMain.getAllParameter_AreaInf(param);
                 Application[EncodedText.Decode("QQBsAGwAUABhAHIAYQBtAHQAZQByAEEAcgBlAGEATwBuAGUA")] = areas;
             }
             else
@@ -324,7 +324,7 @@ namespace BririRa.UserControl
             if (Application[EncodedText.Decode("")] == null)
             {
                 param.intType = 1;
-                sendModes = fia.getSendModeInf(param);
+                sendModes = myMain.getSendModeInf(param);
                 Application[EncodedText.Decode("")] = sendModes;
             }
             else
