@@ -8,14 +8,14 @@ namespace BririRa.Supplier
 		protected DSStructon.clsMain.stConfigInf mConfigInf;
 		protected LanguagesDeal myLanguagesDeal;
 		protected string mstrContent = "";
-		private DSLibrary.clsMain cxh = new DSLibrary.clsMain();
+		private DSLibrary.clsMain myMain = new DSLibrary.clsMain();
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			cxh.Connection = Application["ConnectionString"].ToString();
+			myMain.Connection = Application["ConnectionString"].ToString();
 			if (Application["ConfigInf"] == null)
 			{
-				mConfigInf = cxh.getConfigInf();
+				mConfigInf = myMain.getConfigInf();
 				Application["ConfigInf"] = mConfigInf;
 			}
 			else
@@ -26,11 +26,11 @@ namespace BririRa.Supplier
 			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
 				string strName = Request.Cookies["AdminSignIn"]["Name"];
-				if (cxh.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
+				if (myMain.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
 				{
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = strName;
-					Session["SignedInAdmin"] = cxh.GetAdminInf(myInParamter);
+					Session["SignedInAdmin"] = myMain.GetAdminInf(myInParamter);
 				}
 			}
 			if (Session["SignedInAdmin"] == null)
@@ -38,21 +38,21 @@ namespace BririRa.Supplier
 				Response.Redirect("../Admin/Index.aspx");
 			}
 			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
-			if (myAdmin.intGrade != -1 && !cxh.CheckPurview(myAdmin.Purview, "205"))
+			if (myAdmin.intGrade != -1 && !myMain.CheckPurview(myAdmin.Purview, "205"))
 			{
 				Response.End();
 			}
 			myInParamter.intType = 0;
 			myInParamter.strPar1 = Request.QueryString["OrderID"] ?? "";
-			DSStructon.clsMain.stOrderForm myOrder = cxh.getOrderForm(myInParamter);
+			DSStructon.clsMain.stOrderForm myOrder = myMain.getOrderForm(myInParamter);
 			if (myOrder.OFID == null)
 			{
 				mstrContent = myLanguagesDeal.GetMyString("TextParameterError");
 				return;
 			}
 			//订单模板中配货单的填写方法不管的城市与地区
-			string strTemplate = NavMenu.FillCityAndAreas(cxh.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat,
-				myOrder, cxh.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
+			string strTemplate = NavMenu.FillCityAndAreas(myMain.getOrderConfigInf(new DSStructon.clsMain.stInParamter()).OFPrintFormat,
+				myOrder, myMain.getAllParameter_AreaInf(new DSStructon.clsMain.stInParamter()));
 			mstrContent = NavMenu.ClearConsignPlaceholders(CreatePreparingGoodsSheet(myOrder, strTemplate));
 		}
 
@@ -60,13 +60,13 @@ namespace BririRa.Supplier
 		{
 			DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 			myInParamter.strPar1 = intCorpID.ToString();
-			return cxh.getExpressCorpInf(myInParamter);
+			return myMain.getExpressCorpInf(myInParamter);
 		}
 
 		//品牌名称:1 中文名,2 英文名
 		private string SubString(int intBrandID, int intNameType)
 		{
-			DSStructon.clsMain.stBrandInf[] arrBrand = cxh.getAllBrandInf(new DSStructon.clsMain.stInParamter());
+			DSStructon.clsMain.stBrandInf[] arrBrand = myMain.getAllBrandInf(new DSStructon.clsMain.stInParamter());
 			for (int i = 0; arrBrand != null && i < arrBrand.Length; i++)
 			{
 				if (arrBrand[i].BrandID == intBrandID) return intNameType == 2 ? arrBrand[i].BrandName2 : arrBrand[i].BrandName;

@@ -34,7 +34,7 @@ namespace BririRa.Supplier
             OrderContent = OrderContent.Replace(NavMenu.mStrWebNameReplace, mConfigInf.strWebName);
             OrderContent = OrderContent.Replace(NavMenu.mStrWebURLReplace, mConfigInf.strWebURL);
             OrderContent = OrderContent.Replace(NavMenu.mStrNumberReplace, orderForm.OFID);
-            OrderContent = OrderContent.Replace(NavMenu.mStrOrderTimeReplace, cxh.FormatDateTime(orderForm.OFTime, 1));
+            OrderContent = OrderContent.Replace(NavMenu.mStrOrderTimeReplace, myMain.FormatDateTime(orderForm.OFTime, 1));
             OrderContent = OrderContent.Replace(NavMenu.mStrPayModeReplace, orderForm.OFPayMode);
             OrderContent = OrderContent.Replace(NavMenu.mStrSendModeReplace, orderForm.OFSendMode);
             if (orderForm.OFSGathering == 1)
@@ -86,7 +86,7 @@ namespace BririRa.Supplier
             {
                 inParam.intType = 2;
                 inParam.strPar1 = orderForm.OFID;
-                DSStructon.clsMain.stOFConsignInf stOFCI = cxh.getOFConsignInf(inParam);
+                DSStructon.clsMain.stOFConsignInf stOFCI = myMain.getOFConsignInf(inParam);
                 if (stOFCI.OFID != null)
                 {
                     DSStructon.clsMain.stExpressCorp stCorp = getExpressCorp(stOFCI.ExpressCorpID);
@@ -95,7 +95,7 @@ namespace BririRa.Supplier
                     OrderContent = OrderContent.Replace(NavMenu.mStrExpressNumReplace, stOFCI.ExpressNum);
                     OrderContent = OrderContent.Replace(NavMenu.mStrConsignNumberReplace, stOFCI.ConsignNum);
                     OrderContent = OrderContent.Replace(NavMenu.mStrConsignMoneyReplace, stOFCI.ConsignMoney.ToString(NavMenu.mStrYuanDefault));
-                    OrderContent = OrderContent.Replace(NavMenu.mStrConsignTimeReplace, cxh.FormatDateTime(stOFCI.ConsignTime, 1));
+                    OrderContent = OrderContent.Replace(NavMenu.mStrConsignTimeReplace, myMain.FormatDateTime(stOFCI.ConsignTime, 1));
                     OrderContent = OrderContent.Replace(NavMenu.mStrConsignRemarkReplace, stOFCI.Remark);
                 }
             }
@@ -145,7 +145,7 @@ namespace BririRa.Supplier
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemName2Replace, orderForm.ItemArr[mm].ProductName);
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemNumReplace, itemNo.ToString());
                     inParam.strPar1 = orderForm.ItemArr[mm].ProductID.ToString();
-                    stPPI = cxh.getProductInf(orderForm.ItemArr[mm].ProductID);
+                    stPPI = myMain.getProductInf(orderForm.ItemArr[mm].ProductID);
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemBrandName1Replace, SubString(stPPI.BrandID, 1));
                     OrderModel = OrderModel.Replace(NavMenu.mStrItemBrandName2Replace, SubString(stPPI.BrandID, 2));
                     if (stPPI.ProductSpec != "" && stPPI.ProductSpec != null)

@@ -21,11 +21,11 @@ namespace BririRa.TP1
 
         protected override void OnInit(EventArgs e)
         {
-            evh();
+            InitializeComponent();
             base.OnInit(e);
         }
 
-        private void evh()
+        private void InitializeComponent()
         {
         }
 

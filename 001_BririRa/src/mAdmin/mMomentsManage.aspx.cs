@@ -11,17 +11,17 @@ namespace BririRa.mAdmin
 	{
 		protected LanguagesDeal myLanguagesDeal;
 		protected DataGrid dgList;
-		private DSLibrary.clsMain bsx = new DSLibrary.clsMain();
+		private DSLibrary.clsMain myMain = new DSLibrary.clsMain();
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			bsx.Connection = Application["ConnectionString"].ToString();
+			myMain.Connection = Application["ConnectionString"].ToString();
 			if (Session["SignedInAdmin"] == null)
 			{
 				Response.Redirect("Index.aspx");
 			}
 			DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
-			if (stAI.intGrade != -1 && !bsx.CheckPurview(stAI.Purview, "347"))
+			if (stAI.intGrade != -1 && !myMain.CheckPurview(stAI.Purview, "347"))
 			{
 				Response.End();
 			}
@@ -30,10 +30,10 @@ namespace BririRa.mAdmin
 			dt.Columns.Add("Title", typeof(string));
 			dt.Columns.Add("TitleImage", typeof(string));
 			dt.Columns.Add("AddTime", typeof(string));
-			DSStructon.clsMain.stMoments[] arrMoments = bsx.getAllMomentsInf(new DSStructon.clsMain.stInParamter());
+			DSStructon.clsMain.stMoments[] arrMoments = myMain.getAllMomentsInf(new DSStructon.clsMain.stInParamter());
 			for (int i = 0; arrMoments != null && i < arrMoments.Length; i++)
 			{
-				dt.Rows.Add(arrMoments[i].MomentsID, arrMoments[i].Title, arrMoments[i].TitleImage, bsx.FormatDateTime(arrMoments[i].AddTime, 1));
+				dt.Rows.Add(arrMoments[i].MomentsID, arrMoments[i].Title, arrMoments[i].TitleImage, myMain.FormatDateTime(arrMoments[i].AddTime, 1));
 			}
 			dgList.DataSource = dt;
 			dgList.DataBind();

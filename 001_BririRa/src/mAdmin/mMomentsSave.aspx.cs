@@ -26,8 +26,8 @@ namespace BririRa.mAdmin
         protected string mstrDelUrl;
 
 
-        clsMain bsx = new clsMain();
-        DSImage.clsMain bsy = new DSImage.clsMain();
+        clsMain myMain = new clsMain();
+        DSImage.clsMain myImage = new DSImage.clsMain();
         protected LanguagesDeal myLanguagesDeal;
 
         int intFileMaxWidth = 200;  //集锦图片允许的最大锁略图宽度
@@ -44,14 +44,14 @@ namespace BririRa.mAdmin
         {
             DSStructon.clsMain.stInParamter stPar;
             //数据库连接字符串
-            bsx.Connection = Application[clsMain.cs.fzt("")].ToString();
+            myMain.Connection = Application[clsMain.cs.fzt("")].ToString();
 
             //配置信息
             #region  配置信息
 
             if (Application[clsMain.cs.fzt("")] == null)
             {
-                mConfigInf = bsx.getConfigInf();
+                mConfigInf = myMain.getConfigInf();
                 Application[clsMain.cs.fzt("")] = mConfigInf;
             }
             else
@@ -69,7 +69,7 @@ namespace BririRa.mAdmin
             }
 
             DSStructon.clsMain.stAdminInf stAI = (DSStructon.clsMain.stAdminInf)Session[clsMain.cs.fzt("QQBkAG0AaQBuAEkAbgBmAA==")];
-            if ((stAI.intGrade != -1) && (!bsx.CheckPurview(stAI.Purview, clsMain.cs.fzt(""))))
+            if ((stAI.intGrade != -1) && (!myMain.CheckPurview(stAI.Purview, clsMain.cs.fzt(""))))
             {
                 Response.End();
             }
@@ -222,14 +222,14 @@ namespace BririRa.mAdmin
             string fileUrl = "";
             string strPostFile = "";
             string strExName = "";
-            string strComFileName = bsx.FormatDateTime(DateTime.Now, 5);
+            string strComFileName = myMain.FormatDateTime(DateTime.Now, 5);
             FileUrl = "";
 
             if (FileUpLoad.PostedFile.ContentLength != 0)
             {
                 fileUrl = FileUpLoad.PostedFile.FileName;
                 strExName = System.IO.Path.GetExtension(fileUrl).ToLower();
-                strFileURL = bsx.FormatDateTime(DateTime.Now, 2);
+                strFileURL = myMain.FormatDateTime(DateTime.Now, 2);
                 FileName = strFileURL + strExName;
                 if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0)
                 {
@@ -254,7 +254,7 @@ namespace BririRa.mAdmin
                     FileUpLoad.PostedFile.SaveAs(fileUrl + FileName);
 
                     //压缩图片
-                    bsy.CompressImg2(fileUrl + FileName, intformatw, intformath, intloadmode);
+                    myImage.CompressImg2(fileUrl + FileName, intformatw, intformath, intloadmode);
 
                     // 删除生成的大文件
                     if (System.IO.File.Exists(fileUrl + FileName))
@@ -280,13 +280,13 @@ namespace BririRa.mAdmin
             string strExName = "";
             string fileUrl = "";
             string strFileURL = "";
-            string strComFileName = bsx.FormatDateTime(DateTime.Now, 5);
+            string strComFileName = myMain.FormatDateTime(DateTime.Now, 5);
             FileUrl = "";
             if (FileUpLoad.PostedFile.ContentLength != 0)
             {
                 fileUrl = FileUpLoad.PostedFile.FileName;
                 strExName = System.IO.Path.GetExtension(fileUrl).ToLower();
-                strFileURL = bsx.FormatDateTime(DateTime.Now, 2);
+                strFileURL = myMain.FormatDateTime(DateTime.Now, 2);
                 FileName = strFileURL + clsMain.cs.fzt("YQA=") + strExName;
                 if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0)
                 {
@@ -441,7 +441,7 @@ namespace BririRa.mAdmin
             stInf.Title = txtTitle.Text;
 
             stInf.AddTime = DateTime.Now;
-            stInf.strID = bsx.FormatDateTime(stInf.AddTime, 2);
+            stInf.strID = myMain.FormatDateTime(stInf.AddTime, 2);
 
             //生成主图片
 
@@ -464,7 +464,7 @@ namespace BririRa.mAdmin
 
 
             //执行添加语句
-            if (bsx.SaveMomentsInf(stInf) > 0)
+            if (myMain.SaveMomentsInf(stInf) > 0)
             {
                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFMAYQB2AGUARQByAHIAbwByAE0AcwBnAA==")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
             }
@@ -493,7 +493,7 @@ namespace BririRa.mAdmin
 
             stPar.intType = 0;
             stPar.strPar1 = lbEditID.Text;
-            stInf = bsx.getMomentsInf(stPar);
+            stInf = myMain.getMomentsInf(stPar);
 
             //获取表单信息
             if (ckIsShow.Checked == true)
@@ -571,7 +571,7 @@ namespace BririRa.mAdmin
 
             //执行修改语句
             stPar.intType = 0;
-            if (bsx.UpdatMomentsInf(stInf, stPar) > 0)
+            if (myMain.UpdatMomentsInf(stInf, stPar) > 0)
             {
                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), DateTime.Now.Ticks.ToString(), clsMain.cs.fzt("") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("TQBvAG0AZQBuAHQAcwBUAGUAeAB0AFUAcABkAGEAdABlAEUAcgByAG8AcgBNAHMAZwA=")) + clsMain.cs.fzt("JwAsACAAJwA=") + myLanguagesDeal.GetMyString(clsMain.cs.fzt("")) + clsMain.cs.fzt(""), true);
             }
@@ -676,7 +676,7 @@ namespace BririRa.mAdmin
             if (Application[clsMain.cs.fzt("QQBsAGwATQBvAG0AZQBuAHQAcwBDAGwAYQBzAHMA")] == null)
             {
                 stMCP.intType = 0;
-                stMC = bsx.getAllMomentsClass(stMCP);
+                stMC = myMain.getAllMomentsClass(stMCP);
                 Application[clsMain.cs.fzt("")] = stMC;
             }
             else
@@ -713,7 +713,7 @@ namespace BririRa.mAdmin
 
             stPar.intType = 0;
             stPar.strPar1 = lbEditID.Text;
-            DSStructon.clsMain.stMoments stInf = bsx.getMomentsInf(stPar);
+            DSStructon.clsMain.stMoments stInf = myMain.getMomentsInf(stPar);
             if (stInf.MomentsID > 0)
             {
                 txtTitle.Text = stInf.Title;
