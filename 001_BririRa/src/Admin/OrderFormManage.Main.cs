@@ -22,9 +22,9 @@ namespace BririRa.Admin
 		protected DataGrid dgShopping;
 		protected DataGrid dgShopping2;
 		protected DataGrid dgShopping3;
-		private DSLibrary.clsMain abr = new DSLibrary.clsMain();
-		private DSStructon.clsMain.stProductInf[] abo;
-		private DSStructon.clsMain.stBrandInf[] abq;
+		private DSLibrary.clsMain myMain = new DSLibrary.clsMain();
+		private DSStructon.clsMain.stProductInf[] arrProduct;
+		private DSStructon.clsMain.stBrandInf[] arrBrand;
 
 		//导出时默认的字段
 		private const string strDefaultExcelField = "OFID,OFTime,PayUserName,InUserName,InTel,InHandset,InAddress,OFPayMode,OFSendMode,OFMoneySum";
@@ -37,10 +37,10 @@ namespace BririRa.Admin
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			abr.Connection = Application["ConnectionString"].ToString();
+			myMain.Connection = Application["ConnectionString"].ToString();
 			if (Application["ConfigInf"] == null)
 			{
-				mConfigInf = abr.getConfigInf();
+				mConfigInf = myMain.getConfigInf();
 				Application["ConfigInf"] = mConfigInf;
 			}
 			else
@@ -51,11 +51,11 @@ namespace BririRa.Admin
 			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
 				string strName = Request.Cookies["AdminSignIn"]["Name"];
-				if (abr.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
+				if (myMain.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
 				{
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = strName;
-					Session["SignedInAdmin"] = abr.GetAdminInf(myInParamter);
+					Session["SignedInAdmin"] = myMain.GetAdminInf(myInParamter);
 				}
 			}
 			if (Session["SignedInAdmin"] == null)
@@ -63,14 +63,14 @@ namespace BririRa.Admin
 				Response.Redirect("Index.aspx");
 			}
 			DSStructon.clsMain.stAdminInf myAdmin = (DSStructon.clsMain.stAdminInf)Session["SignedInAdmin"];
-			if (myAdmin.intGrade != -1 && !abr.CheckPurview(myAdmin.Purview, "205"))
+			if (myAdmin.intGrade != -1 && !myMain.CheckPurview(myAdmin.Purview, "205"))
 			{
 				Response.End();
 			}
 			if (Request.QueryString["OrderID"] != null)
 			{
 				myInParamter.intType = -1;
-				abo = abr.getAllProductInf(myInParamter);
+				arrProduct = myMain.getAllProductInf(myInParamter);
 				Response.Write(Supplier.NavMenu.ClearConsignPlaceholders(BuildOrderPrintHtml(Request.QueryString["OrderID"])));
 				Response.End();
 			}
@@ -96,10 +96,10 @@ namespace BririRa.Admin
 			if (Convert.ToString(Session["OrderSearchDone"]) == "Find")
 			{
 				mySearch.SearchKey = txtKey.Text.Trim();
-				mySearch.strStartDate = abr.CheckIsDateType(txtStartDate.Text.Trim()) ? txtStartDate.Text.Trim() : "";
-				mySearch.strEndDate = abr.CheckIsDateType(txtEndDate.Text.Trim()) ? txtEndDate.Text.Trim() : "";
+				mySearch.strStartDate = myMain.CheckIsDateType(txtStartDate.Text.Trim()) ? txtStartDate.Text.Trim() : "";
+				mySearch.strEndDate = myMain.CheckIsDateType(txtEndDate.Text.Trim()) ? txtEndDate.Text.Trim() : "";
 			}
-			return abr.SearchAllOrderFormInf(mySearch);
+			return myMain.SearchAllOrderFormInf(mySearch);
 		}
 
 		private void BindOrderList()
@@ -123,16 +123,6 @@ namespace BririRa.Admin
 			return XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(strText);
 		}
 
-		private DSStructon.clsMain.stExpressCorp acg(int intCorpID)
-		{
-			return GetCorpInfByCorpID(intCorpID);
-		}
-
-		private string GetProductBrandName(int intBrandID, int intShowType)
-		{
-			return GetBrandName(intBrandID, intShowType);
-		}
-
 		//一级地区(intType 1 全部地区)、二级地区(intType 2)的名称
 		private string GetAreaOneName(int intAreaID)
 		{
@@ -152,7 +142,7 @@ namespace BririRa.Admin
 			{
 				DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 				myInParamter.intType = intType;
-				arrArea = abr.getAllParameter_AreaInf(myInParamter);
+				arrArea = myMain.getAllParameter_AreaInf(myInParamter);
 				Application[strKey] = arrArea;
 			}
 			for (int i = 0; arrArea != null && i < arrArea.Length; i++)
@@ -183,7 +173,7 @@ namespace BririRa.Admin
 				{
 					object o = GetOrderField(arrOrder[i], arrField[j].Trim());
 					if (o is float || o is int) myRow.CreateCell(j).SetCellValue(Convert.ToDouble(o));
-					else if (o is DateTime) myRow.CreateCell(j).SetCellValue(abr.FormatDateTime((DateTime)o, 1));
+					else if (o is DateTime) myRow.CreateCell(j).SetCellValue(myMain.FormatDateTime((DateTime)o, 1));
 					else myRow.CreateCell(j).SetCellValue(Convert.ToString(o));
 				}
 			}

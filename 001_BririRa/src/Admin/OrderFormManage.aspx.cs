@@ -32,7 +32,7 @@ namespace BririRa.Admin
                 strRtTxt = strRtTxt.Replace(Base64Decode("ewBXAGUAYgBOAGEAbQBlAH0A"), mConfigInf.strWebName);
                 strRtTxt = strRtTxt.Replace(Base64Decode("ewBXAGUAYgBVAHIAbAB9AA=="), mConfigInf.strWebURL);
                 strRtTxt = strRtTxt.Replace(Base64Decode("ewBOAHUAbQBiAGUAcgB9AA=="), myForm.OFID);
-                strRtTxt = strRtTxt.Replace(Base64Decode("ewBEAGEAdABlAH0A"), abr.FormatDateTime(myForm.OFTime, 1));
+                strRtTxt = strRtTxt.Replace(Base64Decode("ewBEAGEAdABlAH0A"), myMain.FormatDateTime(myForm.OFTime, 1));
                 strRtTxt = strRtTxt.Replace(Base64Decode("ewBQAGEAeQBNAG8AZABlAH0A"), myForm.OFPayMode);
                 strRtTxt = strRtTxt.Replace(Base64Decode("ewBTAGUAbgBkAE0AbwBkAGUAfQA="), myForm.OFSendMode);
                 if (myForm.OFSGathering == 1)
@@ -96,7 +96,7 @@ namespace BririRa.Admin
                 {
                     myType.intType = 2;
                     myType.strPar1 = myForm.OFID;
-                    DSStructon.clsMain.stOFConsignInf xOFConsign = abr.getOFConsignInf(myType);
+                    DSStructon.clsMain.stOFConsignInf xOFConsign = myMain.getOFConsignInf(myType);
                     if (xOFConsign.OFID != null)
                     {
                         DSStructon.clsMain.stExpressCorp xCorp = GetCorpInfByCorpID(xOFConsign.ExpressCorpID);
@@ -147,14 +147,14 @@ namespace BririRa.Admin
                         myType.strPar1 = myForm.ItemArr[j].ProductID.ToString();
                         if (mConfigInf.intDatSizeType != 1)
                         {
-                            mClassAttr = abr.getProductInf(abo, myType);
+                            mClassAttr = myMain.getProductInf(arrProduct, myType);
                         }
                         else
                         {
-                            mClassAttr = abr.getProductInf(myForm.ItemArr[j].ProductID);
+                            mClassAttr = myMain.getProductInf(myForm.ItemArr[j].ProductID);
                         }
-                        strItemHtml = strItemHtml.Replace(Base64Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADEAfQA="), GetProductBrandName(mClassAttr.BrandID, 1));
-                        strItemHtml = strItemHtml.Replace(Base64Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADIAfQA="), GetProductBrandName(mClassAttr.BrandID, 2));
+                        strItemHtml = strItemHtml.Replace(Base64Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADEAfQA="), GetBrandName(mClassAttr.BrandID, 1));
+                        strItemHtml = strItemHtml.Replace(Base64Decode("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADIAfQA="), GetBrandName(mClassAttr.BrandID, 2));
                         strItemHtml = strItemHtml.Replace(Base64Decode("ewBJAHQAZQBtAFMAcABlAGMAfQA="), mClassAttr.ProductSpec);
                         strItemHtml = strItemHtml.Replace(Base64Decode("ewBzAHQAcgBBAHQAdAByAGkAYgB1AHQAZQAwADEAfQA="), mClassAttr.strAttribute01);
                         strItemHtml = strItemHtml.Replace(Base64Decode("ewBzAHQAcgBBAHQAdAByAGkAYgB1AHQAZQAwADIAfQA="), mClassAttr.strAttribute02);
@@ -210,7 +210,7 @@ namespace BririRa.Admin
             }
             else
             {
-                mCorpArr = abr.getAllExpressCorpInf(myType);
+                mCorpArr = myMain.getAllExpressCorpInf(myType);
                 Application[Base64Decode("QQBsAGwARQB4AHAAcgBlAHMAcwBDAG8AcgBwAA==")] = mCorpArr;
             }
             for (i = 0; i < mCorpArr.Length; i++)
@@ -249,7 +249,7 @@ namespace BririRa.Admin
             if (Application[Base64Decode("TwBGAEMAbwBuAGYAaQBnAEkAbgBmAA==")] == null)
             {
                 myType.intType = 0;
-                xLogInf = abr.getOrderConfigInf(myType);
+                xLogInf = myMain.getOrderConfigInf(myType);
                 Application[Base64Decode("TwBGAEMAbwBuAGYAaQBnAEkAbgBmAA==")] = xLogInf;
             }
             else

@@ -34,20 +34,20 @@ namespace BririRa.Admin {
 			
 			if(Application[fzt("TwBGAEMAbwBuAGYAaQBnAEkAbgBmAA==")]==null){
 				stInput.intType=0;
-				OrderConfig=abr.getOrderConfigInf(stInput);
+				OrderConfig=myMain.getOrderConfigInf(stInput);
 				Application[fzt("TwBGAEMAbwBuAGYAaQBnAEkAbgBmAA==")]=OrderConfig;
 			}
 			else	OrderConfig=(clsMain.stOrderConfig)Application[fzt("TwBGAEMAbwBuAGYAaQBnAEkAbgBmAA==")];
 
 			stInput.intType=0;
 			stInput.strPar1=strOFID;
-			clsMain.stOrderForm OFInf=abr.getOrderForm(stInput);
+			clsMain.stOrderForm OFInf=myMain.getOrderForm(stInput);
 
 			strPrintFormat=OrderConfig.OFPrintFormat;
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBOAGEAbQBlAH0A"),mConfigInf.strWebName);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBXAGUAYgBVAHIAbAB9AA=="),mConfigInf.strWebURL);
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBOAHUAbQBiAGUAcgB9AA=="),OFInf.OFID);
-			strPrintFormat=strPrintFormat.Replace(fzt("ewBPAEYAVABpAG0AZQB9AA=="),abr.FormatDateTime(OFInf.OFTime,1));
+			strPrintFormat=strPrintFormat.Replace(fzt("ewBPAEYAVABpAG0AZQB9AA=="),myMain.FormatDateTime(OFInf.OFTime,1));
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBQAGEAeQBNAG8AZABlAH0A"),OFInf.OFPayMode) ;
 			strPrintFormat=strPrintFormat.Replace(fzt("ewBTAGUAbgBkAE0AbwBkAGUAfQA="),OFInf.OFSendMode);
 			if(OFInf.OFSGathering==1)
@@ -93,17 +93,17 @@ namespace BririRa.Admin {
 			{
 				stInput.intType=2;
 				stInput.strPar1=OFInf.OFID;
-				clsMain.stOFConsignInf OFConInf=abr.getOFConsignInf(stInput);
+				clsMain.stOFConsignInf OFConInf=myMain.getOFConsignInf(stInput);
 				if(OFConInf.OFID!=null)
 				{
 					clsMain.stExpressCorp RExpressCompany=new clsMain.stExpressCorp();
-					RExpressCompany=acg(OFConInf.ExpressCorpID);
+					RExpressCompany=GetCorpInfByCorpID(OFConInf.ExpressCorpID);
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBFAHgAcAByAGUAcwBzAEMAbwByAHAAfQA="),RExpressCompany.CorpName);
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBFAHgAcAByAGUAcwBzAEkAbgBxAHUAaQByAGUAVQByAGwAfQA="),RExpressCompany.InquireUrl);
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBFAHgAcAByAGUAcwBzAE4AdQBtAH0A"),OFConInf.ExpressNum);
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBDAG8AbgBzAGkAZwBuAE4AdQBtAH0A"),OFConInf.ConsignNum);
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBDAG8AbgBzAGkAZwBuAE0AbwBuAGUAeQB9AA=="),OFConInf.ConsignMoney.ToString(fzt("MAAuADAAMAA=")));
-					strPrintFormat=strPrintFormat.Replace(fzt("ewBDAG8AbgBzAGkAZwBuAFQAaQBtAGUAfQA="),abr.FormatDateTime(OFConInf.ConsignTime,1));
+					strPrintFormat=strPrintFormat.Replace(fzt("ewBDAG8AbgBzAGkAZwBuAFQAaQBtAGUAfQA="),myMain.FormatDateTime(OFConInf.ConsignTime,1));
 					strPrintFormat=strPrintFormat.Replace(fzt("ewBSAGUAbQBhAHIAawB9AA=="),OFConInf.Remark);
 				}
 			}
@@ -136,9 +136,9 @@ namespace BririRa.Admin {
 				//查询该产品的信息
 				stInput.strPar1=OFInf.ItemArr[x].ProductID.ToString();
 				if(mConfigInf.intDatSizeType!=1)	
-					productInformation=abr.getProductInf(abo,stInput);
+					productInformation=myMain.getProductInf(arrProduct,stInput);
 				else
-					productInformation=abr.getProductInf(OFInf.ItemArr[x].ProductID);
+					productInformation=myMain.getProductInf(OFInf.ItemArr[x].ProductID);
 				strResultHtml=strResultHtml.Replace(fzt("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADEAfQA="),GetBrandName(productInformation.BrandID,1));
 				strResultHtml=strResultHtml.Replace(fzt("ewBJAHQAZQBtAEIAcgBhAG4AZABOAGEAbQBlADIAfQA="),GetBrandName(productInformation.BrandID,2));
 				
@@ -195,39 +195,39 @@ namespace BririRa.Admin {
 			clsMain.stInParamter stInput;
 			stInput=new clsMain.stInParamter();
 
-			abr.Connection=(	Application[fzt("ewBhAG8AagBpAGEAbgB9AA==")].ToString());
+			myMain.Connection=(	Application[fzt("ewBhAG8AagBpAGEAbgB9AA==")].ToString());
 			if(Application[fzt("ewBhAG8AagBpAGEAfQA=")]!=null)
-				abq=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
+				arrBrand=(clsMain.stBrandInf[])Application[fzt("ewBhAG8AagBpAGEAfQA=")];
 			else{
 				//获取品牌信息
 				stInput.intType	=	0;
-				abq		=	abr.getAllBrandInf(stInput);
-				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=abq;
+				arrBrand		=	myMain.getAllBrandInf(stInput);
+				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=arrBrand;
 			}
-			for(intLoop=0;intLoop<abq.Length;intLoop++)
+			for(intLoop=0;intLoop<arrBrand.Length;intLoop++)
 			{
-				if(abq[intLoop].BrandID==BrandID)
+				if(arrBrand[intLoop].BrandID==BrandID)
 				{
 					switch(ShowType)
 					{
 						case 0:
-							return abq[intLoop].BrandName+fzt("IAA=")+abq[intLoop].BrandName2;
+							return arrBrand[intLoop].BrandName+fzt("IAA=")+arrBrand[intLoop].BrandName2;
 						case 1:
-							return abq[intLoop].BrandName;
+							return arrBrand[intLoop].BrandName;
 						case 2:
-							return abq[intLoop].BrandName2;
+							return arrBrand[intLoop].BrandName2;
 						case 3:
-							if(abq[intLoop].BrandName!="")
-								return abq[intLoop].BrandName;
+							if(arrBrand[intLoop].BrandName!="")
+								return arrBrand[intLoop].BrandName;
 							else
-								return abq[intLoop].BrandName2;
+								return arrBrand[intLoop].BrandName2;
 						case 4:
-							if(abq[intLoop].BrandName2!="")
-								return abq[intLoop].BrandName2;
+							if(arrBrand[intLoop].BrandName2!="")
+								return arrBrand[intLoop].BrandName2;
 							else
-								return abq[intLoop].BrandName;
+								return arrBrand[intLoop].BrandName;
 						default:
-							return abq[intLoop].BrandName+fzt("IAA=")+abq[intLoop].BrandName2;
+							return arrBrand[intLoop].BrandName+fzt("IAA=")+arrBrand[intLoop].BrandName2;
 					}	
 				}
 			}
@@ -254,7 +254,7 @@ namespace BririRa.Admin {
 			else
 			{
 				//获取品牌信息
-				brandArr		=	abr.getAllBrandInf(stInput);
+				brandArr		=	myMain.getAllBrandInf(stInput);
 				Application[fzt("ewBhAG8AagBpAGEAfQA=")]=brandArr;
 			}
 			for(intLoop=0;intLoop<brandArr.Length;intLoop++)
