@@ -36,7 +36,7 @@ namespace BririRa.Tests
 		public void AnAdminKeepsAColumnsEnglishVersionThatTheFormShowsAgain()
 		{
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get("Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
 			Assert.Equal(200, web.Status);
 			web.PostBack(new Dictionary<string, string> { { "txtTitle", "About us" }, { "txtContent", "<p>An online shop.</p>" } }, "btSave");

@@ -24,26 +24,30 @@ namespace BririRa.Tests
 
 			web.PostBack(new Dictionary<string, string> { { "txtAdminName", "admin" }, { "txtPassWord", "admin888" } }, "btLogin");
 			Assert.EndsWith("Admin/Site_Switch.aspx", web.Url);	//the first commit's page, which stops at its hidden literals
-			Assert.Contains("Password=7FEF6171469E80D32C0559F88B377245", web.Cookies.GetCookieHeader(new Uri(site.BaseUrl)));
+			string cookie = web.Cookies.GetCookieHeader(new Uri(site.BaseUrl));
+			Assert.Contains("AdminSignIn=Name=admin&Password=", cookie);
+			Assert.DoesNotContain("7FEF6171469E80D32C0559F88B377245", cookie);	//the MD5 password is not kept in the cookie
 			web.Get("/Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
 			Assert.Contains("id=\"btFind\"", web.Html);
 		}
 
 		[Fact]
-		public void AVisitorWithoutASessionIsSentToIndexAndTheAdminCookieSignsInUnlessForged()
+		public void AVisitorWithoutASessionIsSentToIndexAndTheSignInCookieSignsInButNotOneHoldingThePassword()
 		{
 			var web = site.NewSession();
 			web.Get("Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/Index.aspx", web.Url);
 			Assert.Contains("txtPassWord", web.Html);
 
-			web.AdminCookie();
+			var signedIn = site.NewSession();
+			signedIn.SignInAdmin();
+			web.Cookies.Add(signedIn.Cookies.GetCookies(new Uri(site.BaseUrl))["AdminSignIn"]);
 			web.Get("Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
 
 			var forged = site.NewSession();
-			forged.AdminCookie("admin", "00000000000000000000000000000000");
+			forged.Cookies.Add(new System.Net.Cookie("AdminSignIn", "Name=admin&Password=7FEF6171469E80D32C0559F88B377245", "/", "127.0.0.1"));
 			forged.Get("Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/Index.aspx", forged.Url);
 		}
@@ -58,7 +62,7 @@ namespace BririRa.Tests
 					cmd.ExecuteNonQuery();
 			}
 			var web = site.NewSession();
-			web.AdminCookie("counter");
+			web.SignInAdmin("counter");
 			web.Get("Admin/OrderFormManage.aspx");
 			Assert.Equal(200, web.Status);
 			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
@@ -71,7 +75,7 @@ namespace BririRa.Tests
 			string xml = File.ReadAllText(Path.Combine(site.SiteDir, "Languages", "zh-CN", "Resources.xml"));
 			Func<string, string> text = key => Regex.Match(xml, "<data name=\"" + key + "\"><value>([^<]*)</value>").Groups[1].Value;
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get("Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
 			Assert.NotEqual("", text("TextEditColumn"));
 			Assert.Contains(text("TextEditColumn"), web.Html);

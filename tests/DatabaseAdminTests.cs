@@ -38,7 +38,7 @@ namespace BririRa.Tests
 			Visit("ListDetails.aspx?ListType=new", chrome, null);
 
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get("Admin/CounterVisitorList.aspx");
 			Assert.Contains("共 3 次", web.Html);
 			Assert.Contains("<td>127.0.0.1</td><td>直接访问</td><td>Chrome</td><td>Android</td>", web.Html);
@@ -81,7 +81,7 @@ namespace BririRa.Tests
 				Assert.Equal("本店盘点，暂停营业。", site.NewSession().Get(page).Trim());
 			Assert.Equal("手机版维护中。", site.NewSession().Get("Mobile/BottomHelp.aspx").Trim());
 			var admin = site.NewSession();
-			admin.AdminCookie();
+			admin.SignInAdmin();
 			Assert.Contains("id=\"btFind\"", admin.Get("Admin/OrderFormManage.aspx"));
 		}
 	}

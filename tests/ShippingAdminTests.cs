@@ -27,7 +27,7 @@ namespace BririRa.Tests
 		WebSession Admin(string page)
 		{
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get("Admin/" + page);
 			Assert.Equal(200, web.Status);
 			return web;

@@ -14,7 +14,7 @@ namespace BririRa.Tests
 		WebSession Save(string isOpen, string folder)
 		{
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get("Admin/ToHtmlManage.aspx");
 			web.PostBack(new Dictionary<string, string> { { "rblIsOpen", isOpen }, { "txtDir", folder } }, "btSure");
 			return web;
@@ -27,7 +27,7 @@ namespace BririRa.Tests
 			Assert.Contains("id=\"btListToHtml\"", web.Html);
 
 			var again = site.NewSession();
-			again.AdminCookie();
+			again.SignInAdmin();
 			again.Get("Admin/ToHtmlManage.aspx");
 			Assert.Contains("value=\"1\" checked=\"checked\"", again.Html);
 			Assert.Contains("value=\"static\" name=\"txtDir\"", again.Html);

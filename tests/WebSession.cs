@@ -24,11 +24,12 @@ namespace BririRa.Tests
 
 		public string Get(string path) { return Send("GET", path, null); }
 
-		/// <summary>The admin cookie (AdminSignIn: Name, Password = MD5) that the added admin pages sign in from when the session is empty.</summary>
-		public void AdminCookie(string name = "admin", string md5Password = "7FEF6171469E80D32C0559F88B377245")
+		/// <summary>Signs the admin in at Admin/Index.aspx, which sets the session and the AdminSignIn cookie that the added admin pages sign in from when the session is empty.</summary>
+		public void SignInAdmin(string name = "admin", string password = "admin888")
 		{
-			var cookie = new Cookie("AdminSignIn", "Name=" + name + "&Password=" + md5Password, "/", "127.0.0.1");
-			Cookies.Add(cookie);
+			Get("Admin/Index.aspx");
+			PostBack(new Dictionary<string, string> { { "txtAdminName", name }, { "txtPassWord", password } }, "btLogin");
+			Url = null;	//the next page is named from the site root, as for a new session
 		}
 
 		/// <summary>POSTs the last page back: its inputs, then the given fields; button is the posting control's name.</summary>

@@ -28,7 +28,7 @@ namespace BririRa.Admin
 			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
 				string mAdmin = Request.Cookies["AdminSignIn"]["Name"];
-				if (myClass.CheckAdmin(mAdmin, Request.Cookies["AdminSignIn"]["Password"]))
+				if (myClass.CheckAdmin(mAdmin, BririRa.Admin.Index.SignInPassword(Request.Cookies["AdminSignIn"])))
 				{
 					DSStructon.clsMain.stInParamter myInParamter = new DSStructon.clsMain.stInParamter();
 					myInParamter.intType = 0;

@@ -1,11 +1,13 @@
 using System;
+using System.Text;
 using System.Web;
+using System.Web.Security;
 using System.Web.UI;
 
 namespace BririRa.Admin
 {
 	/// <summary>
-	/// 后台登录页:管理员名与密码 → CheckAdmin → GetAdminInf → Session["SignedInAdmin"] 与 "AdminSignIn" cookie(Name, Password=MD5),
+	/// 后台登录页:管理员名与密码 → CheckAdmin → GetAdminInf → Session["SignedInAdmin"] 与 "AdminSignIn" cookie(Name, Password=以本机密钥加密的 MD5 密码),
 	/// 然后进入后台页面。各后台页面在没有登录时转到本页。
 	/// </summary>
 	public class Index : System.Web.UI.Page
@@ -37,9 +39,22 @@ namespace BririRa.Admin
 			Session["SignedInAdmin"] = Main_Info.GetAdminInf(MyInParamter);
 			HttpCookie myCookie = new HttpCookie("AdminSignIn");
 			myCookie["Name"] = strAdminName;
-			myCookie["Password"] = strPassWord;
+			myCookie["Password"] = HttpServerUtility.UrlTokenEncode(MachineKey.Protect(Encoding.UTF8.GetBytes(strPassWord), "AdminSignIn"));
 			Response.Cookies.Add(myCookie);
 			Response.Redirect("Site_Switch.aspx");
+		}
+
+		//cookie 中的 MD5 密码:解开登录时加密的 Password,不能解开时为 null
+		public static string SignInPassword(HttpCookie myCookie)
+		{
+			try
+			{
+				return Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(myCookie["Password"]), "AdminSignIn"));
+			}
+			catch
+			{
+				return null;
+			}
 		}
 	}
 }

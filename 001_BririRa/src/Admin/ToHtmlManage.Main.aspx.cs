@@ -45,7 +45,7 @@ namespace BririRa.Admin
 				if (HttpContext.Current.Request.Cookies["AdminSignIn"] != null)
 				{
 					string strAdminName = HttpContext.Current.Request.Cookies["AdminSignIn"]["Name"];
-					string strAdminPassWord = HttpContext.Current.Request.Cookies["AdminSignIn"]["Password"];
+					string strAdminPassWord = BririRa.Admin.Index.SignInPassword(HttpContext.Current.Request.Cookies["AdminSignIn"]);
 					if (myMain.CheckAdmin(strAdminName, strAdminPassWord))
 					{
 						DSStructon.clsMain.stInParamter MyInParamter = new DSStructon.clsMain.stInParamter();

@@ -26,7 +26,7 @@ namespace BririRa.Supplier
 			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null)
 			{
 				string strName = Request.Cookies["AdminSignIn"]["Name"];
-				if (myMain.CheckAdmin(strName, Request.Cookies["AdminSignIn"]["Password"]))
+				if (myMain.CheckAdmin(strName, BririRa.Admin.Index.SignInPassword(Request.Cookies["AdminSignIn"])))
 				{
 					myInParamter.intType = 0;
 					myInParamter.strPar1 = strName;
