@@ -24,7 +24,7 @@ namespace BririRa.Tests
 		WebSession Admin(string page)
 		{
 			var web = site.NewSession();
-			web.AdminCookie();
+			web.SignInAdmin();
 			web.Get(page);
 			Assert.Equal(200, web.Status);
 			return web;
@@ -108,8 +108,10 @@ namespace BririRa.Tests
 			foreach (string text in new[] { Shipped, "赵小姐", "北京市 海淀区", "FH20261202001",
 				"<tr><td>P0001</td><td>华星智能手机 X1128G 黑色(颜色:黑色)</td>", "<tr><td>P0002</td>" })
 				Assert.Contains(text, web.Html);
+			Scalar("UPDATE DS_OrderForm SET Remark = '<b>gift</b>' WHERE OFID = '20261203150000002'");
 			web.Get("/Supplier/PreparinggoodsManage.aspx?OrderID=20261203150000002");	//not shipped: the consignment items stay empty
 			NoPlaceholderLeft(web.Html);
+			Assert.Contains("&lt;b&gt;gift&lt;/b&gt;", web.Html);	//the shopper's remark stays text
 			web.Get("/Supplier/PreparinggoodsManage.aspx?OrderID=none");
 			Assert.Contains(UserSite.Text("TextParameterError"), web.Html);
 		}

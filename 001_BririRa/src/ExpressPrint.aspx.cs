@@ -81,11 +81,11 @@ namespace BririRa.Admin {
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBsUfhTDVTweX0A"), mConfigInf.strCorpName);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), mConfigInf.strPostCode);
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDEW/ZOMFdAV30A"), mConfigInf.strAddress);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOuk59AA=="), order.InUserName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZONXXdi30A"), order.InTel);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InHandset);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InPostCode);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), order.InAddress);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZOuk59AA=="), System.Web.HttpUtility.HtmlEncode(order.InUserName));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewA2ZfZONXXdi30A"), System.Web.HttpUtility.HtmlEncode(order.InTel));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(order.InHandset));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(order.InPostCode));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(order.InAddress));
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetAreaFullName(order.InSelAreaID));
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetTopAreaName(order.InSelAreaID));
             content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), GetParentAreaName(order.InSelAreaID));
@@ -96,11 +96,11 @@ namespace BririRa.Admin {
             inParam.intType = 1;
             inParam.strPar2 = order.UserID.ToString();
             DSStructon.clsMain.stUserInf user = mclsMain.GetUserInf(inParam);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.ExpressPrintName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.strHandset);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5rNXXdi30A"), user.strTel);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5ruk59AA=="), user.strTrueName);
-            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), user.strAddress);
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(user.ExpressPrintName));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(user.strHandset));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5rNXXdi30A"), System.Web.HttpUtility.HtmlEncode(user.strTel));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewDYTj5ruk59AA=="), System.Web.HttpUtility.HtmlEncode(user.strTrueName));
+            content = content.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt(""), System.Web.HttpUtility.HtmlEncode(user.strAddress));
             for (i = 0; i < order.ItemArr.Length; i++) {
                 string item = order.ItemArr[i].ProductNumber + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAA=") + FormatSpeciality(order.ItemArr[i].strSpeciality) + XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("IAAqACAA") + order.ItemArr[i].intAmount.ToString();
                 if (items == "") {

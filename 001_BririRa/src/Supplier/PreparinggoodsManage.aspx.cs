@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
@@ -48,36 +49,36 @@ namespace BririRa.Supplier
             OrderContent = OrderContent.Replace(NavMenu.mStrMoneyTotalReplace, orderForm.OFMoneySum.ToString(NavMenu.mStrYuanDefault));
             OrderContent = OrderContent.Replace(NavMenu.mStrFreightReplace, orderForm.OFSendMoney.ToString(NavMenu.mStrYuanDefault));
             OrderContent = OrderContent.Replace(NavMenu.mStrUserIDReplace, orderForm.UserID.ToString());
-            OrderContent = OrderContent.Replace(NavMenu.mStrUserNameBillReplace, orderForm.PayUserName);
+            OrderContent = OrderContent.Replace(NavMenu.mStrUserNameBillReplace, HttpUtility.HtmlEncode(orderForm.PayUserName));
             if (orderForm.PayUserTrueName2 != null & orderForm.PayUserTrueName2 != "")
             {
-                OrderContent = OrderContent.Replace(NavMenu.mStrTrueNameReplace, orderForm.PayUserTrueName + NavMenu.mSpace + orderForm.PayUserTrueName2);
+                OrderContent = OrderContent.Replace(NavMenu.mStrTrueNameReplace, HttpUtility.HtmlEncode(orderForm.PayUserTrueName) + NavMenu.mSpace + HttpUtility.HtmlEncode(orderForm.PayUserTrueName2));
             }
             else
             {
-                OrderContent = OrderContent.Replace(NavMenu.mStrTrueNameReplace, orderForm.PayUserTrueName);
+                OrderContent = OrderContent.Replace(NavMenu.mStrTrueNameReplace, HttpUtility.HtmlEncode(orderForm.PayUserTrueName));
             }
-            OrderContent = OrderContent.Replace(NavMenu.mStrTelReplace, orderForm.PayTel);
-            OrderContent = OrderContent.Replace(NavMenu.mStrHandsetReplace, orderForm.PayHandset);
-            OrderContent = OrderContent.Replace(NavMenu.mStrRemarkReplace, orderForm.Remark);
+            OrderContent = OrderContent.Replace(NavMenu.mStrTelReplace, HttpUtility.HtmlEncode(orderForm.PayTel));
+            OrderContent = OrderContent.Replace(NavMenu.mStrHandsetReplace, HttpUtility.HtmlEncode(orderForm.PayHandset));
+            OrderContent = OrderContent.Replace(NavMenu.mStrRemarkReplace, HttpUtility.HtmlEncode(orderForm.Remark));
             if (orderForm.InUserName2 != null & orderForm.InUserName2 != "")
             {
-                OrderContent = OrderContent.Replace(NavMenu.mStrTrueName2Replace, orderForm.InUserName + NavMenu.mSpace + orderForm.InUserName2);
+                OrderContent = OrderContent.Replace(NavMenu.mStrTrueName2Replace, HttpUtility.HtmlEncode(orderForm.InUserName) + NavMenu.mSpace + HttpUtility.HtmlEncode(orderForm.InUserName2));
             }
             else
             {
-                OrderContent = OrderContent.Replace(NavMenu.mStrTrueName2Replace, orderForm.InUserName);
+                OrderContent = OrderContent.Replace(NavMenu.mStrTrueName2Replace, HttpUtility.HtmlEncode(orderForm.InUserName));
             }
-            OrderContent = OrderContent.Replace(NavMenu.mStrTel2Replace, orderForm.InTel);
-            OrderContent = OrderContent.Replace(NavMenu.mStrPostCodeReplace, orderForm.InPostCode);
-            OrderContent = OrderContent.Replace(NavMenu.mStrHandset2Replace, orderForm.InHandset);
-            OrderContent = OrderContent.Replace(NavMenu.mStrAddressReplace, orderForm.InAddress);
-            OrderContent = OrderContent.Replace(NavMenu.mStrEmailReplace, orderForm.PayEmail);
-            OrderContent = OrderContent.Replace(NavMenu.mStrEmail2Replace, orderForm.InEmail);
-            OrderContent = OrderContent.Replace(NavMenu.mStrAddress2Replace, orderForm.PayAddress);
-            OrderContent = OrderContent.Replace(NavMenu.mStrPostCode2Replace, orderForm.PayPostCode);
-            OrderContent = OrderContent.Replace(NavMenu.mStrOtherRemark1Replace, orderForm.OtherRemark1);
-            OrderContent = OrderContent.Replace(NavMenu.mStrOtherRemark2Replace, orderForm.OtherRemark2);
+            OrderContent = OrderContent.Replace(NavMenu.mStrTel2Replace, HttpUtility.HtmlEncode(orderForm.InTel));
+            OrderContent = OrderContent.Replace(NavMenu.mStrPostCodeReplace, HttpUtility.HtmlEncode(orderForm.InPostCode));
+            OrderContent = OrderContent.Replace(NavMenu.mStrHandset2Replace, HttpUtility.HtmlEncode(orderForm.InHandset));
+            OrderContent = OrderContent.Replace(NavMenu.mStrAddressReplace, HttpUtility.HtmlEncode(orderForm.InAddress));
+            OrderContent = OrderContent.Replace(NavMenu.mStrEmailReplace, HttpUtility.HtmlEncode(orderForm.PayEmail));
+            OrderContent = OrderContent.Replace(NavMenu.mStrEmail2Replace, HttpUtility.HtmlEncode(orderForm.InEmail));
+            OrderContent = OrderContent.Replace(NavMenu.mStrAddress2Replace, HttpUtility.HtmlEncode(orderForm.PayAddress));
+            OrderContent = OrderContent.Replace(NavMenu.mStrPostCode2Replace, HttpUtility.HtmlEncode(orderForm.PayPostCode));
+            OrderContent = OrderContent.Replace(NavMenu.mStrOtherRemark1Replace, HttpUtility.HtmlEncode(orderForm.OtherRemark1));
+            OrderContent = OrderContent.Replace(NavMenu.mStrOtherRemark2Replace, HttpUtility.HtmlEncode(orderForm.OtherRemark2));
             tax = orderForm.flOFTax;
             OrderContent = OrderContent.Replace(NavMenu.mStrTaxRateReplace, tax.ToString(NavMenu.mStrYuanDefault));
             OrderContent = OrderContent.Replace(NavMenu.mStrProSubtotalReplace, orderForm.OFGoodsMoney.ToString(NavMenu.mStrYuanDefault));

@@ -44,36 +44,36 @@ namespace BririRa.UserControl
             html = html.Replace(EncodedText.Decode(""), order.OFMoneySum.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGEAZwBlAH0A"), order.OFSendMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBVAHMAZQByAEkARAB9AA=="), order.UserID.ToString());
-            html = html.Replace(EncodedText.Decode("ewBVAHMAZQByAE4AYQBtAGUAfQA="), order.PayUserName);
+            html = html.Replace(EncodedText.Decode("ewBVAHMAZQByAE4AYQBtAGUAfQA="), HttpUtility.HtmlEncode(order.PayUserName));
             if (order.PayUserTrueName2 != null & order.PayUserTrueName2 != "")
             {
-                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), order.PayUserTrueName + EncodedText.Decode("IAA=") + order.PayUserTrueName2);
+                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), HttpUtility.HtmlEncode(order.PayUserTrueName) + EncodedText.Decode("IAA=") + HttpUtility.HtmlEncode(order.PayUserTrueName2));
             }
             else
             {
-                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), order.PayUserTrueName);
+                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), HttpUtility.HtmlEncode(order.PayUserTrueName));
             }
-            html = html.Replace(EncodedText.Decode("ewBUAEUATAB9AA=="), order.PayTel);
-            html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0AH0A"), order.PayHandset);
-            html = html.Replace(EncodedText.Decode("ewBMAGUAYQB2AGUAdwBvAHIAZAB9AA=="), order.Remark);
+            html = html.Replace(EncodedText.Decode("ewBUAEUATAB9AA=="), HttpUtility.HtmlEncode(order.PayTel));
+            html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0AH0A"), HttpUtility.HtmlEncode(order.PayHandset));
+            html = html.Replace(EncodedText.Decode("ewBMAGUAYQB2AGUAdwBvAHIAZAB9AA=="), HttpUtility.HtmlEncode(order.Remark));
             if (order.InUserName2 != null & order.InUserName2 != "")
             {
-                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAMgB9AA=="), order.InUserName + EncodedText.Decode("IAA=") + order.InUserName2);
+                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAMgB9AA=="), HttpUtility.HtmlEncode(order.InUserName) + EncodedText.Decode("IAA=") + HttpUtility.HtmlEncode(order.InUserName2));
             }
             else
             {
-                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAMgB9AA=="), order.InUserName);
+                html = html.Replace(EncodedText.Decode("ewBUAHIAdQBlAE4AYQBtAGUAMgB9AA=="), HttpUtility.HtmlEncode(order.InUserName));
             }
-            html = html.Replace(EncodedText.Decode("ewBUAEUATAAyAH0A"), order.InTel);
-            html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAfQA="), order.InPostCode);
-            html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0ADIAfQA="), order.InHandset);
-            html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzAH0A"), order.InAddress);
-            html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAMQB9AA=="), order.PayEmail);
-            html = html.Replace(EncodedText.Decode(""), order.InEmail);
-            html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzADEAfQA="), order.PayAddress);
-            html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAMQB9AA=="), order.PayPostCode);
-            html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAMQB9AA=="), order.OtherRemark1);
-            html = html.Replace(EncodedText.Decode(""), order.OtherRemark2);
+            html = html.Replace(EncodedText.Decode("ewBUAEUATAAyAH0A"), HttpUtility.HtmlEncode(order.InTel));
+            html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAfQA="), HttpUtility.HtmlEncode(order.InPostCode));
+            html = html.Replace(EncodedText.Decode("ewBIAGEAbgBkAHMAZQB0ADIAfQA="), HttpUtility.HtmlEncode(order.InHandset));
+            html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzAH0A"), HttpUtility.HtmlEncode(order.InAddress));
+            html = html.Replace(EncodedText.Decode("ewBFAG0AYQBpAGwAMQB9AA=="), HttpUtility.HtmlEncode(order.PayEmail));
+            html = html.Replace(EncodedText.Decode(""), HttpUtility.HtmlEncode(order.InEmail));
+            html = html.Replace(EncodedText.Decode("ewBBAGQAZAByAGUAcwBzADEAfQA="), HttpUtility.HtmlEncode(order.PayAddress));
+            html = html.Replace(EncodedText.Decode("ewBQAG8AcwB0AGMAbwBkAGUAMQB9AA=="), HttpUtility.HtmlEncode(order.PayPostCode));
+            html = html.Replace(EncodedText.Decode("ewBPAHQAaABlAHIAUgBlAG0AYQByAGsAMQB9AA=="), HttpUtility.HtmlEncode(order.OtherRemark1));
+            html = html.Replace(EncodedText.Decode(""), HttpUtility.HtmlEncode(order.OtherRemark2));
             tax = order.flOFTax;
             html = html.Replace(EncodedText.Decode("ewBUAGEAeAB9AA=="), tax.ToString(EncodedText.Decode("MAAuADAAMAA=")));
             html = html.Replace(EncodedText.Decode("ewBTAHUAYgB0AG8AdABhAGwAfQA="), order.OFGoodsMoney.ToString(EncodedText.Decode("MAAuADAAMAA=")));
