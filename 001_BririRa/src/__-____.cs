@@ -253,7 +253,7 @@ namespace BririRa.TP1 {
             mOFReShip = ddc.getOFReShip(mInParamter);
 
             lbEditID.Text = strID;
-            if (mOFReShip.ReShipNum != null) {
+            if (mOFReShip.ReShipNum != null && mOFReShip.UserID == mUserInf.intUserID) {
                 mstrReShipState = GetReShipStateHtml(mOFReShip.ReShipState);
                 if (mOFReShip.ReShipState == 0 || mOFReShip.ReShipState == 1 || mOFReShip.ReShipState == 2 || mOFReShip.ReShipState == 5) {
                     ShowPanel(4);

@@ -2027,6 +2027,10 @@ namespace BririRa.TP1
             oPar.intType = 0;
             oPar.strPar1 = l_strOFID;
             this.mOrderForm = this.mMain.getOrderForm(oPar);
+            if (this.mOrderForm.UserID != this.mUserInf.intUserID)
+            {
+                this.Response.End();
+            }
             this.Session[StringDecoder.Decode("TwByAGQAZQByAEYAbwByAG0AXwBFAGQAaQB0AA==")] = this.mOrderForm;
         }
 
