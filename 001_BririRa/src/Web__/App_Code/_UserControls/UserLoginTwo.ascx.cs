@@ -318,7 +318,7 @@ namespace BririRa.TP1
 					Md5Hash(this.cookieVerifyCode, false)
 				});
                 httpCookie[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("cAB1AGIAbABjAHQAbwBrAGUAbgA=")] = EncryptDes(id, ParseHexBytes(this.userKey, 8), ParseHexBytes(this.userIv, 8));
-                httpCookie.Secure = false;
+                httpCookie.Secure = base.Request.IsSecureConnection;
                 httpCookie.Expires = System.DateTime.Now.AddHours(1.0);
                 httpCookie.Domain = this.cookieDomain;
                 System.Web.HttpContext.Current.Response.Cookies.Add(httpCookie);
@@ -328,7 +328,7 @@ namespace BririRa.TP1
                 httpCookie2[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] = Md5Hash(this.txtLoginPass.Text.Trim(), false).ToLower();
                 httpCookie2.Expires = System.DateTime.Now.AddMinutes(20.0);
                 base.Response.Cookies.Add(httpCookie2);
-                if (queryString != null && queryString != "")
+                if (queryString != null && queryString != "" && System.Uri.TryCreate(base.Page.Request.Url, queryString, out System.Uri returnUrl) && returnUrl.Host == base.Page.Request.Url.Host)
                 {
                     base.Page.Response.Redirect(queryString);
                 }
