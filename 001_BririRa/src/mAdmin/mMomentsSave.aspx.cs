@@ -231,7 +231,7 @@ namespace BririRa.mAdmin
                 strExName = System.IO.Path.GetExtension(fileUrl).ToLower();
                 strFileURL = myMain.FormatDateTime(DateTime.Now, 2);
                 FileName = strFileURL + strExName;
-                if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0)
+                if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0 || Array.IndexOf(new string[] { ".jpg", ".jpeg", ".gif", ".png", ".bmp" }, strExName) < 0)
                 {
                     return 1;
                 }
@@ -288,7 +288,7 @@ namespace BririRa.mAdmin
                 strExName = System.IO.Path.GetExtension(fileUrl).ToLower();
                 strFileURL = myMain.FormatDateTime(DateTime.Now, 2);
                 FileName = strFileURL + clsMain.cs.fzt("YQA=") + strExName;
-                if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0)
+                if (fileUrl.IndexOf(clsMain.cs.fzt("LgBhAHMAcAA=")) > 0 || Array.IndexOf(new string[] { ".mp4", ".flv", ".webm", ".ogg", ".mov", ".avi", ".wmv", ".rm", ".rmvb" }, strExName) < 0)
                 {
                     return 1;
                 }
