@@ -250,6 +250,10 @@ namespace BririRa.TP1
 		    {
 			    '，'
 		    });
+		    if (parts.Length < 4)
+		    {
+			    return;
+		    }
 		    int i;
 		    string areaText = parts[3].Trim();
 		    string[] areaParts = areaText.Split(new char[]
