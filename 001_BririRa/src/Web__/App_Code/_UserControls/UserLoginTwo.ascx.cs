@@ -199,7 +199,7 @@ namespace BririRa.TP1
                 stEmail.strBody = stEmail.strBody.Replace(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("ewBUAHIAdQBlAE4AYQBtAGUAfQA="), userInf.strTrueName);
             }
             userInf.strPassWord = this.mainService.getMD5Str(text2);
-            if (this.mainService.UpdateUserInf(stInParamter, userInf) == 0 && selSysEMail.IsAuto == 0)
+            if (selSysEMail.IsAuto == 0 && this.mainService.UpdateUserInf(stInParamter, userInf) == 0)
             {
                 if (this.mainService.SendEmail(stEmail) == 0)
                 {
