@@ -37,5 +37,19 @@ namespace BririRa.Tests
 			Assert.Contains("value=\"0\" checked=\"checked\"", again.Html);
 			Assert.DoesNotContain("id=\"btListToHtml\"", again.Html);
 		}
+
+		//the generators read the site's pages back through GetRootUrl, which stops at its hidden literal: no page can be
+		//fetched, so the list, class and home generators must each say they failed rather than that 0 files were made
+		[Fact]
+		public void GeneratingPagesThatCannotBeFetchedIsShownAsAFailure()
+		{
+			var web = Save("1", "");
+			foreach (string button in new[] { "btListToHtml", "btClassToHtml", "btHomeToHtml" })
+			{
+				web.PostBack(null, button);
+				Assert.Contains("生成静态页面失败", web.Html);
+			}
+			Save("0", "");
+		}
 	}
 }

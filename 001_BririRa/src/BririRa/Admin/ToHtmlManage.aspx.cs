@@ -15,7 +15,7 @@ namespace BririRa.Admin
     {
         private int BuildPagedHtml(string strPageURL, string strFilePathName, Encoding encode, int intHtmlType, int intID) {
             int result;
-            int nextResult;
+            int nextResult = 0;
             string strActionURL;
             switch (intHtmlType) {
             case 1:
@@ -73,7 +73,7 @@ namespace BririRa.Admin
                 return 1;
             }
 
-            return 0;
+            return result == 1 || nextResult == 1 ? 1 : 0;
         }
 
         private int WritePageByClient(string strPageURL, string strFilePathName, Encoding encode, int intPageIndex) {
@@ -88,7 +88,7 @@ namespace BririRa.Admin
                 steam.Close();
                 sr.Close();
             } catch {
-                return 0;
+                return 1;
             }
 
 
@@ -130,7 +130,7 @@ namespace BririRa.Admin
                 response = request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream(), encode);
             } catch {
-                return 0;
+                return 1;
             }
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);
@@ -173,7 +173,7 @@ namespace BririRa.Admin
                 response = request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream(), encode);
             } catch {
-                return 0;
+                return 1;
             }
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);
@@ -230,7 +230,7 @@ namespace BririRa.Admin
                 response = request.GetResponse();
                 reader = new StreamReader(response.GetResponseStream(), encode);
             } catch {
-                return 0;
+                return 1;
             }
             try {
                 reader = new StreamReader(response.GetResponseStream(), encode);

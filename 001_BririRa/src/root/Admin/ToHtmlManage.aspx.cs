@@ -81,7 +81,7 @@ namespace BririRa.Admin
             }
             catch
             {
-                return 0;
+                return 1;
             }
 
             try

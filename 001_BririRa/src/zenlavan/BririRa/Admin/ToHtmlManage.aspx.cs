@@ -32,7 +32,7 @@ namespace BririRa.Admin
             }
             catch
             {
-                return 0;
+                return 1;
             }
             try
             {

@@ -32,7 +32,7 @@ namespace BririRa.Admin
             }
             catch
             {
-                return 0;
+                return 1;
             }
             try
             {
@@ -153,7 +153,7 @@ namespace BririRa.Admin
             {
                 return 1;
             }
-            return 0;
+            return ret;
 
         }
 
