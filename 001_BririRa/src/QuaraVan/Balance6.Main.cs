@@ -47,6 +47,7 @@ namespace BririRa.TP1
         private float flmShoppingMySum;
         private float flmShoppingVIPSum;
         private float flmWholesalePreferential;
+        private clsMain.stProductInf[] mArrWholesaleCart;   //GetItemPrice 单件计算时,批发规则仍按整个购物车
         protected clsMain.stConfigInf mConfigInf;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -185,9 +186,11 @@ namespace BririRa.TP1
         private float GetItemPrice(clsMain.stProductInf myProduct)
         {
             clsMain.stProductInf[] arrBuy = this.mUserInf.BuyInfArr;
+            this.mArrWholesaleCart = arrBuy;
             this.mUserInf.BuyInfArr = new clsMain.stProductInf[] { myProduct };
             this.CalculateOrderTotal();
             this.mUserInf.BuyInfArr = arrBuy;
+            this.mArrWholesaleCart = null;
             return myProduct.intAmount > 0 ? this.flmGoodsMoney / myProduct.intAmount : 0f;
         }
 

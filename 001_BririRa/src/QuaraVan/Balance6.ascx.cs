@@ -432,6 +432,10 @@ namespace BririRa.TP1
             this.flmGoodsMoney = 0f;
             if (this.mUserInf.BuyInfArr != null)
             {
+                int intWholesaleMode;
+                float floWholesaleRule;
+                clsMain.stProductInf[] arrCart = this.mArrWholesaleCart ?? this.mUserInf.BuyInfArr;
+                bool blWholesale = IsWholesaleApplicable(arrCart, out intWholesaleMode, out floWholesaleRule);
                 for (i = 0; i < this.mUserInf.BuyInfArr.Length; i++)
                 {
                     float flDiff = 0f;
@@ -455,7 +459,10 @@ namespace BririRa.TP1
                             if (flGrade > 0f)
                             {
                                 flPrice = flGrade + flDiff;
-                                
+                                if (blWholesale)
+                                {
+                                    flPrice = this.GetWholesalePrice(arrCart, this.mUserInf.BuyInfArr[i]);
+                                }
                                 flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }
@@ -470,7 +477,10 @@ namespace BririRa.TP1
                                     flPrice = this.mUserInf.BuyInfArr[i].flVIPPrice;
                                 }
                                 flPrice = flPrice + flDiff;
-                                
+                                if (blWholesale)
+                                {
+                                    flPrice = this.GetWholesalePrice(arrCart, this.mUserInf.BuyInfArr[i]);
+                                }
                                 flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }
@@ -485,7 +495,14 @@ namespace BririRa.TP1
                                     flPrice = this.mUserInf.BuyInfArr[i].flPrice;
                                 }
                                 flPrice = flPrice + flDiff;
-                                
+                                if (blWholesale)
+                                {
+                                    flPrice = this.GetWholesalePrice(arrCart, this.mUserInf.BuyInfArr[i]);
+                                    if (this.mUserInf.myGradeInf.Discount > 0f)
+                                    {
+                                        flPrice = flPrice * this.mUserInf.myGradeInf.Discount;
+                                    }
+                                }
                                 flTotal = flPrice * this.mUserInf.BuyInfArr[i].intAmount;
                                 
                             }

@@ -176,6 +176,11 @@ namespace BririRa.TP1
                     ("cwBlAGwAbABlAHIAXwBuAGkAYwBrACwAYgB1AHkAZQByAF8AbgBpAGMAawAsAHQAaQB0AGwAZQAsAHQAeQBwAGUALABjAHIAZQBhAHQAZQBkACwAcwBpAGQALAB0AGkAZAAsAHMAZQBsAGwAZQByAF8AcgBhAHQAZQAsAGIAdQB5AGUAcgBfAHIAYQB0AGUALABzAHQAYQB0AHUAcwAsAHAAYQB5AG0AZQBuAHQALABkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAGEAZABqAHUAcwB0AF8AZgBlAGUALABwAG8AcwB0AF8AZgBlAGUALAB0AG8AdABhAGwAXwBmAGUAZQAsAHAAYQB5AF8AdABpAG0AZQAsAGUAbgBkAF8AdABpAG0AZQAsAG0AbwBkAGkAZgBpAGUAZAAsAGMAbwBuAHMAaQBnAG4AXwB0AGkAbQBlACwAYgB1AHkAZQByAF8AbwBiAHQAYQBpAG4AXwBwAG8AaQBuAHQAXwBmAGUAZQAsAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGEAbABfAHAAbwBpAG4AdABfAGYAZQBlACwAcgBlAGMAZQBpAHYAZQBkAF8AcABhAHkAbQBlAG4AdAAsAGMAbwBtAG0AaQBzAHMAaQBvAG4AXwBmAGUAZQAsAHAAaQBjAF8AcABhAHQAaAAsAG4AdQBtAF8AaQBpAGQALABuAHUAbQBfAGkAaQBkACwAbgB1AG0ALABwAHIAaQBjAGUALABjAG8AZABfAGYAZQBlACwAYwBvAGQAXwBzAHQAYQB0AHUAcwAsAHMAaABpAHAAcABpAG4AZwBfAHQAeQBwAGUALAByAGUAYwBlAGkAdgBlAHIAXwBuAGEAbQBlACwAcgBlAGMAZQBpAHYAZQByAF8AcwB0AGEAdABlACwAcgBlAGMAZQBpAHYAZQByAF8AYwBpAHQAeQAsAHIAZQBjAGUAaQB2AGUAcgBfAGQAaQBzAHQAcgBpAGMAdAAsAHIAZQBjAGUAaQB2AGUAcgBfAGEAZABkAHIAZQBzAHMALAByAGUAYwBlAGkAdgBlAHIAXwB6AGkAcAAsAHIAZQBjAGUAaQB2AGUAcgBfAG0AbwBiAGkAbABlACwAcgBlAGMAZQBpAHYAZQByAF8AcABoAG8AbgBlACwAbwByAGQAZQByAHMALgB0AGkAdABsAGUALABvAHIAZABlAHIAcwAuAHAAaQBjAF8AcABhAHQAaAAsAG8AcgBkAGUAcgBzAC4AcAByAGkAYwBlACwAbwByAGQAZQByAHMALgBuAHUAbQAsAG8AcgBkAGUAcgBzAC4AaQBpAGQALABvAHIAZABlAHIAcwAuAG4AdQBtAF8AaQBpAGQALABvAHIAZABlAHIAcwAuAHMAawB1AF8AaQBkACwAbwByAGQAZQByAHMALgByAGUAZgB1AG4AZABfAHMAdABhAHQAdQBzACwAbwByAGQAZQByAHMALgBzAHQAYQB0AHUAcwAsAG8AcgBkAGUAcgBzAC4AbwBpAGQALABvAHIAZABlAHIAcwAuAHQAbwB0AGEAbABfAGYAZQBlACwAbwByAGQAZQByAHMALgBwAGEAeQBtAGUAbgB0ACwAbwByAGQAZQByAHMALgBkAGkAcwBjAG8AdQBuAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AYQBkAGoAdQBzAHQAXwBmAGUAZQAsAG8AcgBkAGUAcgBzAC4AcwBrAHUAXwBwAHIAbwBwAGUAcgB0AGkAZQBzAF8AbgBhAG0AZQAsAG8AcgBkAGUAcgBzAC4AaQB0AGUAbQBfAG0AZQBhAGwAXwBuAGEAbQBlACwAbwByAGQAZQByAHMALgBiAHUAeQBlAHIAXwByAGEAdABlACwAbwByAGQAZQByAHMALgBzAGUAbABsAGUAcgBfAHIAYQB0AGUALABvAHIAZABlAHIAcwAuAG8AdQB0AGUAcgBfAGkAaQBkACwAbwByAGQAZQByAHMALgBvAHUAdABlAHIAXwBzAGsAdQBfAGkAZAAsAG8AcgBkAGUAcgBzAC4AcgBlAGYAdQBuAGQAXwBpAGQALABvAHIAZABlAHIAcwAuAHMAZQBsAGwAZQByAF8AdAB5AHAAZQA=");
             Top.Api.Response.TradesSoldGetResponse rsp =
                 client.Execute(myTradesSoldGetRequest, sessionKey);
+            if (rsp.Trades == null)
+            {
+                lbMsg.Text = rsp.ErrMsg;
+                return;
+            }
             Session["TaobaoTradesListed"] = rsp.Trades;//导入时用列出的交易
             for (int i = 0; i < rsp.Trades.Count; i++)
             {
@@ -718,10 +723,10 @@ namespace BririRa.TP1
                         {
                             mUserOrderListArr[i].flPrice = mUserOrderListArr[i].flVIPPrice; //显示的价格为VIP价格;  
                         }
-                        if (mUserInf.myGradeInf.Discount > 0)
+                        if (mUserInf.blIsVip && mUserInf.myGradeInf.Discount > 0)
                         {
                             mUserOrderListArr[i].flPrice = mUserOrderListArr[i].flPrice * mUserInf.myGradeInf.Discount;
-                        } //将售价按会员的折扣相乘
+                        } //将VIP价按会员的折扣相乘(普通价已在列出时按折扣算过)
                         mUserOrderListArr[i].flPrice = mUserOrderListArr[i].flPrice;
                     }
                  
@@ -744,12 +749,6 @@ namespace BririRa.TP1
             mNewOrderForm.UserID = mUserInf.intUserID;
             mNewOrderForm.InUserSex = Convert.ToBoolean(mUserInf.intInSex);
             mNewOrderForm.OFAmount = intBuyAmount;
-            if (mConfigInf.intPointType == 2)
-            {
-                if (mConfigInf.flPointMoneyUnit > 0)
-                    PresentPointSum = System.Convert.ToInt32(mNewOrderForm.OFMoneySum / mConfigInf.flPointMoneyUnit);
-            }
-            mNewOrderForm.PresentPointSum = PresentPointSum;
             //取付款名称
             myNewPayMode = myClsMain.GetPayModeByName(mAllPayModeArr, mNewOrderForm.OFPayMode);
             mNewOrderForm.OFPayMode = myNewPayMode.strPayMode; //支付方式
@@ -773,6 +772,12 @@ namespace BririRa.TP1
 
             //计算最终的总金额
             mNewOrderForm.OFMoneySum = mNewOrderForm.OFGoodsMoney + mNewOrderForm.OFSendMoney;
+            if (mConfigInf.intPointType == 2)
+            {
+                if (mConfigInf.flPointMoneyUnit > 0)
+                    PresentPointSum = System.Convert.ToInt32(mNewOrderForm.OFMoneySum / mConfigInf.flPointMoneyUnit);
+            }
+            mNewOrderForm.PresentPointSum = PresentPointSum;
             float flPayCharge = GetUsePayModeValue(mNewOrderForm.OFPayModeID, mNewOrderForm.OFMoneySum);
             if (flPayCharge > 0)
             {
