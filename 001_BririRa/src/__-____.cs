@@ -385,7 +385,7 @@ namespace BririRa.TP1 {
             DataRow dr;
             if (mOFReShip.ItemArr == null) {
                 dr = dt.NewRow();
-                dr[0] = "";
+                dr[0] = DBNull.Value;
             } else {
                 for (int i = 0; i < mOFReShip.ItemArr.Length; i++) {
                     dr = dt.NewRow();

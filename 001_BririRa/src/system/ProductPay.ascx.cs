@@ -264,7 +264,7 @@ namespace BririRa.TP1
                     }
                 }
             }
-            if (blCheck == false)
+            if (blCheck == false && dgPayMode.Items.Count > 0)
             {
                 lbPayModeDeal = (System.Web.UI.WebControls.Label)dgPayMode.Items[0].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
                 for (int i = 0; i < mArrPayMode.Length; i++)
@@ -323,17 +323,17 @@ namespace BririRa.TP1
                 for (int i = 0; i < dgSendMode.Items.Count; i++)
                 {
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgSendMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBTAGUAbgBkAE0AbwBkAGUA"));
-                    if (mUserInf.intSendMode == dgSendMode.DataKeyField[i])
+                    if (mUserInf.intSendMode == Convert.ToInt32(dgSendMode.DataKeys[i]))
                     {
-                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgSendMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
+                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgSendMode.DataKeys[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
                 }
                 for (int i = 0; i < dgPayMode.Items.Count; i++)
                 {
                     System.Web.UI.WebControls.Label lbDeal = (System.Web.UI.WebControls.Label)dgPayMode.Items[i].FindControl(DESEncrypt.DES.aesDecrypt("bABiAHIAYgBQAGEAeQBNAG8AZABlAA=="));
-                    if (mUserInf.intPayMode == dgSendMode.DataKeyField[i])
+                    if (mUserInf.intPayMode == Convert.ToInt32(dgPayMode.DataKeys[i]))
                     {
-                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgPayMode.DataKeyField[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
+                        lbDeal.Text = DESEncrypt.DES.aesDecrypt("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AcgBhAGQAaQBvACAAbgBhAG0AZQA9ACcAcgBiAFMAZQBuAGQATQBvAGQAZQAnACAAdgBhAGwAdQBlAD0A") + dgPayMode.DataKeys[i].ToString() + DESEncrypt.DES.aesDecrypt("2Cp9bOHhL6NFjj7/pGUwZT1/+vOEou98");
                     }
                 }
             }

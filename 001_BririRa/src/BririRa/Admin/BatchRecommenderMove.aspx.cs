@@ -190,6 +190,7 @@ namespace BririRa.Admin
         {
             if (this.ckSelView.Checked == true)
             {
+                this.dgList.CurrentPageIndex = 0;
                 this.DisplayRecommedTotalInf();
             }
         }

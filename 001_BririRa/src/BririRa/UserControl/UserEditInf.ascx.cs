@@ -500,6 +500,7 @@ namespace BririRa.UserControl
             }
             catch
             {
+                lbErrMessage.Text = myLanguagesDeal.GetMyString("GeneralErrorMsg");
             }
         }
         private void SetLanguageText()

@@ -333,6 +333,10 @@ namespace BririRa.UserControl
             intA = (int)dgList.DataKeys[e.Item.ItemIndex];
             struct11.strPar1 = intA.ToString();
             clsOnPub.DeleteUserInceptInf(struct11);
+            if (dgList.Items.Count == 1 && dgList.CurrentPageIndex > 0)
+            {
+                dgList.CurrentPageIndex--;//删除的是本页唯一的一条,回到上一页
+            }
             ShowMyInfo();
             UpdateSessionUserInfo();
         }

@@ -46,7 +46,7 @@ namespace BririRa.TP1
     {
       var stInParamter = new DSStructon.clsMain.stInParamter();
       var strB = this.txtVerifyCode.Text.Trim();
-      if (this.Session[ALa2hyuA.fzt("BwMXCA8SHBcYBz8XCiERHA4sFT8bGgYEEg==")].ToString() != strB)
+      if ((string) this.Session[ALa2hyuA.fzt("BwMXCA8SHBcYBz8XCiERHA4sFT8bGgYEEg==")] != strB)
       {
         this.lbMessage.Text = this.myLanguagesDeal.GetMyString(ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
       }

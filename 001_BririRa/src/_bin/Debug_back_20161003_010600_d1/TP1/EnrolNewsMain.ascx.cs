@@ -38,7 +38,7 @@ namespace BririRa.TP1
             clsMain.stEnrolInf msei = new clsMain.stEnrolInf();
             clsMain.stUserInf mstUser = new clsMain.stUserInf();
             clsMain.stEnrolNews mn = new clsMain.stEnrolNews();
-            mstUser = (clsMain.stUserInf) this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")];
+            mstUser = (clsMain.stUserInf) (this.Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] ?? mstUser);
             mstIn.intType = 0;
             msei.NewsID = System.Convert.ToInt32(this.lbEditID.Text);
             msei.UserID = mstUser.intUserID;
@@ -50,7 +50,7 @@ namespace BririRa.TP1
             msei.Remark2 = this.myMain.CharacterReplace_Hacker(this.txtRemark2.Text.Trim());
             msei.Remark3 = this.myMain.CharacterReplace_Hacker(this.txtRemark3.Text.Trim());
             msei.ApplyTime = DateTime.Now;
-            if (this.myMain.SaveEnrolApplyInf(msei, mstIn) > 0)
+            if (mstUser.intUserID == 0 || this.myMain.SaveEnrolApplyInf(msei, mstIn) > 0)
             {
                 this.lbMsg.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("RQBuAHIAbwBsAE4AZQB3AHMAVABlAHgAUwBhAHYAZQBFAHIAcgBvAHIATQBzAGcA"));
             }
