@@ -16,11 +16,12 @@ namespace BririRa.Tests
 	{
 		readonly SiteFixture site;
 
-		//a second language, before the site caches its config
+		//a second language and the permanent sign-in off, before the site caches its config
 		public ColumnAdminTests(SiteFixture site)
 		{
 			this.site = site;
 			Scalar("INSERT OR IGNORE INTO DS_Language (LanguageID, LanguageName, CharSet, IsDefault) VALUES (2, 'English', 'en-US', 0)");
+			Scalar("UPDATE DS_ConfigInf SET SessionTimeOut = 0");
 		}
 
 		object Scalar(string sql)
@@ -46,6 +47,17 @@ namespace BririRa.Tests
 			web.Get("/Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
 			Assert.Contains("value=\"About us\"", web.Html);
 			Assert.Contains("&lt;p&gt;An online shop.&lt;/p&gt;</textarea>", web.Html);
+		}
+
+		[Fact]
+		public void WithThePermanentSignInOffTheSignInCookieAloneDoesNotOpenTheLanguagePage()
+		{
+			var signedIn = site.NewSession();
+			signedIn.SignInAdmin();
+			var web = site.NewSession();
+			web.Cookies.Add(signedIn.Cookies.GetCookies(new Uri(site.BaseUrl))["AdminSignIn"]);
+			web.Get("Admin/ManageColumnLanguage.aspx?ColumnID=1&language=en-US");
+			Assert.EndsWith("Admin/Index.aspx", web.Url);
 		}
 
 		[Fact]

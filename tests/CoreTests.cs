@@ -27,6 +27,7 @@ namespace BririRa.Tests
 			string cookie = web.Cookies.GetCookieHeader(new Uri(site.BaseUrl));
 			Assert.Contains("AdminSignIn=Name=admin&Password=", cookie);
 			Assert.DoesNotContain("7FEF6171469E80D32C0559F88B377245", cookie);	//the MD5 password is not kept in the cookie
+			Assert.True(web.Cookies.GetCookies(new Uri(site.BaseUrl))["AdminSignIn"].HttpOnly);	//page scripts can't read it
 			web.Get("/Admin/OrderFormManage.aspx");
 			Assert.EndsWith("Admin/OrderFormManage.aspx", web.Url);
 			Assert.Contains("id=\"btFind\"", web.Html);

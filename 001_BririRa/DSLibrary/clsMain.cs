@@ -93,6 +93,16 @@ namespace DSLibrary
 			}
 		}
 
+		//在事务 myTrans 中执行
+		protected int ExecuteSql(SqliteTransaction myTrans, string strSql, params object[] arrPar)
+		{
+			using (SqliteCommand myCmd = new SqliteCommand(strSql, myTrans.Connection, myTrans))
+			{
+				AddParameters(myCmd, arrPar);
+				return myCmd.ExecuteNonQuery();
+			}
+		}
+
 		protected object GetScalar(string strSql, params object[] arrPar)
 		{
 			using (SqliteConnection myConn = OpenConnection())

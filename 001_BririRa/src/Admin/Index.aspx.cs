@@ -40,6 +40,7 @@ namespace BririRa.Admin
 			HttpCookie myCookie = new HttpCookie("AdminSignIn");
 			myCookie["Name"] = strAdminName;
 			myCookie["Password"] = HttpServerUtility.UrlTokenEncode(MachineKey.Protect(Encoding.UTF8.GetBytes(strPassWord), "AdminSignIn"));
+			myCookie.HttpOnly = true;
 			Response.Cookies.Add(myCookie);
 			Response.Redirect("Site_Switch.aspx");
 		}

@@ -37,7 +37,7 @@ namespace BririRa.Admin
 				mConfigInf = (DSStructon.clsMain.stConfigInf)Application["ConfigInf"];
 			}
 			DSStructon.clsMain.stInParamter msiInput = new DSStructon.clsMain.stInParamter();
-			if (Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null && ljhl.CheckAdmin(Request.Cookies["AdminSignIn"]["Name"], BririRa.Admin.Index.SignInPassword(Request.Cookies["AdminSignIn"])))
+			if (mConfigInf.SessionTimeOut > 0 && Session["SignedInAdmin"] == null && Request.Cookies["AdminSignIn"] != null && ljhl.CheckAdmin(Request.Cookies["AdminSignIn"]["Name"], BririRa.Admin.Index.SignInPassword(Request.Cookies["AdminSignIn"])))
 			{
 				msiInput.intType = 0;
 				msiInput.strPar1 = Request.Cookies["AdminSignIn"]["Name"];

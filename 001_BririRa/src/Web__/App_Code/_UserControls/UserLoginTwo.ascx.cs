@@ -150,7 +150,7 @@ namespace BririRa.TP1
         {
             string strPar = this.txtFGUserName.Text.Trim();
             string text = this.txtFGVerifyCode.Text.Trim();
-            if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString() != text)
+            if ((string)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != text)
             {
                 this.lbFGMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
                 return;
@@ -267,7 +267,7 @@ namespace BririRa.TP1
             if (this.configInfo.IsLoginVerify != 1)
             {
                 string text2 = this.txtVerifyCode.Text.Trim();
-                if (Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")].ToString() != text2)
+                if ((string)Session[XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("")] != text2)
                 {
                     this.lbLoginMessage.Text = this.myLanguagesDeal.GetMyString(XGVAP29pn35nHcHdyF2.ALa2hyuA.fzt("TABvAGcAaQBuAFYAZQByAGkAZgB5AEMAbwBkAGUARQByAHIAbwByAA=="));
                     return;
