@@ -71,31 +71,33 @@ namespace DSLibrary
 		{
 			if (string.IsNullOrEmpty(of.OFID) || of.ItemArr == null || of.ItemArr.Length == 0) return 1;
 			if (Convert.ToInt32(GetScalar("SELECT COUNT(*) FROM DS_OrderForm WHERE OFID = @p0", of.OFID)) == 0) return 1;
-			//改写订单与替换其商品在同一事务中:出错时全部撤回
-			using (SqliteConnection myConn = OpenConnection())
-			using (SqliteTransaction myTrans = myConn.BeginTransaction())
 			try
 			{
-				ExecuteSql(myTrans, "UPDATE DS_OrderForm SET OFState = @p1, OFAmount = @p2, OFGoodsMoney = @p3, OFSendMoney = @p4, OFMoneySum = @p5, PayCharge = @p6, "
-					+ "PresentPointSum = @p7, OFPayMode = @p8, OFPayModeID = @p9, OFSendMode = @p10, OFSendModeID = @p11, InUserName = @p12, InUserSex = @p13, "
-					+ "InTel = @p14, InHandset = @p15, InAddress = @p16, InEmail = @p17, InPostCode = @p18, InAreaOne = @p19, InCity = @p20, Remark = @p21, "
-					+ "VoucherID = @p22, VoucherMoney = @p23, VoucherNum = @p24, PackID = @p25, PackPrice = @p26, OFSSure = @p27, RecommenderID = @p28, "
-					+ "TrueName = @p29, OtherRemark1 = @p30, OtherRemark2 = @p31, CurrencyID = @p32 WHERE OFID = @p0",
-					of.OFID, of.OFState, of.OFAmount, of.OFGoodsMoney, of.OFSendMoney, of.OFMoneySum, of.PayCharge, of.PresentPointSum, of.OFPayMode ?? "",
-					of.OFPayModeID, of.OFSendMode ?? "", of.OFSendModeID, of.InUserName ?? "", of.InUserSex ? 1 : 0, of.InTel ?? "", of.InHandset ?? "",
-					of.InAddress ?? "", of.InEmail ?? "", of.InPostCode ?? "", of.InAreaOne ?? "", of.InCity ?? "", of.Remark ?? "", of.VoucherID,
-					of.VoucherMoney, of.VoucherNum ?? "", of.PackID, of.PackPrice, of.OFSSure, of.RecommenderID, of.TrueName ?? "", of.OtherRemark1 ?? "",
-					of.OtherRemark2 ?? "", of.CurrencyID);
-				ExecuteSql(myTrans, "DELETE FROM DS_OrderFormItem WHERE OFID = @p0", of.OFID);
-				foreach (stProductInf p in of.ItemArr)
+				//改写订单与替换其商品在同一事务中:出错时全部撤回
+				using (SqliteConnection myConn = OpenConnection())
+				using (SqliteTransaction myTrans = myConn.BeginTransaction())
 				{
-					ExecuteSql(myTrans, "INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, ProductSpec, Speciality, Price, Amount, BuyType, "
-						+ "Weight, PresentPoint, DepotID, OtherRemark1, OtherRemark2, OtherRemark3) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, "
-						+ "@p10, @p11, @p12, @p13, @p14)",
-						of.OFID, p.ProductID, p.ProductName ?? "", p.ProductNumber ?? "", p.ProductSpec ?? "", p.strSpeciality ?? "", p.flPrice, p.intAmount,
-						p.intBuyType, p.flWeight, p.PresentPoint, p.DepotID, p.OtherRemark1 ?? "", p.OtherRemark2 ?? "", p.OtherRemark3 ?? "");
+					ExecuteSql(myTrans, "UPDATE DS_OrderForm SET OFState = @p1, OFAmount = @p2, OFGoodsMoney = @p3, OFSendMoney = @p4, OFMoneySum = @p5, PayCharge = @p6, "
+						+ "PresentPointSum = @p7, OFPayMode = @p8, OFPayModeID = @p9, OFSendMode = @p10, OFSendModeID = @p11, InUserName = @p12, InUserSex = @p13, "
+						+ "InTel = @p14, InHandset = @p15, InAddress = @p16, InEmail = @p17, InPostCode = @p18, InAreaOne = @p19, InCity = @p20, Remark = @p21, "
+						+ "VoucherID = @p22, VoucherMoney = @p23, VoucherNum = @p24, PackID = @p25, PackPrice = @p26, OFSSure = @p27, RecommenderID = @p28, "
+						+ "TrueName = @p29, OtherRemark1 = @p30, OtherRemark2 = @p31, CurrencyID = @p32 WHERE OFID = @p0",
+						of.OFID, of.OFState, of.OFAmount, of.OFGoodsMoney, of.OFSendMoney, of.OFMoneySum, of.PayCharge, of.PresentPointSum, of.OFPayMode ?? "",
+						of.OFPayModeID, of.OFSendMode ?? "", of.OFSendModeID, of.InUserName ?? "", of.InUserSex ? 1 : 0, of.InTel ?? "", of.InHandset ?? "",
+						of.InAddress ?? "", of.InEmail ?? "", of.InPostCode ?? "", of.InAreaOne ?? "", of.InCity ?? "", of.Remark ?? "", of.VoucherID,
+						of.VoucherMoney, of.VoucherNum ?? "", of.PackID, of.PackPrice, of.OFSSure, of.RecommenderID, of.TrueName ?? "", of.OtherRemark1 ?? "",
+						of.OtherRemark2 ?? "", of.CurrencyID);
+					ExecuteSql(myTrans, "DELETE FROM DS_OrderFormItem WHERE OFID = @p0", of.OFID);
+					foreach (stProductInf p in of.ItemArr)
+					{
+						ExecuteSql(myTrans, "INSERT INTO DS_OrderFormItem (OFID, ProductID, ProductName, ProductNumber, ProductSpec, Speciality, Price, Amount, BuyType, "
+							+ "Weight, PresentPoint, DepotID, OtherRemark1, OtherRemark2, OtherRemark3) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, "
+							+ "@p10, @p11, @p12, @p13, @p14)",
+							of.OFID, p.ProductID, p.ProductName ?? "", p.ProductNumber ?? "", p.ProductSpec ?? "", p.strSpeciality ?? "", p.flPrice, p.intAmount,
+							p.intBuyType, p.flWeight, p.PresentPoint, p.DepotID, p.OtherRemark1 ?? "", p.OtherRemark2 ?? "", p.OtherRemark3 ?? "");
+					}
+					myTrans.Commit();
 				}
-				myTrans.Commit();
 				return 0;
 			}
 			catch (Exception)
